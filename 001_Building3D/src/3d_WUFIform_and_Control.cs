@@ -1,0 +1,18 @@
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+
+using OpenTK;
+using OpenTK.Graphics;
+using OpenTK.Graphics.OpenGL;
+
+using csgl;
+
+using BranoRia;
+
+using RS_Forms;
+
+using EvreNia;
+
+namespace Building_3D
+{
+}
