@@ -332,7 +332,7 @@ namespace BranoRia
         {
             SC_LS.LoadSave_Image(ref image, ref sType, ref barrImg);
         }
-        public override void ReadFromDB(OleDbDataReader aReader, string FieldName, int iOrdinal)
+        public void ReadFromDB(OleDbDataReader aReader, string FieldName, int iOrdinal)
         {
             barrImg = (byte[])aReader[FieldName];
             MemoryStream ms = new MemoryStream(barrImg);
@@ -432,6 +432,7 @@ namespace BranoRia
     #endregion
 
     #region Unit Aspects
+#if BRANORIA_UNITS_COPY // the global UNITid, TUnitSystem and TUnitShape of Units.cs are built
     /// <summary>
     /// The numeric values start at 1, so 0 is not a valid unit system.
     /// </summary>
@@ -601,5 +602,6 @@ namespace BranoRia
 
         CountUnits
     }
+#endif
     #endregion
 }

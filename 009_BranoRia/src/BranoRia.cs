@@ -1,5 +1,4 @@
 using System;
-using JALLELIO.SimpleArrays;
 
 #pragma warning disable 1591
 namespace BranoRia

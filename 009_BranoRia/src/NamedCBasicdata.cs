@@ -1,4 +1,3 @@
-using JALLELIO.SimpleArrays;
 
 namespace BranoRia;
 
