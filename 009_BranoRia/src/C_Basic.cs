@@ -132,7 +132,7 @@ namespace BranoRia
         {
             JObject jo = new JObject();
 
-            if (nd.NumQuantity != PhysicalQuantityType.undef)
+            if (nd.NumQuantity != PQid.not_defined_)
             {
                 jo["n"] = SC_D.PhysicalQuantity(nd.NumQuantity, TUnitSystem.usSI).TrimEnd('_', '&');
                 jo["u"] = (int)SC_D.PhysicalQuantity_UnitNr(nd.NumQuantity);

@@ -215,6 +215,12 @@ namespace BranoRia
             }
         }
 
+        public static void ReadFromDB_(System.Data.IDataRecord aReader, string FieldName, ref Color Val_)
+        {
+            int rgb = (int)aReader[FieldName];
+            Val_ = SC_ADO.ColorStructureDelphi ? FromDelphi(rgb) : Color.FromArgb(rgb);
+        }
+
         public static string StringWriteToDB_(Color Val_)
         {
             if (SC_ADO.ColorStructureDelphi)

@@ -88,6 +88,15 @@ namespace BranoRia
 		public static int Check_evInsert_NamedData(string Name, UNITid NumUnit, string Unit, double Min, double Max, int MaxStringLength, bool ControlValue, int IndexList, int CodeNr_, int NrData_DB, int[] ValidListNumbers) {
 			return Check_evInsert_NamedDataNT(Name, PQid.not_defined_, NumUnit, Unit, Min, Max, MaxStringLength, ControlValue, IndexList, CodeNr_, NrData_DB, ValidListNumbers);
 		}
+		public static int Check_evInsert_NamedData(string Name, string Unit) {
+			return Check_evInsert_NamedData(Name, Unit, 0, 0, 0, false, 0, null);
+		}
+		public static int Check_evInsert_NamedData(string Name, UNITid NumUnit) {
+			return Check_evInsert_NamedData(Name, NumUnit, 0, 0, 0, false, 0, null);
+		}
+		public static int Check_evInsert_NamedData(string Name, string Unit, double Min, double Max, int MaxStringLength, bool ControlValue, int IndexList) {
+			return Check_evInsert_NamedData(Name, Unit, Min, Max, MaxStringLength, ControlValue, IndexList, null);
+		}
 		public static int Check_evInsert_NamedData(string Name, string Unit, double Min, double Max, int MaxStringLength, bool ControlValue, int IndexList, int[] ValidListNumbers) {
 			return Check_evInsert_NamedData(Name, UNITid.not_defined, Unit, Min, Max, MaxStringLength, ControlValue, IndexList, 0, 0, ValidListNumbers);
 		}
@@ -832,7 +841,7 @@ namespace BranoRia
 			}
 			else return Val_SI;
 		}
-		public static string sConvertToIPifNecessary( string sVal_SI, NamedData nd,string sFormat) {
+		public static string sConvertToIPifNecessary( string sVal_SI, NamedData nd,string sFormat = null) {
 			 string converted = sVal_SI;
 			if(IPunits())
             {
@@ -2297,7 +2306,7 @@ namespace BranoRia
             }
             return ok;
         }
-		public static bool Validate_Object(string s,NamedData nd, out double Val,bool Val_mustbe_SI) {
+		public static bool Validate_Object(string s,NamedData nd, out double Val,bool Val_mustbe_SI = true) {
 			bool OK = true;  //wenn keine Variable
 			Val = 0;
 			if (nd.ControlValue) {

@@ -193,6 +193,8 @@ public enum UNITid
 	/// <summary>
 	/// Its value equals the number of units before it, so it can size arrays indexed by UNITid.
 	/// </summary>
-	CountUnits //this must be the last
+	CountUnits, //this must be the last
+	undef = not_defined,
+	__4elementsArray = CountUnits
 #pragma warning restore 1591
 }
