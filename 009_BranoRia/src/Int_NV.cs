@@ -28,7 +28,12 @@ namespace BranoRia
         {
         }
         //=================================================
-		public Int_NV( string name, int value, int IndexList, int[] ValidNumbers ) 
+		public Int_NV( string name, int value )
+		{
+            Index_NamedData = SC_D.Check_evInsert_NamedData(name, "", 0, 0, 0, false, -1, null);
+            Val = value;
+		}
+		public Int_NV( string name, int value, int IndexList, int[] ValidNumbers = null ) 
         {
             // Named data is registered before Val is set because validate reads it.
             Index_NamedData = SC_D.Check_evInsert_NamedData(name, "", 0, 0, 0, true, IndexList, ValidNumbers);

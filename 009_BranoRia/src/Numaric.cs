@@ -77,7 +77,7 @@ public enum Num_doDefault
 {
 	TreeNodeSelected, ChildTreeNodeSelected, SelectTreeNode, setFormIndexesTab, SetNameToErgErrorWindow, IsBeenSelectedOGL,
 	IsBeenGenerated, IsBeenDeleted, DataChanged, ZonesChanged, IsBeenSelectedOGLNotRelevant, MainWindow_DoSomeWork, UpdateTreeNodeText,
-	UserDef1, UserDef2, UserDef3, UserDef4
+	UserDef1, UserDef2, UserDef3, UserDef4, none
 }
 
 /// <summary>

@@ -861,7 +861,7 @@ namespace BranoRia
 
         public String_NV() { }
 
-        public String_NV(string name, string unit, string value_SI, int MaxStringLength, double MinVal, double MaxVal)
+        public String_NV(string name, string unit, string value_SI, int MaxStringLength = 10, double MinVal = -1e20, double MaxVal = 1e20)
             {
             Index_NamedData = SC_D.Check_evInsert_NamedData(name, unit, MinVal, MaxVal, MaxStringLength, true, 0, null);
             s_s = value_SI;
@@ -898,7 +898,7 @@ namespace BranoRia
         /// <summary>
         /// Stores SI in Val but shows the converted number, with up to 4 decimals.
         /// </summary>
-        public String_NV(string Name, UNITid NumUnit, double valueSI, int MaxStringLength, double MinVal, double MaxVal)
+        public String_NV(string Name, UNITid NumUnit, double valueSI, int MaxStringLength = 10, double MinVal = -1e20, double MaxVal = 1e20)
             {
             Index_NamedData = SC_D.Check_evInsert_NamedData(Name, NumUnit, MinVal, MaxVal, MaxStringLength);
             Val = valueSI;
