@@ -10,6 +10,7 @@ namespace passive
     /// </remarks>
     public partial class c_passive
     {
+#if PASSIVE_FIELDS_COPY // repeats fields declared in c_passive.cs / c_passive.21.cs
         /// <summary>
         /// Used to store the total covered (electricity based) fraction of space heating demand [dimensionless]
         /// </summary>
@@ -221,6 +222,7 @@ namespace passive
         /// </summary>
         /// <seealso cref="c_window"/>
         public List<c_window> window;
+#endif
         /// <summary>
         /// Used to clear the values of all lists and reset the covered fractions.
         /// </summary>

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using PEPSIO_Import.USysIndep.Domain;
 namespace passive
 {
     public partial class c_passive

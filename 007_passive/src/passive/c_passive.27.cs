@@ -5,9 +5,9 @@ using System;
 namespace passive
 {
   /// convective heat recovery ventilation device (ERV)  
-    [Serializable]
-    public class c_passive
+    public partial class c_passive
     {
+#if PASSIVE_FIELDS_COPY // repeats fields declared in c_passive.cs / c_passive.21.cs
         public double DesignExhaustVentilationACHSummer_1_h; //design-level exhaust ventilation (after infiltration reduction) during cooling period
 
         private double AmbientAirACH_Summer_1_h; //design-level ventilation with ambient air (after infiltration reduction) during cooling period
@@ -42,6 +42,7 @@ namespace passive
        public double RoomVentilationVolume_m3;                                
        public double AirChangeRateByNatural_1_h_summer;  //management air change rate_1/h during cooling period (exhaust only + natural ventilation + infiltration)          
        public bool Choice_2015_CoolingCalc;
+#endif
 
         public double calc_SummerVentilation (double BuildingVolume_m3,
             double FractionOfOpeningDuration,

@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 
 
 
-using static passive.Functions;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;

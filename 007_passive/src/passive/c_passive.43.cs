@@ -8,7 +8,6 @@ using System.Runtime.CompilerServices;
 
 namespace passive
 {
-    [Serializable()]
     public partial class c_passive
         {
 
@@ -63,6 +62,7 @@ namespace passive
             }
             }
 
+#if PASSIVE_FIELDS_COPY // repeats fields declared in c_passive.cs / c_passive.21.cs
         public double ElectricityDemand_AuxElectricity_kWh_a;
         public double FinalEnergyDemand_Lighting_kWh_a;
         public double FinalEnergyDemand_Miscellaneou_kWh_a;
@@ -93,6 +93,7 @@ namespace passive
         public double[] potentialDehumidification_g_kg;
         public double[] fractionOfDehumidification;
         public double[] DehumidificationOutput_kWh;
+#endif
 
         /// <summary>
         /// A shared default set of energy-source factors, built once per process from source 0.

@@ -2,7 +2,6 @@ using System;
 using System.CodeDom;
 using System.Linq;
 using System.Windows.Forms;
-using scriptum;
 using Microsoft.CSharp;
 using System.CodeDom.Compiler;
 
