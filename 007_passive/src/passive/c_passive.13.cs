@@ -41,7 +41,7 @@ namespace passive
             double StrahlungsungleichfoermigkeitswinkelAzimut_Waermeschutzverglasung = 0.03286 * Math.Cos(PriveSunahngleAzimut) - 0.03638 * PriveSunahngleAzimut + 0.01819 * Math.Sin(2.0 * PriveSunahngleAzimut) + 0.06714;
             // Each zone writes its intermediate daylight factors back onto the zone object, so
             // these fields are only valid after this method has run.
-            foreach (LightingZone_Object lightingZone0 in lightingZone)
+            foreach (c_Lighting_Zone lightingZone0 in lightingZone)
             {
                 // identifying correkt room category
                 int zaehlprinum = 0;

@@ -109,7 +109,8 @@ namespace passive
 			}
 			if (Choice_2015_CoolingCalc == true)
 			{
-				calc_cooling8();
+				// The monthly cooling demand is the same routine for both methods; only load and units differ.
+				calc_cooling();
 				calc_coolingload8();
 				calc_coolingunits8();
 			}

@@ -540,7 +540,7 @@ namespace passive
                                                    TransmissionLosses_Additional_1_Cooling_kWh_a + TransmissionLosses_Additional_2_Cooling_kWh_a + TransmissionLosses_Additional_3_Cooling_kWh_a;
             //store heat losses in components
             #region store headloss in component (result summary)
-            foreach (passiveCE_areaComponent t in area)
+            foreach (c_area t in area)
             {
                 if (t.AreaGroup == 7)
                 {
@@ -579,7 +579,7 @@ namespace passive
                     t.TransmissionLosses_Cooling_kWh_a = t.InputArea_m_2 * t.AverageU_Value_W_m3_K * Sub_HeatingDegreeHoursAmbient_Cooling * t.TemperatureUserDefinedReductionFactor;
                 }
             }
-            foreach (passiveCE_thermalbridgeComponent t in thermalBridge)
+            foreach (c_ThermalBridge t in thermalBridge)
             {
                 if (t.ThermalBridgeGroup == 15)
                 {
@@ -594,7 +594,7 @@ namespace passive
                     t.TransmissionLosses_Cooling_kWh_a = t.Input_Length * t.Input_PsiValue * Sub_HeatingDegreeHoursGround_Cooling;
                 }
             }
-            foreach (passiveCE_windowComponent t in window)
+            foreach (c_window t in window)
             {
                 t.TransmissionLosses_Cooling_kWh_a = t.WindowArea_m2 * t.AverageU_Value_Window_W_m2K * Sub_HeatingDegreeHoursAmbient_Cooling;
             }
