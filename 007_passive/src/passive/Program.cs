@@ -130,10 +130,10 @@ namespace passive
             {
                 this.UsefullCoolingDemand_kWh[j] = this.UsefullCoolingEnergyDemand_Intern_kWh[j];
             }
-            // Entry 6 is replaced by the sum of internal entries 11 to 15, so
+            // Entry 6 (July) is replaced by the sum of its sub-periods 12 to 15, so
             // UsefullCoolingEnergyDemand_Intern_kWh must have at least 16 entries.
             this.UsefullCoolingDemand_kWh[6] = 0;
-            for (int k = 11; k < 16; ++k)
+            for (int k = 12; k < 16; ++k)
             {
                 this.UsefullCoolingDemand_kWh[6] += this.UsefullCoolingEnergyDemand_Intern_kWh[k];
             }

@@ -1033,9 +1033,9 @@ namespace passive
             }
             // Summer months value, september is in spring & fall
             UsefullCoolingDemand_kWh[6] = 0.0; // Missing number for this section of the listvariable
-            // Index 6 is rebuilt from indices 11 to 15, so the demand arrays must have at least 16
+            // Index 6 (July) is rebuilt from its sub-periods 12 to 15, so the demand arrays must have at least 16
             // entries.
-            for (i = 11; i < 16; i++)
+            for (i = 12; i < 16; i++)
             {
                 UsefullCoolingDemand_kWh[6] += UsefullCoolingEnergyDemand_Intern_kWh[i] + DehumidificationEnergyDemand_kWh[i];
             }
