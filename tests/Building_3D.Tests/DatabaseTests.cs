@@ -60,11 +60,18 @@ namespace Building_3D.Tests
       Assert.Equal(1, SC_ADO.getMinMax_IDNr(false, "Language_", "Language_Nr"));
     }
 
-    // d_Material's read: SELECT * over three tables, fields named as Jet names them.
+    // The materials form's list of a catalogue, then d_Material's read: SELECT * over three tables,
+    // fields named as Jet names them.
     [Fact]
-    public void Material_RecordReadsByFieldNames()
+    public void Material_ListAndRecordRead()
     {
       Connect(Path.Combine(Dir, "WPDB.mdb"));
+      var dt = SC_ADO.getDataTable("SELECT  a.Material_Nr, b.Name, c.Thermal_Conductivity_Dry, c.Bulk_Density, c.Specific_Heat_Capacity_Dry" +
+        " FROM Material a, Material_Language b, Material_Quantity c WHERE a.Material_Nr = b.Material_Nr and a.Material_Nr = c.Material_Nr and b.Language_Nr = 1" +
+        " AND a.Wufi_Mat AND a.Material_Nr > 0 AND EXISTS (SELECT * FROM Material_MaterialCatalogue WHERE a.Material_Nr = Material_Nr AND Catalogue_Nr = 2)");
+      Assert.Equal(new object[] { 2, "Mineral wool", 0.035, 40.0, 1030.0 }, dt.Rows[0].ItemArray);
+      Assert.Equal(2, dt.Rows.Count);
+
       SC_ADO.CreateCommandReader("SELECT * FROM Material a, Material_Language b, Material_Quantity c WHERE a.Material_Nr = b.Material_Nr AND a.Material_Nr = c.Material_Nr AND c.Material_Nr = 3 AND b.Language_Nr = 1");
       Assert.True(SC_ADO.Read());
       Assert.Equal(3, SC_ADO.getInt("a.Material_Nr"));
