@@ -7,7 +7,8 @@ public enum TUnitSystem
 	/// The numbering starts at 1, so 0 is not a valid unit system.
 	/// </summary>
 	usSI = 1,
-	usIP = 2
+	usIP = 2,
+	SI = usSI
 }
 
 /// <summary>
@@ -195,6 +196,9 @@ public enum UNITid
 	/// </summary>
 	CountUnits, //this must be the last
 	undef = not_defined,
-	__4elementsArray = CountUnits
+	__4elementsArray = CountUnits,
+	// names the report code (002) uses
+	none = not_defined, zero = not_defined, iNo = not_defined, uNoUnit = not_defined, t = not_defined,
+	cm = cm__in, pt = cm__in, grad = C__F, iSpeedWind = m_s__ft_s
 #pragma warning restore 1591
 }

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 
 
-namespace BranoRia {
+namespace RS_Output {
 	/// <summary>
 	/// Класс для диаграмм (графиков) в выдаче
 	/// </summary>
@@ -29,6 +29,9 @@ namespace BranoRia {
 		public bool LineAndShape; // если kind=0 или 3, то эта переменная определяет, что надо нарисовать как линию, так и маркеры одновременно
 		public double[] x=null;
 		public double[] y=null;
+		public bool coRightAxis=false; // drawn against the right axis
+		public int indexstartDraw=0; // first point drawn
+		public double Start_h, End_h, step_h; // time curve: first and last time and step, in hours
 	}
 
 	/// <summary>
@@ -49,6 +52,7 @@ namespace BranoRia {
 		}
 	}
 
+#if BRANORIA_OUTPUT_DIAGRAM_COPY // older copy of RS_Output.Output_Diagram (RS_Output/Output_Diagram.cs); only CurveDiagram and Legend above are built
 	/// <summary>
 	/// Класс для диаграмм в выдаче
 	/// </summary>
@@ -969,4 +973,5 @@ namespace BranoRia {
 		} // void GetRectangleLegend(...) 
 
 	} // class Output_Diagram
-} // namespace BranoRia
+#endif
+} // namespace RS_Output

@@ -8,17 +8,17 @@ using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
-using RIB_Statics;
+using BranoRia;
 
 #endregion
 
-namespace BranoRia
+namespace RS_Output
 {
   public class Output_Component : UserControl
   {
-    public delegate void Draw_(int OutputNr, C_Draw CD);
+    public delegate void Draw_(C_Draw CD);
 
-    public delegate void DrawHeadingFootnote(int OutputNr_, double YtopHeading, double YbottomFootNote, paperCm paper,
+    public delegate void DrawHeadingFootnote(double YtopHeading, double YbottomFootNote, paperCm paper,
       int pageNr, C_Draw CD);
 
     public delegate void GeneratePredefinedOutput(C_OutputPredefined OutputPredefined);
@@ -264,6 +264,60 @@ namespace BranoRia
       get { return Button_toolStripButtonOptions; }
     }
 
+    /// <summary>
+    /// Asked before printing (1, 2) and Word export (3); the action runs only when it returns true.
+    /// </summary>
+    public co_Nr_Object allowButton = null;
+
+    /// <summary>
+    /// Asked after the page settings changed: true makes the output be generated anew.
+    /// </summary>
+    public co_NoParams coRegenateAfterPaperChanged = null;
+
+    public Bool_N coStartWordAfterExport = null;
+    public String_N FileNameWordExport = new String_N("");
+
+    private bool groupExport = true, groupOptions = true, groupPrint = true, groupView = true, groupZoom = true;
+
+    private static void setVisible(bool co, params ToolStripItem[] items)
+    {
+      foreach (ToolStripItem item in items) item.Visible = co;
+    }
+
+    public bool GroupExport
+    {
+      set { groupExport = value; setVisible(value, toolStripButton3, toolStripSeparator); }
+      get { return groupExport; }
+    }
+
+    public bool GroupOptions
+    {
+      set { groupOptions = value; setVisible(value, toolStripButton1, toolStripSeparator4); }
+      get { return groupOptions; }
+    }
+
+    public bool GroupPrint
+    {
+      set { groupPrint = value; setVisible(value, printToolStripButton, toolStripButton2, toolStripSeparator2); }
+      get { return groupPrint; }
+    }
+
+    public bool GroupView
+    {
+      set { groupView = value; setVisible(value, toolStripLabel1, toolStripComboBoxPaginated, toolStripSeparator1); }
+      get { return groupView; }
+    }
+
+    public bool GroupZoom
+    {
+      set
+      {
+        groupZoom = value;
+        setVisible(value, toolStripButton_WholeWidth, toolStripButton_WholePage, toolStripButton_ZoomIn, toolStripButton_ZoomOut, toolStripSeparator3);
+      }
+      get { return groupZoom; }
+    }
+
     public event GeneratePredefinedOutput OnGeneratePredefinedOutput;
 
     public event Draw_ OnDraw;
@@ -418,7 +472,7 @@ namespace BranoRia
       drawActObject = drawScreen;
 
       if (OnDraw != null)
-        OnDraw(OutputNr, drawScreen);
+        OnDraw(drawScreen);
 
       Output_Predefined();
 
@@ -581,10 +635,11 @@ namespace BranoRia
       if (coPaper)
       {
         Form_PageSettings f = new Form_PageSettings();
-        f.setData(printDocument1, OutputPredefined.settings);
+        f.setData();
 
         if (f.ShowDialog() == DialogResult.OK)
         {
+          if (coRegenateAfterPaperChanged != null && coRegenateAfterPaperChanged()) PredefOutputNewGenerate = true;
           setGeometry = true;
           OrganizePredefinedOutput = true;
           setPaper();
@@ -714,7 +769,7 @@ namespace BranoRia
         {
           double Ytop = paper.TopHeadingCm + (i - 1)*paper.hPaperCm;
           double Ybottom = paper.BottomFootnoteCm + (i - 1)*paper.hPaperCm;
-          OnDraw_HeadingFootnote(OutputNr, Ytop, Ybottom, paper, i, drawActObject);
+          OnDraw_HeadingFootnote(Ytop, Ybottom, paper, i, drawActObject);
         }
       }
     }
@@ -723,6 +778,7 @@ namespace BranoRia
 
     private void printToolStripButton_Click(object sender, EventArgs e)
     {
+      if (allowButton != null && !allowButton(1, this)) return;
       PageNrPrint = 1;
       MaxPageNrPrint = CountPages;
       printDocument1.Print();
@@ -753,10 +809,10 @@ namespace BranoRia
         {
           caseException = false;
           coLandscape = pageSetupDialog1.PageSettings.Landscape;
-          paper.hPaperCm = C_Draw.HundretsOfInch_Cm(printDocument1.DefaultPageSettings.PaperSize.Height);
-          paper.wPaperCm = C_Draw.HundretsOfInch_Cm(printDocument1.DefaultPageSettings.PaperSize.Width);
-          paper.leftMarginCm = OutputPredefined.settings.LeftMargin.Val;
-          paper.topMarginCm = OutputPredefined.settings.TopMargin.Val;
+          paper.hPaperCm = SC_Output.paperSettings.paperHeight_cm();
+          paper.wPaperCm = SC_Output.paperSettings.paperWidth_cm();
+          paper.leftMarginCm = SC_Output.paperSettings.LeftMargin.Val;
+          paper.topMarginCm = SC_Output.paperSettings.TopMargin.Val;
 
 
           paper.Left_PrintableAreaCm =
@@ -818,7 +874,7 @@ namespace BranoRia
       drawActObject = drawPrint;
 
       if (OnDraw != null)
-        OnDraw(OutputNr, drawPrint);
+        OnDraw(drawPrint);
       Output_Predefined();
       drawPrint.EndGraph();
       drawHeadingFootnote();
@@ -853,7 +909,7 @@ namespace BranoRia
 
       drawActObject = drawPrint;
       if (OnDraw != null)
-        OnDraw(OutputNr, drawPrint);
+        OnDraw(drawPrint);
       Output_Predefined();
       drawPrint.EndGraph();
       strip_graphics.Dispose();
@@ -863,6 +919,29 @@ namespace BranoRia
 
       strip_metafile.Dispose();
       ms.Dispose();
+    }
+
+    // Export in Word: the output as laid out for print, written by SC_Output.Export_Word_ASPOSE
+    private void toolStripButton3_Click(object sender, EventArgs e)
+    {
+      if (allowButton != null && !allowButton(3, this)) return;
+      SaveFileDialog sfd = new SaveFileDialog();
+      sfd.Filter = "Word (*.docx)|*.docx";
+      sfd.FileName = FileNameWordExport.s;
+      if (sfd.ShowDialog() == DialogResult.OK)
+      {
+        FileNameWordExport.s = sfd.FileName;
+        SC_Output.ActControl = this;
+        SC_Output.Export_Word_ASPOSE(coStartWordAfterExport, sfd.FileName, ExportWordPages);
+      }
+      sfd.Dispose();
+    }
+
+    private void ExportWordPages()
+    {
+      foreach (TOutputPage page in OutputPredefined.listPages)
+        foreach (Output_Base o in page.listDraw)
+          o.ExportWord();
     }
 
     private void Output_Component_Click(object sender, EventArgs e)
@@ -884,6 +963,7 @@ namespace BranoRia
 
     private void toolStripButton2_Click(object sender, EventArgs e)
     {
+      if (allowButton != null && !allowButton(2, this)) return;
       printDocument1.PrinterSettings.MinimumPage = 1;
       printDocument1.PrinterSettings.FromPage = 1;
       printDocument1.PrinterSettings.MaximumPage = CountPages;
@@ -908,6 +988,7 @@ namespace BranoRia
       bool visible = (IndexView == 1 && paginationAvailable);
       printToolStripButton.Enabled = visible && CountPages > 0;
       toolStripButton2.Enabled = printToolStripButton.Enabled;
+      toolStripButton3.Enabled = printToolStripButton.Enabled;
       button1.Enabled = visible;
       button2.Enabled = visible;
       toolStripButton1.Enabled = visible;
@@ -1296,6 +1377,7 @@ namespace BranoRia
       this.toolStripButton3.Name = "toolStripButton3";
       this.toolStripButton3.Size = new System.Drawing.Size(23, 22);
       this.toolStripButton3.ToolTipText = "Export in Word";
+      this.toolStripButton3.Click += new System.EventHandler(this.toolStripButton3_Click);
       this.toolStripSeparator.Name = "toolStripSeparator";
       this.toolStripSeparator.Size = new System.Drawing.Size(6, 25);
       this.helpToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;

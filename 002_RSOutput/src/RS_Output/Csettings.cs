@@ -1,5 +1,4 @@
 using BranoRia;
-using SC_Output;
 
 namespace RS_Output
 {

@@ -5,17 +5,8 @@ using System.Drawing.Text;
 using BranoRia;
 using TallaNia;
 
-using Aspose.Words;
-using Aspose.Words.Drawing;
-using Aspose.Words.Shaping;
-using Aspose.Words.Tables;
 using SD = BranoRia.SC_D;
 using System.Drawing.Drawing2D;
-using SA = BranoRia.C_Strings_And_Enums;
-using Aspose.Words.Fields;
-using Aspose.Words.Themes;
-using static BranoRia.SC_EN2KR;
-using Aspose.Words.Lists;
 using System.Runtime.Remoting;
 
 namespace RS_Output

@@ -2,8 +2,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Aspose.Words;
-using Aspose.Words.Tables;
 
 namespace RS_Output {
 	/// <summary>

@@ -707,7 +707,7 @@ namespace RS_Output
                 beginAngle += alpha;
             }
             SolidBrush brush = new SolidBrush(colorT(vals[0][0]));
-            drawer.Circle(xm, ym, r1, colorFill: brush);
+            drawer.Circle(xm, ym, r1, null, brush);
             brush.Dispose();
             pen.Dispose();
             drawer.Circle(xm, ym, 2 * dr, enumPen.p030Black);

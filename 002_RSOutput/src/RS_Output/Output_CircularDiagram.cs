@@ -31,7 +31,7 @@ namespace RS_Output
 			this.type = type;
 		}
 
-		public override void Draw(global::SC_Output.C_Draw drawer)
+		public override void Draw(C_Draw drawer)
 		{
 			double H2 = Height;
 			// The gap for the page number is H2 wide and a further W2 (0.8 of the height) stays
@@ -48,7 +48,7 @@ namespace RS_Output
 			drawer.Line(XGlob, YCG + Height, XGlob + Width - H2 - W2, YCG + Height, pen);
 			drawer.Line(XGlob + Width - H2, YCG + Height, XGlob + Width, YCG + Height, pen);
 			pen.Dispose();
-			Font fnt = drawer.make_Font(0.5 * Height, true);
+			Font fnt = drawer.make_Font(0.5 * Height, true, FontStyle.Regular);
 			drawer.Text(XGlob, YCG + 0.5 * Height + 0.05, 0, title, OutPutOption.AlignType.Left, OutPutOption.AlignType.Middle, fnt, Brushes.Black);
 			drawer.Text(XGlob + Width - 0.5 * H2, YCG + 0.5 * Height + 0.05, 0, PageNumber.ToString(), OutPutOption.AlignType.Middle, OutPutOption.AlignType.Middle, fnt, Brushes.Black);
 			fnt.Dispose();

@@ -120,7 +120,9 @@ namespace RS_Output
             // A draw with coDraw false renders nothing to the screen; the flag is put back to true
             // afterwards.
             coDraw = false;
+            SCReport.coOutputASPOSE = true;
             Draw(SC_Output.OP.drawer);
+            SCReport.coOutputASPOSE = false;
             coDraw = true;
         }
 
@@ -211,7 +213,9 @@ namespace RS_Output
         {
             coDraw = false;
             orep.coDraw = false;
+            SCReport.coOutputASPOSE = true;
             Draw(SC_Output.OP.drawer);
+            SCReport.coOutputASPOSE = false;
             coDraw = true;
             orep.coDraw = true;
         }
@@ -295,6 +299,11 @@ namespace RS_Output
         public double leftMarginCm;
         public double topMarginCm;
         public double bottomMarginCm;
+
+        public double Left_PrintableAreaCm;
+        public double Top_PrintableAreaCm;
+        public double Right_PrintableAreaCm;
+        public double Bottom_PrintableAreaCm;
 
         public double HeightPrinablePageCm;
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Drawing;
 using BranoRia;
 using System.Windows.Forms;
-using Aspose.Words;
 
 namespace RS_Output {
 
@@ -617,7 +616,7 @@ namespace RS_Output {
 				bool coMiddle = !isNewTag;
 				if (listo[i] is double)
 					ListZwischen.Add(((double)listo[i]).ToString(sFormatDouble));
-				else if ((listo[i] is string || listo[i] is bool || listo[i] is BranoRia.UNITid) & coMiddle)
+				else if ((listo[i] is string || listo[i] is bool || listo[i] is UNITid) & coMiddle)
 					ListZwischen.Add(listo[i]);
 				else if (coMiddle) {
 					liso.Add(listo[i]);

@@ -29,7 +29,7 @@ namespace RS_Output
 			this.colBackGround = colBackGround;
 		}
 
-		public override void Draw(global::SC_Output.C_Draw drawer)
+		public override void Draw(C_Draw drawer)
 		{
 			SolidBrush backBrush = null;
 			SolidBrush fontBrush = new SolidBrush(colText);

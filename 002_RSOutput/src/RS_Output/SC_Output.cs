@@ -277,12 +277,12 @@ namespace RS_Output
                 sout = (string)paperSettings.paperSize.getObjectFromListData(1);
                 if (sizePrinterToSet < 0)
                 {
-                    SC_D.ShowMessage(SC_D.tr("Printer does not support") + " " + sout + ".", entext.RS_Output_SC_Output_Support, false, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    SC_D.ShowMessage(SC_D.tr("Printer does not support") + " " + sout + ".", entext.Error, false, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     return false;
                 }
                 else
                 {
-                    System.Windows.Forms.DialogResult dr=SC_D.ShowMessage(SC_D.tr("Printer paper size is currently not set to") + " " + sout + ".", entext.RS_Output_SC_Output_PaperSize, false, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                    System.Windows.Forms.DialogResult dr=SC_D.ShowMessage(SC_D.tr("Printer paper size is currently not set to") + " " + sout + ".", entext.Info, false, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                     return false;
                 }
             }
@@ -938,7 +938,7 @@ namespace RS_Output
                 catch (System.Exception ex)
                 {
                     coSaveCopyFile = false;
-                    SC_D.ShowMessage(ex.Message, entext.RS_Output_SC_Output_Support, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    SC_D.ShowMessage(ex.Message, entext.Error, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 }
             }
             coExporting = false;

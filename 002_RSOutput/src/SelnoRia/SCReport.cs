@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using BranoRia;
 using System.Drawing;
 
-namespace SelnoRia
+namespace RS_Output
 {
     public static partial class SCReport
     {
@@ -136,7 +136,7 @@ namespace SelnoRia
 
                     // Later paragraphs go back to the parent paragraph, so text that follows is
                     // not placed inside the text box.
-                    SelnoRia.SC_Output.paragraph = SC_Output.parParent;
+                    SC_Output.paragraph = SC_Output.parParent;
 
                     AsposeRow = null;
                 }
@@ -1438,7 +1438,7 @@ namespace SelnoRia
                 else if (lo[i] is String_NV)
                 {
                     String_NV v = (String_NV)lo[i++];
-                    loc.add(v.Name_(), v.Unitid, v.Val, enumG.NewRow);
+                    loc.add(v.Name_(), v.get_Unitid(), v.Val, enumG.NewRow);
                 }
 
                 else if (lo[i] is C_BaseData_N)
