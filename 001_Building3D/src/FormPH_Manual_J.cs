@@ -44,17 +44,17 @@ namespace Building_3D
 			HelpID = 1467;
 
 			editTable_Components.setColumns("#",30, "Nr.", "#", 240, "Name",
-												"#", 95, "Cooling load","~","temperature","~","difference","~",BranoRia.UNITid.F_Vol1,
-												"#", 95, "Heat transfer","~","multiplier","~",BranoRia.UNITid.F_Vol1,
-												"#", 95, "Shade line","~","miultiplier","~",BranoRia.UNITid.F_Vol1,
+												"#", 95, "Cooling load","~","temperature","~","difference","~",UNITid.F_Vol1,
+												"#", 95, "Heat transfer","~","multiplier","~",UNITid.F_Vol1,
+												"#", 95, "Shade line","~","miultiplier","~",UNITid.F_Vol1,
 												"#", 175, "Orientation",
-												"#", 95, "Area","~",BranoRia.UNITid.Area1,
-												"#", 112, "U-value","~",BranoRia.UNITid.U1
+												"#", 95, "Area","~",UNITid.Area1,
+												"#", 112, "U-value","~",UNITid.U1
 											);
 			
 			editTableResults.setColumns					("#", 250, "Name", 
-												"#", 150, "Sensible Cooling","~", BranoRia.UNITid.Watt,
-												"#", 150, "Latent cooling load", "~", BranoRia.UNITid.Watt
+												"#", 150, "Sensible Cooling","~", UNITid.Watt,
+												"#", 150, "Latent cooling load", "~", UNITid.Watt
 												);
 		}
 
@@ -371,10 +371,10 @@ namespace Building_3D
 		/// <summary>
 		/// Translates the label and appends the unit symbol unless the unit is UNITid.No.
 		/// </summary>
-		string name_unit_result(string sn, BranoRia.UNITid ui)
+		string name_unit_result(string sn, UNITid ui)
 		{
 			string S = BranoRia.SC_D.tr(sn);
-			if (ui != BranoRia.UNITid.No)
+			if (ui != UNITid.No)
 				S += ' ' + BranoRia.SC_D.sUnit(ui, true);
 			return S;
 		}
@@ -390,7 +390,7 @@ namespace Building_3D
 			if (row == 1)
 			{
 				if (col == 1)
-					o = name_unit_result("Opaque components", BranoRia.UNITid.No);
+					o = name_unit_result("Opaque components", UNITid.No);
 				else if (col == 2)
 					o = btm.listResults[0];
 				else
@@ -399,7 +399,7 @@ namespace Building_3D
 			else if (row == 2)
 			{
 				if (col == 1)
-					o = name_unit_result("Fenestration", BranoRia.UNITid.No);
+					o = name_unit_result("Fenestration", UNITid.No);
 				else if (col == 2)
 					o = btm.listResults[1];
 				else
@@ -408,7 +408,7 @@ namespace Building_3D
 			else if (row == 3)
 			{
 				if (col == 1)
-					o = name_unit_result("Ventilation", BranoRia.UNITid.No);
+					o = name_unit_result("Ventilation", UNITid.No);
 				else if (col == 2)
 					o = btm.listResults[2];
 				else
@@ -417,7 +417,7 @@ namespace Building_3D
 			else if (row == 4)
 			{
 				if (col == 1)
-					o = name_unit_result("Internal loads", BranoRia.UNITid.No);
+					o = name_unit_result("Internal loads", UNITid.No);
 				else if (col == 2)
 					o = btm.listResults[3];
 				else
@@ -426,7 +426,7 @@ namespace Building_3D
 			else if (row == 5)
 			{
 				if (col == 1)
-					o = name_unit_result("Infiltration", BranoRia.UNITid.No);
+					o = name_unit_result("Infiltration", UNITid.No);
 				else if (col == 2)
 					o = btm.listResults[4];
 				else
@@ -435,7 +435,7 @@ namespace Building_3D
 			else if (row == 6)
 			{
 				if (col == 1)
-					o = name_unit_result("Total", BranoRia.UNITid.No);
+					o = name_unit_result("Total", UNITid.No);
 				else if (col == 2)
 					o = btm.listResults[5];
 				else
@@ -452,21 +452,21 @@ namespace Building_3D
 			if (row == 1)
 			{
 				if (col == 1)
-					o = name_unit_result("Cooling temperature difference", BranoRia.UNITid.DeltaT);
+					o = name_unit_result("Cooling temperature difference", UNITid.DeltaT);
 				else
 					o = btm.listResults[12];
 			}
 			else if (row == 2)
 			{
 				if (col == 1)
-					o = name_unit_result("Average air change rate", BranoRia.UNITid.PerHour);
+					o = name_unit_result("Average air change rate", UNITid.PerHour);
 				else
 					o = btm.listResults[13];
 			}
 			else if (row == 3)
 			{
 				if (col == 1)
-					o = name_unit_result("Altitude building", BranoRia.UNITid.Z1);
+					o = name_unit_result("Altitude building", UNITid.Z1);
 				else
 					o = btm.listResults[14];
 			}

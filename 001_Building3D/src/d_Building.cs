@@ -27,14 +27,14 @@ namespace Building_3D {
         public bool BuildingHeightNeeded;
 
         public VariantData_NV BuildingHeight = new VariantData_NV(2, "Setting way",
-            SC_ProgData.indexList_SettingNetvolumeArea,new int[] { 2, 6 }, "Building height", BranoRia.UNITid.Length,0.1,1.0e10,8);
+            SC_ProgData.indexList_SettingNetvolumeArea,new int[] { 2, 6 }, "Building height", UNITid.Length,0.1,1.0e10,8);
         public VariantData_NV FacadeWidth_WestEast = new VariantData_NV(6, "Setting way",
-            SC_ProgData.indexList_SettingNetvolumeArea,new int[] { 2, 6 }, "Facade width (west - east)", BranoRia.UNITid.Length,1.0E+0,1.0E+10,8);
+            SC_ProgData.indexList_SettingNetvolumeArea,new int[] { 2, 6 }, "Facade width (west - east)", UNITid.Length,1.0E+0,1.0E+10,8);
         public VariantData_NV FacadeWidth_NorthSouth = new VariantData_NV(6, "Setting way",
-            SC_ProgData.indexList_SettingNetvolumeArea,new int[] { 2, 6 }, "Facade width (north - south)", BranoRia.UNITid.Length,1.0E+0,1.0E+10,8);
+            SC_ProgData.indexList_SettingNetvolumeArea,new int[] { 2, 6 }, "Facade width (north - south)", UNITid.Length,1.0E+0,1.0E+10,8);
 
-        public String_NV WindBoundaryLayerThicknessUserDef = new String_NV("Wind boundary layer thickness", BranoRia.UNITid.Length, "", 6,0.0,600.0);
-        public String_NV ExponentWindprofileUserDef = new String_NV("Exponent windprofile", BranoRia.UNITid.Dimensionless, "", 6, 0.1, 0.6);
+        public String_NV WindBoundaryLayerThicknessUserDef = new String_NV("Wind boundary layer thickness", UNITid.Length, "", 6,0.0,600.0);
+        public String_NV ExponentWindprofileUserDef = new String_NV("Exponent windprofile", UNITid.Dimensionless, "", 6, 0.1, 0.6);
         
         public Int_NV Selection_BoundaryLayerThicknessExponent = new Int_NV("Selection, category",3, SC_ProgData.indexList_BoundaryLayerThicknessExponent,null);
 

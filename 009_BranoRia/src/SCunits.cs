@@ -228,7 +228,9 @@ public static class SCunits
     {"mol/(cm³ h)","mol/(cm³ h)" ,1.0, 1.0    } ,
     {"mol/(cm³)","mol/(cm³)" ,1.0, 1.0    } ,
     {"µg/h","µg/h" ,1.0, 1.0    } ,
-    {"ppb/h","ppb/h" ,1.0, 1.0    } 
+    {"ppb/h","ppb/h" ,1.0, 1.0    } ,
+    {"Wh/K","Btu/°F"  ,  0.527527926 , 1.0 } ,
+    {"MJ","kBtu"  ,  1.05505585 , 1.0 }
 
     };
 
