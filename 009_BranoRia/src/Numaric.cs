@@ -33,7 +33,12 @@ public enum kindSimpleArrayList
 	/// <summary>
 	/// Positional values, so new kinds belong at the end.
 	/// </summary>
-	string_, integer_, double_, float_single, double_2, String_NV
+	string_, integer_, double_, float_single, double_2, String_NV,
+
+	/// <summary>
+	/// A list of plain int values, such as the window bounds in d_OptionsView.AddInfo.
+	/// </summary>
+	Int_NV = integer_
 }
 
 /// <summary>
@@ -58,7 +63,66 @@ public enum Num_GetObjects
 	/// </summary>
 	NotSet, unitsChanged, LoadSaveBinary, LoadSaveXML, LoadSaveXMLDB, LoadSaveBinaryResults, Assign, AssignDB, Assign1, Assign2, Assign3, Assign4, Compare, CompareDB, Compare1, Compare2, Compare3, Compare4,
 	DrawTable, DrawTable1, DrawTable2, DrawTable3, DrawTable4, EditTable, EditTable1, EditTable2, EditTable3, EditTable4, Special, Special1, Special2, Special3, Special4, CheckData, CheckData1, CheckData2, CheckData3, SaveDB, LoadDB,
-	ObligatoryDB, OptionalDB, InformativeDB, DBSQlight, DBSQlight1, DBSQlight2, DBSQlight3, DBSQlight4, Obligatory, Optional, Optional1, Optional2, Informative, setHintNr
+	ObligatoryDB, OptionalDB, InformativeDB, DBSQlight, DBSQlight1, DBSQlight2, DBSQlight3, DBSQlight4, Obligatory, Optional, Optional1, Optional2, Informative, setHintNr,
+
+	/// <summary>
+	/// The reasons the other parts pass, in the order they are first used.
+	/// </summary>
+	forCopy, forMove, RSWUFILIGHTproject_, Batch, BatchCarry, ExportOptions, edit_, oldToNew_, HTMLtableRow_,
+	GuiHandhabung, GuiTable, HandhabungLoeschen, Input_XmlWrite, doCompare, doReport, doWriteTree, doWriteTreeBrief,
+	ObjectAttach, ObjectCopy, ObjectMove, ObjectNew, ObjectDelete, ToSaveData, ToExcel, get_GetObjectsDeep,
+	get_GetObjectsShallow_, set_Variables_of_ListWithResults, all, user, orientation, IE3, file_Material, file_all,
+	Evaluation_MaterialComponent, checkDataConsitency, copyDBwindowType, oGetObjects, calcReport_Frame_forWindowType,
+	sendDataToFormular, getID_forComboBox, cReportOverall, getWindowTypeData, cReportLayers, Tree, All, WriteToProject,
+	PH_ParamsOfSlabInterface, LinesOfSlabInterface, outside, outside2, NotAdjustableCircPipes, PH_AddInfoDevice, PH,
+	Value_UserData5, AllObjects, _25_dPH_EditZonePep_Object, _24_dPH_EditZoneVentilationSummer_Object, get3Dobject,
+	AirFlowPressurize, Terrain, Blower_Door, CHECKPW_Licence, CHECKPW_Settings, NumGetObjects_Data,
+	enum_PHiusSpaceCondTargetData, gob_Base_Attr, gob_Key_Diff, gob_Sub_Attr_2, gob_Sub_Attr_1, testID, testCalculated,
+	labelAllg, dD_CWindowLayerDataOnDocList, dDWindowLayerPane, frame_only, monitors, thermal_and_moisture, HeatSources,
+	getObjectsEnd, CalcResults, ImportExportDBXML, go_AirFlow_AllParameters, go_AirFlow_Basic,
+	go_AirFlow_FanPerformanceData, Zone_Geo, getAllNum, WITHOUT_CALLBACKS, ONLY_OBJECT_REFERNCES, forWriteFile,
+	forCycleCalc, forCycleCalcWithLegacyValues, forCycleCalcWithLegacyValues_humrec_droplet, UserInput, ForCopy,
+	AcceptAll, IDF_IN, IDF_OUT, LineList, LineList_form, printMaterialAll, ObjListArray, IDtrans, load, Save, Details,
+	GO_LoadingOfComponent, GO_New, used_and_filled, forXML_Saving, forXML_Loading, GO_10_Links, GO_11_DirectLinks,
+	toModel_, fromModel_, toTableForCalcAndPrint, Report, Debug, MenuTab_PH_InputValues, BT_PH_Dynamic,
+	MenuTab_PH_Ventilation, BT_PH_DynamicSummer, BT_PH_VENT_Static, BT_PH_HEAT_OPTIONS, ZoneDataPH, ListUPV,
+	CalcModelInfoObjects, BatchModelInfoObjects, ResultValue, getDataPHPP, ExportDataFlags, ImportDataFlags, DataBases,
+	query, xml_read, WriteBack, FillObjectEditor, forXMLDBSaveOnly, ForDB, fromDB_GetValue, forChecking_ifOK,
+	forChecking_VarTab, forChecking_OK_OKobj, forChecking_OkObj_OKobjAll, forChecking_VarTab_OKobjAll,
+	fromDB_getObjects, forXMLExport, forXML_AsIfOnlyForThisDevice, forOutput, forOutputExpanded, Create_f_Loc_N,
+	CreateCopy, HVAC_R, coLoad, None, forEditTable, forPrint, forCritCalcList, forCriterion, AllNotDefault,
+	AllNotDefaultLoad, ManualJradio_or_Airchange, g_ManualJ_if_Checkbox, g_ManualJ_IndoorTemp_extra, ShortOutput,
+	getComments, Area, byEnvolope, OutputToScreen, getObject_to_CurList_4_SingleOrMultiEdit, OverView2_1, OverView2_2,
+	PH_Table, PH_Check, getObjectsForSaving, SavingHomeDevice, DescriptionInEditTable, DescriptionSummerVeward1,
+	DescriptionSummerVeward2, SummaryOccupanyRelated, SummaryInnerLoads_or_Ventilation, OutputAdditionalNonResi,
+	OuputHomeApplince, OuputVentApplince, OuputThermalBridge, Default, OIPrevious, OIVariant, dialogVoll,
+	dialogVoll_allowAnzeigen, getResult, Load, Copy, AfterLoad, DifferentsVariants, ProjectGUS, ConvertArchives, save,
+	eq_check, exactWF, getCopy, CopyInNewProject, OnlyAirFlowModel, panelAirflowTypeNr, panelAirflowFramesNr,
+	panelPressureDifferenceNr, onlyData, CopyData_bearb, CopyData_neu, ShowData_visible, getObjectsXML_Reserve,
+	getObjectsXML_Input, getObjects_Clipboard_CSV, getObjects_Excel_1_3, XmlFile, XmlReading, ChangeMakeChange,
+	ChangeIndexTo, Paste_SelectableObject, Copy_SelectableObject, IO_ExportChange, IO_InputChange, OutPutAll, ShortInfo,
+	ShortInfo_teplarny_most, IO_MonitorPoints, Options_Grafik, RestWithChilds, getFromWinXMLnew,
+	getFromWinXMLOnlycBaseData, getNumericalQuality, getAirFlowSupply, getAirFlowExhaust, Database, Memory,
+	n52_get_all_output_data_saveload, n23_Get_Parameter_Dialog, n18_new_Opening, n34_Control, n35_Control_Optional,
+	n3_DBF_CopyFrom, n4_DBF_CopyTo, n12_Get_Indenture, Ges_003, Ges_004, Clone, CloneNew, Client, AfterRead_Import,
+	AfterRead_ProjectNew, Output_Report_SituationTable, Dialog, CheckInput, Optimization, FromGui, FromGui_ValueOnly,
+	act, graphWindow, calc_getConstructionIdentNrName, undo_redo, resultLoad, forXMLexport,
+	forXMLimportToUnknownVersion, Identifier, Smart, LD_EditForm, LD_LoadXML, P_Load_before, P_Load_after, GE3D_SQL,
+	GE3D_JSON, PiB, PiC, DBWrite, DBEdit, DLL_in, DBEdit1, DBRead1, DBEdit2, DBRead2, DBEdit3, DBRead3, DLLin,
+	ZwischenSpeichern, Impex, getLinkedObjects, save_calc, objects, otherSteps, Excel_Output_Object, Excel_Output,
+	_2b_xml_getObjectsGebaeudeDaten, _2c_xml_getObjectsVorlageDaten, _23_Other, XML_loadNew, XML_update, OutputReport,
+	GetObjects, GetObjectsDB, Readwrite_Values, dlg, res, kCalc_TopBottom_Results, kWrite, kWriteHeatLoadResults,
+	kWriteHeatLoadResultsU, kWriteHeatLoadResultsH, Export_Import, Export__Import_new, standard, show, file, report,
+	coOXML, coBXML, coXMLinput, coWUFIplus, coGEG, Undo, ToOutput, CheckStorage, ToTable, oldfile, csvComma,
+	createProperty, GetFillGasProperties, General, Minimum, ExportToTxt, TestStationary, ReadInTempaleList, DreyTable,
+	cVariant, copy, Calc, Documentation, copycreateAttVar, copyFilm, copyVariantInCreateAttVar, useLists, CalcPH,
+	SetConfigData, GetUserLicenceOnly, GetDirectoriesFilesOnly, Repository, TextAdd, Non, writeOut_Display,
+	writeOut_screen, writeOut_refresh,
+
+	/// <summary>
+	/// Values 3, 4 and 6 under the names some callers give them.
+	/// </summary>
+	Num_GetObjects3 = LoadSaveXML, Num_GetObjects4 = LoadSaveXMLDB, Num_GetObjects6 = Assign
 }
 
 /// <summary>
@@ -77,7 +141,25 @@ public enum Num_doDefault
 {
 	TreeNodeSelected, ChildTreeNodeSelected, SelectTreeNode, setFormIndexesTab, SetNameToErgErrorWindow, IsBeenSelectedOGL,
 	IsBeenGenerated, IsBeenDeleted, DataChanged, ZonesChanged, IsBeenSelectedOGLNotRelevant, MainWindow_DoSomeWork, UpdateTreeNodeText,
-	UserDef1, UserDef2, UserDef3, UserDef4, none
+	UserDef1, UserDef2, UserDef3, UserDef4, none,
+
+	/// <summary>
+	/// The actions the other parts pass, in the order they are first used.
+	/// </summary>
+	OGL_SelectWhole, OGL_SelectWhole_RestOfObjects_without_IfCondNoVisible, TN_DoubleCLick, forDisplayForm, forRename,
+	AfterDoubleClick_1, Dispose_Form, AusgabeStandortbeschreibung, current, climate_PEarth_noLongDialog, Zone, NewCopy,
+	Delete, UpdateNoReport, Climate, UserSelect, DeleteFromList, UserChange, New, doToString, ToErrorObject,
+	InputChanged, TN_DataRefresh, getTreeNodeSelected, dd_OnException_Tree, dd_OnAfterSelect_Tree,
+	dd_SetTreeNodeKosClear, dd_IntDialog_TabIndexeSetzen, eOptClimatesPath, Form, define, donew, UpdateNodes, reload,
+	recalc, setTNtext, UpdateTab, formShow, deleteWithoutConfirmation, setForm, unitsChanged, doDelete, doDataChanged,
+	doOnlyName, doSelect, doStateOrBehAftChange, actualize, calcthread, DoubleClick, RefreshNodeText,
+	MouseClickActivateFormTN, Action_DataToTree, selected, text, setTabIndexes, click, nameObjectChanged, setTabIndexe,
+	SetForm, refreshTN, deleteObject, setText, getZF, coModifyGeometry,
+
+	/// <summary>
+	/// Values 0 and 12 under the names some callers give them.
+	/// </summary>
+	Num_doDefault0 = TreeNodeSelected, doDefault_0 = TreeNodeSelected, Num_doDefault12 = UpdateTreeNodeText
 }
 
 /// <summary>
@@ -121,7 +203,48 @@ public enum PQid
 	/// <summary>
 	/// Must stay last so it equals the number of quantities.
 	/// </summary>
-	CountPhysicalQuantities
+	CountPhysicalQuantities,
+
+	/// <summary>
+	/// Other names the callers give to the quantities above. The function names follow the order of
+	/// the material functions (storage, suction, redistribution, conductivity by moisture, diffusion
+	/// resistance, enthalpy, conductivity by temperature), as MaterialFunction.NrIndex counts them.
+	/// </summary>
+	A_water = water_absorption_coefficient, HeatCapacity = specific_heat_capacity, density = bulk_density,
+	factor = water_vapour_diffusion_resistance_factor, moisture_content = reference_water_content,
+	moisture_content2 = free_water_saturation, MoistureSupplement = thermal_conductivity_supplement_moisturedependend,
+	TypicalMoisture = typicalbBuiltIn_moisture, sd_Wert = sd_value, ParameterVapour = sd_value,
+	MoistureCapacFunction = function_moisture_storage,
+	MoistureTransmission = function_liquid_transport_coefficient_suction,
+	MoistureTransfer = function_liquid_transport_coefficient_redistribution,
+	HeatCapacFunction = function_thermal_conductivity_moisturedependend,
+	MoistureResistance = function_water_vapour_diffusion_resistance_moisturedependend,
+	VaporResistance = function_enthalpy_temperature_dependend,
+	ThermalConductivityFunction = function_thermal_conductivity_temperaturedependend,
+	MoistureCapacFunction_WC = function_moisture_storage_tableX,
+	MoistureTransmission_WC = function_liquid_transport_coefficient_suction_tableX,
+	MoistureTransfer_WC = function_liquid_transport_coefficient_redistribution_tableX,
+	TMaterial_ = function_thermal_conductivity_moisturedependend_tableX,
+	MoistureResistance_w = function_water_vapour_diffusion_resistance_moisturedependend_tableX,
+	VaporResistance_phi = function_enthalpy_temperature_dependend_tableX,
+	VaporResistance_rh = function_thermal_conductivity_temperaturedependend_tableX,
+	MoistureCapacFunction_VWC = function_moisture_storage_tableY,
+	MoistureTransmission_K = function_liquid_transport_coefficient_suction_tableY,
+	MoistureTransfer_K = function_liquid_transport_coefficient_redistribution_tableY,
+	c_p_ = function_thermal_conductivity_moisturedependend_tableY,
+	MoistureResistance_R = function_water_vapour_diffusion_resistance_moisturedependend_tableY,
+	VaporResistance_SD = function_enthalpy_temperature_dependend_tableY,
+	VaporResistance_Sp = function_thermal_conductivity_temperaturedependend_tableY,
+	WaterContent_ = function_moisture_storage_tableX, rh_ = function_enthalpy_temperature_dependend_tableX,
+	MoistureTransportFunction_WC = function_liquid_transport_coefficient_suction_tableX,
+	WaterContentVol_ = function_moisture_storage_tableY,
+	LiquidTransportCoeff_ = function_liquid_transport_coefficient_suction_tableY,
+	Alpha = function_water_vapour_diffusion_resistance_moisturedependend_tableY,
+	SD = function_enthalpy_temperature_dependend_tableY, Dim = function_moisture_storage_tableX,
+	MoistCapperM3 = function_moisture_storage_tableY, Relh = function_liquid_transport_coefficient_suction_tableY,
+	Resistance = function_water_vapour_diffusion_resistance_moisturedependend_tableY,
+	TempC = function_enthalpy_temperature_dependend_tableX,
+	half_Azero_a = function_enthalpy_temperature_dependend_tableY
 }
 
 /// <summary>
