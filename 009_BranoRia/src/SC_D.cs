@@ -784,7 +784,7 @@ namespace BranoRia
 		public static UNITid UnitNr_Interval(UNITid id) {
 			return SCunits.UnitNr_Interval(id);
 		}
-		public static string sUnit(this UNITid NumUnit,bool paranthesize) {
+		public static string sUnit(UNITid NumUnit,bool paranthesize) {
 			string s = "";
 			if(NumUnit!= UNITid.not_defined) if (NumUnit > UNITid.not_defined) if (NumUnit < UNITid.__4elementsArray) {
 						   s = tr(SCunits.SUnit((UNITid)NumUnit, UnitSystem));
