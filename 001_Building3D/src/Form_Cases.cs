@@ -86,7 +86,7 @@ namespace Building_3D
         /// </summary>
         private void editTable_Cases_OnAfterButtonCopyClicked(int indexData, Object oData)
         {
-            d_Variant cVariant = (d_Variant)editTable_Cases.ObjectCopy;
+            d_Variant cVariant = (d_Variant)editTable_Cases.get_ObjectCopy();
             cVariant.AfterAssigned();
         }
 

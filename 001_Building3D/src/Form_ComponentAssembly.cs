@@ -743,7 +743,7 @@ namespace Building_3D
             editTable_Assigned.Invalidate();
             editTable_Constr.Invalidate();
             DrawConstruction();
-            editTable_Constr.Set_ToolBox();
+            editTable_Constr.SetToolBox_();
 
             // Applied last, so a non-visual component disables all three buttons for overhangs
             // whichever table has focus.

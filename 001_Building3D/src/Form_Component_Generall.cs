@@ -797,7 +797,7 @@ namespace Building_3D
             this.editTable_Parameters.Tool_Strip = false;
             this.editTable_Parameters.Translate_Caption = true;
             this.editTable_Parameters.Translate_ColumnTitles = false;
-            this.editTable_Parameters.Width_Design = 444F;
+            this.editTable_Parameters.Width_Design = 444;
             this.editTable_Parameters.OnGetInfoCell_HintNr += new MelmeLio.EditTable.GetInfoCell_HintNr(this.editTable_Parameters_OnGetInfoCell_HintNr);
             this.editTable_Parameters.OnGetInfoCell_ReadOnly += new MelmeLio.EditTable.GetInfoCellReadOnly(this.editTable_Parameters_OnGetInfoCell_ReadOnly_1);
             // 
@@ -843,7 +843,7 @@ namespace Building_3D
             this.editTable_KindAttachement.Tool_Strip = false;
             this.editTable_KindAttachement.Translate_Caption = true;
             this.editTable_KindAttachement.Translate_ColumnTitles = false;
-            this.editTable_KindAttachement.Width_Design = 444F;
+            this.editTable_KindAttachement.Width_Design = 444;
             this.editTable_KindAttachement.onDataChanged += new MelmeLio.EditTable.DataChanged(this.editTable_KindAttachement_onDataChanged);
             // 
             // editTable_Data
@@ -888,7 +888,7 @@ namespace Building_3D
             this.editTable_Data.Tool_Strip = false;
             this.editTable_Data.Translate_Caption = true;
             this.editTable_Data.Translate_ColumnTitles = false;
-            this.editTable_Data.Width_Design = 444F;
+            this.editTable_Data.Width_Design = 444;
             this.editTable_Data.OnGetInfoCell_ReadOnly += new MelmeLio.EditTable.GetInfoCellReadOnly(this.editTable_Data_OnGetInfoCell_ReadOnly);
             this.editTable_Data.OnGetInfoCell_Brush += new MelmeLio.EditTable.GetInfoCellBrush(this.editTable_Data_OnGetInfoCell_Brush);
             this.editTable_Data.OnGetInfoButton += new MelmeLio.EditTable.GetInfoButton(this.editTable_Data_OnGetInfoButton);
@@ -957,7 +957,7 @@ namespace Building_3D
             this.editTableGeometry.Tool_Strip = false;
             this.editTableGeometry.Translate_Caption = true;
             this.editTableGeometry.Translate_ColumnTitles = true;
-            this.editTableGeometry.Width_Design = 444F;
+            this.editTableGeometry.Width_Design = 444;
             this.editTableGeometry.OnGetInfoCell_Object += new MelmeLio.EditTable.GetInfoCell(this.editTableGeometry_OnGetInfoCell_Object);
             this.editTableGeometry.OnGetInfoCell_ReadOnly += new MelmeLio.EditTable.GetInfoCellReadOnly(this.editTableGeometry_OnGetInfoCell_ReadOnly);
             this.editTableGeometry.onDataChanged += new MelmeLio.EditTable.DataChanged(this.editTableGeometry_onDataChanged);
@@ -1021,7 +1021,7 @@ namespace Building_3D
             this.editTablePsiFrame.Tool_Strip = false;
             this.editTablePsiFrame.Translate_Caption = true;
             this.editTablePsiFrame.Translate_ColumnTitles = true;
-            this.editTablePsiFrame.Width_Design = 444F;
+            this.editTablePsiFrame.Width_Design = 444;
             this.editTablePsiFrame.OnGetInfoCell_Object += new MelmeLio.EditTable.GetInfoCell(this.editTablePsiFrame_OnGetInfoCell_Object);
             this.editTablePsiFrame.onDataChanged += new MelmeLio.EditTable.DataChanged(this.editTablePsiFrame_onDataChanged);
             this.editTablePsiFrame.OnAfterPaint += new MelmeLio.EditTable.AfterPaint(this.editTablePsiFrame_OnAfterPaint);

@@ -106,7 +106,7 @@ namespace Building_3D
             editTable_Components.setData_cBasicArrayList(lC);
             // The copy template is prefilled with this zone's defaults. seInitialComponentData_
             // tolerates null.
-            d_Component dc = (d_Component)editTable_Components.ObjectCopy;
+            d_Component dc = (d_Component)editTable_Components.get_ObjectCopy();
             seInitialComponentData_(dc);
         
         }
@@ -362,7 +362,7 @@ namespace Building_3D
 
         private void editTable_Components_OnAfterButtonCopyClicked(int indexData, object oData)
         {
-            d_Component dc = (d_Component)editTable_Components.ObjectCopy;
+            d_Component dc = (d_Component)editTable_Components.get_ObjectCopy();
             dc.getConstructionWindowType_(false);
         }
 

@@ -74,14 +74,14 @@ namespace Building_3D
                     sumF += z.FloorArea.ActValue();
                 }
 
-            editTable_Zones.setData_cBasicArrayList(lZ, firstrow: 1, lastrow: 1000);
+            editTable_Zones.setData_cBasicArrayList(lZ, 1, 1000);
 
             if (SC_ProgData.Scope_PassiveHouse())
             {
                 // getObjectsArray leaves its result in bt.objects_, so that list is cleared after
                 // every call. editTable_Parameters adjusts its height to its row count, so the
                 // zones table can only be placed below it once the rows are set.
-                editTable_Parameters.setData_ArraycBasic_AddFirstColumn(bt.getObjectsArray(Num_GetObjects.getObjectsEnd), firstrow: 1);
+                editTable_Parameters.setData_ArraycBasic_AddFirstColumn(bt.getObjectsArray(Num_GetObjects.getObjectsEnd), 1);
                 bt.objects_.Clear(); // from getObjectsArray
                 editTable_Zones.Top = editTable_Parameters.Top + editTable_Parameters.Height + 3;
             }
@@ -158,7 +158,7 @@ namespace Building_3D
                 {
                     utn.TN.Text = SC_D.tr("PH case") + ": " + bt.ToString();
                     bt.objects_.Clear();
-                    editTable_Parameters.setData_ArraycBasic_AddFirstColumn(bt.getObjectsArray(Num_GetObjects.getObjectsEnd), firstrow: 1);
+                    editTable_Parameters.setData_ArraycBasic_AddFirstColumn(bt.getObjectsArray(Num_GetObjects.getObjectsEnd), 1);
                     bt.objects_.Clear();
                     editTable_Zones.Top = editTable_Parameters.Top + editTable_Parameters.Height + 3;
                 }

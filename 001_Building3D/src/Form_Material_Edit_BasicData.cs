@@ -40,9 +40,9 @@ namespace Building_3D
         {
             dm = (d_Material)o;
             if (coFrameConstr)
-                editTable_BasicValues.setData_ArraycBasic_AddFirstColumn(new object[] { dm.Lambda, dm.ColorMat }, firstrow: 1);
+                editTable_BasicValues.setData_ArraycBasic_AddFirstColumn(new object[] { dm.Lambda, dm.ColorMat }, 1);
             else
-                editTable_BasicValues.setData_ArraycBasic_AddFirstColumn(new object[] { dm.Density, dm.HeatCapacity, dm.Lambda, dm.KindMat, dm.ColorMat }, firstrow: 1);
+                editTable_BasicValues.setData_ArraycBasic_AddFirstColumn(new object[] { dm.Density, dm.HeatCapacity, dm.Lambda, dm.KindMat, dm.ColorMat }, 1);
             // The lambda cell is later recognised by reference identity, so this has to be the
             // same object that was passed to the table.
             oLambda = dm.Lambda;

@@ -2,8 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
+using TallaNia;
 
-namespace BranoRia
+namespace MelmeLio
 {
 	public partial class EditTable : System.Windows.Forms.UserControl
 	{
@@ -19,6 +20,8 @@ namespace BranoRia
 		private ToolStripButton bDelete;
         private ToolStripButton bInsert;
         private ToolStripButton bCopy;
+        private ToolStripButton bUp;
+        private ToolStripButton bDown;
         private ToolStripComboBox toolStripComboBox1;
         private ToolStripLabel toolStripLabel1;
         /// <summary>
@@ -73,14 +76,16 @@ namespace BranoRia
             this.bDelete = new System.Windows.Forms.ToolStripButton();
             this.bCopy = new System.Windows.Forms.ToolStripButton();
             this.bInsert = new System.Windows.Forms.ToolStripButton();
+            this.bUp = new System.Windows.Forms.ToolStripButton();
+            this.bDown = new System.Windows.Forms.ToolStripButton();
             this.toolStripLabel1 = new System.Windows.Forms.ToolStripLabel();
             this.toolStripComboBox1 = new System.Windows.Forms.ToolStripComboBox();
             this.timer1 = new System.Windows.Forms.Timer(this.components);
-            this.linkedCheckBox1 = new BranoRia.LinkedCheckBox();
-            this.linkedDateTimePicker1 = new BranoRia.LinkedDateTimePicker();
-            this.linkedNumericUpDown1 = new BranoRia.LinkedNumericUpDown();
-            this.linkedComboBox1 = new BranoRia.LinkedComboBox();
-            this.linkedTextBox1 = new BranoRia.LinkedTextBox();
+            this.linkedCheckBox1 = new TallaNia.LinkedCheckBox();
+            this.linkedDateTimePicker1 = new TallaNia.LinkedDateTimePicker();
+            this.linkedNumericUpDown1 = new TallaNia.LinkedNumericUpDown();
+            this.linkedComboBox1 = new TallaNia.LinkedComboBox();
+            this.linkedTextBox1 = new TallaNia.LinkedTextBox();
             this.button1 = new System.Windows.Forms.Button();
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
             this.toolStrip1.SuspendLayout();
@@ -122,6 +127,8 @@ namespace BranoRia
             this.bDelete,
             this.bCopy,
             this.bInsert,
+            this.bUp,
+            this.bDown,
             this.toolStripLabel1,
             this.toolStripComboBox1});
             this.toolStrip1.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.VerticalStackWithOverflow;
@@ -180,6 +187,26 @@ namespace BranoRia
             this.bInsert.Text = "Insert";
             this.bInsert.MouseDown += new System.Windows.Forms.MouseEventHandler(this.bNew_MouseDown);
             this.bInsert.Click += new System.EventHandler(this.bInsert_Click);
+            // 
+            // bUp
+            // 
+            this.bUp.Enabled = false;
+            this.bUp.Name = "bUp";
+            this.bUp.Size = new System.Drawing.Size(66, 20);
+            this.bUp.Text = "Up";
+            this.bUp.Visible = false;
+            this.bUp.MouseDown += new System.Windows.Forms.MouseEventHandler(this.bNew_MouseDown);
+            this.bUp.Click += new System.EventHandler(this.bUp_Click);
+            // 
+            // bDown
+            // 
+            this.bDown.Enabled = false;
+            this.bDown.Name = "bDown";
+            this.bDown.Size = new System.Drawing.Size(66, 20);
+            this.bDown.Text = "Down";
+            this.bDown.Visible = false;
+            this.bDown.MouseDown += new System.Windows.Forms.MouseEventHandler(this.bNew_MouseDown);
+            this.bDown.Click += new System.EventHandler(this.bDown_Click);
             // 
             // toolStripLabel1
             // 
@@ -330,6 +357,7 @@ namespace BranoRia
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.EditTable_Paint_1);
             this.Click += new System.EventHandler(this.EditTable_Click);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.EditTable_MouseMove_1);
+            this.MouseHover += new System.EventHandler(this.EditTable_MouseHover);
             this.BackColorChanged += new System.EventHandler(this.EditTable_BackColorChanged);
             this.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.EditTable_MouseDoubleClick);
             this.Leave += new System.EventHandler(this.EditTable_Leave);

@@ -4,10 +4,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using BranoRia;
+using TallaNia;
+using RS_Output;
 
 #region EditTable
 
-namespace BranoRia
+namespace MelmeLio
 {
 	#region Proxies
 
@@ -111,6 +113,27 @@ namespace BranoRia
 		/// </summary>
 		public delegate void SetToolBox(int indexData, object oData, int row, int col, object o, ToolStripButton b_New, ToolStripButton b_Delete, ToolStripButton b_Copy, ToolStripButton b_Insert, ToolStripComboBox CBox_NewInsert, ToolStripLabel Label_NewInsert);
 		public event SetToolBox OnSetToolBox;
+
+		/// <summary>
+		/// HintNr starts at -1. A positive number is the tooltip of the cell under the mouse;
+		/// otherwise the cell object's own hint is shown.
+		/// </summary>
+		public delegate void GetInfoCell_HintNr(int indexData, int row, int col, ref int HintNr);
+		public event GetInfoCell_HintNr OnGetInfoCell_HintNr;
+
+		/// <summary>
+		/// brush starts as the cell's background: the edit colour, or null (none) for a read-only
+		/// cell. A handler may give another.
+		/// </summary>
+		public delegate void GetInfoCellBrush(int indexData, object oData, int row, int col, object o, ref Brush brush);
+		public event GetInfoCellBrush OnGetInfoCell_Brush;
+
+		/// <summary>
+		/// Raised after the Up or Down button moved the selected row from indexDataPrev to
+		/// indexDataAct.
+		/// </summary>
+		public delegate void RowMoved(int indexDataPrev, int indexDataAct);
+		public event RowMoved OnRowMoved;
 		#endregion
 
 		#region EditTable Konstanten, Member var etc.
@@ -147,6 +170,11 @@ namespace BranoRia
 		/// rows are never selectable and always read-only.
 		/// </summary>
 		int[] IndexesRowTitle;
+		/// <summary>
+		/// Triples of data index, first and last column (0-based, as in ConnectColumns): those
+		/// cells of that row are painted and edited as one.
+		/// </summary>
+		int[] IndexesCellMerge;
 
 
 		string Format_DoubleToString;
@@ -234,6 +262,16 @@ namespace BranoRia
 		/// AddFirstColumn method sets it.
 		/// </summary>
 		public int indexDataFirstColumnAdded;
+		/// <summary>
+		/// Space kept free below the rows, for what the form draws there, when the row count is
+		/// fitted to the height.
+		/// </summary>
+		public int offsetBottom;
+		/// <summary>
+		/// Set from the options: cells other than the selected row show their drop-down or button
+		/// outline.
+		/// </summary>
+		public static bool ShowEditIconsInNotActiveCells;
 
 		/// <summary>
 		/// A screen cell, not a data row. The data index is row - 1 + vScrollBar1.Value, so
@@ -303,6 +341,7 @@ namespace BranoRia
 		bool ButtonInsert;
 		bool LabeltoolStrip;
 		bool ComboBoxtoolStrip;
+		bool MoveRowUpDown;
 		
 		bool AdjustHeightToCountEl;
 		/// <summary>
@@ -330,6 +369,7 @@ namespace BranoRia
 			pData = null;
 			NumGetObjects = Num_GetObjects.Non;
 			IndexesRowTitle = new int[0];
+			IndexesCellMerge = new int[0];
 			// For example 3.14159 shows "3.14", 0.5 shows "0.5" and 2.0 shows "2".
 			Format_DoubleToString = "#0.##";			
 			coExitPaint = false;
@@ -372,6 +412,7 @@ namespace BranoRia
 			ButtonInsert = false;
 			LabeltoolStrip = false;
 			ComboBoxtoolStrip = false;
+			MoveRowUpDown = false;
 			AdjustHeightToCountEl = false;			
 			MaxLengthEditString = 100;
 			coTranslateColumnTitles = true;
@@ -421,6 +462,8 @@ namespace BranoRia
 				bCopy.Text = SC_D.tr("Copy");
 				bInsert.Text = SC_D.tr("Insert");
 				toolStripLabel1.Text = SC_D.tr("New/Insert") + ":";
+				bUp.Text = SC_D.tr("Up");
+				bDown.Text = SC_D.tr("Down");
 			}
 
 			// An impossible position, so the first drag movement always counts as a move.
@@ -697,6 +740,24 @@ namespace BranoRia
         }
 
         /// <summary>
+        /// Shows the Up and Down buttons, which move the selected list row by one place.
+        /// </summary>
+        public bool MoveRow_UpDown
+        {
+            set
+            {
+                MoveRowUpDown = value;
+                bUp.Visible = value;
+                bDown.Visible = value;
+                Invalidate();
+            }
+            get
+            {
+                return MoveRowUpDown;
+            }
+        }
+
+        /// <summary>
         /// Only setData_ArraycBasic_AddFirstColumn reads this.
         /// </summary>
         public bool AdjustHeightToCount  // adjust height if too large to count elements
@@ -867,7 +928,7 @@ namespace BranoRia
         /// less means no limit. The first row is selected with the editable-cell search running
         /// downward.
         /// </summary>
-        public void setData_cBasicArrayList(C_BasicArrayList BAL, int CountMinItems, int CountMaxItems)
+        public void setData_cBasicArrayList(C_BasicArrayList BAL, int CountMinItems = 0, int CountMaxItems = 0)
         {
             BeforeSetData();
             editBasicArrayList = true;
@@ -1005,6 +1066,15 @@ namespace BranoRia
         }
 
         /// <summary>
+        /// Triples of data index, first and last column (0-based). Takes effect at the next
+        /// repaint.
+        /// </summary>
+        public void setIndexesCellMerge(params int[] IndexesCellMerge_)
+        {
+            IndexesCellMerge = (int[])IndexesCellMerge_.Clone();
+        }
+
+        /// <summary>
         /// A 1-D array becomes a single column.
         /// </summary>
         public void setData_ObjectArray(object[] SimplesArray, params int[] IndexesRowTitle_)
@@ -1051,6 +1121,14 @@ namespace BranoRia
             setData_ObjectArray(o2, is_);
             this.indexDataFirstColumnAdded = indexDataFirstColumnAdded;
             ArraySimplesFirstColumnAdded = true;
+        }
+
+        /// <summary>
+        /// The attributes given one by one; each row's object is its oData, as in setData_cBasic_getObjects.
+        /// </summary>
+        public void setData_ArraycBasic_AddFirstColumn(params object[] oo)
+        {
+            setData_ArraycBasic_AddFirstColumn(oo, 1);
         }
 
         /// <summary>
@@ -1128,7 +1206,7 @@ namespace BranoRia
         /// <summary>
         /// Indexes beyond ColumnTitles are ignored. No geometry change is marked.
         /// </summary>
-        public void setColumnTitle(int indexColumn, string s, bool coRefresh)
+        public void setColumnTitle(int indexColumn, string s, bool coRefresh = false)
         {
             if (indexColumn < ColumnTitles.Length) ColumnTitles[indexColumn] = s;
             if (coRefresh) this.Refresh();
@@ -1549,7 +1627,7 @@ namespace BranoRia
                     // For example, Height 200, BottomHeading 40 and HeightRows 22 give floor(159 /
                     // 22) = 7 rows, never fewer than 1. setScroll cannot re-enter here because
                     // coExitPaint is set.
-                    int i2 = (int)Math.Max(1, Math.Floor((double)(this.Height - BottomHeading - 1) / HeightRows));
+                    int i2 = (int)Math.Max(1, Math.Floor((double)(this.Height - BottomHeading - 1 - offsetBottom) / HeightRows));
                     if (i2 != CountRows)
                     {
                         CountRows = i2;
@@ -1694,6 +1772,8 @@ namespace BranoRia
             bInsert.Visible = ButtonInsert;
             toolStripLabel1.Visible = LabeltoolStrip;
             toolStripComboBox1.Visible = ComboBoxtoolStrip;
+            bUp.Visible = MoveRowUpDown;
+            bDown.Visible = MoveRowUpDown;
 
             linkedTextBox1.setNotifyChange_(new Notify_Change(EditorChangedData));
             linkedComboBox1.setNotifyChange(new Notify_Change(EditorChangedData));
@@ -1774,9 +1854,10 @@ namespace BranoRia
             string sInfo;
             bool ReadOnly;
 
-            foreach (TableCell tc in Cells)
+            foreach (TableCell tcScreen in Cells)
             {
-                if (tc.row <= maxRowPaint)
+                TableCell tc = MergedCell(tcScreen);
+                if (tc != null && tc.row <= maxRowPaint)
                 {
                     // For example, screen row 3 at scroll 10 is data index 12.
                     indexData = tc.row - 1 + vScrollBar1.Value;
@@ -1791,6 +1872,9 @@ namespace BranoRia
 
                     if (coisSelected) tcSelected = tc;
 
+                    Brush brushCell = ReadOnly ? null : SC_EditTable.brushBackGroundEditAble;
+                    if (OnGetInfoCell_Brush != null) OnGetInfoCell_Brush(indexData, oData, tc.row, tc.col, o, ref brushCell);
+                    if (brushCell != null) e.Graphics.FillRectangle(brushCell, tc.rect);
                     if (ReadOnly)
                     {
                         if (coissetSelected)
@@ -1801,8 +1885,6 @@ namespace BranoRia
                     }
                     else
                     {
-                        e.Graphics.FillRectangle(SC_EditTable.brushBackGroundEditAble, tc.rect);
-
                         if (cowasReadOnly) e.Graphics.FillRectangle(SC_EditTable.brushTranspBackGroundSelected, tc.rect);
                     }
 
@@ -1877,6 +1959,7 @@ namespace BranoRia
                     }
 
                     if (isNotRowTitle) e.Graphics.DrawString(sInfo, SC_EditTable.FontNormal, SC_EditTable.brushForeColor, tc.rect.X + dXTextBox - 1, tc.rect.Y + dYTextBox);
+                    if (ShowEditIconsInNotActiveCells && isNotRowTitle && !coisSelected) DrawEditIcon(e.Graphics, tc, indexData, oData, o, ReadOnly);
 
                     e.Graphics.SetClip(Rect);
                     if (OnAfterPaintCell != null) OnAfterPaintCell(indexData, oData, o, sInfo, ReadOnly, isNotRowTitle, tc, e.Graphics);
@@ -2024,6 +2107,9 @@ namespace BranoRia
                 bCopy.Enabled = bCopy_Enabled;
                 bDelete.Enabled = bDelete_Enabled;
                 bInsert.Enabled = bInsert_Enabled;
+                // Up and Down need a selected row and a second one to change places with.
+                bUp.Enabled = bCopy_Enabled && (BasicArrayList.Count > 1);
+                bDown.Enabled = bUp.Enabled;
             }
         }
         private void EditTable_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -2385,7 +2471,7 @@ namespace BranoRia
                             Editor.Left = CellClicked.rect.Left + dxg;
                             Editor.Top = CellClicked.rect.Top + dyg;
                             // For example, a 100 px cell with dxg 2 gives a 97 px editor.
-                            Editor.Width = CellClicked.rect.Width - 2 * dxg + 1;
+                            Editor.Width = (MergedCell(CellClicked) ?? CellClicked).rect.Width - 2 * dxg + 1;
 
                             if (focused_block)
                             {
@@ -3150,7 +3236,7 @@ namespace BranoRia
 
         /// <param name="Hposition">0=Left, 1=Center, 2=Right</param>
         /// <param name="PartHeightRowTop">0..1</param>
-        public void ConnectColumnsTitle(System.Drawing.Graphics g, int IndexColumn1, int IndexColumn2, double PartHeightRowTop, string sTitle, int Hposition)
+        public void ConnectColumnsTitle(System.Drawing.Graphics g, int IndexColumn1, int IndexColumn2, double PartHeightRowTop, string sTitle, int Hposition = 1)
         {
             System.Drawing.Rectangle rect = new System.Drawing.Rectangle();
             ConnectColumns(g, IndexColumn1, IndexColumn2, out rect);
@@ -3299,6 +3385,178 @@ namespace BranoRia
         private void EditTable_Resize(object sender, EventArgs e)
         {
             DeleteForm();
+        }
+
+        /// <summary>
+        /// The cell as painted and edited: widened over the columns setIndexesCellMerge joins to
+        /// it, or null for a cell that another one covers.
+        /// </summary>
+        TableCell MergedCell(TableCell tc)
+        {
+            int indexData = tc.row - 1 + vScrollBar1.Value;
+            for (int i = 0; i + 2 < IndexesCellMerge.Length; i += 3)
+            {
+                // Cells count columns from 1, the merge from 0.
+                if ((IndexesCellMerge[i] == indexData) && (tc.col > IndexesCellMerge[i + 1]) && (tc.col <= IndexesCellMerge[i + 2] + 1))
+                {
+                    if (tc.col > IndexesCellMerge[i + 1] + 1) return null;
+                    TableCell tcLast = getTableCell(tc.row, IndexesCellMerge[i + 2] + 1);
+                    if (tcLast != null) return new TableCell(tc.row, tc.col, tc.rect.X, tc.rect.Y, tcLast.rect.Right - tc.rect.X, tc.rect.Height);
+                }
+            }
+            return tc;
+        }
+
+        /// <summary>
+        /// Outline of the editor of a cell not being edited: the button of a button cell, else
+        /// the drop-down arrow of a cell the combo box edits.
+        /// </summary>
+        void DrawEditIcon(Graphics g, TableCell tc, int indexData, object oData, object o, bool ReadOnly)
+        {
+            bool ButtonAction = false;
+            int ButtonWidth = 0;
+            string ButtonCaption = "...";
+            int h = tc.rect.Height - 2;
+            if (OnGetInfoButton != null) OnGetInfoButton(indexData, oData, tc.row, tc.col, o, ref ButtonAction, ref ButtonWidth, ref ButtonCaption);
+            if (ButtonAction)
+            {
+                // The widths SetEdit gives button1.
+                if (ButtonWidth == 0) ButtonWidth = tc.rect.Height;
+                else if (ButtonWidth < 0) ButtonWidth = tc.rect.Width;
+                Rectangle r = new Rectangle(tc.rect.Right - ButtonWidth, tc.rect.Top + 1, ButtonWidth - 1, h);
+                ControlPaint.DrawButton(g, r, ButtonState.Flat);
+                if (ButtonCaption != "0") TextRenderer.DrawText(g, ButtonCaption, Font, r, ForeColor);
+            }
+            else if (!ReadOnly && (o is C_BaseData_N))
+            {
+                object oDisposableVariant = null;
+                (o as C_BaseData_N).EditedObject(true, ref oDisposableVariant);
+                NamedData nd = (o as C_BaseData_N).getNamedData();
+                // The cases SetEdit gives the combo box.
+                if ((nd != null) && (((oDisposableVariant is string) && (nd.ValidNumbers != null)) || ((oDisposableVariant is int) && (nd.IndexList >= 0))))
+                    ControlPaint.DrawComboButton(g, new Rectangle(tc.rect.Right - h - 1, tc.rect.Top + 1, h, h), ButtonState.Flat);
+            }
+        }
+
+        /// <summary>
+        /// Tooltip of the cell under the mouse: the hint OnGetInfoCell_HintNr gives, else the
+        /// cell object's own.
+        /// </summary>
+        private void EditTable_MouseHover(object sender, EventArgs e)
+        {
+            Point p = PointToClient(Cursor.Position);
+            foreach (TableCell tc in Cells)
+            {
+                if ((tc.row <= maxRowPaint) && tc.rect.Contains(p))
+                {
+                    object oData, o;
+                    string sInfo;
+                    bool ReadOnly, isNotRowTitle;
+                    int indexData = tc.row - 1 + vScrollBar1.Value;
+                    int HintNr = -1;
+                    getInfoToCell(indexData, tc.row, tc.col, out oData, out o, out sInfo, out ReadOnly, out isNotRowTitle);
+                    if (OnGetInfoCell_HintNr != null) OnGetInfoCell_HintNr(indexData, tc.row, tc.col, ref HintNr);
+                    // Without an object SC_ToolTip shows HintNr.
+                    SC_ToolTip.Assign(this, (HintNr > 0) ? null : o, tc.rect.Left, tc.rect.Bottom + 1, HintNr);
+                }
+            }
+            // Hover is reported again when the mouse rests on another cell.
+            ResetMouseEventArgs();
+        }
+
+        /// <summary>
+        /// Changes places of the selected list row and its neighbour above (-1) or below (1); the
+        /// selection goes with the row.
+        /// </summary>
+        void MoveRow(int UpDown)
+        {
+            int indexPrev = ActIndex();
+            int indexAct = indexPrev + UpDown;
+            if ((BasicArrayList == null) || (indexPrev < 0) || (indexAct < 0) || (indexAct >= BasicArrayList.Count)) return;
+            // Swapped through the indexer, so the objects keep their ident numbers.
+            object o = BasicArrayList[indexPrev];
+            BasicArrayList[indexPrev] = BasicArrayList[indexAct];
+            BasicArrayList[indexAct] = o;
+            setIndex(indexAct, 0);
+            if (OnRowMoved != null) OnRowMoved(indexPrev, indexAct);
+            DataChanged_();
+        }
+
+        private void bUp_Click(object sender, EventArgs e)
+        {
+            DeleteForm();
+            MoveRow(-1);
+        }
+
+        private void bDown_Click(object sender, EventArgs e)
+        {
+            DeleteForm();
+            MoveRow(1);
+        }
+
+        /// <summary>
+        /// Columns as "#", width, then the title as SC_D.sGener takes it (texts, "~" for a new
+        /// line, a UNITid for its unit, false for no translation). With a toolstrip the last
+        /// entry sizes and titles the toolstrip.
+        /// </summary>
+        public void setColumns(params object[] oo)
+        {
+            List<int> widths = new List<int>();
+            List<string> titles = new List<string>();
+            List<object> title = null;
+            for (int i = 0; i < oo.Length; i++)
+            {
+                if (SC_D.isNewTag(oo[i]))
+                {
+                    if (title != null) titles.Add(SC_D.sGener(title.ToArray()));
+                    title = new List<object>();
+                    i++;
+                    widths.Add((int)oo[i]);
+                }
+                else title.Add(oo[i]);
+            }
+            if (title != null) titles.Add(SC_D.sGener(title.ToArray()));
+            Column_Width = widths.ToArray();
+            Column_Titles = titles.ToArray();
+            Count_Columns = widths.Count - (toolStrip ? 1 : 0);
+        }
+
+        /// <summary>
+        /// Lays out a table in one call and sizes the control to it: heading height (0 for
+        /// none), numbers in the first column, row count, caption and one width per column.
+        /// </summary>
+        public void makeTable(int HeightHeading, bool FirstColumnNumbers, int CountRows, string Caption, params int[] ColumnWidth)
+        {
+            this.HeightHeading = HeightHeading;
+            this.FirstColumnNumbers = FirstColumnNumbers;
+            Count_Rows = CountRows;
+            caption = Caption;
+            this.ColumnWidth = (int[])ColumnWidth.Clone();
+            CountColumns = ColumnWidth.Length;
+            // Laid out unscaled; the size found is then the one the columns are designed for.
+            WidthDesign = 0;
+            setGeometry();
+            Width = RightTable + 2;
+            Height = BottomTable + 2;
+            WidthDesign = Width;
+        }
+
+        /// <summary>
+        /// Places a control of the form on a cell, column and row 0-based as in ConnectColumns,
+        /// row -1 for the heading: at the cell's bottom, as wide as the cell less dist each side.
+        /// </summary>
+        public void locateControl(Control c, int IndexColumn, int indexRow, int dist)
+        {
+            if (coGeometryChanged) setGeometry();
+            TableCell tc;
+            if (indexRow < 0) tc = (TableCell)CellsHeading[IndexColumn];
+            else tc = (TableCell)Cells[indexRow * CountColumns + IndexColumn];
+            Point p = new Point(tc.rect.Left + dist, tc.rect.Bottom - c.Height - dist);
+            if (c.Parent == Parent) p.Offset(Left, Top);
+            else if (c.Parent != null) p = c.Parent.PointToClient(PointToScreen(p));
+            c.Location = p;
+            c.Width = tc.rect.Width - 2 * dist;
+            c.BringToFront();
         }
         #endregion
     }

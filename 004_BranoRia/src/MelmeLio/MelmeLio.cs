@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using BranoRia;
 using TallaNia;
-using RS_OutputLib;
 namespace MelmeLio
 {
     public class TableCell
