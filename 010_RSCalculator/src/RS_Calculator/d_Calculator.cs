@@ -93,7 +93,7 @@ namespace RS_Calculator
 
             String NameValue = null;
             UNITid iUnit = default(UNITid);
-            SC_D.get_Name_UNITid(Result_, ref NameValue, ref iUnit);
+            SC_D.get_Name_UNITid(Result_, out NameValue, out iUnit);
             Execute(SC_D.tr("Calculator"), NameValue, iUnit, "#0.###", Result_, ProcedureOKpressed); 
 
          
