@@ -77,7 +77,7 @@ namespace Building_3D
 		{
 			if (typeOrient.Val == (int) enumTypeOrientationAzimuth.enumOrient)
 			{
-				graphEdit_OrientationAzimuth1.setData(enumOrientationAzimuth.enum_Orient, Orient,AzimuthN);
+				graphEdit_OrientationAzimuth1.setData(EvreNia.enumOrientationAzimuth.Orientation, Orient,AzimuthN);
 				linkedTextBox_Azimuth.setData(AzimuthN);
 				linkedTextBox_Azimuth.Enabled = false;
 				linkedComboBox_OrientMainFacade.Enabled = true;
@@ -90,7 +90,7 @@ namespace Building_3D
 					linkedTextBox_Azimuth.setData(AzimuthN);
 				}
 			
-				graphEdit_OrientationAzimuth1.setData(enumOrientationAzimuth.enum_Azimuth, Orient,AzimuthN);
+				graphEdit_OrientationAzimuth1.setData(EvreNia.enumOrientationAzimuth.Azimuth, Orient,AzimuthN);
 				linkedComboBox_OrientMainFacade.setData(Orient);
 				linkedTextBox_Azimuth.Enabled = true;
 				linkedComboBox_OrientMainFacade.Enabled = false;
@@ -214,7 +214,7 @@ namespace Building_3D
 			this.graphEdit_OrientationAzimuth1.Azimuth_Deg = 180d;
 			this.graphEdit_OrientationAzimuth1.Description_Orientation = true;
 			this.graphEdit_OrientationAzimuth1.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
-			this.graphEdit_OrientationAzimuth1.Kind_Edit = enumOrientationAzimuth.enum_Azimuth;
+			this.graphEdit_OrientationAzimuth1.Kind_Edit = EvreNia.enumOrientationAzimuth.Azimuth;
 			this.graphEdit_OrientationAzimuth1.Location = new Point(271, 7);
 			this.graphEdit_OrientationAzimuth1.Name = "graphEdit_OrientationAzimuth1";
 			this.graphEdit_OrientationAzimuth1.Notify_Changes = false;

@@ -4,6 +4,7 @@ using System.IO;
 using BranoRia;
 using JALLELIO;
 using Logo_W;
+using TallaNia;
 
 namespace Building_3D
 {
