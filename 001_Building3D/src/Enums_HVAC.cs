@@ -2,15 +2,16 @@ namespace Building_3D
 {
 #pragma warning disable 1591
     /// <summary>
-    /// The system types of d_HVACsys.Definition (list indexList_HVACsysDefinition). Values above 100
-    /// are the dynamic types, which d_HVACsys tells apart by that range.
+    /// The system types of d_HVACsys.Definition (list indexList_HVACsysDefinition), with the numbers
+    /// the dialogs test: 3 has the coil results, 4 the simple radiator/TABS distribution, 103 and 104
+    /// TABS, 1100 cooling fountains, 1200 air distribution units; 101 to 999 are the dynamic types.
     /// </summary>
     public enum i_SysDef
     {
-        user = 1, oldStyle, dynamicHeatingQuickStart_UseStart,
-        dynamicHeatingDetailed = 101, dynamicHeatingDetailedTABS, dynamicHeatingDetailedTABS2PipeSystem,
-        dynamicHeatingDetailedTABS2PipeSystemOneExternalThermalLoad, dynamicHeatingTABS_KlimaBrunnen,
-        dynamicHeatingTABS_SplitDistributionUnit
+        user = 1, oldStyle = 3, dynamicHeatingQuickStart_UseStart = 4,
+        dynamicHeatingDetailed = 102, dynamicHeatingDetailedTABS2PipeSystem = 103,
+        dynamicHeatingDetailedTABS2PipeSystemOneExternalThermalLoad = 104, dynamicHeatingDetailedTABS = 105,
+        dynamicHeatingTABS_KlimaBrunnen = 1100, dynamicHeatingTABS_SplitDistributionUnit = 1200
     }
 
     /// <summary>

@@ -1,0 +1,320 @@
+using BranoRia;
+
+namespace Building_3D;
+
+public static partial class SC_ProgData
+{
+    /// <summary>
+    /// Creates the index lists the options, the data objects and the dialogs bind to, with their
+    /// names in the current language. Start-up calls it before the options are made, a language
+    /// change calls it again. Each entry is number, name and, for some lists, the values their users
+    /// read from the columns after the name. Lists whose entries depend on the project (zones,
+    /// components, cases, files) start empty; the setList_ methods fill them. The database load
+    /// replaces the absorption, Sd and language lists afterwards.
+    /// </summary>
+    public static void setDefList()
+    {
+        SC_D.coTranslateListData = true;
+
+        IndexList_CalculationScope = SC_D.NewList_ListData(2, 3, "Hygrothermal building simulation", 4, "Passive house verification",
+            5, "DIN 4108-2", 6, "EnEV");
+        IndexList_OptionalClimates_InnerClimate = SC_D.NewList_ListData();
+        IndexList_Components_InnerClimate = SC_D.NewList_ListData();
+        IndexList_ComponentAttachement = SC_D.NewList_ListData();
+        IndexList_NoVisualizedComponents = SC_D.NewList_ListData();
+        IndexList_KindMaterial = SC_D.NewList_ListData(2, 1, "Material", 2, "Air layer");
+        IndexList_CalculationAccuracy = SC_D.NewList_ListData(2, 0, "Quick", 1, "Medium", 2, "Exact");
+        IndexList_InitializationPeriode = SC_D.NewList_ListData();
+        IndexList_CalcThermalHygrothermal = SC_D.NewList_ListData(2, 1, "Thermal", 2, "Hygrothermal");
+        IndexList_CopyDesignConditionsFrom = SC_D.NewList_ListData();
+
+        // Months with their number of days (an int, added up to day positions); the short and roman
+        // names label diagrams.
+        IndexListMonth = SC_D.NewList_ListData(3, 1, "January", 31, 2, "February", 28, 3, "March", 31, 4, "April", 30,
+            5, "May", 31, 6, "June", 30, 7, "July", 31, 8, "August", 31, 9, "September", 30, 10, "October", 31,
+            11, "November", 30, 12, "December", 31);
+        IndexListMonthShort = SC_D.NewList_ListData(2, 1, "Jan", 2, "Feb", 3, "Mar", 4, "Apr", 5, "May", 6, "Jun",
+            7, "Jul", 8, "Aug", 9, "Sep", 10, "Oct", 11, "Nov", 12, "Dec");
+        IndexListMonthRoman = SC_D.NewList_ListData(2, 1, "I", 2, "II", 3, "III", 4, "IV", 5, "V", 6, "VI",
+            7, "VII", 8, "VIII", 9, "IX", 10, "X", 11, "XI", 12, "XII");
+
+        indexList_VentilationOfVentilatedSpace = SC_D.NewList_ListData(2, 1, "Unventilated", 2, "Slightly ventilated", 3, "Well ventilated");
+        indexList_VerticalHorizonthal = SC_D.NewList_ListData(2, 1, "Vertical", 2, "Horizontal");
+        // Setting ways of a VariantData_NV; 6 is the calculator (d_Zone).
+        indexList_SettingNetvolumeArea = SC_D.NewList_ListData(2, 1, "User defined", 2, "Visualized geometry",
+            4, "Gross volume x 0.8", 5, "Floor area x room height", 6, "Calculator", 7, "Visualized gross volume");
+        indexList_UnitVentilation = SC_D.NewList_ListData();
+        indexList_SettingWay = SC_D.NewList_ListData();
+        IndexList_ArtPartition = SC_D.NewList_ListData(2, 1, "Exterior component", 2, "Interior component", 3, "Air flow element");
+        IndexList_KindZone = SC_D.NewList_ListData(2, 1, "Heated zone", 2, "Attached zone");
+        IndexList_KindAttachedZone = SC_D.NewList_ListData(2, 1, "Without calculation", 2, "Unheated cellar", 3, "Unheated attic",
+            4, "Crawl space", 5, "Greenhouse", 6, "Other attached zone");
+
+        indexListOrientation = SC_D.NewList_ListData(2, 1, "North", 2, "North-East", 3, "East", 4, "South-East", 5, "South",
+            6, "South-West", 7, "West", 8, "North-West", 9, "Horizontal", 10, "Inclined");
+        indexListOrientationShort = SC_D.NewList_ListData(2, 1, "North", 2, "NorthEa.", 3, "East", 4, "SouthE.", 5, "South",
+            6, "SouthWe.", 7, "West", 8, "NorthWe.", 9, "Horizo.", 10, "Incl.");
+        indexListOrientationVeryShort = SC_D.NewList_ListData(2, 1, "N", 2, "NE", 3, "E", 4, "SE", 5, "S", 6, "SW", 7, "W",
+            8, "NW", 9, "H", 10, "I");
+        IndexList_OrientationAzimuth = SC_D.NewList_ListData(2, (int)enumTypeOrientationAzimuth.enumOrient, "Orientation", 2, "Azimuth");
+        IndexList_GenerSection_ = SC_D.NewList_ListData(2, 1, "Rectangle", 2, "L-shape", 3, "U-shape");
+        IndexList_Roof_ = SC_D.NewList_ListData(2, 1, "Flat roof", 2, "Pitched roof", 3, "Gabled roof", 4, "Hipped roof", 5, "Arched roof");
+        IndexList_GenerBottom = SC_D.NewList_ListData(2, 1, "Slab on grade", 2, "Unvented crawl space", 3, "Ventilated crawl space",
+            4, "Basement");
+        indexList_KindInnerFigure_ = SC_D.NewList_ListData(2, (int)KindInnerFigure.Rectangle, "Rectangle",
+            (int)KindInnerFigure.Rectangle2, "Rectangle (2 sides)", (int)KindInnerFigure.Circle, "Circle",
+            (int)KindInnerFigure.Rectangle4, "Rectangle (4 sides)");
+        indexListGridKind = SC_D.NewList_ListData(2, 1, "Set by the volumes", 2, "Automatic");
+        indexListExpandingContracting = SC_D.NewList_ListData(2, 1, "Expanding", 2, "Contracting");
+
+        indexListHygrothermalSources = SC_D.NewList_ListData(2, 1, "Heat source", 2, "Moisture source", 3, "Air change source",
+            4, "Heat source from file", 5, "Moisture source from file", 6, "Air change source from file");
+        indexListHygrothermalSourcesSpreadArea = SC_D.NewList_ListData(2, 1, "Whole building", 2, "Zone", 3, "Component to zone");
+        indexListHygrothermalSourcesSourceTypeHeat = SC_D.NewList_ListData(2, 1, "Constant", 2, "From file");
+        indexListHygrothermalSourcesSourceTypeMoisture = SC_D.NewList_ListData(2, 1, "Constant", 2, "From file", 3, "Driving rain");
+        indexListHygrothermalSourcesSourceTypeAirChange = SC_D.NewList_ListData(2, 1, "Constant", 2, "From file");
+        indexListHygrothermalSourcesSourceTermClipping = SC_D.NewList_ListData(2, 1, "None", 2, "Limit to saturation", 3, "Limit to 95 % RH");
+        indexListHygrothermalSourcesSourceAirTightness = SC_D.NewList_ListData(2, 1, "Shell only", 2, "Building", 3, "Zone");
+        indexListHygrothermalSourcesSourceMixWithAirFrom = SC_D.NewList_ListData(2, 1, "Outer air", 2, "Zone");
+        indexListDataTypeFile = SC_D.NewList_ListData();
+        indexListKindOptionalClimate = SC_D.NewList_ListData();
+
+        indexListAbsorptionEmisionWUFI = SC_D.NewList_ListData();
+        indexListAbsorptionEmisionWUFIGround = SC_D.NewList_ListData();
+        indexListSurfaceSdInnerWUFI = SC_D.NewList_ListData();
+        indexListSurfaceSdOuterWUFI = SC_D.NewList_ListData();
+        indexListKindRainLoadWUFI = SC_D.NewList_ListData(2, -1, "No rain load", 1, "According to inclination", 2, "User defined");
+        indexListKindRainAbsorptionWUFI = SC_D.NewList_ListData(2, -1, "No absorption", 1, "Depending on inclination", 2, "User defined");
+        indexListSelectionRsiRse = SC_D.NewList_ListData(2, 1, "Standard values", 2, "User defined");
+        indexListSelectionClimateExtern = SC_D.NewList_ListData();
+        indexListKindHVACsys = SC_D.NewList_ListData(2, 1, "Max. heating power", 2, "Max. cooling power", 3, "Humidification capacity",
+            4, "Dehumidification capacity", 5, "Mechanical system capacity");
+        indexList_HVACsysDefinition = SC_D.NewList_ListData(2, (int)i_SysDef.user, "User defined",
+            (int)i_SysDef.oldStyle, "Ventilation system with coils", (int)i_SysDef.dynamicHeatingQuickStart_UseStart, "Quick start",
+            (int)i_SysDef.dynamicHeatingDetailed, "Radiators", (int)i_SysDef.dynamicHeatingDetailedTABS2PipeSystem, "TABS, 2-pipe system",
+            (int)i_SysDef.dynamicHeatingDetailedTABS2PipeSystemOneExternalThermalLoad, "TABS, 2-pipe system, one external thermal load",
+            (int)i_SysDef.dynamicHeatingDetailedTABS, "TABS and radiators", (int)HVACsys.Def.TABSdetailed_Cooling, "TABS cooling",
+            (int)i_SysDef.dynamicHeatingTABS_KlimaBrunnen, "Cooling fountain",
+            (int)i_SysDef.dynamicHeatingTABS_SplitDistributionUnit, "Indoor air distribution units");
+        indexList_HVACtypeDistribution = SC_D.NewList_ListData();
+        indexListSolarDistribution = SC_D.NewList_ListData(2, 1, "Automatic", 2, "User defined");
+        indexListInnerClimateZone = SC_D.NewList_ListData(2, 1, "Optional climate", 2, "Calculated");
+        indexListKindInitialCondComponent = SC_D.NewList_ListData(2, (int)Num_WUFI_InitialCondKind.ConstantRH, "Constant relative humidity",
+            (int)Num_WUFI_InitialCondKind.Constant_WC, "Water content per layer");
+        indexList_TypeCalculation = SC_D.NewList_ListData(2, 1, "Calculated", 2, "Design conditions", 3, "Optional climate");
+        indexList_TypeZoneOterClimate = SC_D.NewList_ListData(2, 1, "Outer air", 2, "Zone");
+
+        indexList_KindLine = SC_D.NewList_ListData(2, 1, "Line", 2, "Points", 3, "Line and points", 4, "Bars", 5, "Area");
+        indexList_TimeUnit = SC_D.NewList_ListData(2, (int)TimeUnit.hour, "Hours", (int)TimeUnit.month, "Days", (int)TimeUnit.year, "Years");
+        indexList_OrderLayers = SC_D.NewList_ListData(2, 1, "From inside to outside", 2, "From outside to inside");
+
+        // Every unit with its label and the factor to its SI base unit (ListUnitsIndex); a negative
+        // number is an entry without unit. ActualizeUnits rewrites the labels for the unit system.
+        indexList_Units = SC_D.NewList_ListData(3, -1, "Not relevant", 1.0);
+        for (UNITid u = UNITid.not_defined; u < UNITid.CountUnits; u++)
+            SC_D.Add_ListData(3, (int)u, SCunits.SUnit(u, TUnitSystem.usSI), SCunits.ConvertFactorSISI(u));
+        indexList_UnitsAdditional = SC_D.NewList_ListData();
+        indexList_UnitWaterContent = SC_D.NewList_ListData(3, (int)UNITid.kg_m3__lb_ft3, SCunits.SUnit(UNITid.kg_m3__lb_ft3, TUnitSystem.usSI),
+            SCunits.ConvertFactorSISI(UNITid.kg_m3__lb_ft3), (int)UNITid.Mpercent__Mpercent, SCunits.SUnit(UNITid.Mpercent__Mpercent, TUnitSystem.usSI),
+            SCunits.ConvertFactorSISI(UNITid.Mpercent__Mpercent));
+        indexList_CurveTimeSeriesMeanSum = SC_D.NewList_ListData(2, 1, "Time series", 2, "Mean layer temperature", 3, "Mean layer rel. humidity",
+            4, "Weighted sum", 5, "Mean layer water content");
+
+        indexList_OuterClimateComponent = SC_D.NewList_ListData(2, 1, "Outer climate", 2, "Optional climate", 3, "Optional climate of zone",
+            4, "Zone");
+        indexList_OptionalClimate_SineCurve = SC_D.NewList_ListData(2, 1, "Normal moisture load", 2, "High moisture load",
+            3, "Low moisture load", 4, "Swimming pool", (int)WUFIplus_SineType.User_defined, "User defined");
+        indexList_OptionalClimate_EN13788 = SC_D.NewList_ListData(2, 1, "Humidity class 1", 2, "Humidity class 2", 3, "Humidity class 3",
+            4, "Humidity class 4", 5, "Humidity class 5");
+        indexList_OptionalClimate_EN15026 = SC_D.NewList_ListData(2, 1, "Normal moisture load", 2, "High moisture load");
+        indexList_OptionalClimate_ASHRAE160P_ACType = SC_D.NewList_ListData(2, 1, "No air conditioning", 2, "Air conditioning",
+            3, "Air conditioning with dehumidification");
+        indexList_OptionalClimate_ASHRAE160P_AirExchangeRate = SC_D.NewList_ListData(2, 1, "User defined", 2, "Calculated", 3, "Default");
+        indexList_OptionalClimate_ASHRAE160P_NumberBedrooms = SC_D.NewList_ListData(2, 1, "1", 2, "2", 3, "3", 4, "4", 5, "5 or more");
+
+        indexList_VentilationControl = SC_D.NewList_ListData(2, 1, "Constant", 2, "Temperature difference", 3, "Outer temperature",
+            4, "Humidity difference", 5, "CO2 difference", 6, "Mixed");
+        indexList_ZoneHeatingControl = SC_D.NewList_ListData(2, 1, "Ideal", 2, "Limited power", 3, "HVAC system");
+        indexList_IfNegativeAirBalance = SC_D.NewList_ListData(2, 1, "Outer air", 2, "Ignore");
+        indexList_ZoneHeatingControlParameter = SC_D.NewList_ListData(2, 1, "Air temperature", 2, "Operative temperature");
+        indexList_OperationSolarProtection = SC_D.NewList_ListData(2, 1, "Always closed", 2, "Radiation limit", 3, "Periods");
+        indexList_SeparatorsFile = SC_D.NewList_ListData(2, 1, "Tabulator", 2, "Semicolon", 3, "Comma", 4, "Space");
+        indexList_SelectionGraphics = SC_D.NewList_ListData();
+        indexList_ViewAdjonedComponts = SC_D.NewList_ListData(2, 1, "Show", 2, "Hide");
+        indexList_ViewEditOpeningsInsideOutside = SC_D.NewList_ListData(2, 1, "View from outside", 2, "View from inside");
+        indexList_CalculationNewContinue = SC_D.NewList_ListData(2, 1, "New calculation", 2, "Continue calculation");
+
+        indexList_TypeOpeningAirFlowElements = SC_D.NewList_ListData(2, (int)TYP_AirFlow.DirectionDependent, "Direction dependent",
+            (int)TYP_AirFlow.DirectionDependent_Opening, "Direction dependent opening", (int)TYP_AirFlow.Opening, "Opening",
+            (int)TYP_AirFlow.LeakageSlitDimension, "Leakage area", (int)TYP_AirFlow.Slit, "Slit", (int)TYP_AirFlow.Duct, "Duct",
+            (int)TYP_AirFlow.Fan, "Fan");
+        indexList_TypeFanAirFlowElements = SC_D.NewList_ListData(2, (int)TYP_AirFlow_Fan.ConstantMassFlow, "Constant mass flow",
+            (int)TYP_AirFlow_Fan.ConstantVolumeFlow, "Constant volume flow", (int)TYP_AirFlow_Fan.Predefined, "Fan performance data");
+        indexList_TypeFanAirFlowDirection = SC_D.NewList_ListData(2, (int)TYP_AF_FanDirection.ExtractAirOpposite, "Extract air", 2, "Supply air");
+        indexList_AirFlowAdditionalControl = SC_D.NewList_ListData(2, 1, "None", 2, "Periods");
+        // Terrain categories with boundary layer thickness (m) and wind profile exponent; 5 is user
+        // defined (d_BuildingAirFlow).
+        indexList_BoundaryLayerThicknessExponent = SC_D.NewList_ListData(4, 1, "Large city centres", 460.0, 0.33,
+            2, "Urban and suburban areas, wooded areas", 370.0, 0.22, 3, "Open terrain with scattered obstructions", 270.0, 0.14,
+            4, "Flat, unobstructed areas exposed to wind over water", 210.0, 0.10, 5, "User defined", 0.0, 0.0);
+
+        indexListUnits_IP_SI = SC_D.NewList_ListData(2, (int)TUnitSystem.usSI, "SI", (int)TUnitSystem.usIP, "IP");
+        indexList_Languages = SC_D.NewList_ListData();
+        indexListDimesionsVisualizedGeometry = SC_D.NewList_ListData(2, 1, "Inner dimensions", 2, "Outer dimensions");
+        indexListGenerallDynamic1 = SC_D.NewList_ListData();
+        indexListGenerallDynamic2 = SC_D.NewList_ListData();
+        indexListCalcZonesMethod = SC_D.NewList_ListData();
+        indexListDimThermalBridge = SC_D.NewList_ListData(2, 2, "2D", 3, "3D");
+        indexListExplicitImplicitThermalBridge = SC_D.NewList_ListData(2, 1, "Explicit", 2, "Implicit");
+        indexListZoneAttachment = SC_D.NewList_ListData();
+        indexListHeatedZoneAttachment = SC_D.NewList_ListData();
+        indexListComponentZoneAttachment = SC_D.NewList_ListData();
+        indexListComponentLayers = SC_D.NewList_ListData();
+        indexListHeatedZoneGraph = SC_D.NewList_ListData();
+        indexListComponentGraph = SC_D.NewList_ListData();
+        indexListObjects3DGraph = SC_D.NewList_ListData();
+        indexListHVACGraph = SC_D.NewList_ListData();
+        indexListHeatedZoneThermostat = SC_D.NewList_ListData();
+        indexListPeriodicFile = SC_D.NewList_ListData(2, 1, "Periods", (int)TYP_PeriodType.File, "File", 3, "Optional climate");
+        indexListPeriodicFileOptClimate = SC_D.NewList_ListData(2, 1, "Periods", 2, "File", 3, "Optional climate");
+
+        IndexList_AirFlowSettings = SC_D.NewList_ListData(2, (int)AFbuildingSettings.DataFromWUFIPro, "Component data",
+            2, "Recommended values, low", 3, "Recommended values, medium", 4, "Recommended values, high");
+        Index_ShadingSettings = SC_D.NewList_ListData(2, 1, "Standard", 2, "Detailed");
+        Index_ShadingDirect = SC_D.NewList_ListData(2, 1, "Without direct shading", 2, "With direct shading");
+        IndexList_YesNo = SC_D.NewList_ListData(2, 1, "Yes", 2, "No");
+        IndexList_ReferenceUnitLoads = SC_D.NewList_ListData(2, 1, "Person", 2, "Area");
+        // Day profile types and reference units carry the unit of their values in column 2.
+        IndexListTypeDayProfile = SC_D.NewList_ListData(3, 1, "Temperature", UNITid.C__F, 2, "Relative humidity", UNITid.percent__percent,
+            3, "Air change rate", UNITid._1_h__1_h, 4, "Heat load", UNITid.W__Btu_h, 5, "Moisture load", UNITid.g_h__g_h,
+            6, "CO2 load", UNITid.g_h__g_h, 13, "Factor", UNITid.dash__dash);
+        IndexList_ReferenceUnitDayProfile = SC_D.NewList_ListData(3, 1, "Person", UNITid.Person__Person, 2, "Area", UNITid.m2__ft2,
+            5, "None", UNITid.not_defined);
+
+        indexList_TypeHVACheatSource = SC_D.NewList_ListData(2, 600, "Air source heat exchanger");
+        indexList_TypeHVACAirSourceHeatExchanger = SC_D.NewList_ListData(2, 1, "Counterflow", 2, "Cross flow");
+        indexList_ControlKlimabrunnen = SC_D.NewList_ListData(2, 1, "Zone temperature", 2, "Dew point");
+        IndexList_WindowVentilation = SC_D.NewList_ListData(2, 1, "Outer air to zone", 2, "Zone to outer air");
+        IndexList_WindowGasProperties = SC_D.NewList_ListData(2, 1, "Air", 2, "Argon", 3, "Krypton", 4, "Xenon", 99, "User defined");
+        IndexList_MultiplicatonAdditional = SC_D.NewList_ListData(2, 1, "User defined", 2, "From selection");
+        IndexList_CommentsOnFormsOptions = SC_D.NewList_ListData(2, 1, "None", 2, "Short", 3, "Detailed", 4, "All");
+        IndexList_Variants = SC_D.NewList_ListData();
+        indexListWindowTypeLayer = SC_D.NewList_ListData(2, (int)ElementKind.SDE, "Pane", 2, "Fill gas", (int)ElementKind.DSC, "Shading");
+        indexList3D_T_RH_WC = SC_D.NewList_ListData(2, 1, "Temperature", 2, "Relative humidity", 3, "Water content");
+
+        indexListPH_Shading = SC_D.NewList_ListData(2, 1, "User defined", 2, "Simplified", 3, "Calculated");
+        indexListPH_ClimateStandardRegional = SC_D.NewList_ListData();
+        indexListPH_CertificationCriteria = SC_D.NewList_ListData(2, 1, "Passive House", 2, "PHIUS+ 2015", 3, "PHIUS+ 2018",
+            (int)PH_CertificateCriteria.verificationOfRegulatoryCompliance, "Verification of regulatory compliance",
+            5, "PHIUS+ 2018 input, climate zone", 6, "PHIUS+ 2018 input", 7, "Phius 2021");
+        indexListPH_TargetData = SC_D.NewList_ListData(2, 1, "User defined", 2, "Calculated");
+        indexListPH_ClimateRegional = SC_D.NewList_ListData();
+        indexListPH_ClimateStandard = SC_D.NewList_ListData();
+        // The DIN 4108-2 cases read their name again from column 1.
+        indexListPH_BuildingType_ = SC_D.NewList_ListData(2, (int)PH_BuildingType.Residential, "Residential",
+            (int)PH_BuildingType.nonResidential, "Non-residential");
+        indexListPH_BStatus = SC_D.NewList_ListData(2, 1, "New construction", 2, "Retrofit", 3, "Mixed");
+        indexListPH_Btype = SC_D.NewList_ListData(2, 1, "Single family house", 2, "Terraced house", 3, "Multi family house", 4, "Other");
+        indexListPH_DefInfiltration = SC_D.NewList_ListData(2, 1, "ACH 50", 2, "Envelope airtightness at 50 Pa");
+        indexListPH_UtilizationResidential = SC_D.NewList_ListData(2, (int)PH_UtilizationResidential.Passive_house, "Residential building",
+            2, "Residential building, not a passive house");
+        indexListPH_UtilizationNonResidential = SC_D.NewList_ListData(2, (int)PH_UtilizationNonResidential.Offices_Service_residential,
+            "Office/administrative building", 2, "School", 3, "Other", 4, "User defined", 6, "Service", 7, "Assisted living");
+        indexListPH_TypValuesUsed = SC_D.NewList_ListData(2, 1, "Standard values", 2, "User defined");
+        indexListPH_TypNumberOccupants = SC_D.NewList_ListData(2, 1, "User defined", (int)PH_TypMethod.typical35_occupancy, "35 m² per person");
+        indexListPH_CalcMethod = SC_D.NewList_ListData(2, 4, "Monthly method");
+        indexListPH_TypeThermalBridge = SC_D.NewList_ListData();
+        indexListPH_TypeEquipment = SC_D.NewList_ListData(2, (int)i_D.ventilator, "Ventilation unit", 2, "Direct electric",
+            (int)i_D.heatGenerator, "Boiler", 4, "District heating", (int)i_D.heatPump, "Heat pump", (int)i_D.solarCollector, "Solar collector",
+            (int)i_D.fictituousDevice, "Ideal plant", (int)i_D.waterstorage, "Water storage", 9, "CHP", 10, "Photovoltaics",
+            11, "Cooling unit", 12, "Split unit", (int)HVACdKind.DHW, "DHW heater");
+        indexListPH_TypeEquipmentDB = SC_D.NewList_ListData(2, 1, "Ventilation unit", 2, "Direct electric", 3, "Boiler", 4, "District heating",
+            5, "Heat pump", 6, "Solar collector", 8, "Water storage");
+        indexListPH_EnergySourceType = SC_D.NewList_ListData(2, (int)i_Eny_HG.naturalGas, "Natural gas", 2, "Oil", 3, "Wood", 4, "Other");
+        indexList_TypeWaterStorage = SC_D.NewList_ListData(2, (int)i_WatStorTyp.coldStorage, "Solar storage", (int)i_WatStorTyp.hotStorage, "Buffer storage");
+        indexList_WaterStorageKindElectricCharge = SC_D.NewList_ListData(2, 1, "None", 2, "Direct electric heating");
+        indexListPH_SpecificCapacity = SC_D.NewList_ListData(2, 1, "Lightweight", 2, "Mixed", 3, "Massive", 6, "Calculator");
+        indexListPH_RoomHeightSpecification = SC_D.NewList_ListData(2, 1, "User defined", 6, "Calculator");
+        IndexList_PHZoneAttachement = SC_D.NewList_ListData();
+        indexListPH_PositionPerimeterInsulation = SC_D.NewList_ListData(2, 1, "Horizontal", 2, "Vertical");
+        indexListPH_TypeSetting = SC_D.NewList_ListData(2, (int)UseOfSetting.perimeterMethod, "User defined",
+            (int)UseOfSetting.slabsOnGradeMethod, "Calculator");
+        indexListPH_FloorSlabType = SC_D.NewList_ListData(2, 1, "Heated basement", 2, "Slab on grade", 3, "Unheated basement", 4, "Crawl space");
+        indexListPH_EnergyCarierDistrictHeating = SC_D.NewList_ListData(2, 1, "CHP, fossil", 2, "CHP, renewable", 3, "Heating plant, fossil",
+            4, "Heating plant, renewable");
+        indexListPH_HeatPumpType = SC_D.NewList_ListData(2, 1, "Air", 2, "Ground", 3, "Cooling only", 4, "Exhaust air", 5, "Water");
+        indexListPH_HeatPumpPriority = SC_D.NewList_ListData(2, 1, "Space heating", 2, "DHW");
+        indexListPH_HomeDevice = SC_D.NewList_ListData(2, 1, "Dishwashing", 2, "Clothes washing", 3, "Clothes drying", 4, "Refrigerator",
+            5, "Freezer", 6, "Cooking", 7, "Lighting", 8, "Consumer electronics", 9, "Other");
+        indexListPH_HomeDevice_1_2 = SC_D.NewList_ListData(2, 1, "Cold water connection", 2, "Hot water connection", 3, "None");
+        indexListPH_HomeDevice_3 = SC_D.NewList_ListData(2, 1, "Clothes line", 2, "Drying closet", 3, "Drying closet in the extract air",
+            4, "Condensation dryer", 5, "Electric exhaust air dryer", 6, "Gas exhaust air dryer");
+        indexListPH_ReferenceQuantity = SC_D.NewList_ListData(2, (int)PH_ZoneQuantityReference.NoReference, "No reference",
+            (int)PH_ZoneQuantityReference.HeatedZonesNumberOfOccupants, "Occupants of heated zones",
+            (int)PH_ZoneQuantityReference.HeatedZonesArea, "Area of heated zones", (int)PH_ZoneQuantityReference.NumberOfOccupants, "Occupants",
+            (int)PH_ZoneQuantityReference.area, "Area", (int)PH_ZoneQuantityReference.NumberOfBedrooms, "Bedrooms",
+            (int)PH_ZoneQuantityReference.HeatedFloorAreaTimesUnits, "Units");
+        indexListPH_HomeDevice_Reference_Use_Year = SC_D.NewList_ListData(2, 1, "kWh/use", 2, "kWh/a");
+        indexListPH_HomeDevice_Reference_Day_Year = SC_D.NewList_ListData(2, 1, "kWh/d", 2, "kWh/a");
+        indexListPH_HomeDevice_Reference_Use_CEF = SC_D.NewList_ListData(2, 1, "kWh/use", 2, "kWh/a", 3, "CEF");
+        indexListPH_HomeDevice_7 = SC_D.NewList_ListData(2, 1, "Default", 2, "User defined");
+        indexListPH_Room = SC_D.NewList_ListData(2, 1, "Supply air", 2, "Extract air", 3, "Supply and extract air", 4, "Overflow");
+        indexListPH_typeVentilation = SC_D.NewList_ListData(2, 1, "Balanced ventilation with heat recovery", 2, "Extract air only",
+            3, "Window ventilation");
+        // Wind exposure with the coefficients e, f and the wind shield factor (columns 2 to 4).
+        indexListPH_ExpositionVentilation_ = SC_D.NewList_ListData(5, 1, "Several sides exposed", 0.07, 15.0, 0.05,
+            2, "One side exposed", 0.02, 20.0, 0.05, (int)PH_ExpositionVentilation.Individual, "User defined", 0.0, 0.0, 0.0);
+        indexListPH_SupportiveDevice = SC_D.NewList_ListData(2, 1, "Circulation pump", 2, "Storage load pump", 3, "Boiler electricity", 4, "Other");
+        indexListPH_TypeSolarCollector = SC_D.NewList_ListData(2, 1, "Flat plate collector", 2, "Evacuated tube collector", 3, "User defined");
+        indexListPH_SummerNightVent_NU = SC_D.NewList_ListData(2, 1, "None", 2, "Window", 3, "Mechanical");
+        indexListPH_PE_CO2 = SC_D.NewList_ListData(2, 1, "Germany", 2, "USA", 3, "Other", 6, "User defined");
+        indexListPH_WaterStorageOptions = SC_D.NewList_ListData(2, 1, "Calculated", 2, "Measured", 3, "General");
+        indexListPH_HeightUtilLevel = SC_D.NewList_ListData(2, 1, "Level 1", 2, "Level 2", 3, "Level 3");
+        indexListPH_ActivityPersons = SC_D.NewList_ListData(2, 1, "Relaxed", 2, "Light activity", 3, "Office work", 4, "Moderate activity");
+        indexListPH_OfficeEquipment = SC_D.NewList_ListData(2, 1, "PC", 2, "Monitor", 3, "Printer", 4, "Copier", 5, "Server", 6, "Other");
+        indexListPH_AuxElectricity = SC_D.NewList_ListData(2, 1, "Kitchen", 2, "Elevator", 3, "Other");
+        indexListPH_AuxElectricityCooking = SC_D.NewList_ListData(2, 1, "Electric", 2, "Gas");
+        indexListPH_AuxElectricityConection = SC_D.NewList_ListData(2, 1, "Cold water connection", 2, "Hot water connection");
+        // Light transmission of the glazing (dValue).
+        indexListPH_LightTransmissionGlazing = SC_D.NewList_ListData(3, 1, "Single glazing", 0.9, 2, "Double glazing", 0.8,
+            3, "Triple glazing", 0.7, 4, "User defined", 0.0);
+        indexListPH_LightingControll = SC_D.NewList_ListData(2, 1, "Manual", 2, "Daylight dependent", 3, "Presence detector");
+        indexListPH_DuctType = SC_D.NewList_ListData(2, 1, "Supply air duct", 2, "Outdoor air duct");
+        indexListPH_DuctShape = SC_D.NewList_ListData(2, 1, "Round", 2, "Rectangular");
+        indexListPH_UtilisationPatternDynamic = SC_D.NewList_ListData();
+        indexListPH_UtilisationPatternVentDynamic = SC_D.NewList_ListData();
+        indexListPH_SummerHRVHumidityRecovery = SC_D.NewList_ListData(2, 1, "None", 2, "HRV", 3, "ERV", 4, "Bypass");
+        indexListPH_AutomaticControlSystemVia = SC_D.NewList_ListData(2, 1, "None", 2, "Temperature", 3, "Humidity");
+        indexListPH_ExhaustVent = SC_D.NewList_ListData(2, 1, "Kitchen", 2, "Bathroom", 3, "Other");
+        indexListPH_InternalLoadsManualJ = SC_D.NewList_ListData(2, 1, "Default", 2, "User defined");
+        indexListPH_ClimateZone = SC_D.NewList_ListData();
+        indexListPH_OnsitUtilizationPV = SC_D.NewList_ListData(2, 1, "Calculated", 2, "User defined");
+        indexListPH_OnSiteOffSitePV = SC_D.NewList_ListData(2, 1, "On site", 2, "Off site");
+        indexListPH_OffSiteUtilisationPV = SC_D.NewList_ListData(2, 1, "Calculated", 2, "User defined");
+        indexListPH_DraiWaterFlowFixtureEffPreselection = SC_D.NewList_ListData(2, 1, "All showers", 2, "Some showers", 3, "User defined");
+        indexListPH_DraiWaterLocationPreselection = SC_D.NewList_ListData(2, 1, "Fixture and heater", 2, "Fixture", 3, "Heater");
+        indexListPH_DishWasherCapacityPreselection = SC_D.NewList_ListData(2, 1, "Standard", 2, "Compact", 3, "User defined");
+        indexListPH_FieldUtilizationFactorPreselection = SC_D.NewList_ListData(2, 1, "Timer", 2, "Moisture sensing", 3, "User defined");
+        indexListPH_CalcMethodDHWPiping = SC_D.NewList_ListData(2, 1, "Simplified", 2, "Individual pipes");
+        indexListPH_DHWPipingMaterial = SC_D.NewList_ListData(2, 1, "Copper", 2, "CPVC", 3, "PEX");
+        indexListPH_DHWPipingDiameter = SC_D.NewList_ListData(2, 1, "3/8 in", 2, "1/2 in", 3, "3/4 in", 4, "1 in");
+        indexListPH_DHWDistributionUnitsOrFloorsSelection = SC_D.NewList_ListData(2, 1, "Units", 2, "Floors");
+        indexListPH_SelectionHotWaterFixtureEffectiveness = SC_D.NewList_ListData(2, 1, "Calculated", 2, "User defined");
+
+        // DIN 4108-2: the reports read the names from column 1, the climate regions also the
+        // reference temperature (°C, column 2).
+        indexListDIN4108_DayVentilation = SC_D.NewList_ListData(2, 1, "Increased day ventilation", 2, "Normal day ventilation");
+        indexListDIN4108_NightVentilation = SC_D.NewList_ListData(2, 1, "No night ventilation", 2, "Increased night ventilation",
+            3, "High night ventilation");
+        indexListDIN4108_NightMechanicalVentilation = SC_D.NewList_ListData(2, 1, "No mechanical night ventilation",
+            2, "Mechanical night ventilation");
+        indexListDIN4108_ClimateRegion = SC_D.NewList_ListData(3, 1, "A", 25.0, 2, "B", 26.0, 3, "C", 27.0);
+        indexListDIN4108_ChoiceClimate = SC_D.NewList_ListData(2, 1, "Climate region", 2, "Climate file");
+
+        // Paper sizes by their System.Drawing.Printing.PaperKind number, with width and height in cm.
+        indexListPaperSize = SC_D.NewList_ListData(4, 1, "Letter", 21.59, 27.94, 9, "A4", 21.0, 29.7);
+        RS_Output.SC_Output.indexListPaperSize = indexListPaperSize;
+
+        SC_D.coTranslateListData = false;
+    }
+}

@@ -1,0 +1,50 @@
+using BranoRia;
+using Xunit;
+
+namespace Building_3D.Tests
+{
+    public class UnitsAndListsTests
+    {
+        // The new units sit at the end of UNITid and of the SCunits table; a row out of line gives
+        // another unit's labels and factor.
+        [Theory]
+        [InlineData(UNITid.Wh_K__Btu_F, "Wh/K", "Btu/°F", 0.527527926)]
+        [InlineData(UNITid.MJ__kBtu, "MJ", "kBtu", 1.05505585)]
+        public void NewUnitHasItsRowAndConvertsBothWays(UNITid u, string si, string ip, double siPerIp)
+        {
+            Assert.Equal(si, SCunits.SUnit(u, TUnitSystem.usSI));
+            Assert.Equal(ip, SCunits.SUnit(u, TUnitSystem.usIP));
+            Assert.Equal(1.0, SCunits.Convert(u, siPerIp, TUnitSystem.usSI), 9);
+            Assert.Equal(12.5, SCunits.Convert(u, SCunits.Convert(u, 12.5, TUnitSystem.usSI), TUnitSystem.usIP), 9);
+        }
+
+        // Names the callers give to units convert as the unit they name.
+        [Theory]
+        [InlineData(UNITid.degC, 20.0, 68.0)]
+        [InlineData(UNITid.m3_h, 1.6990107954953957, 1.0)]
+        [InlineData(UNITid.kWh_a, 2.931, 10.0)]
+        [InlineData(UNITid.TempDiff, 10.0, 18.0)]
+        public void CallersNameConvertsAsItsUnit(UNITid u, double valueSI, double valueIP)
+        {
+            Assert.Equal(valueIP, SCunits.Convert(u, valueSI, TUnitSystem.usSI), 9);
+            Assert.Equal(valueSI, SCunits.Convert(u, valueIP, TUnitSystem.usIP), 9);
+        }
+
+#if PART_001_BUILDS
+        // Start-up makes the options right after setDefList; their list values must be entries.
+        [Fact]
+        public void DefListFillsTheListsStartUpBindsTo()
+        {
+            SC_ProgData.setDefList();
+            var options = new d_Options();
+            Assert.True(options.UnitSystem.OK);
+            Assert.True(options.CalculationScope.OK);
+            Assert.True(options.DefaultCertificateCriteria_PH.OK);
+            Assert.Equal("A4", options.paperSettings.paperSize.ToString());
+            Assert.Equal(29.7, options.paperSettings.paperHeight_cm(), 9);
+            Assert.Equal(SCunits.ConvertFactorSISI(UNITid.m3_h__cfm),
+                (double)SC_D.getListDatafromNr_Object(SC_ProgData.indexList_Units, (int)UNITid.m3_h__cfm, (int)ListUnitsIndex.convertToUnit_1_SI));
+        }
+#endif
+    }
+}
