@@ -236,7 +236,18 @@ namespace RS_Output
     public enum enumFont
     {
         fNoFont = -1, f20A, f20AB, f25A, f25AB, f25A_I, f30A, f30AB, f35A, f35AB, f40A, f40AB,
-        f45A, f45AB, f50A, f50AB, f55A, f55AB, f35G, fuser1, fuser2, fuser3, fLast
+        f45A, f45AB, f50A, f50AB, f55A, f55AB, f35G, fuser1, fuser2, fuser3, fLast,
+
+        // Names the callers give to the fonts above (the number is the height in tenths of a mm, B bold);
+        // C_Draw keeps one font per value, so they take the value of the font they name.
+        small = f25A, tiny = f20A, Standard = f30A, MARGIN = f20A, fontHead1 = f35AB, fontNormal = f30A,
+        MedB = f30AB, Med = f30A, Arial10b = f35AB, italic = f25A_I, fLabel = f25A, eFnt_head = f35AB,
+        small_text = f25A, eFnt_text2 = f25A, eFnt_text = f30A, Tiny = f20A, Header = f40AB, Small = f25A,
+        Bold = f30AB, BF = f30AB, NF = f30A, f12 = f40A, f14B = f50AB, f12B = f40AB, f16B = f55AB, Normal = f30A,
+        eDefault = f30A, eDefaultBold = f30AB, eDefaultMiniNormal = f20A, eDefaultNormal = f30A, Output_Small = f25A,
+        Bild = f25A, normal = f30A, addFont = f30A, addFontnormal = f30A, Normal_Bold = f30AB,
+        Normal_Italic = f25A_I, tableHeader = f30AB, table = f30A, tablklein = f25A, weiss = f30A,
+        Tiny_italic = f25A_I, Überschrift2 = f40AB, User1 = fuser1, User2 = fuser2, Headline = f45AB, Default = f30A
     };
 
     public enum enumG
@@ -247,7 +258,21 @@ namespace RS_Output
         setStringConection, T_020_std, T_00_std, T_0000_std, T_titleRect_White, T_titleRect_Black, TsubTitle_Color,
         ColumnsAutomatic, ColumnsAutomaticNo, startTable, endTable, connectCells, startTableHead, endTableHead,
         NewRow, NewRow_0_5, NewRow_1_5, NewRow_2, IndexColumn_0, keepSettings, resetCopySettings, AdjustRowHeight,
-        AdjustRowHeightNo, AddToXWidthLastText, AddToXWidthLastTextNo, Xreturn, RememberXY, RestoreXY, notDefined, end
+        AdjustRowHeightNo, AddToXWidthLastText, AddToXWidthLastTextNo, Xreturn, RememberXY, RestoreXY, notDefined, end,
+
+        // Tokens the report callers use, in the order they are first used.
+        TITEL, INDENT1, P, FONTSIZE11, ENDL, FONTSIZE10, NEEDSPACE, HEIGHT, UNDER, Y, format, table_row, X,
+        format_User, bottom, table_numright, table_end, t_row, add_title, row_height, end_header, add_text, PosY1,
+        PosXEnd, HSTRINGTAB, LSTRING, LINES, ENDLINE, HSTRING, TAB, VSTRING, NEWLINE, LOGO, LINE, TEXT, COLUMNS,
+        FONT, ENDROW, Photo_ELEMENT_END, XVALUE, STRING3, ALIGNX, STRING, STRINGS, ENDSTRINGS, Paragraph, yGap, yH,
+        FD2E, Sp, FTl, FTm, yDist, FD3, Sp2, Sp4, ColW, Grid, NL, TLine, yQ1, yQ3, Chart, FTB, BLjr, TB3, PLine, yHf,
+        PColor, nLeer, eB, eS, a_rechts, eS_Header, eAdd, rSum, c_TextMiddle, rt, ro, u, eoT, nLaF, nLaF_Col,
+        addTitel_nLaF_Value_UnitId_nLaF, nEn, n, eHeading4, eHeadingEnd, ePos, c_blau, c_gelb, KeepTogether,
+        ColumnWidths, Font, Cells, MergeCells, EndTable, NewLine, AlignLeft, Indent, NoNewLine, Absolute, Position,
+        Curve, rectangle, width, sizeOfHeader, sizeOfFooter, placeOfInterest, addLine, endRestriction, indent, EOR,
+        shadeLine, rightField, headerLine, normalFrame, headline, _ReportHeaderRows, _ReportMarginLeft, _ReportTop,
+        _ReportPageWidth, _ReportPageHeight, _ReportBorderLeft, _ReportLeft, _ReportWidth, _ReportHeight, _TopDist,
+        _ReportWidth_RightDist, _ReportFonts, _ReportRow
     }
 
     public enum enumHorAlignment { left, middle, right, notdef }
@@ -255,7 +280,15 @@ namespace RS_Output
     {
         textNumFormat0, textNumFormat1, textNumFormat2, textNumFormat3, textNumFormat4, notDefined,
         translate, translateNo, UnitBrackets, UnitBracketsNo, addUnitToValue, addUnitToValueNo, addRowTitle, st,
-        stend
+        stend,
+
+        // Options the report callers use, in the order they are first used.
+        PLUS, COMMENT, SYMBOL, LEFT, RIGHT, GOTO_NEXT_LINE_START, eOPr, eOP2r, eOP4r, eOP55r, Record, Order_New,
+        Order_Text, Order_UnitRow, SelectColor, Thermal_Bridges_Psi_Value, AppType2, ENDPAGE, BOXES, TAB, LINE, TAB2,
+        Opt, TB, TE, Right, SRtf, Nul, neu, eB, nLA_RA, leer, Stdformat, eBold, Values, NoSpaceStart, NoSpaceEnd,
+        ValueUnit, eEnergy, eUvalue, addTitle, addTitleText, addTitleTextTranslated, addRestriction, addCrossLine,
+        startTable, replaceLineFeedRule, headline6, rightHeadlineStart, unit, rightHedlineEnd, _HasBorder,
+        _ReportRightAligned
     };
 
     public enum enumPen
@@ -269,7 +302,14 @@ namespace RS_Output
         on, off
     };
 
-    public enum enumT { notdef, hr, title, startheading, endheading, rowobjects, rowstrings, subtitle, indexcolumnwraptext, indexcolumnbkgcolor, colwidth, objectnumgetobjects, conectcells, end };
+    public enum enumT { notdef, hr, title, startheading, endheading, rowobjects, rowstrings, subtitle, indexcolumnwraptext, indexcolumnbkgcolor, colwidth, objectnumgetobjects, conectcells, end,
+
+        // Table tokens the callers use, in the order they are first used.
+        TABLECAPTION, SIZE, P1TEXTWIDTH, P1COL, HEADER, COLWIDTHS, FONT, NEWLINE, NEWROW, ENDTABLE, IsSmallTable, W,
+        row, makeVisname, CountColumns, va, CLogic, ListSourceObjectsFromListComponents, ListObjectsFromFunct,
+        CountRows, makeVaName, Text, Gruppe, Zeile, RaLi, links, Text_vhZ_1, Linie, Rahmen, Table, Ueberschrift,
+        Tabellenende
+    };
 
     public struct structSettingCopy
     {
