@@ -31,7 +31,7 @@ namespace Building_3D
         private string[] ss = null;
         private string[] names = null;
 
-        private BranoRia.UNITid NumUnit;
+        private UNITid NumUnit;
 
         private string sFormat = "#0.##";
 
@@ -49,7 +49,7 @@ namespace Building_3D
         /// </summary>
         public void Init(double[] Division, Color colorFont, Color colorLines, 
                             int StartFontHeight, FontStyle fontstyle, string sFormat, 
-                            string[] names, BranoRia.UNITid NumUnit)
+                            string[] names, UNITid NumUnit)
         {
             this.Division = (double[])Division.Clone();
             this.colorFont = colorFont;

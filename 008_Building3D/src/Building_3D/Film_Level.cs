@@ -102,7 +102,7 @@ namespace Building_3D
 		/// <summary>
 		/// The A*_ fields keep the axis in display units. Drawing uses only the A*_SI values.
 		/// </summary>
-		public void InitAxis(double Amin, double Amax, double dA, BranoRia.UNITid numUnit)
+		public void InitAxis(double Amin, double Amax, double dA, UNITid numUnit)
 			{
 			Amin_ = Amin;
 			Amax_ = Amax;
@@ -136,7 +136,7 @@ namespace Building_3D
 			AfterInitAxis();
 			}
 
-		public void InitAxis(double Amin, double Amax, double dA, BranoRia.UNITid numUnit, bool ScaleLogarithmic)
+		public void InitAxis(double Amin, double Amax, double dA, UNITid numUnit, bool ScaleLogarithmic)
 			{
 			// This is set after the call because InitAxis resets ScaleLogarithmic to false. On a
 			// log scale the axis limits are compared with log10 of the value.

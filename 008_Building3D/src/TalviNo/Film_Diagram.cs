@@ -386,7 +386,7 @@ namespace TalviNo
             CalcGeometryBeforeDraw      = true;
         }
 
-        public void InitAxis(double Amin, double Amax, double dA, BranoRia.UNITid numUnit)
+        public void InitAxis(double Amin, double Amax, double dA, UNITid numUnit)
         {
             Amin_                       = Amin;
             Amax_                       = Amax;
@@ -425,7 +425,7 @@ namespace TalviNo
             AfterInitAxis();
         }
 
-        public void InitAxis(double Amin, double Amax, double dA, BranoRia.UNITid numUnit, bool ScaleLogarithmic)
+        public void InitAxis(double Amin, double Amax, double dA, UNITid numUnit, bool ScaleLogarithmic)
         {
             // The called overload resets ScaleLogarithmic to false, so the flag must be set after
             // it.
