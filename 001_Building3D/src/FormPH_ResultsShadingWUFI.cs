@@ -99,7 +99,7 @@ namespace Building_3D
             if (dc.PH_Component.DefaultCorrectionMonthShading.OK)
                 s = dc.PH_Component.DefaultCorrectionMonthShading.s;
 
-            RS_Forms.TableCell tc = null;
+            MelmeLio.TableCell tc = null;
 
             System.Drawing.StringFormat sf = new System.Drawing.StringFormat();
             sf.Alignment = System.Drawing.StringAlignment.Near;
@@ -112,8 +112,8 @@ namespace Building_3D
                 if (dc.PH_Component.CorrectMonthShading[i - 1].OK)
                     continue;
 
-                tc = (RS_Forms.TableCell)editTable2.Cells[i];
-                g.DrawString(s, RS_Forms.SC_EditTable.FontNormal, System.Drawing.Brushes.Gray, tc.rect, sf);
+                tc = (MelmeLio.TableCell)editTable2.Cells[i];
+                g.DrawString(s, MelmeLio.SC_EditTable.FontNormal, System.Drawing.Brushes.Gray, tc.rect, sf);
             }
 
             sf.Dispose();

@@ -79,7 +79,7 @@ namespace Building_3D
 
         public override void setData(object o)
         {
-            SetData(o, null);
+            set_Data(o, null);
 
             // Reacting to the combo box is switched off while its items are rebuilt, because
             // clearing and refilling it can raise SelectedIndexChanged before the new object is in
