@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-namespace Building_3D
+namespace RS_Film
 {
     /// <summary>
     /// A user control that paints through an off-screen bitmap. Subclasses override CalcGeometry,
@@ -30,12 +30,21 @@ namespace Building_3D
         /// </summary>
         public bool resetBkg = false;
 
-        protected int startLeft = 10;
-        protected int startTop = 10;
-        protected int startWidth = 100;
-        protected int startHeight = 100;
+        public int startLeft = 10;
+        public int startTop = 10;
+        public int startWidth = 100;
+        public int startHeight = 100;
 
         public int BorderThickness = 0;
+        /// <summary>
+        /// Kind of the control in its film; Film_Various draws by it (clock, legends).
+        /// </summary>
+        public TypeFilm type = TypeFilm.selfdefined;
+        /// <summary>
+        /// Set by the viewers' designers; nothing in the film code reads them.
+        /// </summary>
+        public int offset_Left = 0;
+        public int offset_Right = 0;
 
         private Bitmap BM = null;
 

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace Building_3D {
+namespace RS_Film {
 	public class FilmRectangle {
 
 		public bool DrawInBackGround;
@@ -32,6 +32,11 @@ namespace Building_3D {
 		public int iWidth;
 
 		public int iHeight;
+
+		/// <summary>
+		/// Width of the border line in pixels.
+		/// </summary>
+		public int thicknessBorder = 1;
 
 		public FilmRectangle (double x, double y, double Width, double Height, Color colorFill, Color colorBorder, bool DrawInBackGround, bool ScaleRelative) {
 			

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 using BranoRia;
 
-namespace Building_3D
+namespace RS_Film
 {
 	/// <summary>
 	/// Two coordinate sets are kept. The axis values (suffix _) are in display units and place the
@@ -72,19 +72,24 @@ namespace Building_3D
 		// local
 		public double XPrevious=0;
 		BranoRia.C_SimpleArrayList BkgGridX 
-			= new C_SimpleArrayList(kindSimpleArrayList.DOUBLE);
+			= new C_SimpleArrayList(kindSimpleArrayList.double_);
 		BranoRia.C_SimpleArrayList XvectorAllCurves 
-			= new C_SimpleArrayList(kindSimpleArrayList.DOUBLE);
+			= new C_SimpleArrayList(kindSimpleArrayList.double_);
 		BranoRia.C_SimpleArrayList iXvectorAllCurves 
-			= new C_SimpleArrayList(kindSimpleArrayList.INT);
+			= new C_SimpleArrayList(kindSimpleArrayList.integer_);
 		
-		System.Collections.ArrayList ListFilmRectangle = null;
+		public System.Collections.ArrayList ListFilmRectangle = null;
 		//arrays for calculating screen positions and evading floating point operation:	    
 		int[] iBkgGridX=null;
 		int[] iGridX=null;
 		int[] iGridY=null;
-		///array of lines to show in screen
-		FilmCurve[] curves = null;
+		///lines to show in screen (TcurveFilm), given by InitCurves
+		public ArrayList curves = null;
+		public int itest = 0;
+		/// raised at the end of CalcGeometry, e.g. to adjust the rectangles' pixel sizes
+		public event calc_Geometry OnAfterCalcGeometry;
+		/// raised in drawActual before the curves are drawn
+		public event draw_Actuell OnDrawActuellBeforeCurves;
 		// visual attributes
 		Color colorBkgGridX=Color.LightGray;
 		bool showGridX=true;
@@ -140,7 +145,7 @@ namespace Building_3D
 			
             if (curves != null)
             {
-                foreach (FilmCurve g in curves)
+                foreach (TcurveFilm g in curves)
                 {
                     g.indexDataLast = -1;
                 }
@@ -148,8 +153,8 @@ namespace Building_3D
 		}
         
         
-		///initiate axis (axis is the rectangle described by Xmin,Xmax,Ymin,Ymax)
-		public void InitAxis(double XAmin, double XAmax, double dXA,
+		///initiate axis (axis is the rectangle described by Xmin,Xmax,Ymin,Ymax), limits in the units shown
+		public void InitAxis_ActUnits(double XAmin, double XAmax, double dXA,
 			double YAmin, double YAmax, double dYA,
 			double YAmin_Right, double YAmax_Right, double dYA_Right,
 			UNITid NumUnit, UNITid NumUnit_Right, UNITid NumUnit_Bottom)
@@ -169,15 +174,15 @@ namespace Building_3D
 			// readings.
 			if(SC_D.IPunits())
 			{
-                XAmax_SI = SC_D.convert(NumUnit_Bottom, XAmax, TUnitSystem.SI);
-				XAmin_SI = SC_D.convert(NumUnit_Bottom, XAmin, TUnitSystem.SI);
-                dXA_SI = SC_D.convert(SC_D.UnitNr_Interval(NumUnit_Bottom), dXA, TUnitSystem.SI);
-                YAmax_SI = SC_D.convert(NumUnit, YAmax, TUnitSystem.SI);
-                YAmin_SI = SC_D.convert(NumUnit, YAmin, TUnitSystem.SI);
-                dYA_SI = SC_D.convert(SC_D.UnitNr_Interval(NumUnit), dYA, TUnitSystem.SI);
-                YAmax_Right_SI = SC_D.convert(NumUnit_Right, YAmax_Right, TUnitSystem.SI);
-                YAmin_Right_SI = SC_D.convert(NumUnit_Right, YAmin_Right, TUnitSystem.SI);
-                dYA_Right_SI = SC_D.convert(SC_D.UnitNr_Interval(NumUnit_Right), dYA_Right, TUnitSystem.SI);
+                XAmax_SI = SC_D.convert(NumUnit_Bottom, XAmax, TUnitSystem.usIP);
+				XAmin_SI = SC_D.convert(NumUnit_Bottom, XAmin, TUnitSystem.usIP);
+                dXA_SI = SC_D.convert(SC_D.UnitNr_Interval(NumUnit_Bottom), dXA, TUnitSystem.usIP);
+                YAmax_SI = SC_D.convert(NumUnit, YAmax, TUnitSystem.usIP);
+                YAmin_SI = SC_D.convert(NumUnit, YAmin, TUnitSystem.usIP);
+                dYA_SI = SC_D.convert(SC_D.UnitNr_Interval(NumUnit), dYA, TUnitSystem.usIP);
+                YAmax_Right_SI = SC_D.convert(NumUnit_Right, YAmax_Right, TUnitSystem.usIP);
+                YAmin_Right_SI = SC_D.convert(NumUnit_Right, YAmin_Right, TUnitSystem.usIP);
+                dYA_Right_SI = SC_D.convert(SC_D.UnitNr_Interval(NumUnit_Right), dYA_Right, TUnitSystem.usIP);
             }
 			else
 			{
@@ -194,6 +199,26 @@ namespace Building_3D
 			// A first setNewX with X at or above XAmin continues the current cycle. A lower X
 			// starts a new one.
 			XPrevious = XAmin;
+		}
+
+		///as InitAxis_ActUnits, but the Y limits and steps are given in SI (the film settings keep them so);
+		///the steps convert with their own (interval) units
+		public void InitAxis_SI(double XAmin, double XAmax, double dXA,
+			double YAmin, double YAmax, double dYA,
+			double YAmin_Right, double YAmax_Right, double dYA_Right,
+			UNITid NumUnit, UNITid NumUnit_dY, UNITid NumUnit_Right, UNITid NumUnit_Right_dY, UNITid NumUnit_Bottom)
+		{
+			InitAxis_ActUnits(XAmin, XAmax, dXA,
+				SC_D.ConvertToIPifNecessary(YAmin, NumUnit), SC_D.ConvertToIPifNecessary(YAmax, NumUnit), SC_D.ConvertToIPifNecessary(dYA, NumUnit_dY),
+				SC_D.ConvertToIPifNecessary(YAmin_Right, NumUnit_Right), SC_D.ConvertToIPifNecessary(YAmax_Right, NumUnit_Right),
+				SC_D.ConvertToIPifNecessary(dYA_Right, NumUnit_Right_dY),
+				NumUnit, NumUnit_Right, NumUnit_Bottom);
+			YAmin_SI = YAmin;
+			YAmax_SI = YAmax;
+			dYA_SI = dYA;
+			YAmin_Right_SI = YAmin_Right;
+			YAmax_Right_SI = YAmax_Right;
+			dYA_Right_SI = dYA_Right;
 		}
 
 		///adds background grid line values, note: these are in SI-nits
@@ -223,7 +248,7 @@ namespace Building_3D
 			//initiate curve Y:
 			if (curves != null)
 			{
-				foreach (FilmCurve g in curves)
+				foreach (TcurveFilm g in curves)
                 {
                     g.iy.List.Clear();
                     g.iy.Add_Count(XvectorAllCurves_Length, (Object)0);
@@ -239,20 +264,28 @@ namespace Building_3D
 			// The curve count comes from color. thickness has no null check and needs at least as
 			// many entries. The optional arrays need the same count when given.
 			int count = color.Length;
-			curves = new FilmCurve[count];
+			curves = new ArrayList();
 			
 			for(int i=0; i<count; i++)
 			{
-				curves[i] = new FilmCurve();
-				curves[i].pen = new Pen(color[i], (float)thickness[i]);
-				curves[i].pen.LineJoin= System.Drawing.Drawing2D.LineJoin.Round;
+				TcurveFilm c = new TcurveFilm();
+				c.thickness = thickness[i];
+				c.pen = new Pen(color[i], (float)thickness[i]);
+				c.pen.LineJoin= System.Drawing.Drawing2D.LineJoin.Round;
 				if(colorTrace!=null)
-					curves[i].penTrace = new Pen(colorTrace[i], (float)thickness[i]);
-				if(drawTrace!=null)
-					curves[i].drawTrace = drawTrace[i];
+					c.penTrace = new Pen(colorTrace[i], (float)thickness[i]);
 				if(ScaleRightAxis!=null)
-					curves[i].ScaleRightAxis = ScaleRightAxis[i];
+					c.ScaleRightAxis.Val = ScaleRightAxis[i];
+				curves.Add(c);
 			}
+		}
+
+		///the curves (TcurveFilm) with their colours, thickness and axis; the list is kept, so
+		///its "draw" flags (legend check boxes) switch the curves on and off
+		public void InitCurves(ArrayList curves)
+		{
+			this.curves = curves;
+			foreach (TcurveFilm c in curves) c.createDrawObjects();
 		}
 
 		///after calling NewData, call AddRectangle for Rectangles
@@ -260,6 +293,13 @@ namespace Building_3D
 		{
 			FilmRectangle filmRectangle = new FilmRectangle(x, y, Width, Height, colorFill, colorBorder, DrawInBackGround, ScaleRelative);
 			ListFilmRectangle.Add(filmRectangle);
+		}
+
+		///thicknessBorder: width of the border line in pixels
+		public void AddRectangle(double x, double y, double Width, double Height, Color colorFill, Color colorBorder, bool DrawInBackGround, bool ScaleRelative, int thicknessBorder)
+		{
+			AddRectangle(x, y, Width, Height, colorFill, colorBorder, DrawInBackGround, ScaleRelative);
+			((FilmRectangle)ListFilmRectangle[ListFilmRectangle.Count - 1]).thicknessBorder = thicknessBorder;
 		}
 
 
@@ -326,14 +366,14 @@ namespace Building_3D
 			// calc curve y value
 			if(curves!=null)
 			{
-				foreach(FilmCurve c in curves)
+				foreach (TcurveFilm c in curves)
 				{
 					c.iy.List.Clear();
 					// yVals must hold XvectorAllCurves_Length values, which InitXvectorAllCurves
 					// or setCurveNewData provide.
 					for(i=0; i<XvectorAllCurves_Length; i++)
 					{
-						if(c.ScaleRightAxis)
+						if(c.ScaleRightAxis.Val)
 							c.iy.Add(Height - (int)((c.yVals.dVal_C(i) - YAmin_Right_SI)*scaleY_Right));
 						else c.iy.Add(Height - (int)((c.yVals.dVal_C(i) - YAmin_SI)*scaleY));
 					}
@@ -376,6 +416,7 @@ namespace Building_3D
 					}
 				}
 			}
+			if (OnAfterCalcGeometry != null) OnAfterCalcGeometry(g, Width, Height);
 		}
 		///drawing background (also erases), not necessary after new values are added
 		public void drawBkgGridX(System.Drawing.Graphics g)
@@ -442,7 +483,7 @@ namespace Building_3D
 					//border
 					if(r.colorBorder != Color.Empty)
 					{
-						Pen p = new Pen(r.colorBorder);
+						Pen p = new Pen(r.colorBorder, r.thicknessBorder);
 						g.DrawRectangle(p, r.ix, r.iy, r.iWidth, r.iHeight);
 						p.Dispose();
 					}
@@ -456,7 +497,7 @@ namespace Building_3D
 			//intialize variables
 			if (curves != null)
             {
-                foreach (FilmCurve c in curves)
+                foreach (TcurveFilm c in curves)
                 {
                     // Once the background has been repainted, the next update of each curve only
                     // re-enables drawing. It does not draw a segment over the fresh background.
@@ -475,6 +516,7 @@ namespace Building_3D
 			// ActIndexX stays -1 until setCurveNewData with an array or setNewX, so nothing is
 			// drawn before data arrives.
 			if(ActIndexX<0) return;
+			if (OnDrawActuellBeforeCurves != null) OnDrawActuellBeforeCurves(g, Width, Height);
         
 			if(curves!=null)
 			{
@@ -488,9 +530,9 @@ namespace Building_3D
 				if(!StaticDrawing) 
 				{
 					int i;
-					for(i=0; i<curves.Length; i++)
+					for(i=0; i<curves.Count; i++)
 					{
-						var c = curves[i];
+						var c = (TcurveFilm)curves[i];
 						
 						if(c.NewData)
 						{
@@ -506,7 +548,7 @@ namespace Building_3D
 									c.indexDataLast=0;
 									c.iy.Exchange_C(0,(Object)c.iy.iVal_C(XvectorAllCurves_Length-1));
 								}
-								if(c.ScaleRightAxis)
+								if(c.ScaleRightAxis.Val)
 									c.iy.Exchange_C(c.indexData, (Object)(Height - (int)((c.yVal - YAmin_Right_SI)*scaleY_Right)));
 								else
 									c.iy.Exchange_C(c.indexData, (Object)(Height - (int)((c.yVal - YAmin_SI)*scaleY)));
@@ -574,9 +616,9 @@ namespace Building_3D
 				double Yval;
 				// Only curves set with a whole array are recomputed here. Single-value curves are
 				// drawn point by point.
-				for(int i=0; i<curves.Length; i++)
+				for(int i=0; i<curves.Count; i++)
 				{
-					var c = curves[i];
+					var c = (TcurveFilm)curves[i];
 					if(c.NewData)
 					{
 						//to cope with partial drawing:
@@ -586,7 +628,7 @@ namespace Building_3D
 							for(int j=0; j<XvectorAllCurves_Length; j++)
 							{
 								Yval = c.yVals.dVal_C(j);
-								if(c.ScaleRightAxis)
+								if(c.ScaleRightAxis.Val)
 									c.iy.Exchange_C(j, (Object)(Height - (int)((Yval - YAmin_Right_SI)*scaleY_Right)));
 								else
 									c.iy.Exchange_C(j, (Object)(Height - (int)((Yval - YAmin_SI)*scaleY)));
@@ -615,7 +657,7 @@ namespace Building_3D
 			if(curves!=null)
 			{
 				// draw
-				foreach(FilmCurve c in curves)
+				foreach (TcurveFilm c in curves)
 				{
 					if(c.NewData)
 					{
@@ -646,9 +688,9 @@ namespace Building_3D
 			{
 				if(curves!=null)
 				{
-					if(curves.Length>indexCurve)
+					if(curves.Count>indexCurve)
 					{
-						var c = curves[indexCurve];
+						var c = (TcurveFilm)curves[indexCurve];
 						var JetBlack = c.pen;
 						if(coTrace) JetBlack = c.penTrace;
 						// Each step draws the segment j-1→j, so indexFirstDraw must be at least 1.
@@ -674,12 +716,12 @@ namespace Building_3D
 		{
 			if(curves!=null)
 			{
-				if(curves.Length>indexCurve)
+				if(curves.Count>indexCurve)
 				{
 					// The array length becomes the point count for all curves. The X vector should
 					// have the same count.
 					XvectorAllCurves_Length = Yvals.Length;
-					var c = curves[indexCurve];
+					var c = (TcurveFilm)curves[indexCurve];
 					
 					// adjust
 					if(c.iy.CountVal() != XvectorAllCurves_Length )
@@ -712,9 +754,9 @@ namespace Building_3D
 		{
 			if(curves!=null)
 			{
-				if(curves.Length>indexCurve)
+				if(curves.Count>indexCurve)
 				{
-					var c = curves[indexCurve];
+					var c = (TcurveFilm)curves[indexCurve];
 					c.indexData = index_;
 					// indexFirstDraw is set two past the index, so a later drawCurve skips the
 					// segment into the new point. Example: index_ 3 gives 4, and the first segment
@@ -729,10 +771,10 @@ namespace Building_3D
 		{
 			if(curves!=null)
 			{
-				if(curves.Length>indexCurve)
+				if(curves.Count>indexCurve)
 				{
 					
-					var c = curves[indexCurve];
+					var c = (TcurveFilm)curves[indexCurve];
 					// A second value arriving before the previous one was drawn sets resetBkg,
 					// which moves the curve's first draw index.
 					if(c.NewData)
@@ -801,11 +843,11 @@ namespace Building_3D
 			// set curves and y values 
 			if(curves!=null)
 			{
-				FilmCurve c=null;
+				TcurveFilm c=null;
 				int count=0;
-				for(int i=0; i<curves.Length; i++)
+				for(int i=0; i<curves.Count; i++)
 				{
-					c = curves[i];
+					c = (TcurveFilm)curves[i];
 					count = c.yVals.CountVal();
 					// Curves shorter than the grown X vector are padded with zeros, so indexData
 					// stays within range.

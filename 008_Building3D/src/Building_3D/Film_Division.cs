@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-namespace Building_3D
+namespace RS_Film
 {
     /// <summary>
     /// Horizontal scale split into sections proportional to the Division values, with one label
@@ -31,7 +31,7 @@ namespace Building_3D
         private string[] ss = null;
         private string[] names = null;
 
-        private BranoRia.UNITid NumUnit;
+        private UNITid NumUnit;
 
         private string sFormat = "#0.##";
 
@@ -49,7 +49,7 @@ namespace Building_3D
         /// </summary>
         public void Init(double[] Division, Color colorFont, Color colorLines, 
                             int StartFontHeight, FontStyle fontstyle, string sFormat, 
-                            string[] names, BranoRia.UNITid NumUnit)
+                            string[] names, UNITid NumUnit)
         {
             this.Division = (double[])Division.Clone();
             this.colorFont = colorFont;

@@ -17,11 +17,11 @@ namespace RS_Film
   public bool drawOneValue = false;
   public bool CanTmpDraw = true;
   public bool redrawLast = false;
-  public C_SimpleArrayList iy = new C_SimpleArrayList(kindSimpleArrayList.SALdouble);
+  public C_SimpleArrayList iy = new C_SimpleArrayList(kindSimpleArrayList.double_);
   public Pen penTrace;
   public Pen pen;
   public double yVal;
-  public C_SimpleArrayList yVals = new C_SimpleArrayList(kindSimpleArrayList.SALint);
+  public C_SimpleArrayList yVals = new C_SimpleArrayList(kindSimpleArrayList.integer_);
   /// <summary>
   /// Both data indexes start at -1, before any index is assigned.
   /// </summary>

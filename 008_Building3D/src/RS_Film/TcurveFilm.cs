@@ -13,14 +13,14 @@ namespace RS_Film
     /// </summary>
     public class TcurveFilm : C_Basic
     {
-        public C_SimpleArrayList iy = new C_SimpleArrayList(kindSimpleArrayList.Ldouble);
+        public C_SimpleArrayList iy = new C_SimpleArrayList(kindSimpleArrayList.double_);
         public int index_dll;
         public int indexData = -1;
         public int indexDataLast = -1;
         public int indexFirstDraw = 1;
         public int KindResult;
         public int thickness = 3;
-        public C_SimpleArrayList yVals = new C_SimpleArrayList(kindSimpleArrayList.Lobject);
+        public C_SimpleArrayList yVals = new C_SimpleArrayList(kindSimpleArrayList.double_);
         public double Val;
         public double yVal;
         public Color_N col = new Color_N(Color.Empty, "Color");

@@ -2,7 +2,7 @@
 using System.Drawing;
 #endregion
 
-namespace TalviNo {
+namespace RS_Film {
 	// User control used as a clock.
 	public class Film_Clock : BaseUserControlFilm {
 

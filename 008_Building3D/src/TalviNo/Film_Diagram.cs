@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Linq;
 using BranoRia;
 
-namespace TalviNo
+namespace RS_Film
 {
     /// <summary>
     /// Axis labels for a diagram or gauge. Each label is centred on its grid position, and the font
@@ -91,7 +91,7 @@ namespace TalviNo
         /// range are not followed. For a diagram, kindAssignCoordinator 0 takes the left Y axis and
         /// any other value takes the right one. A horizontal label always takes the X axis.
         /// </summary>
-        public void CoordinateWithControl(Control col, int kindAssignCoordinator)
+        public void CoordinateWithControl(Control col, int kindAssignCoordinator = 0)
         {
             Coordinator                 = col;
             if (Coordinator is Film_Diagram)
@@ -386,7 +386,7 @@ namespace TalviNo
             CalcGeometryBeforeDraw      = true;
         }
 
-        public void InitAxis(double Amin, double Amax, double dA, BranoRia.UNITid numUnit)
+        public void InitAxis(double Amin, double Amax, double dA, UNITid numUnit)
         {
             Amin_                       = Amin;
             Amax_                       = Amax;
@@ -402,9 +402,9 @@ namespace TalviNo
             }
             else
             {
-                Amin_SI                 = BranoRia.SC_D.convert(numUnit, Amin, BranoRia.TUnitSystem.SI);
-                Amax_SI                 = BranoRia.SC_D.convert(numUnit, Amax, BranoRia.TUnitSystem.SI);
-                dA_SI                   = BranoRia.SC_D.convert(BranoRia.SC_D.UnitNr_Interval(numUnit), dA, BranoRia.TUnitSystem.SI);
+                Amin_SI                 = BranoRia.SC_D.convert(numUnit, Amin, TUnitSystem.usIP);
+                Amax_SI                 = BranoRia.SC_D.convert(numUnit, Amax, TUnitSystem.usIP);
+                dA_SI                   = BranoRia.SC_D.convert(BranoRia.SC_D.UnitNr_Interval(numUnit), dA, TUnitSystem.usIP);
             }
             AfterInitAxis();
         }
@@ -425,7 +425,7 @@ namespace TalviNo
             AfterInitAxis();
         }
 
-        public void InitAxis(double Amin, double Amax, double dA, BranoRia.UNITid numUnit, bool ScaleLogarithmic)
+        public void InitAxis(double Amin, double Amax, double dA, UNITid numUnit, bool ScaleLogarithmic)
         {
             // The called overload resets ScaleLogarithmic to false, so the flag must be set after
             // it.

@@ -1,4 +1,4 @@
-namespace TalviNo {
+namespace RS_Film {
 	partial class Film_Text {
 		/// <summary> 
 		/// Erforderliche Designervariable.

@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace TalviNo
+namespace RS_Film
 {
     public partial class Film_Text : BaseUserControlFilm
     {
