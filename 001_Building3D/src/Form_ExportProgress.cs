@@ -334,7 +334,7 @@ namespace Building_3D
                                 if (ListAllOutputCurves[j] is d_Curve)
                                 {
                                     crv = (d_Curve)ListAllOutputCurves[j];
-                                    f = (float)(SC_D.ConvertToIPifNecessary(crv.Values_fVal(indexGlob), (RS_Film.UNITid)crv.UNITid_.Val) * dMultVal);
+                                    f = (float)(SC_D.ConvertToIPifNecessary(crv.Values_fVal(indexGlob), (UNITid)crv.UNITid_.Val) * dMultVal);
                                 }
                                 else if (ListAllOutputCurves[j] is d_CurveDraw)
                                 {
@@ -616,7 +616,7 @@ namespace Building_3D
                                     {
                                         cd = (d_CurveDraw)alistCurveDraw[i];
 
-                                        f = (float)SC_D.ConvertToIPifNecessary(dball[j, i], (RS_Film.UNITid)cd.UNITid_.Val);
+                                        f = (float)SC_D.ConvertToIPifNecessary(dball[j, i], (UNITid)cd.UNITid_.Val);
                                         SC_D.WriteConstDist(sw, f.ToString(), 15);
                                     }
                                     sw.WriteLine();
