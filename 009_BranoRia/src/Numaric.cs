@@ -150,11 +150,18 @@ public enum Num_doDefault
 	AfterDoubleClick_1, Dispose_Form, AusgabeStandortbeschreibung, current, climate_PEarth_noLongDialog, Zone, NewCopy,
 	Delete, UpdateNoReport, Climate, UserSelect, DeleteFromList, UserChange, New, doToString, ToErrorObject,
 	InputChanged, TN_DataRefresh, getTreeNodeSelected, dd_OnException_Tree, dd_OnAfterSelect_Tree,
-	dd_SetTreeNodeKosClear, dd_IntDialog_TabIndexeSetzen, eOptClimatesPath, Form, define, donew, UpdateNodes, reload,
-	recalc, setTNtext, UpdateTab, formShow, deleteWithoutConfirmation, setForm, unitsChanged, doDelete, doDataChanged,
-	doOnlyName, doSelect, doStateOrBehAftChange, actualize, calcthread, DoubleClick, RefreshNodeText,
-	MouseClickActivateFormTN, Action_DataToTree, selected, text, setTabIndexes, click, nameObjectChanged, setTabIndexe,
-	SetForm, refreshTN, deleteObject, setText, getZF, coModifyGeometry,
+	dd_SetTreeNodeKosClear, eOptClimatesPath, Form, define, donew, UpdateNodes, reload,
+	recalc, setTNtext, formShow, deleteWithoutConfirmation, setForm, unitsChanged, doDelete, doDataChanged,
+	doOnlyName, doSelect, doStateOrBehAftChange, actualize, DoubleClick, RefreshNodeText,
+	MouseClickActivateFormTN, Action_DataToTree, selected, text, click, nameObjectChanged,
+	SetForm, refreshTN, deleteObject, setText, coModifyGeometry,
+
+	/// <summary>
+	/// The names under which the data objects answer a tab dialog's question which pages to show
+	/// (Form_BaseIntDialog.setDataTabs asks with setFormIndexesTab).
+	/// </summary>
+	dd_IntDialog_TabIndexeSetzen = setFormIndexesTab, UpdateTab = setFormIndexesTab, calcthread = setFormIndexesTab,
+	setTabIndexes = setFormIndexesTab, setTabIndexe = setFormIndexesTab, getZF = setFormIndexesTab,
 
 	/// <summary>
 	/// Values 0 and 12 under the names some callers give them.
