@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-namespace Building_3D
+namespace RS_Film
 {
     /// <summary>
     /// Horizontal scale split into sections proportional to the Division values, with one label
