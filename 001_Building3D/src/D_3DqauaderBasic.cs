@@ -40,7 +40,7 @@ namespace Building_3D
         public double x, y, z, dx, dy, dz;
         public double x0, y0, z0;
         public Color color = Color.White;
-        public Boolean coMat;
+        public bool coMat;
         public bool coDraw2D, coDraw3D, coDraw3DAct;
         public bool coBoundaryCondAlways;
         public bool coXm1, coXp1, coYm1, coYp1, coZm1, coZp1;
@@ -176,7 +176,7 @@ namespace Building_3D
             }
         }//public void getMatBoundaryCond(...)
 
-        public void drawBorder(Boolean AllOpaque, double[] xx, double[] yy, double[] zz,
+        public void drawBorder(bool AllOpaque, double[] xx, double[] yy, double[] zz,
                                             d_Point p1, d_Point p2, OGL_View_3Dobject OGL)
         {
             // The xx/yy/zz arrays hold endpoint pairs, (0,1), (2,3) and so on. With 8 entries that
@@ -207,7 +207,7 @@ namespace Building_3D
         }//drawBorder(...)
 
 
-        public void draw3D(OGL_View_3Dobject OGL, Boolean AllOpaque, byte alpha)
+        public void draw3D(OGL_View_3Dobject OGL, bool AllOpaque, byte alpha)
         {
             // Kind 0 or -1 draws nothing.
             if (kind.Val > 0)
