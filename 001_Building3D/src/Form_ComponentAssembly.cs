@@ -390,7 +390,7 @@ namespace Building_3D
             {
                 if (TypeForm == 1)
                 {
-                    ((List_LayerInitialCond)dc.ListLayersInitialCond!).Clear();
+                    ((List_Layer_InitialCondition)dc.ListLayersInitialCond!).Clear();
 
                     // The database number must be set first, because ReadFromDB loads the record
                     // by that number.
@@ -772,7 +772,7 @@ namespace Building_3D
             {
                 if (dc.Construction == null)
                 {
-                    ((List_LayerInitialCond)dc.ListLayersInitialCond!).Clear();
+                    ((List_Layer_InitialCondition)dc.ListLayersInitialCond!).Clear();
                     dc.Construction = new d_Construction();
                     SC_ProgData.d.ListConstruction!.Add(dc.Construction);
                     dc.IdentNrConstruction!.Val = dc.Construction.IdentNr!.Val;

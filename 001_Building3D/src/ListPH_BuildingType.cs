@@ -5,7 +5,7 @@ using EvreNia;
 namespace Building_3D
 {
 	/// <summary>
-	/// Each created dPH_BuildingType gets the pVar passed to this list's constructor, so all
+	/// Each created dBuildingPart_PH gets the pVar passed to this list's constructor, so all
 	/// entries share one variant.
 	/// </summary>
 	public class ListPH_BuildingType : C_BasicArrayList
@@ -17,15 +17,15 @@ namespace Building_3D
 		}
 		public override object createObject()
 		{
-			return new dPH_BuildingType(pVar);
+			return new dBuildingPart_PH(pVar);
 		}
 		public override int getIdentNrOfObject(object o)
 		{
-			return ((dPH_BuildingType)o).IdentNr.Val;
+			return ((dBuildingPart_PH)o).IdentNr.Val;
 		}
 		public override void setIdentNrToObject(int IdentNr, object o)
 		{
-			((dPH_BuildingType)o).IdentNr.Val = IdentNr;
+			((dBuildingPart_PH)o).IdentNr.Val = IdentNr;
 		}
 	}
 }

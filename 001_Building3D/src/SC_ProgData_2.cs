@@ -274,7 +274,9 @@ namespace Building_3D
         public static int Option_CommentsOnForms = -1;
 
         #endregion Option
+#if SC_PROGDATA_COPY
         public delegate bool ObjectConditionRemove(object o);
+#endif
 
         public static bool AllowSetForm = true;
         public static bool coBatchMode = false;

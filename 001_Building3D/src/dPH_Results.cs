@@ -8,6 +8,7 @@ namespace Building_3D
 {
     public partial class dPH_Results : C_Basic
     {
+#if DPH_RESULTS_COPY
         public C_MainResult SpecificHeatingDemand_kWh_m2a;
         public C_MainResult SpecificHeatingLoad_W_m2;
         public C_MainResult InfiltrationPressureTest_1_h;
@@ -26,6 +27,7 @@ namespace Building_3D
         public C_MainResult SpecificPrimaryEnergyDemandSolarElectricity;
         public Int_N UnsatisfiedCollingDemand;
         private bool coUnitNotVisible;
+#endif
 
         public override void getObjects(Num_GetObjects NumGetObjects)
         {

@@ -3,9 +3,9 @@
 using System;
 using BranoRia;
 using RS_Output;
-using phpp;
+using passive;
 
-using P = phpp;
+using P = passive;
 
 #endregion
 
@@ -74,15 +74,15 @@ namespace Building_3D
 			                 SelectionPECO2Factor, PEfactorUserDef, CO2factorUserDef);
 		}
 
-		public dPH_BuildingType getPH_BuildingType (int index) {
-			return (dPH_BuildingType) ListPHBuildingType [index];
+		public dBuildingPart_PH getPH_BuildingType (int index) {
+			return (dBuildingPart_PH) ListPHBuildingType [index];
 		}
 
 		public void CheckDataCalc_PH () {
 			CheckDataCalcThread_PH ();
 		}
 
-		public void SendData_PH (P.c_phpp phpp_case) {
+		public void SendData_PH (P.c_passive phpp_case) {
 			double[] PEfactor = new double[16], CO2factor = new double[16];
 
 			// Selection is 1-based; values 1 to 3 pick a preset row of PEfactors/CO2factors,
@@ -104,7 +104,7 @@ namespace Building_3D
 
 			// The 16 factor slots are assigned in the fixed order of PEname and the preset rows;
 			// inserting or reordering a carrier requires changing all of them together.
-			P.i_o_PrimaryEnergyFactor_kWh.c_PrimaryEnergyFactor_kWh_kWh		Source_PrimaryEnergyFactor_kWh_kWh = phpp_case.PrimaryEnergyFactor_kWh_kWh;
+			P.c_passive.c_EnergySource		Source_PrimaryEnergyFactor_kWh_kWh = phpp_case.PrimaryEnergyFactor_kWh_kWh;
 
 			Source_PrimaryEnergyFactor_kWh_kWh.Oil						= PEfactor [j];
 			j++;
@@ -144,7 +144,7 @@ namespace Building_3D
 
 			j = 0;
 
-			P.i_o_CO2EmissionsFactor_gkWh.c_CO2EmissionsFactor_gkWh_kWh Source_CO2EmissionsFactor_gkWh_kWh = phpp_case.CO2EmissionsFactor_g_kWh;
+			P.c_passive.c_EnergySource Source_CO2EmissionsFactor_gkWh_kWh = phpp_case.CO2EmissionsFactor_g_kWh;
 
 			Source_CO2EmissionsFactor_gkWh_kWh.Oil						= CO2factor [j];
 			j++;
@@ -188,7 +188,7 @@ namespace Building_3D
 			// Device data is sent per building type only if the check left OKcalc set; otherwise
 			// the post-check handling runs instead of the calculation.
 			if (SC_ProgData.OKcalc) {
-				foreach (dPH_BuildingType b in ListPHBuildingType) b.SendDataCalc_PH ();
+				foreach (dBuildingPart_PH b in ListPHBuildingType) b.SendDataCalc_PH ();
 				SC_ProgData.FormMainWindow.CalculationEnded_PH ();
 
 			} else SC_ProgData.AfterCheckData ();
@@ -248,7 +248,7 @@ namespace Building_3D
 				SC_ProgData.CheckObject_Calc (CO2factorUserDef, pVar.Climate, 2);
 			}
 
-			foreach (dPH_BuildingType bt in ListPHBuildingType) bt.CheckData_PH ();
+			foreach (dBuildingPart_PH bt in ListPHBuildingType) bt.CheckData_PH ();
 
 			foreach (d_HVACsys s in pVar.HVAC.ListHVACsys) {
 				s.CountH_DHW_C_V_D_H (countUsage);
@@ -333,7 +333,7 @@ namespace Building_3D
 			// Reset before the building types create their verification output.
 			SC_ProgData.NrOutputVerification = -1;
 
-			foreach (dPH_BuildingType b in ListPHBuildingType) {
+			foreach (dBuildingPart_PH b in ListPHBuildingType) {
 				b.Results.CreateOutput_Verfification (this);
 			}
 
@@ -355,7 +355,7 @@ namespace Building_3D
 			pVar.Climate.PH_Climate.CreateOutput (OutputPredefined);
 
 			// Output Building data
-			foreach (dPH_BuildingType b in ListPHBuildingType) {
+			foreach (dBuildingPart_PH b in ListPHBuildingType) {
 				b.CreateOutput_Input (OutputPredefined);
 			}
 
@@ -365,7 +365,7 @@ namespace Building_3D
 			CreateOutput_HVAC (OutputPredefined, getListRooms ());
 
 
-			foreach (dPH_BuildingType b in ListPHBuildingType) {
+			foreach (dBuildingPart_PH b in ListPHBuildingType) {
 				b.Results.CreateOutput_Results (OutputPredefined);
 			}
 			OutputPredefined.NewOutputTopic (-99, SC_D.tr ("User defined"));
@@ -394,12 +394,12 @@ namespace Building_3D
 			return list;
 		}
 
-		public phpp.c_phpp get_phpp_case (int index) {
-			dPH_BuildingType ph_BuildingType = getPH_BuildingType (index);
+		public passive.c_passive get_phpp_case (int index) {
+			dBuildingPart_PH ph_BuildingType = getPH_BuildingType (index);
 
 			// The calculation case is created lazily on first access and then kept on the building
 			// type.
-			if (ph_BuildingType.phpp_case == null) ph_BuildingType.phpp_case = new phpp.c_phpp ();
+			if (ph_BuildingType.phpp_case == null) ph_BuildingType.phpp_case = new passive.c_passive ();
 
 			return ph_BuildingType.phpp_case;
 		}

@@ -6,7 +6,7 @@ using RS_Forms;
 using BranoRia;
 using TallaNia;
 
-namespace WUFIplus
+namespace Building_3D
 {
 	/// <summary>
 	/// Zusammenfassung für Form_File_Period.
