@@ -1,6 +1,5 @@
 using BranoRia;
 using RS_Forms;
-using FastExcel;
 
 namespace Building_3D
 {

@@ -2,7 +2,6 @@ using System;
 
 using BranoRia;
 using RS_Forms;
-using FastExcel;
 
 namespace Building_3D
 {

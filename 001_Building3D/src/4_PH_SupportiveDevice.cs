@@ -1,7 +1,5 @@
 using System;
 using BranoRia;
-using BranoRia.LayerDefinition;
-using static BranoRia.SC_MathClasses;
 using static BranoRia.SC_LS;
 
 namespace Building_3D

@@ -1,9 +1,7 @@
 using BranoRia;
-using RS_CalculatorLib;
 using RS_Output;
 using RS_Forms;
 using MelmeLio;
-using RS_Graphic_Item;
 using System.Drawing;
 using System.Windows.Forms;
 namespace Building_3D

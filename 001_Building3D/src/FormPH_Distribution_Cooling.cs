@@ -1,9 +1,7 @@
 using BranoRia;
 using RS_Forms;
 using System.Windows.Forms;
-using RS_CalculatorLib;
 using MelmeLio;
-using RS_Graphic_Item;
 using RS_Output;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

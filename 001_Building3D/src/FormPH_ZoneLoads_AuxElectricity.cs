@@ -5,10 +5,8 @@ using MelmeLio;
 using RS_Forms;
 using TallaNia;
 using RS_Output;
-using SupportClasses;
 using System.Data.OleDb;
 using JALLELIO;
-using RS_CalculatorWin;
 using EvreNia;
 
 namespace Building_3D

@@ -1,4 +1,3 @@
-using Logo;
 using passive;
 using BranoRia;
 using MelmeLio;

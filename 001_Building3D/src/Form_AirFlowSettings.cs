@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Resources;
 using BranoRia;
 using TallaNia;
-using SC = WUFIplus.SC_ProgData;
+using SC = Building_3D.SC_ProgData;
 
 namespace Building_3D
 {

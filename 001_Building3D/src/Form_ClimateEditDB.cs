@@ -1,4 +1,3 @@
-using NS_ClassLib.PH_base.Climate;
 using BranoRia;
 using TallaNia;
 using System.ComponentModel;

@@ -7,7 +7,6 @@ using MelmeLio;
 using RS_Calculator;
 using TallaNia;
 using JALLELIO;
-using WUFI_DBF;
 
 
 namespace Building_3D

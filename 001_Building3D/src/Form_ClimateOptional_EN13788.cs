@@ -1,14 +1,10 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using RS_BldPhys;
 using BranoRia;
 using RS_Film;
 using RS_Output;
-using RS_Input;
-using RS_Util;
 using MelmeLio;
-using WUFIplus;
 using Logo_W;
 
 namespace Building_3D

@@ -6,9 +6,6 @@ using RS_Output;
 using TallaNia;
 using BranoRia;
 using System.Windows.Forms;
-using zCharts;
-using RS_Output_Zeichnung;
-using RS_CPP;
 
 namespace Building_3D
 {

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using BranoRia;
 using RS_Output;
 using RS_Forms;
-using RS_Control;
-using RS_ModGrafik;
 
 namespace Building_3D
 {

@@ -1,4 +1,3 @@
-using FastExcel;
 using BranoRia;
 using MelmeLio;
 using RS_Forms;
@@ -7,11 +6,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using static TallaNia.SD_LinkedCheckBox;
-using static TallaNia.SD_LinkedTextbox;
 using static BranoRia.SC_D;
-using static RK_Properties.Resources;
-using static RK_Properties.Settings;
 
 namespace Building_3D
 {

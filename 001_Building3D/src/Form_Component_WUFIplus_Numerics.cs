@@ -5,10 +5,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using static TallaNia.SD_LinkedCheckBox;
-using static RK_Properties.Resources;
 using static TallaNia.SC_LinkedEdits;
-using static RK_Properties.Settings;
 
 
 namespace Building_3D

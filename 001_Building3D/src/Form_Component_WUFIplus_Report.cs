@@ -9,8 +9,6 @@ using BranoRia;
 using JALLELIO;
 using RS_Output;
 using RS_Calculator;
-using zCharts;
-using RS_Output_Zeichnung;
 using RS_Film;
 
 namespace Building_3D

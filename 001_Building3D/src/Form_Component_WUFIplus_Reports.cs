@@ -4,7 +4,6 @@ using BranoRia;
 using TallaNia;
 using RS_Forms;
 using RS_Output;
-using Db2BmpLib;
 using RS_Film;
 
 namespace Building_3D

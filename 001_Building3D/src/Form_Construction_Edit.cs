@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using ModulAllg;
 using BranoRia;
 using MelmeLio;
 using RS_Forms;

@@ -7,7 +7,6 @@ using BranoRia;
 using MelmeLio;
 using TallaNia;
 using RS_Output;
-using RS_Output.OutputCourse;
 using RS_Forms;
 using Building_3D;
 

@@ -3,11 +3,9 @@ using System.Linq;
 using System.Drawing;
 using MelmeLio;
 using BranoRia;
-using RS_MathCore;
 using System.Windows.Forms;
 using EvreNia;
 using JALLELIO;
-using LC_Win;
 
 namespace Building_3D {
     public class Form_GenerateBuilding : System.Windows.Forms.Form {

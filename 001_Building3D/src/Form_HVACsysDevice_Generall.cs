@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using BranoRia;
-using RS_LinkEdits_JALLELIO_Tree_forDialog;
 using passive;
 namespace Building_3D
 {

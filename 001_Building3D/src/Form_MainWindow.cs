@@ -14,13 +14,9 @@ using TallaNia;
 using RS_Forms;
 using MelmeLio;
 using RS_Output;
-using RS_CalculatorTable;
-using RS_OneTable;
-using RS_Manage; 
 using Logo_W;
 using EvreNia;
 using static RS_Forms.Form_BaseExtDialog;
-using static Building_3D.FormComments;
 using Building_3D.Properties;
 
 namespace Building_3D

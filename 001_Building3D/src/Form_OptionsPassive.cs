@@ -2,12 +2,8 @@ namespace Building_3D {
   using System;
   using System.Windows.Forms;
   using BranoRia;
-  using RS_CONTROL;
-  using RS_FilmLib;
   using RS_Forms;
   using TallaNia;
-  using RS2DLib;
-  using RS3DLib;
   using JALLELIO;
 
   /// <summary>

@@ -2,7 +2,6 @@ using System.Drawing;
 
 using System.Windows.Forms;
 using BranoRia;
-using WUFIplus_LB;
 
 namespace Building_3D
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using RS;
 using RS_Calculator;
 
 namespace Building_3D

@@ -1,4 +1,3 @@
-using CSGL;
 using OpenTK;
 using System.Drawing;
 using System.Drawing.Imaging;

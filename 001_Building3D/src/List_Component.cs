@@ -14,11 +14,9 @@ using EvreNia;
 using RS_Output;
 using Building_3D;
 using Logo_W;
-using Jacobi_WUFI;
 
 using RS_Film;
 using RS_Calculator;
-using FastExcel;
 using System.Drawing.Printing;
 
 

@@ -4,7 +4,6 @@ using System.Drawing;
 using OpenTK;
 using BranoRia;
 using RS_Output;
-using ZENRORIO;
 
 namespace Building_3D
 {

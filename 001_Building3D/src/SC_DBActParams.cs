@@ -1,9 +1,5 @@
 using System.Windows.Forms;
 using BranoRia;
-using GetFileDialogEvent;
-using GetDirectoryDialogEvent;
-using RS_Form;
-using WUFIplus;
 using TallaNia;
 
 namespace Building_3D

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using OpenTK;
 using BranoRia;
-using RS_ConversionBuilding;
 using JALLELIO;
 using RS_Forms;
 using TallaNia;

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Collections;
-using CT_Results;
 using System.Windows.Forms;
 
 using System.Runtime.Serialization.Formatters.Binary;
@@ -11,7 +10,6 @@ using BranoRia;
 using TallaNia;
 using RS_Forms;
 using RS_Output;
-using CITD_Film;
 using RS_Film;
 using Newtonsoft.Json;
 namespace Building_3D
@@ -289,7 +287,9 @@ namespace Building_3D
         public static System.Windows.Forms.Control parentControlForms = null;
         public static Form_BaseIntDialog ActForm = null;
 
+#if CITD_FILM_TEST
         private static FormTest formtest = null;
+#endif
         public static List<Form_DB_Universal> listFormDBU = new List<Form_DB_Universal>();
 
         public static Image MapClimate = null;

@@ -5,7 +5,6 @@ using RS_Output;
 using RS_Forms;
 using TallaNia;
 using Building_3D;
-using WF_Classes;
 
 namespace Building_3D
 {
@@ -36,16 +35,16 @@ namespace Building_3D
 		public List_HVACsys_Radiator_Tab List_Tab;
 		public List_HVACsys_Radiator_Tab List_TabKlimaBrunnen;
 		public List_HVACsys_Radiator_Tab List_SplitDistributionUnit;
-		public String_NV number_of_persons_residentialNOTUSED = new String_NV("Number of persons residential", Unit.UNITid.Integer, 0.0, 3, 0.0, 1000.0);
-		public String_NV number_of_persons_non_residentialNOTUSED = new String_NV("Number of persons non-residential", Unit.UNITid.Integer, 0.0, 3, 0.0, 1000.0);
-		public String_NV temperature_tap_water = new String_NV("Design temperature of tap water", Unit.UNITid.temperature, 45.0, 6, 0.0, 100.0);
+		public String_NV number_of_persons_residentialNOTUSED = new String_NV("Number of persons residential", UNITid.Integer, 0.0, 3, 0.0, 1000.0);
+		public String_NV number_of_persons_non_residentialNOTUSED = new String_NV("Number of persons non-residential", UNITid.Integer, 0.0, 3, 0.0, 1000.0);
+		public String_NV temperature_tap_water = new String_NV("Design temperature of tap water", UNITid.temperature, 45.0, 6, 0.0, 100.0);
 		public d_HVACsys parentHVACsys;
-		public String_NV DesignSupplyTemperatureTABS  = new String_NV("Design supply temperature", Unit.UNITid.temperature, 35.0, 5, 0.0, 100.0);
-		public String_NV SetpointReturnTemperatureLowTABS = new String_NV("Setpoint return temperature low", Unit.UNITid.temperature, 35.0, 5, 0.0, 100.0);
-		public String_NV AverageOutdoorTemperatureLowTABS = new String_NV("Average outdoor temperature low", Unit.UNITid.temperature, -10.0, 5, -20.0, 100.0);
-		public String_NV SetpointReturnTemperatureHighTABS = new String_NV("Setpoint return temperature high", Unit.UNITid.temperature, 35.0, 5, 0.0, 100.0);
-		public String_NV AverageOutdoorTemperatureHighTABS = new String_NV("Average outdoor temperature high", Unit.UNITid.temperature, 20.0, 5, -20.0, 100.0);
-		public String_NV LimitRHSurface = new String_NV("Relative humidity limit", Unit.UNITid.relativehumidity, 65.0, 5, 0.0, 100.0);
+		public String_NV DesignSupplyTemperatureTABS  = new String_NV("Design supply temperature", UNITid.temperature, 35.0, 5, 0.0, 100.0);
+		public String_NV SetpointReturnTemperatureLowTABS = new String_NV("Setpoint return temperature low", UNITid.temperature, 35.0, 5, 0.0, 100.0);
+		public String_NV AverageOutdoorTemperatureLowTABS = new String_NV("Average outdoor temperature low", UNITid.temperature, -10.0, 5, -20.0, 100.0);
+		public String_NV SetpointReturnTemperatureHighTABS = new String_NV("Setpoint return temperature high", UNITid.temperature, 35.0, 5, 0.0, 100.0);
+		public String_NV AverageOutdoorTemperatureHighTABS = new String_NV("Average outdoor temperature high", UNITid.temperature, 20.0, 5, -20.0, 100.0);
+		public String_NV LimitRHSurface = new String_NV("Relative humidity limit", UNITid.relativehumidity, 65.0, 5, 0.0, 100.0);
 		public Bool_N PreventSurfaceCondensationTABS = new Bool_N("Prevent surface condansation", true);
 		public Bool_N LimitSurfaceHumidity = new Bool_N("Limit surface humidity", false);
 
@@ -311,16 +310,16 @@ namespace Building_3D
 		public int indexDev;
 
 		public String_N Name = new String_N("", "Name", 30);
-		public String_NV EdgeAreaWidth = new String_NV("Edge area width", Unit.UNITid.length_m, 0.2, 6, 0.0, 1000.0);
-		public String_NV distance_between_pipe = new String_NV("Distance between pipe", Unit.UNITid.length_m, 0.2, 6, 0.0, 1.0);
-		public String_NV inner_pipe_diameter = new String_NV("Inner pipe diameter", Unit.UNITid.length_m, 0.050, 6, 0.0, 1.0);
-		public String_NV pipe_wall_thickness = new String_NV("Pipe wall thickness", Unit.UNITid.length_m, 0.001, 6, 0.0, 0.1);
-		public String_NV thermal_conductivity_of_pipewall = new String_NV("Thermal conductivity of pipewall", Unit.UNITid.length_m, 0.25, 6, 0.0, 1.0);
+		public String_NV EdgeAreaWidth = new String_NV("Edge area width", UNITid.length_m, 0.2, 6, 0.0, 1000.0);
+		public String_NV distance_between_pipe = new String_NV("Distance between pipe", UNITid.length_m, 0.2, 6, 0.0, 1.0);
+		public String_NV inner_pipe_diameter = new String_NV("Inner pipe diameter", UNITid.length_m, 0.050, 6, 0.0, 1.0);
+		public String_NV pipe_wall_thickness = new String_NV("Pipe wall thickness", UNITid.length_m, 0.001, 6, 0.0, 0.1);
+		public String_NV thermal_conductivity_of_pipewall = new String_NV("Thermal conductivity of pipewall", UNITid.length_m, 0.25, 6, 0.0, 1.0);
 
-		public String_NV max_mass_flow = new String_NV("Maximal mass flow", Unit.UNITid.kgh, 0.1, 6, 0.0, 999.0);
-		public String_NV DesignSupplyTemperatureNOTUSED = new String_NV("Design supply temperature", Unit.UNITid.temperature, 35.0, 5, 0.0, 100.0);
-		public String_NV NominalHeatPower = new String_NV("Nominal\u00A0heat\u00A0power", Unit.UNITid.heat_power, "", 6, 0.00, 30000000.0);
-		public String_NV NominalCoolingPower = new String_NV("Nominal\u00A0cooling\u00A0power", Unit.UNITid.heat_power, "", 6, 0.00, 30000000.0);
+		public String_NV max_mass_flow = new String_NV("Maximal mass flow", UNITid.kgh, 0.1, 6, 0.0, 999.0);
+		public String_NV DesignSupplyTemperatureNOTUSED = new String_NV("Design supply temperature", UNITid.temperature, 35.0, 5, 0.0, 100.0);
+		public String_NV NominalHeatPower = new String_NV("Nominal\u00A0heat\u00A0power", UNITid.heat_power, "", 6, 0.00, 30000000.0);
+		public String_NV NominalCoolingPower = new String_NV("Nominal\u00A0cooling\u00A0power", UNITid.heat_power, "", 6, 0.00, 30000000.0);
 
 			
 		public Int_NV IdentNrZone = new Int_NV("Zone", -1, SC_ProgData.indexListHeatedZoneAttachment);
@@ -415,10 +414,10 @@ namespace Building_3D
 		public Int_NV IdentNrZone = new Int_NV("Zone", -1, SC_ProgData.indexListHeatedZoneAttachment);
 		public Int_NV IdentNrComponent = new Int_NV("Component", -1, SC_ProgData.indexListComponentZoneAttachment);
 		public Int_NV Control = new Int_NV("Control", 1, SC_ProgData.indexList_ControlKlimabrunnen);
-		public String_NV EmissionWater = new String_NV("Water long wave emissivity", Unit.UNITid.Integer, 0.95, 6, 0.0, 1.0);
-		public String_NV HeightWall = new String_NV("Height", Unit.UNITid.length_m, 2.1, 6, 0.1, 9999.9);
+		public String_NV EmissionWater = new String_NV("Water long wave emissivity", UNITid.Integer, 0.95, 6, 0.0, 1.0);
+		public String_NV HeightWall = new String_NV("Height", UNITid.length_m, 2.1, 6, 0.1, 9999.9);
 
-		public String_NV AirVelocity = new String_NV("Air velocity in front of water surface", Unit.UNITid.meter_per_second, 0.5, 6, 0.0, 1000.0);
+		public String_NV AirVelocity = new String_NV("Air velocity in front of water surface", UNITid.meter_per_second, 0.5, 6, 0.0, 1000.0);
 		public Bool_N BothSides = new Bool_N("Water flows on both sides", false);
 
 		public int indexDev;
@@ -433,10 +432,10 @@ namespace Building_3D
 			// false for flow and true for temperature.
 			periodsFlowTemperature.newDataDefinition_String_NV(false,
 				"Flow", "Flow", 0, 9999999, 8, double.NaN, 1,
-					new Unit.UNITid[] { Unit.UNITid.kgh});
+					new UNITid[] { UNITid.kgh});
 			periodsFlowTemperature.newDataDefinition_String_NV(true,
 				"Temperature", "Temperature",0, 50, 8, double.NaN, 1,
-					new Unit.UNITid[] { Unit.UNITid.temperature });
+					new UNITid[] { UNITid.temperature });
 
 		}
 
@@ -535,7 +534,7 @@ namespace Building_3D
 
 			MaxRecirculationAirFlow.newDataDefinition_String_NV(true,
 				"Air flow", "MaxAirFlow", 0, 9999999, 8, double.NaN, 1,
-					new Unit.UNITid[] { Unit.UNITid.kgh});
+					new UNITid[] { UNITid.kgh});
 
 		}
 

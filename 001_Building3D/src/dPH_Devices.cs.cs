@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using FastExcel;
 using Logo_W;
 using Newtonsoft.Json.Linq;
 using passive;

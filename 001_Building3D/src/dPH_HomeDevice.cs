@@ -2,7 +2,6 @@ using System;
 using System;
 using System.IO;
 using BranoRia;
-using BranoRia.Geometry;
 using System.Collections.Generic;
 using passive;
 

@@ -1,5 +1,4 @@
 using BranoRia;
-using Shapes3D;
 
 namespace Building_3D
 {

@@ -8,7 +8,6 @@ using Logo_W;
 using passive;
 using TallaNia;
 using RS_Forms;
-using FastExcel;
 using RS_Film;
 using JALLELIO;
 using EvreNia;

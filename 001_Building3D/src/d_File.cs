@@ -5,7 +5,6 @@ using JALLELIO;
 using System;
 using RS_Output;
 using System.IO;
-using static BranoRia.C_D;
 
 /// <summary>
 /// Describes a text data file: header rows, separators or fixed widths, and column definitions with

@@ -2,7 +2,6 @@ namespace Building_3D;
 
 using BranoRia;
 using System;
-using static BranoRia.C_D;
 
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using BranoRia;
-using RS_CalculatorSpace;
 
 namespace Building_3D
 {

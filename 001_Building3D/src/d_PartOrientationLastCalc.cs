@@ -6,15 +6,8 @@ using EvreNia;
 using TallaNia;
 using RS_Output;
 using System.Drawing;
-using static BranoRia.C_OrderedNumbers;
-using static BranoRia.SC_ChapterList;
 using static BranoRia.SC_D;
 using static BranoRia.SC_LS;
-using static BranoRia.SC_O;
-using static BranoRia.SC_S;
-using static BranoRia.SC_VS;
-using static BranoRia.TPP_List;
-using static RS_Filmgraph.SC_Film;
 using static RS_Output.SC_Output;
 
 namespace Building_3D

@@ -5,7 +5,6 @@ using System;
 using JALLELIO;
 using BranoRia;
 using System.Xml;
-using static BranoRia.C_D;
 
 
 /// <summary>

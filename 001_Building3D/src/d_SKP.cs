@@ -5,7 +5,6 @@ using TallaNia;
 using System.Drawing;
 using RS_Output;
 using RS_Calculator;
-using RS_Numeric;
 using MelmeLio;
 
 namespace Building_3D

@@ -1,7 +1,6 @@
 namespace Building_3D;
 
 using BranoRia;
-using static BranoRia.C_D;
 
 public class d_Separator:C_Basic{
 
