@@ -22,7 +22,7 @@ namespace Building_3D
         public PeriodsNr kind;
 
         // im Constructor wird eine 'Start'-Periode angelegt
-        public List_Period(PeriodsNr kind, d_PeriodsProfilesUniversal def)
+        public List_Period(PeriodsNr kind, d_PeriodsProfilesUniversal def = null)
         {
             // sett variable
             this.kind = kind;

@@ -158,7 +158,7 @@ namespace Building_3D
             }
             return coOK;
         }
-        public static void getObjects_PeriodicData_XML(C_Basic o, Int_N un, d_File_Data dfd, List_Period lp, string name)
+        public static void getObjects_PeriodicData_XML(C_Basic o, Int_N un, d_File_Data dfd, List_Period lp, string name = "")
         {
             string sn = "";
             if(name != "") sn = "_" + name;

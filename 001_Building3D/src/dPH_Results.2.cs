@@ -1487,7 +1487,7 @@ namespace Building_3D {
                             {
                                 dd14[row][0] = PHP.officeEquipment[k0].UsefulEnergy_kWh_a;
                                 dd14[row][1] = PHP.officeEquipment[k0].UsefulEnergy_EnergySavingMode_kWh_a;
-                                SC_ProgData.d.ListUtilisationPattern.getObjectWithNrIndex(PHP.officeEquipment[k0].RoomCategory, ref auxObject, ref index);
+                                SC_ProgData.d.ListUtilisationPattern.getObjectWithNrIndex(PHP.officeEquipment[k0].RoomCategory, out auxObject, out index);
                                 if (auxObject == null) s1 = " ";
                                 else s1 = (auxObject as dPH_UtilisationPattern).To_String(index + 1);
                                 o1 = new object[] { SC_D.tr(PHP.officeEquipment[k0].TypeName), PHP.officeEquipment[k0].Check_Used,
@@ -1507,7 +1507,7 @@ namespace Building_3D {
                             {
                                 dd14[row][0] = PHP.nonDomAuxElectricity[k0].ElectricityDemand_kWh_a;
                                 dd14[row][1] = 0;
-                                SC_ProgData.d.ListUtilisationPattern.getObjectWithNrIndex(PHP.nonDomAuxElectricity[k0].RoomCategory, ref auxObject, ref index);
+                                SC_ProgData.d.ListUtilisationPattern.getObjectWithNrIndex(PHP.nonDomAuxElectricity[k0].RoomCategory, out auxObject, out index);
                                 if (auxObject == null) s1 = " ";
                                 else s1 = (auxObject as dPH_UtilisationPattern).To_String(index + 1);
                                 o1 = new object[] { SC_D.tr(PHP.nonDomAuxElectricity[k0].TypeName), PHP.nonDomAuxElectricity[k0].Check_Used,
@@ -1520,7 +1520,7 @@ namespace Building_3D {
                             {
                                 dd14[row][0] = PHP.lightingZone[k0].ElectricityDemand_kWh_a;
                                 dd14[row][1] = 0;
-                                SC_ProgData.d.ListUtilisationPattern.getObjectWithNrIndex(PHP.lightingZone[k0].RoomCategory, ref auxObject, ref index);
+                                SC_ProgData.d.ListUtilisationPattern.getObjectWithNrIndex(PHP.lightingZone[k0].RoomCategory, out auxObject, out index);
                                 if (auxObject == null) s1 = " ";
                                 else s1 = (auxObject as dPH_UtilisationPattern).To_String(index + 1);
                                 o1 = new object[] { PH.Results.listLightingNames[k0], s1,

@@ -568,7 +568,7 @@ public partial class dPH_Results : C_Basic
                 for (index3 = 0; index3 <= ((ArrayList) myArrayList1).Count - 1; ++index3)
                 {
                   d_WindowType dWindowType = (d_WindowType) ((ArrayList) myArrayList1)[index3];
-                  dWindowType.CreateOutput((string) null, true, (cVariant) null);
+                  dWindowType.CreateOutput((C_OutputPredefined) null, true, (d_Component) null);
                 }
               }
               else
@@ -576,7 +576,7 @@ public partial class dPH_Results : C_Basic
                 for (index3 = 0; index3 <= ((ArrayList) myArrayList1).Count - 1; ++index3)
                 {
                   d_Construction dConstruction = (d_Construction) ((ArrayList) myArrayList1)[index3];
-                  dConstruction.CreateOutput((string) null, true);
+                  dConstruction.CreateOutput((C_OutputPredefined) null, true);
                 }
                 // Foundation interface details are printed only under the slab floor group.
                 if (index1 == 1)

@@ -353,7 +353,7 @@ namespace Building_3D
             // The unit label is centred horizontally under the chart, 3.35 cm below its top.
             SC_Output.OP.NewText(x + 0.5 * BarWidth, y + 3.35, SC_D.sUnit(idUnit, true), 1, 0);
         }
-        private void NewPage(ref double y, ref int nrPage, double offsetTop)
+        private void NewPage(ref double y, ref int nrPage, double offsetTop = 0)
         {
             nrPage++;
             // The first call has no open group, so a previous group is closed only from the second
