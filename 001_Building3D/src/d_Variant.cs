@@ -74,9 +74,10 @@ namespace Building_3D
             Climate = new d_Climate(this);
             HVAC = new d_HVAC(this);
             ListBoundaryConditionTo3DObjects.SetMinUniqeIdentNr(1);
+            // The tree nodes of the building name the passive house building part.
+            PH_Variant = new dVariant_PH(this);
             Building = new d_Building(this);
             Building.openGL = openGL;
-            PH_Variant = new dVariant_PH(this);
             Results = new d_Variant_Results(this);
             TN = new LinkedTreeNode(ToString(), this, 1, 1);
             SC_ProgData.setHintNrs(this);
