@@ -43,14 +43,14 @@ namespace Building_3D {
             base.setData(o, null);
             // Reset because setData can run again, which would otherwise add the volumes twice.
             suNetVolumeBuilding = 0;
-            foreach (d_Zone z in SC_ProgData.pVar.Building.ListZones) {
+            foreach (d_Zone z in dz.pVar.Building.ListZones) {
                 if (z.isHeatedZone()) {
                     suNetVolumeBuilding += z.FloorArea.ActValue() * z.PH_Zone.ClearRoomHeight.ActValue();
                 }
             }
 
             // Must be set before YourTabSelected, which passes it to every room's recalculation.
-            phpp_case = SC_ProgData.pVar.PH_Variant.get_phpp_case();
+            phpp_case = dz.pVar.PH_Variant.get_phpp_case();
             YourTabSelected();
 
             calcSums();

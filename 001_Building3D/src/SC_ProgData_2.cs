@@ -226,6 +226,10 @@ namespace Building_3D
 
         #endregion Initialise Update EnergieCalulator
         public static bool coGetObjectsAll = true;
+        /// <summary>Set, the devices' XML lists take every block whatever the device kind.</summary>
+        public static bool OKobjAll = false;
+        /// <summary>Text length of the surface factors (Rs takes three less); the String_NV default.</summary>
+        public static int AnzNach = 10;
 
         public static bool HAVCcoverAdjusted = false;
         static double[,] latitudeCoordinates = { { 80, 0 }, { 75, 1.85 }, { 71.48, 2.95 }, { 66.55, 3.83 }, { 64.133, 4.4 }, { 60, 5.08 }, { 57.13, 5.5 }, { 53.4, 6.05 }, { 48.87, 6.6 }, { 45, 7.05 },

@@ -524,7 +524,7 @@ namespace Building_3D
             return list;
         }
 
-        public c_passive get_phpp_case(int index)
+        public c_passive get_phpp_case(int index = 0)
         {
             dBuildingPart_PH buildingPart = this.getPH_BuildingType(index);
             if (buildingPart.phpp_case == null)
