@@ -454,6 +454,16 @@ namespace Building_3D
       F.setData(dTS3DCopy);
      }
 
+    /// <summary>
+    /// Which pages of the options show: all of them, or those of the 3D view.
+    /// </summary>
+    public enum Num_FormShow { GeneralProgData, View3D }
+
+    public Form_Edit_NameAndData(Num_FormShow kind,d_Options opt,OGL_View ogl,BranoRia.Procedure_NoParams procAfterCopyBack=null,int indexTab=0)
+      :this((int)kind,opt,ogl,procAfterCopyBack,indexTab)
+     {
+     }
+
     public Form_Edit_NameAndData(int kind,d_Options opt,OGL_View ogl,BranoRia.Procedure_NoParams procAfterCopyBack,int indexTab)
      {
       // Every point is marked drawable on the caller's model before the dialog opens, even if it
