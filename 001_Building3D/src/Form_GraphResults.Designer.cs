@@ -74,7 +74,6 @@ namespace Building_3D
 			this.output_Component1.ButtonOptions = false;
 			this.output_Component1.ButtonSelectOutput = false;
 			this.output_Component1.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.output_Component1.ExcellExport = false;
 			this.output_Component1.Fixed_Scale = false;
 			this.output_Component1.GroupExport = true;
 			this.output_Component1.GroupOptions = true;

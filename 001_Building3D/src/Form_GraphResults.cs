@@ -23,7 +23,6 @@ namespace Building_3D
 			Translate();
 			HelpID = (int)HelpNr.Form_GraphResults;
 			output_Component1.ClickExpandShrinkW = new Output_Component.ClickExpandShrinkWindow(Form_Extern.ClickExpandShrinkWindow);
-			output_Component1.ExcellExport = false;
 			output_Component1.coStartWordAfterExport = SC_ProgData.Options.StartWordAfterExport;
 			output_Component1.FileNameWordExport = SC_ProgData.Options.FileNameWordExport;
 			output_Component1.ButtonOptions = false;
