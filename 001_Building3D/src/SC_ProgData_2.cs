@@ -11,7 +11,6 @@ using BranoRia;
 using TallaNia;
 using RS_Forms;
 using RS_Output;
-using CITD_Film;
 using RS_Film;
 using Newtonsoft.Json;
 namespace Building_3D
