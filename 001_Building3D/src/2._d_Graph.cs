@@ -544,7 +544,7 @@ namespace Building_3D
         /// fewer than 1e-4 hours qualify. All steps have the same length, so this equals the plain
         /// mean of the counted values.
         /// </summary>
-        public double getMeanValueFromCurve(int IndexCurve, int IndexCurveNotZero, double multiplication)
+        public double getMeanValueFromCurve(int IndexCurve, int IndexCurveNotZero, double multiplication = 1.0)
         {
             double erg = 0.0;
             double sum1 = 0.0;

@@ -834,7 +834,7 @@ namespace Building_3D
 					tab = "WP_Window_Language";
 					// Name uniqueness is checked first. The data checks run only when the name
 					// passes.
-					OK = SC_D.isValid_Name(ref ertext, Name, tab, Name.TabFieldName, IDNr_DB.Val, "Window_Nr", "Language_Nr");
+					OK = SC_D.isValid_Name(ref ertext, Name, tab, "Name", IDNr_DB.Val, "Window_Nr", "Language_Nr");
 
 				if (OK)
 				{

@@ -25,7 +25,10 @@ namespace Building_3D
         HVACdevice_OnOff=101,
         KlimaBrunnen_WaterSupply=102,
         SplitDistributionUnit_MaxRecirculationAirFlow=103,
-        WindowVentilation = 104
+        WindowVentilation = 104,
+        // The HVAC device form names the device codes by their numbers.
+        eight = HVACsys_MaxHeatingPower, nine = HVACsys_MaxCoolingPower, ten = HVACsys_HumidificationCapacity,
+        eleven = HVACsys_DeHumidificationCapacity, twelfe = HVACsys_CapacityMechanicalSystem, seventeen = HVACsys_WaterUptake
     }
     /// <summary>
     /// Members without explicit values count up from 0. pi_double_CloudIndex is 0,
@@ -175,6 +178,9 @@ namespace Building_3D
         /// is 1472.
         /// </summary>
         FormPH_BootomSlab, Form_FilmViewer_Window, Form_Components_NotVisual, FormPH_Calculator = 1466, FormPH_Manual_J, FormInt_OptionsExport, FormInt_OptionsPassive,
-        Form_EditWindowTypeNEW_Layer, FormPH_Distribution_DHW_HotWaterPiping, FormPH_ZoneLoadsNonResidential_ProcessLoads
+        Form_EditWindowTypeNEW_Layer, FormPH_Distribution_DHW_HotWaterPiping, FormPH_ZoneLoadsNonResidential_ProcessLoads,
+        // Names setHelp gives: the main window's panes, and the manuals as general topics.
+        treeView = mainLinked_TreeView, MapWidow = formOGL, InfoWindow = FormInfoInMainWindow_,
+        PH_Help = toolStripMenuItemManualPH, etc = toolStripMenuItemManualWp
     }
 }

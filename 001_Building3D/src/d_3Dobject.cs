@@ -395,10 +395,10 @@ namespace Building_3D
                 {
                     j++;
                     d_MonitorPos3Dobject mp = (d_MonitorPos3Dobject)Monitors[i];
-                    pVar.Graph.NewCurve_(Num_TypeObject.View3D, UNITid.temperature, sMP + " " + j.ToString() + ", " + SC_D.tr("temperature"), 650, false, index_dll, i, 0, this.IdentNr.Val, i);
-                    pVar.Graph.NewCurve_(Num_TypeObject.View3D, UNITid.heatflux, sMP + " " + j.ToString() + t + "X", 651, false, index_dll, i, 0, this.IdentNr.Val, i);
-                    pVar.Graph.NewCurve_(Num_TypeObject.View3D, UNITid.heatflux, sMP + " " + j.ToString() + t + "Y", 652, false, index_dll, i, 0, this.IdentNr.Val, i);
-                    pVar.Graph.NewCurve_(Num_TypeObject.View3D, UNITid.heatflux, sMP + " " + j.ToString() + t + "Z", 653, false, index_dll, i, 0, this.IdentNr.Val, i);
+                    pVar.Graph.NewCurve_(Num_TypeObject.View3D, UNITid.temperature, sMP + " " + j.ToString() + ", " + SC_D.tr("temperature"), 650, false, index_dll, i, 0.0, this.IdentNr.Val, i);
+                    pVar.Graph.NewCurve_(Num_TypeObject.View3D, UNITid.heatflux, sMP + " " + j.ToString() + t + "X", 651, false, index_dll, i, 0.0, this.IdentNr.Val, i);
+                    pVar.Graph.NewCurve_(Num_TypeObject.View3D, UNITid.heatflux, sMP + " " + j.ToString() + t + "Y", 652, false, index_dll, i, 0.0, this.IdentNr.Val, i);
+                    pVar.Graph.NewCurve_(Num_TypeObject.View3D, UNITid.heatflux, sMP + " " + j.ToString() + t + "Z", 653, false, index_dll, i, 0.0, this.IdentNr.Val, i);
                 }
                 IndexLastCurveMonPos = pVar.Graph.ListCurves.Count - 1;
             }

@@ -335,7 +335,7 @@ namespace Building_3D
             yy = ya.ToArray(typeof(double)) as double[];
         }
 
-        public double Values_fVal(int i, double multiplication)
+        public double Values_fVal(int i, double multiplication = 1.0)
         {
             // While the calculation runs, every index returns the last sample.
             if (SC_ProgData.isWUFIplusCalculating)

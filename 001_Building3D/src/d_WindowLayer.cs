@@ -4,6 +4,7 @@ using BranoRia;
 using JALLELIO;
 using RS_Film;
 using System.Drawing;
+using l = UNITid;
 
 namespace Building_3D
 {

@@ -1154,8 +1154,8 @@ namespace Building_3D
                 if (pVar.Building.Objects3D.CountRelevantCalc3DObjects > 0)
                 {
                     IndexCurves3DObjects = pVar.Graph.ListCurves.Count;
-                    pVar.Graph.NewCurve_(cCurve.math, UNITid.Power, "Heat exchange with 3D-objects", 329, true, index_, IdentNr.Val, 35, 0, TN.Index);
-                    pVar.Graph.NewCurve_(cCurve.math, UNITid.Moisture_mass_flow, "Moisture exchange with 3D-objects", 372, true, index_, IdentNr.Val, 54, 0, TN.Index);
+                    pVar.Graph.NewCurve_(cCurve.math, UNITid.Power, "Heat exchange with 3D-objects", 329, true, index_, IdentNr.Val, 35, 0.0, TN.Index);
+                    pVar.Graph.NewCurve_(cCurve.math, UNITid.Moisture_mass_flow, "Moisture exchange with 3D-objects", 372, true, index_, IdentNr.Val, 54, 0.0, TN.Index);
 
                     if (sumSurface3DObjects > 0.003)
                     {

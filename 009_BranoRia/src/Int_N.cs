@@ -19,7 +19,11 @@ namespace BranoRia
 			Val = value;
             Index_NamedData = SC_D.Check_evInsert_NamedData(name, "",  0, 0, 0, false, -1, null);
         }
-		public Int_N( string name, int value, int IndexList, int[] ValidNumbers )
+		/// <summary>
+		/// Without valid numbers every list entry is valid (null), as with Int_NV.
+		/// </summary>
+		public Int_N( string name, int value, int IndexList ) : this( name, value, IndexList, null ) { }
+		public Int_N( string name, int value, int IndexList, params int[] ValidNumbers )
 		{
 			Val = value;
             Index_NamedData = SC_D.Check_evInsert_NamedData(name, "", 0, 0, 0, false, IndexList, ValidNumbers);

@@ -33,7 +33,8 @@ namespace BranoRia
             Index_NamedData = SC_D.Check_evInsert_NamedData(name, "", 0, 0, 0, false, -1, null);
             Val = value;
 		}
-		public Int_NV( string name, int value, int IndexList, int[] ValidNumbers = null ) 
+		public Int_NV( string name, int value, int IndexList ) : this( name, value, IndexList, null ) { }
+		public Int_NV( string name, int value, int IndexList, params int[] ValidNumbers ) 
         {
             // Named data is registered before Val is set because validate reads it.
             Index_NamedData = SC_D.Check_evInsert_NamedData(name, "", 0, 0, 0, true, IndexList, ValidNumbers);

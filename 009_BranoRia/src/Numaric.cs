@@ -38,7 +38,12 @@ public enum kindSimpleArrayList
 	/// <summary>
 	/// A list of plain int values, such as the window bounds in d_OptionsView.AddInfo.
 	/// </summary>
-	Int_NV = integer_
+	Int_NV = integer_,
+
+	/// <summary>
+	/// Other names 001 gives: lists of doubles (results), of ints (ids), and of distance-angle pairs.
+	/// </summary>
+	Double = double_, tDouble = double_, tInt = integer_, Val = integer_, distanceAndAngle_mm = double_2
 }
 
 /// <summary>
@@ -131,7 +136,15 @@ public enum Num_GetObjects
 public enum Num_Validation
 {
 	DataBase, Calc, Calc0, Calc1, Calc2, Calc3, Calc4, Calc5, 
-	CalcAdd, CalcAdd0, CalcAdd1
+	CalcAdd, CalcAdd0, CalcAdd1,
+
+	/// <summary>
+	/// express: the check before a database entry is written (Form_DB_Edit); each kind's ValidateData
+	/// names it in its own way. LinkGraphVar: a construction's results alone, without the name check.
+	/// </summary>
+	express, LinkGraphVar,
+	BeforeWrite = express, saveToDB = express, Activate = express, Conclusive = express, UpdateDBBeginning = express,
+	Full = express
 }
 
 /// <summary>

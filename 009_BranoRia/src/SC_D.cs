@@ -490,7 +490,7 @@ namespace BranoRia
 			if (oEdited == null) oEdited = o;
 			return oEdited;
 		}
-		public static string getTextList(int indexList, int Value, int[] ValidNumbers) {
+		public static string getTextList(int indexList, int Value, int[] ValidNumbers = null) {
 			string s = "";
 			if (indexList >= 0 && indexList < ListsListData.Count) {
 				bool valid = false;
@@ -784,7 +784,7 @@ namespace BranoRia
 		public static UNITid UnitNr_Interval(UNITid id) {
 			return SCunits.UnitNr_Interval(id);
 		}
-		public static string sUnit(UNITid NumUnit,bool paranthesize) {
+		public static string sUnit(UNITid NumUnit,bool paranthesize = false) {
 			string s = "";
 			if(NumUnit!= UNITid.not_defined) if (NumUnit > UNITid.not_defined) if (NumUnit < UNITid.__4elementsArray) {
 						   s = tr(SCunits.SUnit((UNITid)NumUnit, UnitSystem));
@@ -1142,6 +1142,27 @@ namespace BranoRia
 					case entext.Question:
                     s = "Question";
                     break;
+				case entext._data:
+					s = "Data";
+					break;
+				case entext.Critical_Table:
+					s = "Critical table";
+					break;
+				case entext.recommendedValue:
+					s = "Recommended value";
+					break;
+				case entext.recommendedValueHeated:
+					s = "Recommended value (heated)";
+					break;
+				case entext.Operational_data:
+					s = "Operational data";
+					break;
+				case entext.Operational_voltage:
+					s = "Operational voltage";
+					break;
+				case entext.Check_heating_device:
+					s = "Check heating device";
+					break;
 			}
 			return SC_D.tr(s);
 		}
@@ -2076,15 +2097,18 @@ namespace BranoRia
 			}
 			return indexLine >= 0;
 		}
-		public static bool FindStringStartingWithSubstring(string[] lines, out int indexLine, out string s, string substring) {
-			int index = 0;
-			s = "";
-			indexLine = -1;
-			while (index < lines.Length && indexLine < 0) {
-				if (lines[index].StartsWith(substring)) { indexLine = index; s = lines[index]; }
+		/// <summary>
+		/// The search starts at indexLine (at 0 when it is negative) and moves it to the line found;
+		/// when no line is found, indexLine and s stay as they were.
+		/// </summary>
+		public static bool FindStringStartingWithSubstring(string[] lines, ref int indexLine, ref string s, string substring) {
+			int index = Math.Max(indexLine, 0);
+			int found = -1;
+			while (index < lines.Length && found < 0) {
+				if (lines[index].StartsWith(substring)) { found = index; indexLine = index; s = lines[index]; }
 				index++;
 			}
-			return indexLine >= 0;
+			return found >= 0;
 		}
 		public static void FindDoublesInString(string s,List<double> list) {
 			list.Clear();
@@ -2451,7 +2475,7 @@ namespace BranoRia
 			}
 			return b;
 		}
-		public static bool isOK_cBasic_getObjects(C_Basic o,Num_GetObjects ngo,out string ertext) {
+		public static bool isOK_cBasic_getObjects(C_Basic o,Num_GetObjects ngo,ref string ertext) {
 			o.objects_.Clear();
 			o.getObjects(ngo);
 			bool OK = isOK(out ertext, o.objects_.ToArray());
@@ -2479,7 +2503,7 @@ namespace BranoRia
 			}
 			return Regex.IsMatch(testName, pattern, RegexOptions.CultureInvariant);
 		}
-		public static bool isValid_Name(out string ertext,String_N csName
+		public static bool isValid_Name(ref string ertext,String_N csName
 			,string sTable,string sNameField,int IDnr_Excluded,string sIDNrField,string sLanField) {
 			ertext = "";
 			bool OK = isValid_Name( out ertext, csName);

@@ -402,6 +402,9 @@ public enum UNITid
 	COSTSYEAR = dollar__dollar,
 	COSTS_PER_THERM = dollar_Therm__dollar_Therm,
 	Wh_K = Wh_K__Btu_F,
-	Energy_MJ = MJ__kBtu
+	Energy_MJ = MJ__kBtu,
+	L = mm__in, PerVolTemp = W_mK__Btu_hftF, num = dash__dash, TemperatureGradiantLinear = W_mK2__Btu_hftF2,
+	ViscosityDyn = Ns_m2__lbfs_ft2, TemperatureGradiantExp = Ns_m2K__lbfs_ft2F, SpecificHeat = J_kgK__Btu_lbF,
+	SpecificHeatSupplement = J_kgK2__Btu_lbF2, MolecularWeight = kg_kMol__lb_kMol
 #pragma warning restore 1591
 }

@@ -37,7 +37,7 @@ namespace BranoRia
             else
                 Index_NamedData = SC_D.Check_evInsert_NamedData("", "", 0, 0, 10, false, 0);
         }
-        public cBaseDataDyn(string sName, string sValue, bool coTranslate, int HintNr)
+        public cBaseDataDyn(string sName, string sValue, bool coTranslate, int HintNr = -1)
         {
             if (coTranslate) this.sName = SC_D.tr(sName); else this.sName = sName;
             this.sValue = sValue;
@@ -46,7 +46,7 @@ namespace BranoRia
             // whatever the display language.
             Index_NamedData = SC_D.Check_evInsert_NamedData(sName, "", 0, 0, 10, false, 0);
         }
-        public cBaseDataDyn(string sName, string sValue, UNITid unit, bool coTranslate, int HintNr)
+        public cBaseDataDyn(string sName, string sValue, UNITid unit, bool coTranslate, int HintNr = -1)
         {
             if (coTranslate) this.sName = SC_D.tr(sName); else this.sName = sName;
             this.sValue = sValue;
@@ -77,7 +77,7 @@ namespace BranoRia
             this.HintNr = HintNr;
             Index_NamedData = SC_D.Check_evInsert_NamedData(sName, "", 0, 0, 10, false, 0);
         }
-        public cBaseDataDyn(string sName, double Value_SI, UNITid unit, bool coTranslate, int HintNr)
+        public cBaseDataDyn(string sName, double Value_SI, UNITid unit, bool coTranslate, int HintNr = -1)
         {
             if (coTranslate) this.sName = SC_D.tr(sName); else this.sName = sName;
             if (unit != UNITid.undef) sUnit = SC_D.sUnit(unit,false);

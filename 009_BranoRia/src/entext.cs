@@ -16,5 +16,12 @@ public enum entext
 	Error,
 	Warning,
 	Info,
-	Question
+	Question,
+
+	/// <summary>
+	/// Titles and headings 001 asks for, appended so the stored numbers above stay.
+	/// </summary>
+	_data, Critical_Table, recommendedValue, recommendedValueHeated, Operational_data, Operational_voltage,
+	Check_heating_device,
+	CriticalError = Error, ProbablyContinue = Question, Air_flow_precalculated = Info
 }

@@ -277,6 +277,19 @@ namespace RS_Output
     public Bool_N coStartWordAfterExport = null;
     public String_N FileNameWordExport = new String_N("");
 
+    /// <summary>
+    /// Whether the form offers its output for Excel; the forms' designers set it.
+    /// </summary>
+    public bool ExcellExport { get; set; }
+
+    /// <summary>
+    /// The database browser previews one entry: its view stays on the normal (unpaginated) layout.
+    /// </summary>
+    public void setChoice_DB_Mode()
+    {
+      toolStripComboBoxPaginated.SelectedIndex = 0;
+    }
+
     private bool groupExport = true, groupOptions = true, groupPrint = true, groupView = true, groupZoom = true;
 
     private static void setVisible(bool co, params ToolStripItem[] items)
