@@ -19,7 +19,7 @@ namespace Building_3D
 		}
 	
 		
-		public override void getObjectsDB_Read(out object[] oo,out string[] FieldNames)
+		public override void getObjectsDB_Read(int Nr, out object[] oo,out string[] FieldNames)
 		{
 			oo = new object[] {name,KindNr,DirectToOuterAir,DefInclination,color_i,color_e,Relevant};
 			FieldNames = new string[] {"Name","a.Kind_Nr","Direct_to_OuterAir","Default_Inclination",
@@ -117,7 +117,7 @@ namespace Building_3D
 		/// <summary>
 		/// Field order must line up with oo: Icon_Nr to IconNr, Bild to img.
 		/// </summary>
-		public override void getObjectsDB_Read(out object[] oo,out string[] FieldNames)
+		public override void getObjectsDB_Read(int Nr, out object[] oo,out string[] FieldNames)
 		{
 			oo = new object[] {IconNr,img};
 			FieldNames = new string[] {"Icon_Nr","Bild"};

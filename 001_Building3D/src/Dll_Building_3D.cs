@@ -651,7 +651,7 @@ namespace Building_3D
 
             }
             else
-                cerg.setData_SI(false, 1, "", erText.s);
+                cerg.setData_SI(false, 1, "", erText.s, "#0.##");
         }
 
         public bool MaterialNrIncluded(int Mat_IdentNr)

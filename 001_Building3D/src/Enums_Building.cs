@@ -52,5 +52,17 @@ namespace Building_3D
     {
         public const int SI = (int)TUnitSystem.usSI;
     }
+
+    /// <summary>
+    /// Element kind of the engine's material calls (setMaterialData_dll's Layer_3D): a construction
+    /// layer is 0 (d_Construction), a 3D object's cubic material the next, 1.
+    /// </summary>
+    public static class d_Element
+    {
+        public static class Layer_3D_Kind
+        {
+            public const int Material_3D_Cubic = 1;
+        }
+    }
 #pragma warning restore 1591
 }

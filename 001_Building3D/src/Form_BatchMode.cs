@@ -238,7 +238,7 @@ namespace Building_3D
         {
             if (BaseDialogDefault == Num_BaseDialogDefault.ShowResults)
             {
-                uint u = SC_WUFIplus.ProgressPercent;
+                uint u = (uint)SC_WUFIplus.ProgressPercent;
                 int i = (int)u;
                 label_Progress.Text = i.ToString() + " %";
             }

@@ -92,7 +92,7 @@ namespace Building_3D
                         double result;
                         // Values at or below 1E-06 are skipped so the reciprocal cannot blow up or
                         // divide by zero; the R per inch box then stays empty.
-                        if (SC_D.Validate_Object((object)Lambda.s, out result) && result > 1E-06)
+                        if (SC_D.Validate_Object(Lambda.s, out result) && result > 1E-06)
                         {
                             // R per inch = 1 / (12 · k) with k in BTU/hr ft °F, for example k =
                             // 0.02 gives 1 / 0.24 ≈ 4.16667. The same formula also inverts R per
@@ -180,7 +180,7 @@ namespace Building_3D
                 this.coOK = false;
                 this.sErtext = "No valdid data";
                 double result;
-                if (SC_D.Validate_Object((object)this.LambdaRperInch.s, out result))
+                if (SC_D.Validate_Object(this.LambdaRperInch.s, out result))
                 {
                     if (result > 1E-06)
                     {

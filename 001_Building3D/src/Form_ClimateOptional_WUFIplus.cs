@@ -52,7 +52,7 @@ namespace Building_3D
             // The indexed file list is loaded into the dynamic list before the table is bound.
             set_Data(o, null);
             SC_ProgData.d.FilesData.ListFiles.setIndexeToFileColumn();
-            SC_D.CreateDynamicList(SC_ProgData.indexListGenerallDynamic1, (C_BasicArrayList)SC_ProgData.d.FilesData.ListFiles);
+            SC_D.CreateDynamicList(SC_ProgData.indexListGenerallDynamic1, (C_BasicArrayList)SC_ProgData.d.FilesData.ListFiles, false);
             editTable_Climates.setData_cBasicArrayList(Climate.ListClimateOptional);
             // When the list is empty, no sub-form is prepared here.
             if (Climate.ListClimateOptional.Count > 0) editTable_Climates_OnChangeObjectSelected(Climate.ListClimateOptional[0]);

@@ -828,7 +828,7 @@ namespace Building_3D
             }
             else if (sender == linkedComboBox_ArtRiRe || sender == editTableHeatTransfer || sender == linkedTextBox_Conv || sender == linkedTextBox_Rad)
             {
-                dc.try_Set_U();
+                dc.try_Set_U(false);
                 SC_ProgData.Data_Changed(this, dc);
                 editTableHeatTransfer.Invalidate();
                 if (sender == linkedComboBox_ArtRiRe) setWindCoeffWindDependend();

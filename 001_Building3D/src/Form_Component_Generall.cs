@@ -616,7 +616,7 @@ namespace Building_3D
                     dc.WindowType.PH_WindowType.getFrameTab(true, out v);
                     // Column 1 to 4 maps to index 0 to 3 of row 3 in the frame table. The hint
                     // number is offset by the column.
-                    o = v[3, col - 1].ToString("#0.####").BDD(dc.WindowType.PH_WindowType.HintNrFirstFree + col);
+                    o = SC_D.BDD(v[3, col - 1].ToString("#0.####"), dc.WindowType.PH_WindowType.HintNrFirstFree + col);
                 }
                 else
                     o = "";

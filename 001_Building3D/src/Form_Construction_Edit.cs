@@ -725,7 +725,7 @@ namespace Building_3D
             ReadOnly = (col<4); 
         }
 
-        private void makeGrid()
+        private unsafe void makeGrid()
         {
             // If the WUFI panel is hidden, Grid_OK stays false, so every grid, source and
             // monitor-position branch is skipped.
@@ -768,7 +768,7 @@ namespace Building_3D
                                                          d_CL.ListConstructionLayer.Count, d_CL.KindGrid.Val, thickness);
                         }
                         CountGridEl = 0;
-                        IntPtr iPtr = SC_WUFIplus.getConstruction_Grid_dll(SC_WUFIplus.idVar, 0, out CountGridEl);
+                        IntPtr iPtr = (IntPtr)SC_WUFIplus.getConstruction_Grid_dll(SC_WUFIplus.idVar, 0, out CountGridEl);
 
                         if (CountGridEl > 0)
                         {

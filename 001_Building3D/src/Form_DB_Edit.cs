@@ -134,7 +134,7 @@ namespace Building_3D
           if (New_CopyNew_Edit != 3 || IDNr <= 0 || SC_DBActParams.Source_Nr > 0)
           {
             linkedTextBox_Descr.setData(dDB.descr);
-            Form_ClimateEditDB few = new Form_ClimateEditDB((Control)linkedTextBox_Name);
+            Form_ClimateEditDB few = new Form_ClimateEditDB(linkedTextBox_Name);
             few.Parent = tabPage1;
             setDimensions(few);
             few.setData_(dClimate);

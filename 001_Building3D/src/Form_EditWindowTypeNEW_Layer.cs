@@ -123,7 +123,7 @@ public class Form_EditWindowTypeNEW_Layer : Form_BaseIntDialog
 			dWT.HasShading();
 			setDataTo_editTableDataPaneFill();
 		}
-		SC_ProgData.CalcLayerThicknessGraphics(dWT.listWindowLayers, pictureBox1.Size.Width - 1, force: false, out dWT.SumThickness);
+		SC_ProgData.CalcLayerThicknessGraphics(dWT.listWindowLayers, pictureBox1.Size.Width - 1, false, out dWT.SumThickness);
 		PaintBM();
 	}
 

@@ -822,18 +822,18 @@ namespace Building_3D
          // by fact2 (unit entry 56) and then divided by fact1. Example: Val=6, fact2=2, fact1=4
          // gives 3.
          double fact1=(double)BranoRia.SC_D.getListDatafromNr_Object(SC_ProgData.indexList_Units,
-           (int)dLHMCOrig.sumListHeatConvective.Unitid,2);
+           (int)dLHMCOrig.sumListHeatConvective.Unit_id(),2);
          dLHMCOrig.sumListHeatConvective.setValue_SI(dLHMCCopy.sumListHeatConvective.Val/fact1,"#0.###");
          fact1=(double)BranoRia.SC_D.getListDatafromNr_Object(SC_ProgData.indexList_Units,
-           (int)dLHMCOrig.sumListHeatRadiant.Unitid,2);
+           (int)dLHMCOrig.sumListHeatRadiant.Unit_id(),2);
          dLHMCOrig.sumListHeatRadiant.setValue_SI(dLHMCCopy.sumListHeatRadiant.Val/fact1,"#0.###");
          fact1=(double)BranoRia.SC_D.getListDatafromNr_Object(SC_ProgData.indexList_Units,
-           (int)dLHMCOrig.sumListMoisture.Unitid,2);
+           (int)dLHMCOrig.sumListMoisture.Unit_id(),2);
          double fact2=(double)BranoRia.SC_D.getListDatafromNr_Object(SC_ProgData.indexList_Units,
            56,2);
          dLHMCOrig.sumListMoisture.setValue_SI(dLHMCCopy.sumListMoisture.Val*fact2/fact1,"#0.###");
          fact1=(double)BranoRia.SC_D.getListDatafromNr_Object(SC_ProgData.indexList_Units,
-           (int)dLHMCOrig.sumListCO2.Unitid,2);
+           (int)dLHMCOrig.sumListCO2.Unit_id(),2);
          dLHMCOrig.sumListCO2.setValue_SI(dLHMCCopy.sumListCO2.Val*fact2/fact1,"#0.###");
         }
        else if(ArtEdit==ArtEdit_Curve)

@@ -188,7 +188,7 @@ namespace Building_3D
                     TableOptional.AdjustHeightToCount = true;
                     TableOptional.Count_Rows = 4;
                     TableOptional.setColumnWidth(0, 220, false);
-                    TableOptional.setGeometry(true);
+                    TableOptional.setGeometry();
                     TableOptional.Visible = false;
                     TableOptional.Caption = BranoRia.SC_D.tr("Interim results");
 

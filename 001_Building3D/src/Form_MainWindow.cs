@@ -728,7 +728,7 @@ namespace Building_3D
                         SC_WUFIplus.coContinueCalcWUFICases = false;
                         if (SC_WUFIplus.coThread)
                         {
-                            SC_WUFIplus.ShowHide_InfoWaitingCalcEnd(true);
+                            SC_WUFIplus.ShowHide_InfoWaitingCalcEnd(true, false);
                         }
                         if (SC_WUFIplus.coThread)
                         {
@@ -1037,7 +1037,7 @@ namespace Building_3D
                 SC_WUFIplus.coContinueCalcWUFICases = false;
                 if (SC_WUFIplus.coThread)
                 {
-                    SC_WUFIplus.ShowHide_InfoWaitingCalcEnd(true);
+                    SC_WUFIplus.ShowHide_InfoWaitingCalcEnd(true, false);
                 }
             }
             else SC_WUFIplus.coInnerLoopDo = KeepLoop;

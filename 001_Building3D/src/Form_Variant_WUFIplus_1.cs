@@ -192,7 +192,7 @@ namespace Building_3D
 					SC_ProgData.Data_Changed(null, this);
 					if (!okCalc)
 					{
-						SC_ProgData.ShowMessageWUFI_PH(1);
+						SC_ProgData.ShowMessageWUFI_PH(1, "");
 					}
 					else
 					{

@@ -128,9 +128,9 @@ namespace Building_3D
                         // type), so the table is repainted, and the tree parent, icon and HVAC
                         // zone assignment are all redone.
                         editTable_KindName.Refresh();
-                        this.Zone.SetParentTreeNode();
+                        this.Zone.SetParentTreeNode(true);
                         this.Zone.setIconNr();
-                        this.Zone.pVar.Building.pVar.HVAC.AssignZones();
+                        this.Zone.pVar.Building.pVar.HVAC.AssignZones(true);
                     }
                     else if (index == 2)
                     {
@@ -174,7 +174,7 @@ namespace Building_3D
         {
             // Derived values are recalculated before the repaint so dependent cells show the new
             // numbers.
-            Zone.CalcAutomaticdata();
+            Zone.CalcAutomaticdata(false);
             editTableGeometry.Invalidate();
             SC_ProgData.Data_Changed(editTableGeometry, Zone);
         }

@@ -831,7 +831,7 @@ namespace Building_3D
                  GL.LoadIdentity();
                  // Restricts drawing to a 0.01-pixel region around the cursor. y is flipped
                  // because the GL origin is at the bottom left.
-                 Glu.PickMatrix(x, viewport[3] - y,0.01, 0.01, viewport);
+                 GLUdll.PickMatrix(x, viewport[3] - y,0.01, 0.01, viewport);
                  // The saved projection is multiplied after the pick matrix, so picking narrows
                  // the current view without changing it. It is restored by the PopMatrix below.
                  GL.MultMatrix(projection);

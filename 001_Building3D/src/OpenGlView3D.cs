@@ -60,6 +60,11 @@ namespace Building_3D
         [DllImport("glu32", EntryPoint = "gluDeleteQuadric")]
         public static extern void DeleteQuadric( IntPtr quadric );
 
+        // A wrapper for gluPickMatrix (the pick region of OGL_Basic's selection)
+
+        [DllImport("glu32", EntryPoint = "gluPickMatrix")]
+        public static extern void PickMatrix( double x, double y, double delX, double delY, int[] viewport );
+
 
         // Renders the Glu quadric cylinder or cone.
         // a specific aim is to draw from the base of the object and end at the tip of 

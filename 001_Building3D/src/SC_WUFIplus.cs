@@ -167,7 +167,7 @@ namespace Building_3D
         [DllImport("RS_WUFI.dll", EntryPoint = "Absolute_Humidity_kg_kg", CallingConvention = CallingConvention.Cdecl)]
         public static extern double Absolute_Humidity_kg_kg(double temperature_C, double relative_humidity__);
         [DllImport("RS_WUFI.dll", EntryPoint = "getResultFunction", CallingConvention = CallingConvention.Cdecl)]
-        public static extern double getResultFunction(int idVar, int TypeFunc, double[] parameters);
+        public static extern double getResultFunction(int idVar, int TypeFunc, params double[] parameters);
         [DllImport("RS_WUFI.dll", EntryPoint = "setCodedDataFileColumn_dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern void setCodedDataFileColumn_dll(int idVar, int what, int index1, int index2, int index3, int iFile, int iColumn);
         [DllImport("RS_WUFI.dll", EntryPoint = "PreProcessCalculations_dll", CallingConvention = CallingConvention.Cdecl)]
@@ -1003,7 +1003,7 @@ namespace Building_3D
                     if (SC_D.IntBool(co_startCalc_dll(idVar, CalcHoursAct)))
                     {
                         #region set Results / not OK condition
-                        SC_ProgData.Linked_TreeView.NrConsecutive = VariantCalc.TN;
+                        SC_ProgData.Linked_TreeView.set_NrConsecutive(VariantCalc.TN);
                         // Set before the loop so setReaderTmpFileResults leaves the writer alone
                         // and CanSelectObject limits selection.
                         SC_ProgData.isWUFIplusCalculating = true;
@@ -1341,7 +1341,7 @@ namespace Building_3D
             endWUFI_dll(idVar);
             if (SC_ProgData.coBatchMode)
             {
-                SC_ProgData.FormMainWindow.fbm.batchCalcVariantEnded(hasCalculated & OKe);
+                SC_ProgData.FormMainWindow.fbm.batchCalcVariantEnded(hasCalculated & OKe, VariantCalc);
             }
             else
             {

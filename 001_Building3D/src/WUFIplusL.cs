@@ -342,7 +342,7 @@ public class c_polygon
 	/// Rebuilds Triangles as a flat list of points, three per triangle, which is the layout DrawOGL
 	/// reads.
 	/// </summary>
-	public void BreakIntoTriangles_()
+	public unsafe void BreakIntoTriangles_()
 	{
 		// Clearing first means repeated calls replace the triangles instead of appending to them.
 		this.Triangles.Clear();

@@ -324,7 +324,7 @@ namespace Building_3D
 
 
                 // Creates the dynamical list in SC_FUNC for WUFIplus if necessary:
-                SC_D.CreateDynamicList(SC_ProgData.indexListGenerallDynamic1, SC_ProgData.d.FilesData.ListFiles);
+                SC_D.CreateDynamicList(SC_ProgData.indexListGenerallDynamic1, SC_ProgData.d.FilesData.ListFiles, false);
 
 
 

@@ -886,7 +886,7 @@ namespace BranoRia
             OK = true;
             }
 
-        public String_NV(string name, UNITid NumUnit, string value_SI, int MaxStringLength, double MinVal, double MaxVal)
+        public String_NV(string name, UNITid NumUnit, string value_SI, int MaxStringLength = 10, double MinVal = -1e20, double MaxVal = 1e20)
             {
             Index_NamedData = SC_D.Check_evInsert_NamedData(name, NumUnit, MinVal, MaxVal, MaxStringLength, true, 0, null);
             s_s = value_SI;

@@ -28,6 +28,11 @@ namespace RS_Forms
 		/// </summary>
 		public Form fbid = null;
 
+		/// <summary>
+		/// Set when OK closed the dialog with changed data, which were copied back.
+		/// </summary>
+		public bool DataChanged = false;
+
 		protected Panel panel1;
 		protected Panel panel2;
 		protected Button button_OK;
@@ -129,6 +134,7 @@ namespace RS_Forms
 			}
 			if (dataChanged(true))
 			{
+				DataChanged = true;
 				CopyBackChangedData();
 				bool coSet;
 				setDataChangeAtClose(out coSet);
