@@ -59,7 +59,7 @@ namespace Building_3D
         [DllImport("RS_WUFI.dll", EntryPoint = "setZones_dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern void setZones_dll(int idVar, int Count);
         [DllImport("RS_WUFI.dll", EntryPoint = "setZoneData_dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern void setZoneData_dll(int idVar, int index_o, int IdNr, int NrZoneTN, int coHeatedZone, int coAirFlowRelevant, double[] vals);
+        public static extern void setZoneData_dll(int idVar, int index_o, int IdNr, int NrZoneTN, int coHeatedZone, int coAirFlowRelevant, params double[] vals);
         [DllImport("RS_WUFI.dll", EntryPoint = "setZoneDataTB_dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern void setZoneDataTB_dll(int idVar, int index_o, int indexTB, double H, int type, int IdNr_Climate);
         [DllImport("RS_WUFI.dll", EntryPoint = "setBoundaryConditions_dll", CallingConvention = CallingConvention.Cdecl)]

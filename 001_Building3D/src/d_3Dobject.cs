@@ -414,7 +414,7 @@ namespace Building_3D
                     d_Graph gr = pVar.Graph;
                     string s00 = SC_D.tr("Temperature at monitor positions"); string sMP = SC_D.tr("Monitor position");
                     d_Page pg = gr.NewPage(s00, this.IdentNr.Val, 1, Num_TypeObject.View3D);
-                    d_Diagram dg = gr.makeDiagram(s00, 0, UNITid.temperature, UNITid.time, "Temperature", Num_TypeObject.View3D, this.IdentNr.Val);
+                    d_Diagram dg = gr.makeDiagram(s00, 0, UNITid.temperature, UNITid.time, "Temperature", Num_TypeObject.View3D, this.IdentNr.Val, -1);
                     pg.AddDiagram(dg);
                     // Step 4 takes the first curve of each group, which is the temperature; j
                     // numbers the monitors from 1.

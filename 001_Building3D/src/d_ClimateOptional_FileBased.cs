@@ -64,7 +64,7 @@ namespace Building_3D
                             ++num1;
                             // Only unit codes 14, 5, 22 and 21 pass; codes 5 and 22 both count as
                             // humidity.
-                            if (current.OK_(out ertext, 14, 5, 22, 21))
+                            if (current.OK_(out ertext, new int[] { 14, 5, 22, 21 }))
                             {
                                 if (current.dfc.Unit.Val == 14)
                                 {

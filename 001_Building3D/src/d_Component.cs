@@ -2266,13 +2266,13 @@ namespace Building_3D
             if (this.Area > 1e-10)
             {
                 this.Z_middle = dZm / this.Area;
-                if (pVar.Building.GroundSurfaceNotDefined) HeightAboveGround.setValue_SI(2);
+                if (pVar.Building.GroundSurfaceNotDefined) HeightAboveGround.setValue_SI(2, "");
                 else HeightAboveGround.setValue_SI(2, this.Z_middle - pVar.Building.Z_Ground, "#0.##");
             }
             else
             {
                 this.Z_middle = 0;
-                HeightAboveGround.setValue_SI(2);
+                HeightAboveGround.setValue_SI(2, "");
             }
             this.Area_NV.setValue_SI(this.Area);
             return this.Area;

@@ -565,7 +565,7 @@ namespace Building_3D
                else
                {
                     OutputPredefined.NewText(0.2, PosY, SC_D.tr("Inhomogenous layers"));
-                    string OutStr = th.Name_() + ": " + th.sValue + " / " + this.ThermalResistance_.sValue + " " + th.Unit_() + " (" + SC_D.tr("EN ISO 6946 / homogenous layers") + ")";
+                    string OutStr = th.Name_() + ": " + th.sValue + " / " + this.ThermalResistance_.sValue + " " + th.Unit_(false) + " (" + SC_D.tr("EN ISO 6946 / homogenous layers") + ")";
                     OutputPredefined.NewText(0.2, PosY + SkipY, OutStr).dYTop = 0;
                }
                // Sorting by surface resistance lists the U-values from highest to lowest.

@@ -949,7 +949,7 @@ namespace Building_3D
 
         public void CheckData_WUFI(C_OK cok)
         {
-            cok.setData(true);
+            cok.setData(true, "");
             bool coOK = true;
             int iNr = 0;
             string sErr;

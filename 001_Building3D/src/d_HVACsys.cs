@@ -418,13 +418,13 @@ namespace Building_3D
       {
         CreateSystemPredefined_AddDevice(dPrev,
           (int)i_D.ventilator, (int)i_Eny_HG.naturalGas, false, false, false, true, true, true);
-        Distribution.Set_Distributions();
+        Distribution.Set_Distributions(this);
       }
       else if (Definition.Val == (int)i_SysDef.dynamicHeatingQuickStart_UseStart)
       {
         CreateSystemPredefined_AddDevice(dPrev,
           (int)i_D.heatPump, (int)i_Eny_HG.naturalGas, true, false, true, false, false, false);
-        Distribution.Set_Distributions();
+        Distribution.Set_Distributions(this);
       }
       else if (Definition.Val == (int)i_SysDef.dynamicHeatingDetailed)
       {

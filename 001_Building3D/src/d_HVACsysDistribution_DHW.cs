@@ -541,12 +541,12 @@ namespace Building_3D
                 PipeMaterial.Val, PipeDiameter.Val,
                 SC_D.ZeroifnotOK(PipeLength)    // in Metern
                 ,
-                ref Calulated[0], ref Calulated[1],
-                ref Calulated[2], ref Calulated[3],
-                ref Calulated[4], ref Calulated[5],
-                ref Calculated_Watersense
+                out Calulated[0], out Calulated[1],
+                out Calulated[2], out Calulated[3],
+                out Calulated[4], out Calulated[5],
+                out Calculated_Watersense
                 ,
-                ref Calulated[6]);
+                out Calulated[6]);
 
             // At the trunk call no path is passed; a fresh 3-slot path is made and handed down, so
             // children fill in their own slot. One array is shared by every call below this trunk.
@@ -605,7 +605,7 @@ namespace Building_3D
 
             // Slots 1-5 are converted to the display unit; slot 0 is a length and slot 6 is left
             // as is.
-            double f = SC_D.ConvertFactor(UNITid.IIc66, SC_D.IS);   // W
+            double f = SC_D.ConvertFactor(UNITid.IIc66, SC_D.UnitSystem);   // W
             for (int i = 1; i < 6; i++)         //0_Length: no sum
                 Calulated[i] *= f;
 

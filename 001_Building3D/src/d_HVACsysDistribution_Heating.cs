@@ -27,7 +27,7 @@ namespace Building_3D
                 
                 for (int j = 0; j < 3; j++)
                 {
-                    dataTable[i, j] = new BranoRia.String_NV(getRowText_(false, i + 1, false, "") + ", " + getColumnText(j + 1), getRowUnit(i + 1), "", BranoRia.enumNum_dec.dec_1234, minValue, maxValue);
+                    dataTable[i, j] = new BranoRia.String_NV(getRowText_(false, i + 1, false, "") + ", " + getColumnText(j + 1), getRowUnit(i + 1), "", 10, minValue, maxValue);
                     // The row 5 branch never runs because i stops at 4.
                     if (i == 0) dataTable[i, j].HintNr = 114; else if (i == 1) dataTable[i, j].HintNr = 115; else if (i == 2) dataTable[i, j].HintNr = 116; else if (i == 3) dataTable[i, j].HintNr = 117; else if (i == 4) dataTable[i, j].HintNr = 118; else if (i == 5) dataTable[i, j].HintNr = 119;
                         

@@ -13,6 +13,13 @@ namespace Building_3D
 {
     public class d_Zone : C_Basic
     {
+        /// <summary>
+        /// Creation indexes of the second tab row that the components' error paths name: the
+        /// surface pages air flow (2), climate on external surface (3) and window ventilation (4),
+        /// and the solar protection's window overhang (1).
+        /// </summary>
+        public enum PagesTabZones { Construction = 1, AirFlowNatural = 2, GlobalClimates = 3, Windows = 4 }
+
         public Int_N IdentNr = new Int_N(-1);
         public Int_N IndexFirstCurve = new Int_N(-1);
         public String_N Name = new String_N("", "Name", 40);
@@ -2126,7 +2133,7 @@ namespace Building_3D
                                     {
                                         dc.Construction.Add_suRsiRse(dc.get_Rsi_Rse());
                                         listCWT.Add(dc.Construction);
-                                        if (coThermalEquivalent) dc.Construction.Retrieve_Mat(listMat);
+                                        if (coThermalEquivalent) dc.Construction.Retrieve_Mat(listMat, null);
                                     }
                                 }
                             }
@@ -2389,7 +2396,7 @@ namespace Building_3D
 
                 double c2 = Math.Max(a100uv, d100uv);
                 // A zero step would make the loops below never end, so it falls back to 1.
-                if (SC_D.NearlyEqual(c2,0)) c2 = 1;
+                if (SC_D.NearlyEqual(c2,0, 1e-10)) c2 = 1;
                 int EnergySpaceTop = 0;
                 int EnergySpaceBottom = 0;
                 // This counts how many grid steps of c2 cover the largest positive stack. For
