@@ -24,6 +24,7 @@ namespace Building_3D.Tests
         [InlineData(UNITid.m3_h, 1.6990107954953957, 1.0)]
         [InlineData(UNITid.kWh_a, 2.931, 10.0)]
         [InlineData(UNITid.TempDiff, 10.0, 18.0)]
+        [InlineData(UNITid.L, 25.4, 1.0)] // a window layer's thickness, in mm
         public void CallersNameConvertsAsItsUnit(UNITid u, double valueSI, double valueIP)
         {
             Assert.Equal(valueIP, SCunits.Convert(u, valueSI, TUnitSystem.usSI), 9);
