@@ -772,7 +772,7 @@ namespace Building_3D
                 bool coStart = false;
                 // Only the start hour is used. It sets where the first day boundary falls, so
                 // daily means follow calendar days rather than the calculation start.
-                SC_WUFIplus.WJDtoDatum(this.CalcStart_WJD_.Val, false.BoolInt(), out year, out month, out day, out hour);
+                SC_WUFIplus.WJDtoDatum(this.CalcStart_WJD_.Val, SC_D.BoolInt(false), out year, out month, out day, out hour);
                 for (int j = 0; j < nStepsAll; j++)
                 {
                     /// activate reading  at startpoint
@@ -858,7 +858,7 @@ namespace Building_3D
                 double valMin = 0;
                 bool coFirst = true;
                
-                SC_WUFIplus.WJDtoDatum(this.CalcStart_WJD_.Val, false.BoolInt(), out year, out month, out day, out GMTplus);
+                SC_WUFIplus.WJDtoDatum(this.CalcStart_WJD_.Val, SC_D.BoolInt(false), out year, out month, out day, out GMTplus);
                 // With no month recorded, dVal(0) is used here unguarded.
                 sumHmonth = this.sumHoursMonthCalculated.dVal(0);
                 for (int j = 0; j < nStepsAll; j++)

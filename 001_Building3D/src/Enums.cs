@@ -28,7 +28,13 @@ namespace Building_3D
         WindowVentilation = 104,
         // The HVAC device form names the device codes by their numbers.
         eight = HVACsys_MaxHeatingPower, nine = HVACsys_MaxCoolingPower, ten = HVACsys_HumidificationCapacity,
-        eleven = HVACsys_DeHumidificationCapacity, twelfe = HVACsys_CapacityMechanicalSystem, seventeen = HVACsys_WaterUptake
+        eleven = HVACsys_DeHumidificationCapacity, twelfe = HVACsys_CapacityMechanicalSystem, seventeen = HVACsys_WaterUptake,
+        // The file data form names the zone conditions it reads from a file column; the loads profile
+        // (five values an hour) is the heat demand one of the design conditions output.
+        FileColumn_ClimateMinTemperature = Zone_MinTemperature, FileColumn_ClimateMaxTemperature = Zone_MaxTemperature,
+        FileColumn_ClimateMinRelHumidity = Zone_MinRelHumidity, FileColumn_ClimateMaxRelHumidity = Zone_MaxRelHumidity,
+        FileColumn_ClimateMaxCO2Concentration = Zone_MaxCO2Concentration, PeriodsProfileValueNatVentilationSystems = Zone_Ventilation,
+        PeriodsProfileValueVentilationSystemSupply = Zone_VentilationMechanical, HeatDemandWall = Zone_Loads
     }
     /// <summary>
     /// Members without explicit values count up from 0. pi_double_CloudIndex is 0,

@@ -34,6 +34,20 @@ namespace Building_3D
     public enum TimeUnit { hour = 1, month, year }
 
     /// <summary>
+    /// Kind of a graph (d_Graph.typeResults): 1 the graph of a case (d_Variant), 2 the graph of a
+    /// component (d_ComponentResults), whose curves batch mode picks by the batch output options
+    /// and exports with the monitor position curves.
+    /// </summary>
+    public enum typeGraph { variant = 1, batch }
+
+    /// <summary>
+    /// Kind of a component result curve (AddInfo_Double[0] of NewCurve_): 1 at a surface or the
+    /// orientation, 2 at a grid element of a layer (layer index and position follow), 3 between a
+    /// layer and the next one.
+    /// </summary>
+    public enum komp_dim { One = 1, Two, Three }
+
+    /// <summary>
     /// Special curves of d_CurveDraw.TypeSpecialCurve: 1 the daily moving mean, 7 and 8 the gliding
     /// and monthly mean outdoor temperature of the comfort diagrams.
     /// </summary>

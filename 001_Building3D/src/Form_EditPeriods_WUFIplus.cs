@@ -291,7 +291,7 @@ public class Form_EditPeriods_WUFIplus : Form_BaseIntDialog
     private string sUnitLok(int kind)
     {
         UNITid standardUnit = d_Period.getStandardUnit((PeriodsNr)periodDB.type.Val, kind, periodDB.ReferenceUnit.Val);
-        return SC_D.sUnit(standardUnit, full: true);
+        return SC_D.sUnit(standardUnit, true);
     }
 
     private void setTableColumCaptions()
@@ -364,9 +364,9 @@ public class Form_EditPeriods_WUFIplus : Form_BaseIntDialog
                     {
                         listCBunits[i].setData(dpu.listUnit[i]);
                     }
-                    editTable_DayProfileEmis.setColumnTitle(i + 1, SC_D.Name_(dpu.listAdditionalData[i].Index_NamedData) + unitSuffix, translate: false);
+                    editTable_DayProfileEmis.setColumnTitle(i + 1, SC_D.Name_(dpu.listAdditionalData[i].Index_NamedData) + unitSuffix, false);
                     // Base width 90 scaled per item, e.g. a coefficient of 1.5 gives 135.
-                    editTable_DayProfileEmis.setColumnWidth(i + 1, (int)(90.0 * dpu.listAdditionalData[i].CoefWidthColumn));
+                    editTable_DayProfileEmis.setColumnWidth(i + 1, (int)(90.0 * dpu.listAdditionalData[i].CoefWidthColumn), false);
                 }
                 else
                 {
@@ -551,7 +551,7 @@ public class Form_EditPeriods_WUFIplus : Form_BaseIntDialog
         // data.
         if (!(o is d_PeriodsProfilesUniversal))
         {
-            SC_ProgData.setList_OptionalClimateData(pVar_);
+            SC_ProgData.setList_OptionalClimateData(pVar_, true);
             if (ldp != null)
             {
                 base.HelpID = 110 + (int)ldp.kind;
@@ -694,7 +694,7 @@ public class Form_EditPeriods_WUFIplus : Form_BaseIntDialog
                 {
                     infiltration = dZC.dVal_Infiltration();
                 }
-                diagramCreated = dpAct.CreateOutputDiagram_WUFIplus(2.0, 0.5, 0.0, 15, heightCm, kind, useAverage: false, nrColLoads - 1, out coSum, nRunit, infiltration, !coDB, dpu);
+                diagramCreated = dpAct.CreateOutputDiagram_WUFIplus(2.0, 0.5, 0.0, 15, heightCm, kind, false, nrColLoads - 1, out coSum, nRunit, infiltration, !coDB, dpu);
             }
         }
         string sumLabel;
@@ -1023,7 +1023,7 @@ public class Form_EditPeriods_WUFIplus : Form_BaseIntDialog
         }
         if (nrUnit != null)
         {
-            unitText = SC_D.sUnit((UNITid)nrUnit.Val, full: true);
+            unitText = SC_D.sUnit((UNITid)nrUnit.Val, true);
         }
         string name = d_Period.getName(ldp.kind, nrColLoads - 1, dpu);
         ((Control)label1).Text = name + " " + unitText;
@@ -1178,7 +1178,7 @@ public class Form_EditPeriods_WUFIplus : Form_BaseIntDialog
         // hours entered under the previous type are discarded.
         if ((int)periodDB.period.ListHourData.kind != periodDB.type.Val)
         {
-            periodDB.period.ListHourData = new List_HourData((PeriodsNr)periodDB.type.Val);
+            periodDB.period.ListHourData = new List_HourData((PeriodsNr)periodDB.type.Val, null);
         }
         bool isLoadProfile = false;
         if (periodDB.type.Val == 13)
@@ -1199,7 +1199,7 @@ public class Form_EditPeriods_WUFIplus : Form_BaseIntDialog
 
     private void buttonDB_Click(object sender, EventArgs e)
     {
-        SC_ProgData.start_DB_Universal(6, edit: true, new Procedure_1int1double(DayProfileSelectedinDB), (int)dpAct.ListHourData.kind);
+        SC_ProgData.start_DB_Universal(6, true, new Procedure_1int1double(DayProfileSelectedinDB), (int)dpAct.ListHourData.kind);
     }
 
     private void DayProfileSelectedinDB(int ProfileNrDB, double dummy)

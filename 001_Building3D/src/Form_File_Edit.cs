@@ -313,7 +313,7 @@ namespace Building_3D
             // The check runs on the text as edited in the box, not on the file on disk, so unsaved
             // edits are checked too.
             df.lines = textBox1.Lines;
-            lastCheckOK = df.CheckData(CheckFile: false, CheckHeader: true, out ertext, ProgramID: 2);
+            lastCheckOK = df.CheckData(false, true, out ertext, 2);
             // Set before setLabelStatus, which picks the text and refreshes the table and diagram
             // from these flags.
             coStatusUknown = false;

@@ -53,8 +53,8 @@ namespace Building_3D
 			this.dfd=dfd;
 			coFirst=true;
 
-			setElements_(dfd.Amax.Unitid,dfd.dA.Unitid,
-				dfd.AmaxR.Unitid,dfd.dAR.Unitid,
+			setElements_(dfd.Amax.get_Unitid(),dfd.dA.get_Unitid(),
+				dfd.AmaxR.get_Unitid(),dfd.dAR.get_Unitid(),
 				dfd.NumUnitX);
 			foreach (TcurveFilm vVC in dfd.ListCurvesFilm)
 			{
@@ -111,7 +111,7 @@ namespace Building_3D
 			Labels_Time.CoordinateWithControl(Diagram,0);
 			// ** *
 
-			Text_Left.Caption=dfd.descrLeft_+" "+SC_D.sUnit(dfd.Amin.Unitid,true);
+			Text_Left.Caption=dfd.descrLeft_+" "+SC_D.sUnit(dfd.Amin.get_Unitid(),true);
 			film_Various_LegenDiagram.Coordinator=Diagram;
 		}
 		private void getData()

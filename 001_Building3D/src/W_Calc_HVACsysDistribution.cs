@@ -44,7 +44,7 @@ namespace Building_3D
 		public String_NV AverageOutdoorTemperatureLowTABS = new String_NV("Average outdoor temperature low", UNITid.temperature, -10.0, 5, -20.0, 100.0);
 		public String_NV SetpointReturnTemperatureHighTABS = new String_NV("Setpoint return temperature high", UNITid.temperature, 35.0, 5, 0.0, 100.0);
 		public String_NV AverageOutdoorTemperatureHighTABS = new String_NV("Average outdoor temperature high", UNITid.temperature, 20.0, 5, -20.0, 100.0);
-		public String_NV LimitRHSurface = new String_NV("Relative humidity limit", UNITid.relativehumidity, 65.0, 5, 0.0, 100.0);
+		public String_NV LimitRHSurface = new String_NV("Relative humidity limit", UNITid.relhumidity, 65.0, 5, 0.0, 100.0);
 		public Bool_N PreventSurfaceCondensationTABS = new Bool_N("Prevent surface condansation", true);
 		public Bool_N LimitSurfaceHumidity = new Bool_N("Limit surface humidity", false);
 
@@ -271,7 +271,7 @@ namespace Building_3D
 			String ss = SC_D.tr("Radiator") + " " + nr.ToString() + ", ";
 			if (SC_ProgData.OKcalc)
 			{
-				SC_ProgData.CheckData_WUFIplusTABSAssign(calcObject, pVar, this.IdentNrZone,null,null);
+				SC_ProgData.CheckData_WUFIplusTABSAssign(calcObject, pVar, this.IdentNrZone,null,null, false);
 				// With TABS cooling, a radiator only needs its power and radiant part. Otherwise
 				// the hydraulic data and the zone are checked.
 				if (parentDistribution.parentHVACsys.Definition.Val == (int)HVACsys.Def.TABSdetailed_Cooling)
@@ -363,7 +363,7 @@ namespace Building_3D
 
 		public void CheckData_WUFIplus(object calcObject, d_Variant pVar)
 		{
-			SC_ProgData.CheckData_WUFIplusTABSAssign(calcObject, pVar, this.IdentNrZone, this.IdentNrComponent, this.IdentNrLayerComponent);
+			SC_ProgData.CheckData_WUFIplusTABSAssign(calcObject, pVar, this.IdentNrZone, this.IdentNrComponent, this.IdentNrLayerComponent, false);
 			if (SC_ProgData.OKcalc)
 			{
 				// With TABS cooling, the heat and cooling power are checked. Otherwise the pipe
@@ -417,7 +417,7 @@ namespace Building_3D
 		public String_NV EmissionWater = new String_NV("Water long wave emissivity", UNITid.Integer, 0.95, 6, 0.0, 1.0);
 		public String_NV HeightWall = new String_NV("Height", UNITid.length_m, 2.1, 6, 0.1, 9999.9);
 
-		public String_NV AirVelocity = new String_NV("Air velocity in front of water surface", UNITid.meter_per_second, 0.5, 6, 0.0, 1000.0);
+		public String_NV AirVelocity = new String_NV("Air velocity in front of water surface", UNITid.m_per_s, 0.5, 6, 0.0, 1000.0);
 		public Bool_N BothSides = new Bool_N("Water flows on both sides", false);
 
 		public int indexDev;
@@ -559,7 +559,7 @@ namespace Building_3D
 
 		public void CheckData_WUFIplus(object calcObject, d_Variant pVar)
 		{
-			SC_ProgData.CheckData_WUFIplusTABSAssign(calcObject, pVar, this.IdentNrZone, null, null);
+			SC_ProgData.CheckData_WUFIplusTABSAssign(calcObject, pVar, this.IdentNrZone, null, null, false);
 			if (SC_ProgData.OKcalc)
 			{
 				SC_ProgData.CheckObject_Calc(new object[] { EvaporatorSurfaceArea,

@@ -17,7 +17,7 @@ namespace Building_3D
         {
             this.eres = eres; this.esf = esf;
             this.pVarPH = pVarPH;
-            this.BaseDataN = bd;
+            this.set_BaseDataN(bd);
             this.ReadOnly = true;
         }
         /// <summary>
@@ -48,9 +48,9 @@ namespace Building_3D
                 // The shown field follows DefInfiltration, so the value is chosen again on every
                 // refresh.
                 if (dbt.DefInfiltration.Val == 1)
-                    BaseDataN = dbt.n50;
+                    set_BaseDataN(dbt.n50);
                 else
-                    BaseDataN = dbt.EnvelopeAirtightnessCoefficient;
+                    set_BaseDataN(dbt.EnvelopeAirtightnessCoefficient);
             }
         }
       

@@ -259,13 +259,46 @@ namespace Building_3D
         /// </summary>
         public void CreateOutputGraph(C_OutputPredefined OutputPredefined, bool coTemperature, double HeightGrid)
         {
+            newGraph(OutputPredefined, coTemperature, 2.0, 0.22, 12.0, HeightGrid, enumFont.Bild, 0.1, null);
+        }
+
+        /// <summary>
+        /// The same diagram for the passive house report: at x, y with the grid width and height given,
+        /// month labels in fontLabels, axis captions in fontDescriptions, distLabels between axis and
+        /// labels, curves thickness wide, and a legend xLegend from the grid's left with dYLegend a row.
+        /// With the calculation case (PHP) the temperatures are the ones the case was calculated with.
+        /// </summary>
+        public void CreateOutputGraph(C_OutputPredefined OutputPredefined, bool coTemperature, double x, double y, double width, double height,
+            enumFont fontLabels, enumFont fontDescriptions, double distLabels, double thickness, double xLegend, double dYLegend,
+            passive.c_passive PHP = null)
+        {
+            Output_Diagram diagram = newGraph(OutputPredefined, coTemperature, x, y, width, height, fontLabels, thickness, PHP);
+            diagram.enumfontDescriptions_ = fontDescriptions;
+            diagram.distLabels = distLabels;
+            diagram.MakeLegend_(xLegend, 0.1, width - xLegend, dYLegend);
+        }
+
+        /// <summary>
+        /// Value of row, month m; the temperature rows from the case when it is given.
+        /// </summary>
+        private double graphVal(int r, int m, passive.c_passive PHP)
+        {
+            double[] caseVals = null;
+            if (PHP != null && r < 4)
+                caseVals = new double[][] { PHP.AmbientTemperature_Input_degreeC, PHP.DewPoint, PHP.SkyTemperature, PHP.GroundTemperature_degreeC }[r];
+            return caseVals != null ? caseVals[m] : getVal(r, m);
+        }
+
+        private Output_Diagram newGraph(C_OutputPredefined OutputPredefined, bool coTemperature, double X, double Y, double Width,
+            double HeightGrid, enumFont fontLabels, double thickness, passive.c_passive PHP)
+        {
             int r0 = coTemperature ? 0 : 4, r1 = coTemperature ? 4 : CountRows;
             UNITid u = coTemperature ? UNITid.degreeCelsiusdif : UNITid.W_Per_square_m_Radiation;
             double min = double.MaxValue, max = double.MinValue;
             for (int r = r0; r < r1; r++)
                 for (int m = 0; m < 12; m++)
                 {
-                    double d = getVal(r, m);
+                    double d = graphVal(r, m, PHP);
                     if (double.IsNaN(d)) continue;
                     min = Math.Min(min, d);
                     max = Math.Max(max, d);
@@ -273,11 +306,11 @@ namespace Building_3D
             if (min > max) { min = 0; max = 1; }
             double ymin, ymax, ystep;
             SC_Output.Calc_Min_Max_dXY(min, max, 5, u, false, out ymin, out ymax, out ystep);
-            Output_Diagram diagram = OutputPredefined.NewDiagram(2.0, 0.22, 0.0, 12.0, HeightGrid, 0.0, 365.0, 30.0,
+            Output_Diagram diagram = OutputPredefined.NewDiagram(X, Y, 0.0, Width, HeightGrid, 0.0, 365.0, 30.0,
                 ymin, ymax, ystep, u, UNITid.Dimensionslos, true);
             diagram.descrBottom = SC_D.tr("Month");
             diagram.descrLeft = SC_D.sNameUnit(coTemperature ? "Temperature" : "Solar radiation", u, true);
-            SC_ProgData.ExchangeLabelsWithMonth_Diagram(diagram, enumFont.Bild);
+            SC_ProgData.ExchangeLabelsWithMonth_Diagram(diagram, fontLabels);
             Color[] colors = { Color.Red, Color.Blue, Color.Green, Color.Brown, Color.Black };
             for (int r = r0; r < r1; r++)
             {
@@ -285,7 +318,7 @@ namespace Building_3D
                 double[] x = new double[12], y = new double[12];
                 for (int m = 0; m < 12; m++)
                 {
-                    double d = getVal(r, m);
+                    double d = graphVal(r, m, PHP);
                     if (double.IsNaN(d)) continue;
                     x[n] = 365.0 * (m + 0.5) / 12.0;
                     y[n++] = d;
@@ -296,8 +329,9 @@ namespace Building_3D
                 string s;
                 UNITid ui;
                 getRowData(r + 1, out s, out ui);
-                diagram.AddCurve(1, s, colors[(r - r0) % colors.Length], 0.1, x, y);
+                diagram.AddCurve(1, s, colors[(r - r0) % colors.Length], thickness, x, y);
             }
+            return diagram;
         }
     }
 }

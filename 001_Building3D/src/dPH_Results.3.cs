@@ -27,7 +27,7 @@ namespace Building_3D
             //         2: integrated bar char horiziontal text;
             //         else footnote
 
-            string sVar1 = SC_D.ConvertToIPifNecessary(val1, iu).ToString(RS_Output.SCReport.sFormat());
+            string sVar1 = SC_D.ConvertToIPifNecessary(val1, iu).ToString(RS_Output.SCReport.sformat);
             string std = SC_D.sUnit(iu, false);
             if (AppType == 0)
                 sVar1 += " (+" + SC_D.ConvertToIPifNecessary(val2, iu).ToString(SCReport.sformat) + ")";
@@ -177,7 +177,7 @@ namespace Building_3D
                         obj = new object[] { listNames[q1], phpp_case.window[q1].QuantityWindwos, phpp_case.window[q1].InclinationFromHorizontal_grad,
                         SC_D.ConvertToIPifNecessary(phpp_case.window[q1].AverageU_Value_Window_W_m2K,UNITid.UValue).ToString("#0.###"), 
                             phpp_case.window[q1].G_Value_prependicular, phpp_case.window[q1].ReductionFactorSolarRadiation_Shading_Total * 100, phpp_case.window[q1].ReductionFactors_Shading_Total_Summer * 100,
-                            SC_D.ConvertToIPifNecessary(phpp_case.window[q1].SolarGain_kWh_a, UNITid.Energy_kWh_a).ToString(SCReport.sFormat()), SC_D.ConvertToIPifNecessary(phpp_case.window[q1].SolarGain_Summer_kWh_a, UNITid.Energy_kWh_a).ToString(SCReport.sformat),
+                            SC_D.ConvertToIPifNecessary(phpp_case.window[q1].SolarGain_kWh_a, UNITid.Energy_kWh_a).ToString(SCReport.sformat), SC_D.ConvertToIPifNecessary(phpp_case.window[q1].SolarGain_Summer_kWh_a, UNITid.Energy_kWh_a).ToString(SCReport.sformat),
                             SC_D.ConvertToIPifNecessary(phpp_case.window[q1].TransmissionLosses_Monatsv_kWh_a, UNITid.Energy_kWh_a).ToString(SCReport.sformat), SC_D.ConvertToIPifNecessary(phpp_case.window[q1].TransmissionLosses_Cooling_kWh_a, UNITid.Energy_kWh_a).ToString(SCReport.sformat) };
                     dd[j][0] = phpp_case.window[q1].TransmissionLosses_Monatsv_kWh_a;
                     dd[j][1] = phpp_case.window[q1].TransmissionLosses_Cooling_kWh_a;
@@ -236,7 +236,7 @@ namespace Building_3D
                         oTable = new Output_SmallTable(SC_D.tr("Degree hours") + " " + SC_D.sUnit(UNITid.Energy_Temp_a, true));
                         oTable.AddRow(yrowStep, enumFont.Tiny, SC_D.tr(new string[] { "", "Heating", "Cooling" }), cW, new int[] { 1, 1, 1 }, new int[] { 0, 1, 2 });
                         oTable.AddRow(yrowStep, enumFont.Tiny, new object[] { SC_D.tr("Ambient heating"), 
-                            SC_D.ConvertToIPifNecessary(phpp_case.HeatingDegreeHoursExterior_Monatsv_kKh, UNITid.Energy_Temp_a).ToString(SCReport.sFormat()),
+                            SC_D.ConvertToIPifNecessary(phpp_case.HeatingDegreeHoursExterior_Monatsv_kKh, UNITid.Energy_Temp_a).ToString(SCReport.sformat),
                             SC_D.ConvertToIPifNecessary(phpp_case.Sub_HeatingDegreeHoursAmbient_Cooling,
                             UNITid.Energy_Temp_a).ToString(SCReport.sformat) }, cW, new int[] { 0, 1, 1 }, new int[1]);
                         oTable.AddRow(yrowStep, enumFont.Tiny, new object[] { SC_D.tr("Ground heating"),
@@ -482,12 +482,12 @@ namespace Building_3D
                 else
                     SCReport.new_Report(enumG.HSTRING, 0.35f, enumG.TAB, 0.1f,enumG.VSTRING,enumOP.AppType2,enumG.NEWLINE, 1f,
                          enumG.LOGO, yOffsetLogo, 0.05f, yOffsetButton, restx + 0.35f, 
-                         SCReport.addNameValueUnitBarChartCheck((double)restx, xtop, 0, 30.0, 6, 0, 9.0, 9, true, (double)aData[0, 2],true,  aData[0, 0], UNITid.Energy_kWh_m2a, aData[0, 1]),
-                     SCReport.addNameValueUnitBarChartCheck((double)restx, (double)xtop, 0, 30.0 * (double)j2, 6, 0, 9.0 * (double)j2, 9, true, (double)aData[1, 2], true, aData[1, 0], UNITid.Energy_kWh_m2a, aData[1, 1]),
-                     SCReport.addNameValueUnitBarChartCheck((double)restx, (double)xtop, 0, 20.0, 4, 0, 6.0, 6, true, (double)aData[2, 2],true, aData[2, 0], UNITid.FractionQ, aData[2, 1]),
-                     SCReport.addNameValueUnitBarChartCheck((double)restx, (double)xtop, 0, 20.0, 4, 0, 6.0, 6, true, (double)aData[3, 2], true, aData[3, 0], UNITid.FractionQ, aData[3, 1]),
-                     SCReport.addNameValueUnitBarChartCheck((double)restx, (double)xtop, 0, outsumHeating, ndec1, 0, outsumCooling, ndec2, true, (double)aData[4, 2],true, aData[4, 0], iu, aData[4, 1]),
-                     SCReport.addNameValueUnitBarChartCheck((double)restx, (double)xtop, 0d, dDatamax, LenList, 0.0, dDatamax, LenList, false, 0, false, aData[5, 0], UNITid.Energy_kWh_m2a, aData[5, 1]));
+                         SCReport.addNameValueUnitBarChartCheck(restx, xtop, 0, 30.0, 6, 0, 9.0, 9, true, (double)aData[0, 2],true,  aData[0, 0], UNITid.Energy_kWh_m2a, aData[0, 1]),
+                     SCReport.addNameValueUnitBarChartCheck(restx, xtop, 0, 30.0 * (double)j2, 6, 0, 9.0 * (double)j2, 9, true, (double)aData[1, 2], true, aData[1, 0], UNITid.Energy_kWh_m2a, aData[1, 1]),
+                     SCReport.addNameValueUnitBarChartCheck(restx, xtop, 0, 20.0, 4, 0, 6.0, 6, true, (double)aData[2, 2],true, aData[2, 0], UNITid.FractionQ, aData[2, 1]),
+                     SCReport.addNameValueUnitBarChartCheck(restx, xtop, 0, 20.0, 4, 0, 6.0, 6, true, (double)aData[3, 2], true, aData[3, 0], UNITid.FractionQ, aData[3, 1]),
+                     SCReport.addNameValueUnitBarChartCheck(restx, xtop, 0, outsumHeating, ndec1, 0, outsumCooling, ndec2, true, (double)aData[4, 2],true, aData[4, 0], iu, aData[4, 1]),
+                     SCReport.addNameValueUnitBarChartCheck(restx, xtop, 0d, dDatamax, LenList, 0.0, dDatamax, LenList, false, 0, false, aData[5, 0], UNITid.Energy_kWh_m2a, aData[5, 1]));
 
             }
             else

@@ -432,7 +432,7 @@ public partial class dPH_Results : C_Basic
         }
         if (doubleList1.Count > 0)
         {
-          Output_Chart o = SCReport.BarChart_Horizonthal_MultRows1Value(yChoice: UNITid._UNITid_Energy_per_year, barColor: Color.SteelBlue, rChart: 17f - width, chartHeight: h, vrTop: 0.0, lFix: 0.0, dTics: 4, right: 0.0, left0: 0.0, nTics: 4, coMinMax: coCheckBiggerZero, maxValue: result, arrD: doubleList1.ToArray());
+          Output_Chart o = SCReport.BarChart_Horizonthal_MultRows1Value(UNITid._UNITid_Energy_per_year, Color.SteelBlue, 17f - width, h, 0.0, 0.0, 4, 0.0, 0.0, 4, coCheckBiggerZero, result, doubleList1.ToArray());
           if (indexTable == 0)
           {
             o.sTextValueLimit = SC_D.tr("Renewable electricity production");
@@ -443,15 +443,15 @@ public partial class dPH_Results : C_Basic
             doubleList2.Reverse();
             stringList2.Reverse();
             stringList3.Reverse();
-            this.ocStackedOverwiew = SCReport.BarChart_VerticalStacked_TextsValues_LegendExtra(yChoice: UNITid._UNITid_Energy_per_year, legendPos: enumOP.Right, rChart: 9f, chartHeight: 3.5f, nTics: 4, arrDs: new double[2][]
+            this.ocStackedOverwiew = SCReport.BarChart_VerticalStacked_TextsValues_LegendExtra(UNITid._UNITid_Energy_per_year, enumOP.Right, 9f, 3.5f, 4, new double[2][]
             {
               doubleList1.ToArray(),
               doubleList2.ToArray()
-            }, arrColors: new Color[2][]
+            }, new Color[2][]
             {
               SCReport.listColorsLisa(true, 7, doubleList1.Count).ToArray(),
               new Color[1] { Color.Green }
-            }, arrTexts: new string[2][] { stringList2.ToArray(), stringList3.ToArray() });
+            }, new string[2][] { stringList2.ToArray(), stringList3.ToArray() });
             this.ocStackedOverwiew.xLegend = 9.5;
           }
           o.sTextTop = titleBarChart;

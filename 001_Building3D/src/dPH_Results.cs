@@ -189,7 +189,7 @@ namespace Building_3D
                     // unit.
                     if (double.IsNaN((double)oo[j]))//NoResult
                     {
-                        s = SC_D.DoubleToString((double)oo[j]);
+                        s = SC_D.DoubleToString((double)oo[j], sFormat);
                         bConv = false;
                     }
                     else
@@ -272,7 +272,7 @@ namespace Building_3D
                             if (double.IsNaN(dVal))//NoResult
                             {
                                 bConv = true;
-                                s = s + SC_D.DoubleToString(dVal);
+                                s = s + SC_D.DoubleToString(dVal, sFormat);
                             }
                             else
                             {

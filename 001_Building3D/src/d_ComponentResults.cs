@@ -232,10 +232,10 @@ namespace Building_3D
 								// created first, so they sit at curve indices 0 to 3. ExportFilm
 								// reads indices 0 to 3 directly as the air boundary values. dpo is
 								// null when there are no orientations.
-								Graph.NewCurve_(3, UNITid.temperature, "Outer air temperature", 0, false, dpo.index_dll.Val, 0, 1, dc.IdentNr.Val, 1);
-								Graph.NewCurve_(3, UNITid.temperature, "Inner air temperature", 0, false, dpo.index_dll.Val, CountGridData, 1, dc.IdentNr.Val, 2);
-								Graph.NewCurve_(3, UNITid.rel_humidity, "Outer air rel. humidity", 1, false, dpo.index_dll.Val, 0, 1, dc.IdentNr.Val, 3);
-								Graph.NewCurve_(3, UNITid.rel_humidity, "Inner air rel. humidity", 1, false, dpo.index_dll.Val, CountGridData, 1, dc.IdentNr.Val, 4);
+								Graph.NewCurve_(3, UNITid.temperature, "Outer air temperature", 0, false, dpo.index_dll.Val, 0, 1.0, dc.IdentNr.Val, 1);
+								Graph.NewCurve_(3, UNITid.temperature, "Inner air temperature", 0, false, dpo.index_dll.Val, CountGridData, 1.0, dc.IdentNr.Val, 2);
+								Graph.NewCurve_(3, UNITid.rel_humidity, "Outer air rel. humidity", 1, false, dpo.index_dll.Val, 0, 1.0, dc.IdentNr.Val, 3);
+								Graph.NewCurve_(3, UNITid.rel_humidity, "Inner air rel. humidity", 1, false, dpo.index_dll.Val, CountGridData, 1.0, dc.IdentNr.Val, 4);
 							}
 							string stro = ", " + dc.Surface_Name(false, true) + SC_D.sNotTranslate, stri = ", " + dc.Surface_Name(true, true) + SC_D.sNotTranslate;
 							double ptd, oldX = 0, deltaX;
@@ -257,21 +257,21 @@ namespace Building_3D
 								dpoa.CountGridData.Val = CountGridData;
 								if (SaveResults.Val)
 								{
-									Graph.NewCurve_(3, UNITid.solarradiation, "Solar radiation incident", 5, false, dpoa.index_dll.Val, 0, 1, dc.IdentNr.Val, 5, 1, iConstr);
-									Graph.NewCurve_(3, UNITid.driving_rain, "Driving rain", 6, false, dpoa.index_dll.Val, 0, 1, dc.IdentNr.Val, 6, 1, iConstr);
-									Graph.NewCurve_(3, UNITid.solarradiation, SC_D.tr("Solar radiation absorbed") + stro, 5, false, dpoa.index_dll.Val, 1, 1, dc.IdentNr.Val, 7, 1, iConstr);
-									Graph.NewCurve_(3, UNITid.solarradiation, SC_D.tr("Radiant source") + stro, 5, false, dpoa.index_dll.Val, 2, 1, dc.IdentNr.Val, 8, 1, iConstr);
-									Graph.NewCurve_(3, UNITid.solarradiation, SC_D.tr("Longwave exchange with other partitions") + stro, 5, false, dpoa.index_dll.Val, 3, 1, dc.IdentNr.Val, 9, 1, iConstr);
+									Graph.NewCurve_(3, UNITid.solarradiation, "Solar radiation incident", 5, false, dpoa.index_dll.Val, 0, 1.0, dc.IdentNr.Val, 5, 1, iConstr);
+									Graph.NewCurve_(3, UNITid.driving_rain, "Driving rain", 6, false, dpoa.index_dll.Val, 0, 1.0, dc.IdentNr.Val, 6, 1, iConstr);
+									Graph.NewCurve_(3, UNITid.solarradiation, SC_D.tr("Solar radiation absorbed") + stro, 5, false, dpoa.index_dll.Val, 1, 1.0, dc.IdentNr.Val, 7, 1, iConstr);
+									Graph.NewCurve_(3, UNITid.solarradiation, SC_D.tr("Radiant source") + stro, 5, false, dpoa.index_dll.Val, 2, 1.0, dc.IdentNr.Val, 8, 1, iConstr);
+									Graph.NewCurve_(3, UNITid.solarradiation, SC_D.tr("Longwave exchange with other partitions") + stro, 5, false, dpoa.index_dll.Val, 3, 1.0, dc.IdentNr.Val, 9, 1, iConstr);
 									if (dc.is_InnerPartition() || dc.is_ToHeatedZone())
 									{
-										Graph.NewCurve_(3, UNITid.solarradiation, SC_D.tr("Solar radiation absorbed") + stri, 5, false, dpoa.index_dll.Val, 4, 1, dc.IdentNr.Val, 10, 1, iConstr);
-										Graph.NewCurve_(3, UNITid.solarradiation, SC_D.tr("Radiant source") + stri, 5, false, dpoa.index_dll.Val, 5, 1, dc.IdentNr.Val, 11, 1, iConstr);
-										Graph.NewCurve_(3, UNITid.solarradiation, SC_D.tr("Longwave exchange with other partitions") + stri, 5, false, dpoa.index_dll.Val, 6, 1, dc.IdentNr.Val, 12, 1, iConstr);
+										Graph.NewCurve_(3, UNITid.solarradiation, SC_D.tr("Solar radiation absorbed") + stri, 5, false, dpoa.index_dll.Val, 4, 1.0, dc.IdentNr.Val, 10, 1, iConstr);
+										Graph.NewCurve_(3, UNITid.solarradiation, SC_D.tr("Radiant source") + stri, 5, false, dpoa.index_dll.Val, 5, 1.0, dc.IdentNr.Val, 11, 1, iConstr);
+										Graph.NewCurve_(3, UNITid.solarradiation, SC_D.tr("Longwave exchange with other partitions") + stri, 5, false, dpoa.index_dll.Val, 6, 1.0, dc.IdentNr.Val, 12, 1, iConstr);
 									}
 									else if (dc.is_DirectToOuterAir())
 									{
-										Graph.NewCurve_(3, UNITid.solarradiation, SC_D.tr("Solar radiation absorbed") + stri, 5, false, dpoa.index_dll.Val, 7, 1, dc.IdentNr.Val, 13, 1, iConstr);
-										Graph.NewCurve_(3, UNITid.solarradiation, SC_D.tr("Longwave radiation absorbed") + stri, 5, false, dpoa.index_dll.Val, 8, 1, dc.IdentNr.Val, 14, 1, iConstr);
+										Graph.NewCurve_(3, UNITid.solarradiation, SC_D.tr("Solar radiation absorbed") + stri, 5, false, dpoa.index_dll.Val, 7, 1.0, dc.IdentNr.Val, 13, 1, iConstr);
+										Graph.NewCurve_(3, UNITid.solarradiation, SC_D.tr("Longwave radiation absorbed") + stri, 5, false, dpoa.index_dll.Val, 8, 1.0, dc.IdentNr.Val, 14, 1, iConstr);
 										dpoa.indexStartBoundaryCondRadiationsNew.Val = Graph.ListCurves.Count;
 										generRadiationNewCurves(dpoa, stri, iConstr);
 									}
@@ -315,8 +315,8 @@ namespace Building_3D
 									// surface, then one pair per layer. ExportFilm walks them with
 									// a stride of 2.
 									dpoa.indexStartCurvesFluxes.Val = Graph.ListCurves.Count;
-									Graph.NewCurve_(3, UNITid.solarradiation, "Heat flux (external surface)", 3, false, dpoa.index_dll.Val, 0, 1, dc.IdentNr.Val, 4000000, 1, iConstr);
-									Graph.NewCurve_(3, UNITid.moistureflow, "Moisture flux (external surface)", 4, false, dpoa.index_dll.Val, 0, 1, dc.IdentNr.Val, 5000000, 1, iConstr);
+									Graph.NewCurve_(3, UNITid.solarradiation, "Heat flux (external surface)", 3, false, dpoa.index_dll.Val, 0, 1.0, dc.IdentNr.Val, 4000000, 1, iConstr);
+									Graph.NewCurve_(3, UNITid.moistureflow, "Moisture flux (external surface)", 4, false, dpoa.index_dll.Val, 0, 1.0, dc.IdentNr.Val, 5000000, 1, iConstr);
 									for (int ilp = 0; ilp < ListLayers.Count; ilp++)
 									{
 										dL = (d_Layer)ListLayers[ilp];
@@ -325,8 +325,8 @@ namespace Building_3D
 										// The last layer's flux, at ids 4000001 + n - 1 and
 										// 5000001 + n - 1, uses kind 1, like the outer surface.
 										if (ilp == ListLayers.Count - 1) { indicesLayerInterval = 1; }	  // last Layer (4.000.001, 5.000.001)
-										Graph.NewCurve_(3, UNITid.solarradiation, "Heat flux (inner surface)", 3, false, dpoa.index_dll.Val, dL.lastIndexEl.Val + 1, 1, dc.IdentNr.Val, 4000001 + ilp, indicesLayerInterval, iConstr, ilp);
-										Graph.NewCurve_(3, UNITid.moistureflow, "Moisture flux (inner surface)", 4, false, dpoa.index_dll.Val, dL.lastIndexEl.Val + 1, 1, dc.IdentNr.Val, 5000001 + ilp, indicesLayerInterval, iConstr, ilp);
+										Graph.NewCurve_(3, UNITid.solarradiation, "Heat flux (inner surface)", 3, false, dpoa.index_dll.Val, dL.lastIndexEl.Val + 1, 1.0, dc.IdentNr.Val, 4000001 + ilp, indicesLayerInterval, iConstr, ilp);
+										Graph.NewCurve_(3, UNITid.moistureflow, "Moisture flux (inner surface)", 4, false, dpoa.index_dll.Val, dL.lastIndexEl.Val + 1, 1.0, dc.IdentNr.Val, 5000001 + ilp, indicesLayerInterval, iConstr, ilp);
 									}
 								}
 								else
@@ -379,13 +379,13 @@ namespace Building_3D
 						foreach (d_PartOrientationAct dpoa in ListPartOrientationAct)
 						{
 							dpoa.indexStartBoundaryCond.Val = Graph.ListCurves.Count;
-							Graph.NewCurve_(3, UNITid.solarradiation, "Solar radiation incident", 5, false, dpoa.index_dll.Val, 0, 1, dc.IdentNr.Val, 5, 1, indexSurf);
-							Graph.NewCurve_(3, UNITid.gsolar, "Solar gain", 8, false, dpoa.index_dll.Val, 0, 1, dc.IdentNr.Val, 15, 1, indexSurf);
-							Graph.NewCurve_(3, UNITid.solarprotection, "Geometrical shading (direct solar radiation)", 7, false, dpoa.index_dll.Val, 0, 1, dc.IdentNr.Val, 16, 1, indexSurf);
-							Graph.NewCurve_(3, UNITid.solarprotection, "Total shading", 31, false, dpoa.index_dll.Val, 0, 1, dc.IdentNr.Val, 23, 1, indexSurf);
+							Graph.NewCurve_(3, UNITid.solarradiation, "Solar radiation incident", 5, false, dpoa.index_dll.Val, 0, 1.0, dc.IdentNr.Val, 5, 1, indexSurf);
+							Graph.NewCurve_(3, UNITid.gsolar, "Solar gain", 8, false, dpoa.index_dll.Val, 0, 1.0, dc.IdentNr.Val, 15, 1, indexSurf);
+							Graph.NewCurve_(3, UNITid.solarprotection, "Geometrical shading (direct solar radiation)", 7, false, dpoa.index_dll.Val, 0, 1.0, dc.IdentNr.Val, 16, 1, indexSurf);
+							Graph.NewCurve_(3, UNITid.solarprotection, "Total shading", 31, false, dpoa.index_dll.Val, 0, 1.0, dc.IdentNr.Val, 23, 1, indexSurf);
 							if (dc.SolarProtection != null)
 							{
-								Graph.NewCurve_(3, UNITid.solarprotection, "Solar protection/shading", 30, false, dpoa.index_dll.Val, 0, 1, dc.IdentNr.Val, 19, 1, indexSurf);
+								Graph.NewCurve_(3, UNITid.solarprotection, "Solar protection/shading", 30, false, dpoa.index_dll.Val, 0, 1.0, dc.IdentNr.Val, 19, 1, indexSurf);
 							}
 							// indexc numbers the detailed glazing curves of this orientation.
 							// Their ids are 6000000 plus that number.
@@ -438,7 +438,7 @@ namespace Building_3D
 								}
 								for (int i = 0; i < 3; ++i)
 								{
-									Graph.NewCurve_(3, UNITid.temperature, stit[i], 27, false, dpoa.index_dll.Val, indexc, 1, dc.IdentNr.Val, 6000000 + indexc);
+									Graph.NewCurve_(3, UNITid.temperature, stit[i], 27, false, dpoa.index_dll.Val, indexc, 1.0, dc.IdentNr.Val, 6000000 + indexc);
 									indexc += 1;
 								}
 								// The frame curves restart local numbering at 0 and use their own
@@ -447,7 +447,7 @@ namespace Building_3D
 								dpoa.indexStartCurvesGridFrame.Val = Graph.ListCurves.Count;
 								for (int ix = 0; ix < 3; ++ix)
 								{
-									Graph.NewCurve_(3, UNITid.temperature, stit1[ix], 28, false, dpoa.index_dll.Val, indexc, 1, dc.IdentNr.Val, 7000000 + indexc);
+									Graph.NewCurve_(3, UNITid.temperature, stit1[ix], 28, false, dpoa.index_dll.Val, indexc, 1.0, dc.IdentNr.Val, 7000000 + indexc);
 									indexc += 1;
 								}
 							}

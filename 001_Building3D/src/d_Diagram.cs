@@ -125,7 +125,7 @@ namespace Building_3D
         /// </summary>
         public Bool_N AxisSetAlready = new Bool_N(true);
         public Bool_N DisplayLegend = new Bool_N("Display legend", true);
-        public C_SimpleArrayList Xlabels = new C_SimpleArrayList();
+        public C_SimpleArrayList Xlabels = new C_SimpleArrayList(kindSimpleArrayList.string_);
         public List_dText ListAdditionalTexts = new List_dText();
 
         public Output_Diagram od = null;
@@ -1084,7 +1084,7 @@ namespace Building_3D
 
             if ((Xlabels.CountVal() > 0) && DisplayLabelsX.Val)
             {
-                C_SimpleArrayList l = new C_SimpleArrayList();
+                C_SimpleArrayList l = new C_SimpleArrayList(kindSimpleArrayList.string_);
                 for (int i = nStartDraw; i <= nEndDraw; i++)
                     l.Add(SC_D.tr(Xlabels.sVal(i)));
                 od.Add_Xlabels(l);

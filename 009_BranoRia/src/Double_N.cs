@@ -8,6 +8,7 @@ namespace BranoRia
 	public class Double_N : C_BaseData_N
 	{
 		public double Val; 
+		public Double_N() : this( 0 ) { }
 		public Double_N( double value ) 
 		{
 			Val = value;

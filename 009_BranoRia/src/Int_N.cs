@@ -8,6 +8,7 @@ namespace BranoRia
 	public class Int_N:C_BaseData_N
 	{
 		public int Val;
+		public Int_N() : this( 0 ) { }
 		public Int_N( int value ) 
 		{
 			Val = value;

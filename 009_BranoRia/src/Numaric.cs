@@ -43,7 +43,14 @@ public enum kindSimpleArrayList
 	/// <summary>
 	/// Other names 001 gives: lists of doubles (results), of ints (ids), and of distance-angle pairs.
 	/// </summary>
-	Double = double_, tDouble = double_, tInt = integer_, Val = integer_, distanceAndAngle_mm = double_2
+	Double = double_, tDouble = double_, tInt = integer_, Val = integer_, distanceAndAngle_mm = double_2,
+
+	/// <summary>
+	/// The results' lists: kFloat lists are filled with doubles from the engine and read by dVal, so
+	/// they are double_ lists like the others; DoubleArray holds the (gain, loss) pairs dVal(j, 0/1) reads.
+	/// </summary>
+	String = string_, Int = integer_, Double_Native = double_, arrayDouble = double_, List_Double_ListDataMonth = double_,
+	kDouble = double_, kFloat = double_, DoubleArray = double_2
 }
 
 /// <summary>

@@ -1605,7 +1605,7 @@ namespace BranoRia
 			}
 			return NearLy;
 		}
-		public static void getMinMaxMeanArray(double[] vals,double defaultMin,double defaultMax,double defaultMean,out double Wmin,out double Wmax,out double Wmean) {
+		public static void getMinMaxMeanArray(double[] vals,double defaultMin,double defaultMax,double defaultMean,ref double Wmin,ref double Wmax,ref double Wmean) {
 			Wmin = defaultMin;
 			Wmax = defaultMax;
 			Wmean = defaultMean;

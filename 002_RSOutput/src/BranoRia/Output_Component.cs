@@ -283,6 +283,12 @@ namespace RS_Output
     public bool ExcellExport { get; set; }
 
     /// <summary>
+    /// A click on the drawn output takes the focus into the component (so the wheel scrolls it);
+    /// a panel inside another window turns it off to leave the focus where it is.
+    /// </summary>
+    public bool coClickAtPaint = true;
+
+    /// <summary>
     /// The database browser previews one entry: its view stays on the normal (unpaginated) layout.
     /// </summary>
     public void setChoice_DB_Mode()
@@ -959,7 +965,7 @@ namespace RS_Output
 
     private void Output_Component_Click(object sender, EventArgs e)
     {
-      label2.Focus();
+      if (coClickAtPaint) label2.Focus();
     }
 
     private void toolStripComboBox1_SelectedIndexChanged(object sender, EventArgs e)
