@@ -42,15 +42,17 @@ namespace Building_3D
 
     /// <summary>
     /// Occupancy setting method (SettingNumberOfOccupants_PH, list indexListPH_TypNumberOccupants);
-    /// with 2 the occupants are the floor area / 35 m².
+    /// with 1 ("User defined") each zone gives its own count, with 2 the occupants are the floor area / 35 m².
     /// </summary>
-    public enum PH_TypMethod { typical35_occupancy = 2 }
+    public enum PH_TypMethod { typical35_occupancy = 2, Own_calculation = 1 }
     public enum PH_TypPlannedNumberOccupants { inactive }
 
     /// <summary>
-    /// Type of attached zone (d_Zone.KindAttachedZone_, list IndexList_KindAttachedZone).
+    /// Type of attached zone (d_Zone.KindAttachedZone_, list IndexList_KindAttachedZone). The
+    /// unheated cellar (2) goes with the ground calculation and the other attached zone (6) is
+    /// interior: neither takes a temperature reduction factor (dPH_Zone.IsreductionFactorRelevantPH).
     /// </summary>
-    public enum SetKindAttachedZone { Ohne_Berechnung = 1 }
+    public enum SetKindAttachedZone { Ohne_Berechnung = 1, Ground = 2, Interior_Other = 6 }
     public enum TBconstAttachment { none }
 
     /// <summary>

@@ -43,10 +43,10 @@ namespace Building_3D
             base.set_Data(o);
 
             List<int> lTabs = new List<int>();
-            if (dhs.ListHVACdevice.iUsed((int)jHVACsystem.Heating)) lTabs.Add(1);
-            if (dhs.ListHVACdevice.iUsed((int)jHVACsystem.DHW)) lTabs.Add(2);
-            if (dhs.ListHVACdevice.iUsed((int)jHVACsystem.Cooling)) lTabs.Add(3);
-            if (dhs.ListHVACdevice.iUsed((int)jHVACsystem.Ventilation)) lTabs.Add(4);
+            if (dhs.ListHVACdevice.iUsed((int)NumHVAC_Distribution.Heat)) lTabs.Add(1);
+            if (dhs.ListHVACdevice.iUsed((int)NumHVAC_Distribution.DHW)) lTabs.Add(2);
+            if (dhs.ListHVACdevice.iUsed((int)NumHVAC_Distribution.Cool)) lTabs.Add(3);
+            if (dhs.ListHVACdevice.iUsed((int)NumHVAC_Distribution.Vent)) lTabs.Add(4);
 
             // Only the info tab is shown, and the shared index is reset to 0 so it cannot point at
             // a hidden tab.

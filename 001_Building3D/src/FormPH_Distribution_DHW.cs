@@ -79,7 +79,7 @@ namespace Building_3D
 
 				if (col == 1)
 				{
-					o = ddh.getRowText(true, row - extra, true);
+					o = ddh.getRowText(true, row - extra, true, "");
 				}
 				else // > 2
 				{

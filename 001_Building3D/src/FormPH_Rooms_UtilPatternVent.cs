@@ -160,7 +160,7 @@ namespace Building_3D
 		{
 			if (col == 1)
 			{
-				o = dPH_UtilisationPatternVentilation.getRowText_ARCcalc(True: true, indexData);
+				o = dPH_UtilisationPatternVentilation.getRowText_ARCcalc(true, indexData);
 			}
 			else if (vp == null)
 			{

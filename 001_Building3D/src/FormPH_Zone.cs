@@ -39,7 +39,7 @@ namespace Building_3D
             SC_ProgData.setList_PHZoneAttachement(Zone.pVar.PH_Variant);
             editTable_KindName.Invalidate();
 
-            editTableAddData.setData_ArraycBasic_AddFirstColumn(Zone.PH_Zone.getObjectsArray());
+            editTableAddData.setData_ArraycBasic_AddFirstColumn(Zone.PH_Zone.getObjectsArray(Num_GetObjects.SummaryInnerLoads_or_Ventilation));
 
             // Runs last, because row counts and visibility depend on the freshly loaded zone.
             SetAccordingZoneKind();

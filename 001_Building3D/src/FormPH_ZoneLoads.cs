@@ -217,7 +217,7 @@ namespace Building_3D
             if (col == 1 && oData is String_NV)
             {
                 String_NV o_StringNV = (String_NV)oData;
-                if (o_StringNV.Unitid == UNITid.DeviceUtilizationFactorListId)
+                if (o_StringNV.get_Unitid() == UNITid.DeviceUtilizationFactorListId)
                     o = d.getNameUnit(o_StringNV);
             }
         }

@@ -40,7 +40,7 @@ namespace Building_3D {
 
         public override void setData(object o) {
             dz = (d_Zone)o;
-            base.setData(o, null);
+            base.set_Data(o, null);
             // Reset because setData can run again, which would otherwise add the volumes twice.
             suNetVolumeBuilding = 0;
             foreach (d_Zone z in dz.pVar.Building.ListZones) {

@@ -222,10 +222,9 @@ namespace Building_3D
                                              dd[2, 0], dd[2, 1], dd[2, 2],  dd[2, 3], out errc, out ertext);
       if (errc < 0)  Uval = double.NaN;
 
-      // errc and ertext pass by ref into the following calls, so each NaN check reads what the
-      // preceding call left there.
+      // Each call sets errc and ertext anew, so each NaN check reads its own call's result.
       ff = phpp_case.calc_window_FrameFactor(width, height,
-                                            dd[0, 0], dd[0, 1], dd[0, 2], dd[0, 3], ref errc, ref ertext);
+                                            dd[0, 0], dd[0, 1], dd[0, 2], dd[0, 3], out errc, out ertext);
       if (errc < 0)  ff = double.NaN;
 
       Uframe = phpp_case.calc_window_U_Frame(width, height,
@@ -233,7 +232,7 @@ namespace Building_3D
                                 dd[1, 0], dd[1, 1], dd[1, 2], dd[1, 3], 
                                 PsiFrame[0], PsiFrame[1], PsiFrame[2], PsiFrame[3], 
                                  U_Value_Glazing, 
-                                dd[2, 0], dd[2, 1], dd[2, 2], dd[2, 3], ref errc, ref ertext);
+                                dd[2, 0], dd[2, 1], dd[2, 2], dd[2, 3], out errc, out ertext);
       if (errc < 0)  Uframe = double.NaN;
     }
   }

@@ -50,6 +50,8 @@ namespace Building_3D
     // Polygon: IdentNr.Val >= minUniqueNrPolygon (10000000)
     public List_Polygon ListPolygon;
 
+    public const int minUniqueNrPolygon = 10000000;
+
     private string keyXML = "Vertices";
 
     public d_OpenGL() : base()
@@ -129,7 +131,7 @@ namespace Building_3D
     public Int_N Unit_Ventilation = new Int_N(
         "Unit",
         (int)UNITid.m3_h__m2, SC_ProgData.indexList_Units,
-        (int)UNITid.m3_h, (int)UNITid.l_h__m2, (int)UNITid.m3_h__m2, (int)UNITid.m3_m3_h);
+        new int[] { (int)UNITid.m3_h, (int)UNITid.l_h__m2, (int)UNITid.m3_h__m2, (int)UNITid.m3_m3_h });
     public d_File_Data Ventilation_File = new d_File_Data(UNITid.m3_h__m2);
 
     /// <summary>

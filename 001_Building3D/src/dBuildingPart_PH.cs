@@ -306,7 +306,7 @@ namespace Building_3D
                     TapOpeningsPersonDay,
                     TapOpeningsUtilizationDaysYear,
                     DefInfiltration,
-                    new cOutputNameValuePH(this, (int)enumPHres.InfiltrationAirChangeRateAt50PaPressureDifference_1_h),
+                    new cOutputNameValuePH(this, 1),     // id 1: n50 or envelope airtightness, after DefInfiltration
                     NonCombustibleMaterials);
                 if (pVar.PH_Variant.CertificateCriteria_PH.Val == (int)PH_CertificateCriteria.verificationOfRegulatoryCompliance)
                     base.getObjects(NetAirVolumePressTest);
@@ -343,7 +343,7 @@ namespace Building_3D
                     SupplyAirPerPerson,
                     TapOpeningsPersonDay,
                     TapOpeningsUtilizationDaysYear,
-                    new cOutputNameValuePH(this, (int)enumPHres.InfiltrationAirChangeRateAt50PaPressureDifference_1_h)
+                    new cOutputNameValuePH(this, 1)      // id 1: n50 or envelope airtightness
                 );
                 if (pVar.PH_Variant.CertificateCriteria_PH.Val == (int)PH_CertificateCriteria.verificationOfRegulatoryCompliance)
                     base.getObjects(NetAirVolumePressTest);
@@ -801,7 +801,7 @@ namespace Building_3D
                 if (BuildingType_PH.Val == (int)PH_BuildingType.nonResidential)
                 {
                     AdditionalNonRes.SendData_PH(phpp_case);
-                    SC_ProgData.d.ListUtilisationPattern.SendData_PH(phpp_case, pVar.Climate.PH_Climate.Latitude.Val);
+                    SC_ProgData.d.ListUtilisationPattern.SendData_PH(phpp_case, pVar.Climate.PH_Climate.Latitude.Val, null);
                 }
                 // Ventilation patterns are sent for every building type. Utilisation patterns and
                 // the extra non-residential data are sent only for non-residential buildings.
@@ -922,7 +922,7 @@ namespace Building_3D
             {
                 smallTable.AddRow(
                   (Object)(SC_D.tr(sText[i]) + "!!" + SC_D.sUnit(iUnit[i], true)),
-                  (Object)(SC_D.sConvertToIPifNecessary(sumOfInfosZones[i], iUnit[i])),
+                  (Object)(SC_D.sConvertToIPifNecessary(sumOfInfosZones[i], iUnit[i], null, false)),
                   HeightRows, WidthColumns1, WidthColumns2);
             }
         }

@@ -14,10 +14,10 @@ namespace Building_3D
         /// Default -1 means no pattern chosen; the value refers to a utilisation pattern IdentNr.
         /// </summary>
         public Int_NV IdentNrUtilisationPattern = new Int_NV("Toilet utilization pattern", -1, SC_ProgData.indexListPH_UtilisationPatternDynamic);
-        public Int_NV QuantityWCs = new Int_NV("Number of flush toilets", UNITid.floorAreafraction, 1, min: 1, max: 999999);
+        public Int_NV QuantityWCs = new Int_NV("Number of flush toilets", UNITid.floorAreafraction, 1, MinVal: 1, MaxVal: 999999);
         public Bool_N HeatLossFluschingWC = new Bool_N("Heat loss due to flushing WC (coldwater)", true);
         public Bool_N UseDefaultValuesSchool = new Bool_N("Use default values for school", false);
-        public String_NV EvaporationHeatPerson = new String_NV("Heat loss due to evaporation (per person)", UNITid.specificPower_WPerM2, 15, 6, min: 0, max: 99999999);
+        public String_NV EvaporationHeatPerson = new String_NV("Heat loss due to evaporation (per person)", UNITid.specificPower_WPerM2, 15, 6, MinVal: 0, MaxVal: 99999999);
         /// <summary>
         /// Optional input; when not valid it is sent to the engine as NaN.
         /// </summary>

@@ -500,10 +500,10 @@ namespace Building_3D
                         daten[0, 2], daten[0, 3], daten[1, 0], daten[1, 1], daten[1, 2], daten[1, 3], daten[3, 0], daten[3, 1], daten[3, 2], daten[3, 3],
                         dc.WindowType.g_Value.Val, dc.WindowType.PH_WindowType.U_Value_Glazing.Val, daten[2, 0], daten[2, 1], daten[2, 2], daten[2, 3],
                         SC_D.NaNifnotOK(HeightOfTheShadingObject), SC_D.NaNifnotOK(HorizontalDistanceOfShadingObject), SC_D.NaNifnotOK(WindowRevealDepth), SC_D.NaNifnotOK(DistanceFromGlazingEdgeToReveal), OverhangDepth,
-                        OverhangTopSpacing, SC_D.NaNifnotOK(AdditionalShadingReductionFactor), SC_D.NaNifnotOK(AdditionalShadingReductionFactorSummer), F_SolarReductionGlazingStd, Latitude_degree, ref ShadingFactors[3, 0], ref ShadingFactors[3, 1],
-                        ref ShadingFactors[0, 0], ref ShadingFactors[0, 1],
-                        ref ShadingFactors[1, 0], ref ShadingFactors[1, 1],
-                        ref ShadingFactors[2, 0], ref ShadingFactors[2, 1]
+                        OverhangTopSpacing, SC_D.NaNifnotOK(AdditionalShadingReductionFactor), SC_D.NaNifnotOK(AdditionalShadingReductionFactorSummer), F_SolarReductionGlazingStd, Latitude_degree, out ShadingFactors[3, 0], out ShadingFactors[3, 1],
+                        out ShadingFactors[0, 0], out ShadingFactors[0, 1],
+                        out ShadingFactors[1, 0], out ShadingFactors[1, 1],
+                        out ShadingFactors[2, 0], out ShadingFactors[2, 1]
                         );
                 }
             }

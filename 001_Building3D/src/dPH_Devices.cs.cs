@@ -572,7 +572,7 @@ namespace Building_3D
 				if (!coLS_DB)
 				{
 					getObjects(SolarCollectorArea, "AreaSolarThermalArray", DeviationfromNorth, "OrientationArray", AngleofInclinationfromHorizontal, "InclinationAngleArray", HeightofCollectorField, "VerticalDistanceUpperLowerEdge", Heightofshadingobject, "VerticalDistanceShadingObstructionLowerEdge", HorizontaldistancetoShadingObject, "HorizontalDistanceShadingObstruction", AdditionalReductionFactor, "OtherShading", DHWpriority, "DHWPriority", IdentNrStorageDevice, "ConnectedToWaterStorageNr");
-					string sUnit = "|unit|" + SD.sUnit(UNITid.CWh_mon_K_l);
+					string sUnit = "|unit|" + SD.sUnit(UNITid.CWh_mon_K_l, false);
 					// The unit markers switch units off for the twelve monthly items and back on
 					// afterwards. The unit is then given once, in the group name.
 					getObjects(null, "#_unitsOFF", (object[])SD.get1DimArrayFrom2DimArray(OptionalExternalHeatGainCalc, 0),  "SolarGainDHWMonthly" + sUnit, "Item", (object[])SD.get1DimArrayFrom2DimArray(OptionalExternalHeatGainCalc, 1),  "SolarGainHeatingMonthly" + sUnit, "Item", null, "#_unitsON");
@@ -1364,7 +1364,7 @@ namespace Building_3D
 					iU = Selection_OnSiteUtilizationPV.Val;
 					// When the criterion is not 2, 5 or 7 and the input follows PHIUS 2018, the
 					// onsite utilization selection is forced to 1.
-					if (!parentDevice.parentHVACsys.pVar.PH_Variant.CertificateCriteria_PH.Val.EqaulOneOf(2, 5, 7))	// no input necessary in this case, takes certificates
+					if (!SD.EqaulOneOf(parentDevice.parentHVACsys.pVar.PH_Variant.CertificateCriteria_PH.Val, 2, 5, 7))	// no input necessary in this case, takes certificates
 					{
 						if (SC_ProgData.isPHIUS2018input(parentDevice.parentHVACsys.pVar)) iU = 1;
 					}
@@ -1503,7 +1503,7 @@ namespace Building_3D
 		#endregion output
 
 		#region unit handling
-		private string sCF(double t_SI) { return SD.ConvertToIPifNecessary(t_SI, UNITid.degC).ToString("#0") + SD.sUnit(UNITid.degC); }
+		private string sCF(double t_SI) { return SD.ConvertToIPifNecessary(t_SI, UNITid.degC).ToString("#0") + SD.sUnit(UNITid.degC, false); }
 		private string ssCF(double t1_SI, double t2_SI) { return sCF(t1_SI) + "/" + sCF(t2_SI); }
 		/// <summary>
 		/// Labels that contain temperatures are rebuilt so the numbers show in the active unit

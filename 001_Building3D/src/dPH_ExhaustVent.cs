@@ -79,7 +79,7 @@ namespace Building_3D
             // Run time per use is always passed as NaN. An unset run time per year is also passed
             // as NaN.
             phpp_case.add_ExhaustVentilation(SelectionType.Val, ExhaustVolumeFlowRate_m3_h.Val, double.NaN, SC_D.NaNifnotOK(RunTimePerYear_min),
-                        ref OutRunTimePerUse, ref OutRunTimePerYear, ref OutRunTimePerDay, ref OutDailyExhaustTotal_m3, ref OutDailyExhaustRateTotal_m3);
+                        out OutRunTimePerUse, out OutRunTimePerYear, out OutRunTimePerDay, out OutDailyExhaustTotal_m3, out OutDailyExhaustRateTotal_m3);
         }
     }
     public class ListPH_ExhaustrVent : C_BasicArrayList

@@ -1,6 +1,7 @@
 using System.Collections;
 using BranoRia;
 using RS_Calculator;
+using RS_Output;
 
 namespace Building_3D
 {

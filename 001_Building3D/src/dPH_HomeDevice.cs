@@ -498,9 +498,9 @@ namespace Building_3D
 
 		public string getUnit(String_NV sn)
 		{
-			UNITid u = sn.Unitid;
+			UNITid u = sn.get_Unitid();
 			int i = Type.Val;
-			string unit = SC_D.sUnit(u);
+			string unit = SC_D.sUnit(u, false);
 			// Lighting (8) and meter-type devices (9) show plain watts; type 10 shows per-volume
 			// units.
 			if (i == 8 || i == 9 || i == 10)
@@ -587,14 +587,15 @@ namespace Building_3D
 			phpp_case.add_ElectricityDemand(Type.Val, Count.Val, WithinTE.ToInt(), val, choice, par1, par2, ReferenceQuantity.Val, ZoneFloorArea_m2, ZoneOccupancyQuantity, iunitCalc);
 			// Hot-water appliance data are sent only for devices connected to the water supply
 			// (Type_1_2 = 1) or type 19; dryers report whether they are electric (type 5) and pass
-			// the gas factor only for type 6.
+			// the gas factor only for type 6. Rating and MEF go as 0: the engine
+			// fills them from the electricity demand rows.
 			if (Type.Val==19 || Type_1_2.Val == 1)
 			{
 				if (Type.Val == 3)
 				{
 					double gas = 0;
 					if (Type_3.Val == 6) gas = EfficiencyFactorGas.Val;
-					phpp_case.add_HotWaterApplicance_ClothesDryer(1, Type_3.Val == 5, 0, FieldUtilizationFactor.Val, gas);
+					phpp_case.add_HotWaterApplicance_ClothesDryer(1, Type_3.Val == 5, 0, FieldUtilizationFactor.Val, gas, 0);
 				}
 				else if (Type.Val == 2)
 				{

@@ -25,19 +25,19 @@ namespace Building_3D
         public Bool_N WithinThermalEnvelope = new Bool_N("Within thermal envelope", true);
         public Bool_N MotionDetector = new Bool_N("Motion detector", false);
         public Bool_N FacadeIncludingWindows = new Bool_N("Facade including windows", true);
-        public String_NV FractionOfTreatedFloorArea_ = new String_NV("Fraction of floor area", UNITid.floorAreafraction, "", 6, min: 0, max: 1);
-        public String_NV DeviationFromNorth_degree_ = new String_NV("Derivation from north", UNITid.rotAngle_degree, "", 6, min: 0, max: 360);
-        public String_NV LightTransmissionGlazingUserDef = new String_NV("Light transmission glazing", UNITid.floorAreafraction, "", 6, min: 0, max: 1);
-        public String_NV RoomDepth_m = new String_NV("Room depth", UNITid.length_m, "", 6, min: 0.1, max: 1E10);
-        public String_NV RoomWidth_m = new String_NV("Room width", UNITid.length_m, "", 6, min: 0.1, max: 1E10);
-        public String_NV RoomHeight_m = new String_NV("Room height", UNITid.length_m, "", 6, min: 0.8, max: 1E10);
-        public String_NV LintelHeigh_m = new String_NV("Lintel height", UNITid.length_m, "", 6, min: 0.1, max: 1E10);
-        public String_NV WindowWidth_m = new String_NV("Window width", UNITid.length_m, "", 6, min: 0.1, max: 1E10);
+        public String_NV FractionOfTreatedFloorArea_ = new String_NV("Fraction of floor area", UNITid.floorAreafraction, "", 6, MinVal: 0, MaxVal: 1);
+        public String_NV DeviationFromNorth_degree_ = new String_NV("Derivation from north", UNITid.rotAngle_degree, "", 6, MinVal: 0, MaxVal: 360);
+        public String_NV LightTransmissionGlazingUserDef = new String_NV("Light transmission glazing", UNITid.floorAreafraction, "", 6, MinVal: 0, MaxVal: 1);
+        public String_NV RoomDepth_m = new String_NV("Room depth", UNITid.length_m, "", 6, MinVal: 0.1, MaxVal: 1E10);
+        public String_NV RoomWidth_m = new String_NV("Room width", UNITid.length_m, "", 6, MinVal: 0.1, MaxVal: 1E10);
+        public String_NV RoomHeight_m = new String_NV("Room height", UNITid.length_m, "", 6, MinVal: 0.8, MaxVal: 1E10);
+        public String_NV LintelHeigh_m = new String_NV("Lintel height", UNITid.length_m, "", 6, MinVal: 0.1, MaxVal: 1E10);
+        public String_NV WindowWidth_m = new String_NV("Window width", UNITid.length_m, "", 6, MinVal: 0.1, MaxVal: 1E10);
         /// <summary>
         /// The starred fields are optional; when not valid they are sent to the engine as NaN.
         /// </summary>
-        public String_NV InstalledLightingPower = new String_NV("Installed lighting power*", UNITid.lightingPower_W, "", 6, min: 0, max: 1E10);
-        public String_NV LightingFullLoadHours = new String_NV("Lighting full load hours*", UNITid.fullLoadHours_h, "", 6, min: 0, max: 8760);
+        public String_NV InstalledLightingPower = new String_NV("Installed lighting power*", UNITid.lightingPower_W, "", 6, MinVal: 0, MaxVal: 1E10);
+        public String_NV LightingFullLoadHours = new String_NV("Lighting full load hours*", UNITid.fullLoadHours_h, "", 6, MinVal: 0, MaxVal: 8760);
 
         public dPH_Lighting()
         {

@@ -16,9 +16,9 @@ namespace Building_3D
         public Bool_N IncludeInSourceEnergyTotal = new Bool_N("Include in source energy total", true);
         public Bool_N IncreaseSourceEnergyAllowance = new Bool_N("Increase source energy allowance", true);
         public Bool_N InsideThermalEnvelope = new Bool_N("Inside thermal envelope", true);
-        public String_NV TotalEnergyUse = new String_NV("Total energy use", UNITid.annualEnergy_kWha, "", 6, min: 0, max: 1E10);
-        public String_NV PowerRatingOpt = new String_NV("Power rating", UNITid.power_W, "", 6, min: 0, max: 1E10);
-        public String_NV AnnualUseHoursOpt = new String_NV("Annual use hours", UNITid.hour, "", 6, min: 0, max: 8760);
+        public String_NV TotalEnergyUse = new String_NV("Total energy use", UNITid.annualEnergy_kWha, "", 6, MinVal: 0, MaxVal: 1E10);
+        public String_NV PowerRatingOpt = new String_NV("Power rating", UNITid.power_W, "", 6, MinVal: 0, MaxVal: 1E10);
+        public String_NV AnnualUseHoursOpt = new String_NV("Annual use hours", UNITid.hour, "", 6, MinVal: 0, MaxVal: 8760);
 
         public dPH_ProcessLoads()
         {

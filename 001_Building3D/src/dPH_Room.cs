@@ -40,8 +40,8 @@ public class dPH_Room : C_Basic
 		{
 			base.getObjects(Name, "Name", Type, "Type", IdentNrVentPattern, "IdentNrUtilizationPatternVent", IdentNrVentDevice, "IdentNrVentilationUnit", Count, "Quantity", Area, "AreaRoom", RoomHeight, "ClearRoomHeight", DesignFlowRateSupply, "DesignVolumeFlowRateSupply", DesignFlowRateExhaust, "DesignVolumeFlowRateExhaust");
 			// The user-defined flow keys are exchanged only for the room type equal to
-			// index_var_ph_room, or while SC_LS.coLoad is set.
-			if (Type.Val == SC_ProgData.d.index_var_ph_room || SC_LS.coLoad) base.getObjects(DesignFlowRateSupply, "SupplyFlowRateUserDef", DesignFlowRateExhaust, "ExhaustFlowRateUserDef", VolumeFlowinterzonal, "DesignFlowInterzonalUserDef");
+			// 99 (interzonal), or while SC_LS.coLoad is set.
+			if (Type.Val == 99 || SC_LS.coLoad) base.getObjects(DesignFlowRateSupply, "SupplyFlowRateUserDef", DesignFlowRateExhaust, "ExhaustFlowRateUserDef", VolumeFlowinterzonal, "DesignFlowInterzonalUserDef");
 		}
 		else if (NumGetObjects == Num_GetObjects.getObject_to_CurList_4_SingleOrMultiEdit)
 			base.getObjects(Name, Type, Count, IdentNrVentPattern, DesignFlowRateSupply, DesignFlowRateExhaust, getAverageVolumeFlowRate_m3_h(true,true).ToString("#0.#"), getAverageVolumeFlowRate_m3_h(false,true).ToString("#0.#"),AverageAirChange.s);
@@ -105,7 +105,7 @@ public class dPH_Room : C_Basic
 	}
 
 	/// <summary>
-	/// Interzonal flow is passed only for the index_var_ph_room type, otherwise NaN. When only
+	/// Interzonal flow is passed only for room type 99 (interzonal), otherwise NaN. When only
 	/// adding the room to the case, 0 is returned.
 	/// </summary>
 	public double SendData_PH_orCalc(c_passive phpp_case, bool coCalc_AirFlowRateVentilationRoom)
@@ -113,7 +113,7 @@ public class dPH_Room : C_Basic
 		double erg = double.NaN;
 		double erg2 = 0;
 
-		if (Type.Val == SC_ProgData.d.index_var_ph_room) {
+		if (Type.Val == 99) {
 			erg = SC_D.NaNifnotOK(VolumeFlowinterzonal); //	Volume flow rate interzonal air exchange	[m3 / h]
 		}
 

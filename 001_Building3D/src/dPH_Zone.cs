@@ -181,7 +181,7 @@ namespace Building_3D
                 dBuildingPart_PH dd = parentZone.pVar.PH_Variant.getPH_BuildingType(0);  // we ignoer here zones defintion attached to residual, because not valid and not OKcalc ensured
                 // Occupant count and bedrooms are listed only when occupants are set by own
                 // calculation; humidity sources are always listed.
-                if (dd.SettingNumberOfOccupants_PH.Val==(int) SC_ProgData.e_PH_SettingNumberOccupants.Own_calculation)
+                if (dd.SettingNumberOfOccupants_PH.Val==(int) PH_TypMethod.Own_calculation)
                     base.getObjects(NumberOccupantsUserDef,NumberBedrooms);
                 base.getObjects(HumiditySources);
 
@@ -234,7 +234,7 @@ namespace Building_3D
             SC_ProgData.CheckObject_Calc(getObjectsArray(Num_GetObjects.SummaryInnerLoads_or_Ventilation), parentZone);
             SC_ProgData.CheckObjectOptional_Calc(getObjectsArray(Num_GetObjects.DescriptionSummerVeward2), parentZone.Ventilation_Node,new int[] { 2});
             
-            if (dbt.BuildingType_PH.Val == (int)SC_ProgData.e_PH_BuildingType.Residential)
+            if (dbt.BuildingType_PH.Val == (int)PH_BuildingType.Residential)
             {
                 bool is2015 = SC_ProgData.isPHIUS2015method(parentZone.pVar);
                 bool isna = SC_ProgData.isPHIUS2018input(parentZone.pVar);
@@ -287,7 +287,7 @@ namespace Building_3D
             sumRoomVentilation_m3_h = Math.Max(vsup, vexh);
 
             // nicht residential building type
-            if (dbt.BuildingType_PH.Val == (int)SC_ProgData.e_PH_BuildingType.non_residential)
+            if (dbt.BuildingType_PH.Val == (int)PH_BuildingType.nonResidential)
             {
                 // nur einmalig, d.h., in nonresidential
                 if (indexZ==0)
@@ -305,7 +305,7 @@ namespace Building_3D
             // Exhaust vents are checked for every building type, with a 0-based index.
             for (int i = 0; i < ListPHExhaustVent.Count; i++)
             {
-                ListPHExhaustVent[i].CheckCalc(parentZone.Ventilation_Node, i);
+                ((dPH_ExhaustrVent)ListPHExhaustVent[i]).CheckCalc(parentZone.Ventilation_Node, i);
             }
         }
 
@@ -329,7 +329,7 @@ namespace Building_3D
             double za_ca = parentZone.FloorArea.ActValue();
 
             double bu_na = NumberOccupantsUserDef.Val;
-            if (dbt.BuildingType_PH.Val == (int)SC_ProgData.e_PH_BuildingType.Residential)
+            if (dbt.BuildingType_PH.Val == (int)PH_BuildingType.Residential)
             {
                 // Home devices are sent only for residential buildings, with the zone floor area
                 // and the user-defined occupant count, whatever the occupant setting.
@@ -342,7 +342,7 @@ namespace Building_3D
             if (parentZone.isHeatedZone())
             {
                 // nonresidental building type
-                if (dbt.BuildingType_PH.Val == (int)SC_ProgData.e_PH_BuildingType.non_residential)
+                if (dbt.BuildingType_PH.Val == (int)PH_BuildingType.nonResidential)
                 {
         
                         ListZoneLoadsPersons.SendData_PH(phpp_case, 0, null);
@@ -377,7 +377,7 @@ namespace Building_3D
             }
             for (int i = 0; i < ListPHExhaustVent.Count; i++)
             {
-                ListPHExhaustVent[i].SendData_PH(phpp_case);
+                ((dPH_ExhaustrVent)ListPHExhaustVent[i]).SendData_PH(phpp_case);
             }
             
         }
@@ -386,7 +386,7 @@ namespace Building_3D
         {
             // True only for an attached zone that is neither ground nor interior/other; heated and
             // other zones never get a reduction factor.
-            return parentZone.isAttachedZone() && parentZone.KindAttachedZone_.Val != (int)SC_ProgData.e_KindAttachedZone.Ground && !(parentZone.KindAttachedZone_.Val == (int)SC_ProgData.e_KindAttachedZone.Interior_Other );
+            return parentZone.isAttachedZone() && parentZone.KindAttachedZone_.Val != (int)SetKindAttachedZone.Ground && !(parentZone.KindAttachedZone_.Val == (int)SetKindAttachedZone.Interior_Other );
            
         }
 
@@ -418,10 +418,10 @@ namespace Building_3D
             // oa is cleared so the occupancy table starts empty instead of repeating the general
             // data.
             oa = null;
-            if (bt.SettingNumberOfOccupants_PH.Val == (int)SC_ProgData.e_PH_SettingNumberOccupants.Own_calculation) SC_D.Enlarge_Array(ref oa, NumberOccupantsUserDef);
+            if (bt.SettingNumberOfOccupants_PH.Val == (int)PH_TypMethod.Own_calculation) SC_D.Enlarge_Array(ref oa, NumberOccupantsUserDef);
             if (SC_ProgData.isPHIUS2015method(parentZone.pVar)) SC_D.Enlarge_Array(ref oa, NumberBedrooms);
             SC_D.Enlarge_Array(ref oa, HumiditySources);
-            if (bt.BuildingType_PH.Val == (int)SC_ProgData.e_PH_BuildingType.non_residential)
+            if (bt.BuildingType_PH.Val == (int)PH_BuildingType.nonResidential)
             {
                 SC_D.Enlarge_Array(ref oa, SC_D.tr("Additional data"));
                 // This call fills objects_, which the next line copies into the table, so it has
@@ -434,7 +434,7 @@ namespace Building_3D
             Ouba = OutputPredefined.NewTable_ArraycBasic_AddFirstColumn(SC_D.tr("Inner load / occupancy"), 0.55, wQuanCal, th, oa);
             Ouba.dYTop = 0.4;
 
-            if (bt.BuildingType_PH.Val == (int)SC_ProgData.e_PH_BuildingType.non_residential)
+            if (bt.BuildingType_PH.Val == (int)PH_BuildingType.nonResidential)
             {
                 ListZoneLoadsPersons.CreateOutput(wQuanCal, th);
                 ListZoneLoadsOfficeEquipment.CreateOutput(wQuanCal, th);

@@ -38,7 +38,15 @@ public enum kindSimpleArrayList
 	/// <summary>
 	/// A list of plain int values, such as the window bounds in d_OptionsView.AddInfo.
 	/// </summary>
-	Int_NV = integer_
+	Int_NV = integer_,
+
+	/// <summary>
+	/// Result lists of doubles and strings, and the HRV/ERV calculator's String_NV list shown in
+	/// two columns.
+	/// </summary>
+	Double = double_,
+	String = string_,
+	ASNVinCol2 = String_NV
 }
 
 /// <summary>
@@ -273,7 +281,17 @@ public enum enum_SF
 	sf3,
 	sf4,
 	sf5,
-	sf6
+	sf6,
+
+	/// <summary>
+	/// Formats of the passive house result rows (dVariant_PH.getOutputPH): internal gains with 2
+	/// places and occupants with 1, as the passive house reports show them; air flows and air
+	/// change rates (s) with 2.
+	/// </summary>
+	f_sf3 = sf3,
+	internGainDefUtd = sf2,
+	auslastPersonenArt = sf1,
+	s = sf2
 }
 
 #pragma warning restore 1591

@@ -1142,6 +1142,22 @@ namespace BranoRia
 					case entext.Question:
                     s = "Question";
                     break;
+				case entext.MessageChangeLastResultsUC:
+					s = "A change here makes the data inconsistent with the results of the last calculation";
+					break;
+				case entext.DATAAFTERCALCVARCHANGED:
+					s = "Data changed after the calculation of the variant are used in the next calculation";
+					break;
+				case entext.UTILISATIONProfile:
+				case entext.e001_UsageProfil:
+					s = "Utilization pattern";
+					break;
+				case entext.eOptionalDynamic:
+					s = "Optional data (if not defined, value will be calculated from the utilization pattern)";
+					break;
+				case entext._5_Input_:
+					s = "Input";
+					break;
 			}
 			return SC_D.tr(s);
 		}

@@ -16,5 +16,11 @@ public enum entext
 	Error,
 	Warning,
 	Info,
-	Question
+	Question,
+	MessageChangeLastResultsUC,
+	DATAAFTERCALCVARCHANGED,
+	UTILISATIONProfile,
+	eOptionalDynamic,
+	e001_UsageProfil,
+	_5_Input_
 }

@@ -290,6 +290,12 @@ namespace RS_Output
       get { return groupExport; }
     }
 
+    /// <summary>
+    /// Whether a form wants its output offered for Excel export; the toolbar has no Excel button,
+    /// so the setting is only kept.
+    /// </summary>
+    public bool ExcellExport { get; set; } = true;
+
     public bool GroupOptions
     {
       set { groupOptions = value; setVisible(value, toolStripButton1, toolStripSeparator4); }
