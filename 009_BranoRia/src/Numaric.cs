@@ -50,7 +50,12 @@ public enum kindSimpleArrayList
 	/// they are double_ lists like the others; DoubleArray holds the (gain, loss) pairs dVal(j, 0/1) reads.
 	/// </summary>
 	String = string_, Int = integer_, Double_Native = double_, arrayDouble = double_, List_Double_ListDataMonth = double_,
-	kDouble = double_, kFloat = double_, DoubleArray = double_2
+	kDouble = double_, kFloat = double_, DoubleArray = double_2,
+
+	/// <summary>
+	/// The HRV/ERV calculator's String_NV list shown in two columns.
+	/// </summary>
+	ASNVinCol2 = String_NV
 }
 
 /// <summary>
@@ -293,7 +298,17 @@ public enum enum_SF
 	sf3,
 	sf4,
 	sf5,
-	sf6
+	sf6,
+
+	/// <summary>
+	/// Formats of the passive house result rows (dVariant_PH.getOutputPH): internal gains with 2
+	/// places and occupants with 1, as the passive house reports show them; air flows and air
+	/// change rates (s) with 2.
+	/// </summary>
+	f_sf3 = sf3,
+	internGainDefUtd = sf2,
+	auslastPersonenArt = sf1,
+	s = sf2
 }
 
 #pragma warning restore 1591

@@ -1163,6 +1163,22 @@ namespace BranoRia
 				case entext.Check_heating_device:
 					s = "Check heating device";
 					break;
+				case entext.MessageChangeLastResultsUC:
+					s = "A change here makes the data inconsistent with the results of the last calculation";
+					break;
+				case entext.DATAAFTERCALCVARCHANGED:
+					s = "Data changed after the calculation of the variant are used in the next calculation";
+					break;
+				case entext.UTILISATIONProfile:
+				case entext.e001_UsageProfil:
+					s = "Utilization pattern";
+					break;
+				case entext.eOptionalDynamic:
+					s = "Optional data (if not defined, value will be calculated from the utilization pattern)";
+					break;
+				case entext._5_Input_:
+					s = "Input";
+					break;
 			}
 			return SC_D.tr(s);
 		}

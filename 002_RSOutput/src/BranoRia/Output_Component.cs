@@ -278,11 +278,6 @@ namespace RS_Output
     public String_N FileNameWordExport = new String_N("");
 
     /// <summary>
-    /// Whether the form offers its output for Excel; the forms' designers set it.
-    /// </summary>
-    public bool ExcellExport { get; set; }
-
-    /// <summary>
     /// A click on the drawn output takes the focus into the component (so the wheel scrolls it);
     /// a panel inside another window turns it off to leave the focus where it is.
     /// </summary>
@@ -308,6 +303,12 @@ namespace RS_Output
       set { groupExport = value; setVisible(value, toolStripButton3, toolStripSeparator); }
       get { return groupExport; }
     }
+
+    /// <summary>
+    /// Whether a form wants its output offered for Excel export; the toolbar has no Excel button,
+    /// so the setting is only kept.
+    /// </summary>
+    public bool ExcellExport { get; set; } = true;
 
     public bool GroupOptions
     {
