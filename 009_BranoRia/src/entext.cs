@@ -23,5 +23,11 @@ public enum entext
 	/// </summary>
 	_data, Critical_Table, recommendedValue, recommendedValueHeated, Operational_data, Operational_voltage,
 	Check_heating_device,
+	MessageChangeLastResultsUC,
+	DATAAFTERCALCVARCHANGED,
+	UTILISATIONProfile,
+	eOptionalDynamic,
+	e001_UsageProfil,
+	_5_Input_,
 	CriticalError = Error, ProbablyContinue = Question, Air_flow_precalculated = Info
 }

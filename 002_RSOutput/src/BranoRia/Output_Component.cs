@@ -278,9 +278,10 @@ namespace RS_Output
     public String_N FileNameWordExport = new String_N("");
 
     /// <summary>
-    /// Whether the form offers its output for Excel; the forms' designers set it.
+    /// A click on the drawn output takes the focus into the component (so the wheel scrolls it);
+    /// a panel inside another window turns it off to leave the focus where it is.
     /// </summary>
-    public bool ExcellExport { get; set; }
+    public bool coClickAtPaint = true;
 
     /// <summary>
     /// The database browser previews one entry: its view stays on the normal (unpaginated) layout.
@@ -302,6 +303,12 @@ namespace RS_Output
       set { groupExport = value; setVisible(value, toolStripButton3, toolStripSeparator); }
       get { return groupExport; }
     }
+
+    /// <summary>
+    /// Whether a form wants its output offered for Excel export; the toolbar has no Excel button,
+    /// so the setting is only kept.
+    /// </summary>
+    public bool ExcellExport { get; set; } = true;
 
     public bool GroupOptions
     {
@@ -959,7 +966,7 @@ namespace RS_Output
 
     private void Output_Component_Click(object sender, EventArgs e)
     {
-      label2.Focus();
+      if (coClickAtPaint) label2.Focus();
     }
 
     private void toolStripComboBox1_SelectedIndexChanged(object sender, EventArgs e)
