@@ -118,7 +118,7 @@ namespace Building_3D
 
             if (IncludeIntoCalc.Val)
             {
-                ok = SC_D.isOK_cBasic_getObjects(this, Num_GetObjects.g_ManualJ_if_Checkbox, out ertext);
+                ok = SC_D.isOK_cBasic_getObjects(this, Num_GetObjects.g_ManualJ_if_Checkbox, ref ertext);
                 // The indoor temperature is labelled optional, but it is checked here only when a
                 // value has been entered.
                 if (ok) ok = SC_D.isOK_NotEmpty_cBasic_getObjects(this, Num_GetObjects.g_ManualJ_IndoorTemp_extra, out ertext);
