@@ -17,6 +17,13 @@ namespace Building_3D
 	{
 		private d_DataExportImportDB dRead;
 
+		/// <summary>
+		/// The kinds of database exchanged (d_DB.ArtDB); climates stay out, their data lie in files
+		/// beside the database.
+		/// </summary>
+		private static readonly int[] ArtDBs = { 0, 1, 2, 4, 5, 6 };
+		private static readonly string[] Names = { "Materials", "Assemblies", "Windows", "Emission sources", "HVAC devices", "Day profiles" };
+
 		public Form_DBImportExportXML(d_DataExportImportDB dRead)
 		{
 			InitializeComponent();
@@ -24,13 +31,13 @@ namespace Building_3D
 			HelpID = (int)HelpNr.Form_DBImportExportXML;
 			this.dRead = dRead;
 			Text = SC_D.tr(dRead == null ? "Export into XML-file" : "Import from XML-file");
-			for (int i = 0; i < d_DataExportImportDB.ArtDBs.Length; i++)
+			for (int i = 0; i < ArtDBs.Length; i++)
 			{
-				int ArtDB = d_DataExportImportDB.ArtDBs[i];
-				TreeNode tn = treeView1.Nodes.Add(SC_D.tr(d_DataExportImportDB.Names[i]));
+				int ArtDB = ArtDBs[i];
+				TreeNode tn = treeView1.Nodes.Add(SC_D.tr(Names[i]));
 				tn.Tag = ArtDB;
 				if (dRead == null) fillFromDB(tn, ArtDB);
-				else foreach (d_DB db in dRead.Lists[i]) tn.Nodes.Add(db.dd.ToString()).Tag = db;
+				else foreach (d_DB db in dRead.ListsDB[ArtDB]) tn.Nodes.Add(db.dd.ToString()).Tag = db;
 			}
 		}
 
@@ -83,7 +90,7 @@ namespace Building_3D
 					d_DB db = new d_DB(ArtDB);
 					db.IDNrDB = (int)n.Tag;
 					db.ReadFromDB();
-					dExp.Lists[i].Add(db);
+					dExp.ListsDB[ArtDB].Add(db);
 				}
 			}
 			SC_LS.coAddInfoDataVersion = true;

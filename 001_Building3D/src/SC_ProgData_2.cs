@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Collections;
-using CT_Results;
 using System.Windows.Forms;
 
 using System.Runtime.Serialization.Formatters.Binary;
@@ -227,6 +226,10 @@ namespace Building_3D
 
         #endregion Initialise Update EnergieCalulator
         public static bool coGetObjectsAll = true;
+        /// <summary>Set, the devices' XML lists take every block whatever the device kind.</summary>
+        public static bool OKobjAll = false;
+        /// <summary>Text length of the surface factors (Rs takes three less); the String_NV default.</summary>
+        public static int AnzNach = 10;
 
         public static bool HAVCcoverAdjusted = false;
         static double[,] latitudeCoordinates = { { 80, 0 }, { 75, 1.85 }, { 71.48, 2.95 }, { 66.55, 3.83 }, { 64.133, 4.4 }, { 60, 5.08 }, { 57.13, 5.5 }, { 53.4, 6.05 }, { 48.87, 6.6 }, { 45, 7.05 },
@@ -273,7 +276,9 @@ namespace Building_3D
         public static int Option_CommentsOnForms = -1;
 
         #endregion Option
+#if SC_PROGDATA_COPY
         public delegate bool ObjectConditionRemove(object o);
+#endif
 
         public static bool AllowSetForm = true;
         public static bool coBatchMode = false;
@@ -286,7 +291,9 @@ namespace Building_3D
         public static System.Windows.Forms.Control parentControlForms = null;
         public static Form_BaseIntDialog ActForm = null;
 
+#if CITD_FILM_TEST
         private static FormTest formtest = null;
+#endif
         public static List<Form_DB_Universal> listFormDBU = new List<Form_DB_Universal>();
 
         public static Image MapClimate = null;
