@@ -38,6 +38,8 @@ namespace RS_Forms
 
 		public Form_BaseExtDialog()
 		{
+			// Opened in its own window.
+			TopLevel = true;
 			panel1 = new Panel();
 			panel2 = new Panel();
 			button_OK = new Button();

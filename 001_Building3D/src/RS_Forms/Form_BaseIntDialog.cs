@@ -60,6 +60,9 @@ namespace RS_Forms
 
 		public Form_BaseIntDialog()
 		{
+			// A dialog lives inside another control (the main window's panel, a tab page, the panel
+			// of Form_Edit_NameAndData), which a top-level form cannot.
+			TopLevel = false;
 			Font = SC_D.fontForms;
 			FormBorderStyle = FormBorderStyle.None;
 		}
