@@ -81,8 +81,8 @@ namespace Building_3D
 		protected override void OnParentChanged(EventArgs e)
 		{
 			base.OnParentChanged(e);
-			Form host = FindForm();
-			if (host != null && host != this) host.FormClosed += host_FormClosed;
+			Form host = Parent != null ? Parent.FindForm() : null;
+			if (host != null) host.FormClosed += host_FormClosed;
 		}
 
 		private void host_FormClosed(object sender, FormClosedEventArgs e)
