@@ -36,6 +36,11 @@ namespace RS_Forms
 
 		private bool OKpressed = false;
 
+		/// <summary>
+		/// Set when OK wrote changed data back; callers read it after ShowDialog.
+		/// </summary>
+		public bool DataChanged = false;
+
 		public Form_BaseExtDialog()
 		{
 			// Opened in its own window.
@@ -132,6 +137,7 @@ namespace RS_Forms
 			if (dataChanged(true))
 			{
 				CopyBackChangedData();
+				DataChanged = true;
 				bool coSet;
 				setDataChangeAtClose(out coSet);
 				if (coSet)
