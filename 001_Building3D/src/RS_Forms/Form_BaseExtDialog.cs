@@ -41,8 +41,15 @@ namespace RS_Forms
 
 		private bool OKpressed = false;
 
+		/// <summary>
+		/// Set when OK wrote changed data back; callers read it after ShowDialog.
+		/// </summary>
+		public bool DataChanged = false;
+
 		public Form_BaseExtDialog()
 		{
+			// Opened in its own window.
+			TopLevel = true;
 			panel1 = new Panel();
 			panel2 = new Panel();
 			button_OK = new Button();
@@ -136,6 +143,7 @@ namespace RS_Forms
 			{
 				DataChanged = true;
 				CopyBackChangedData();
+				DataChanged = true;
 				bool coSet;
 				setDataChangeAtClose(out coSet);
 				if (coSet)
