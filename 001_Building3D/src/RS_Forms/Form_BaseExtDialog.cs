@@ -41,11 +41,6 @@ namespace RS_Forms
 
 		private bool OKpressed = false;
 
-		/// <summary>
-		/// Set when OK wrote changed data back; callers read it after ShowDialog.
-		/// </summary>
-		public bool DataChanged = false;
-
 		public Form_BaseExtDialog()
 		{
 			// Opened in its own window.
@@ -141,7 +136,6 @@ namespace RS_Forms
 			}
 			if (dataChanged(true))
 			{
-				DataChanged = true;
 				CopyBackChangedData();
 				DataChanged = true;
 				bool coSet;
