@@ -32,6 +32,18 @@ namespace RS_Output
         public static UNITid unitPageSize = UNITid.cm;
 
         /// <summary>
+        /// The font's own name (f, height in 1/100 cm, A/B/G), whichever of the callers' names
+        /// for the same value the font was given under.
+        /// </summary>
+        private static string nameOfFont(enumFont ee)
+        {
+            foreach (string n in Enum.GetNames(typeof(enumFont)))
+                if (n.Length > 3 && n[0] == 'f' && char.IsDigit(n[1]) && char.IsDigit(n[2]) && (enumFont)Enum.Parse(typeof(enumFont), n) == ee)
+                    return n;
+            return ee.ToString();
+        }
+
+        /// <summary>
         /// The picture of an image element as PNG bytes for the Word document; null without picture.
         /// </summary>
         public static byte[] ImageData_ASPOSE(Output_Image oi)

@@ -965,7 +965,7 @@ namespace RS_Output
                 enumFont ee = (enumFont)efont_fontheight;
                 if (ee != enumFont.fNoFont)
                 {
-                    string s = ee.ToString();
+                    string s = nameOfFont(ee);
                     // Font height is read from the enum name: characters 2 and 3 give the height
                     // in hundredths of a centimetre, e.g. f40AB gives 0.40 cm.
                     xFontHeight = double.Parse(s.Substring(1, 2)) / 100.0;
@@ -1065,7 +1065,7 @@ namespace RS_Output
                     string s;
                     double height;
                     bool bold, italic;
-                    s = ee.ToString();
+                    s = nameOfFont(ee);
                     // Named fonts are scaled by 0.96, e.g. f40AB gives 0.384 cm; a B in the name
                     // makes the run bold and a G selects the Symbol font.
                     height = double.Parse(s.Substring(1, 2)) * 0.96 / 100;
