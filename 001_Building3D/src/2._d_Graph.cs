@@ -544,7 +544,7 @@ namespace Building_3D
         /// fewer than 1e-4 hours qualify. All steps have the same length, so this equals the plain
         /// mean of the counted values.
         /// </summary>
-        public double getMeanValueFromCurve(int IndexCurve, int IndexCurveNotZero, double multiplication)
+        public double getMeanValueFromCurve(int IndexCurve, int IndexCurveNotZero, double multiplication = 1.0)
         {
             double erg = 0.0;
             double sum1 = 0.0;
@@ -772,7 +772,7 @@ namespace Building_3D
                 bool coStart = false;
                 // Only the start hour is used. It sets where the first day boundary falls, so
                 // daily means follow calendar days rather than the calculation start.
-                SC_WUFIplus.WJDtoDatum(this.CalcStart_WJD_.Val, false.BoolInt(), out year, out month, out day, out hour);
+                SC_WUFIplus.WJDtoDatum(this.CalcStart_WJD_.Val, SC_D.BoolInt(false), out year, out month, out day, out hour);
                 for (int j = 0; j < nStepsAll; j++)
                 {
                     /// activate reading  at startpoint
@@ -858,7 +858,7 @@ namespace Building_3D
                 double valMin = 0;
                 bool coFirst = true;
                
-                SC_WUFIplus.WJDtoDatum(this.CalcStart_WJD_.Val, false.BoolInt(), out year, out month, out day, out GMTplus);
+                SC_WUFIplus.WJDtoDatum(this.CalcStart_WJD_.Val, SC_D.BoolInt(false), out year, out month, out day, out GMTplus);
                 // With no month recorded, dVal(0) is used here unguarded.
                 sumHmonth = this.sumHoursMonthCalculated.dVal(0);
                 for (int j = 0; j < nStepsAll; j++)

@@ -25,7 +25,16 @@ namespace Building_3D
         HVACdevice_OnOff=101,
         KlimaBrunnen_WaterSupply=102,
         SplitDistributionUnit_MaxRecirculationAirFlow=103,
-        WindowVentilation = 104
+        WindowVentilation = 104,
+        // The HVAC device form names the device codes by their numbers.
+        eight = HVACsys_MaxHeatingPower, nine = HVACsys_MaxCoolingPower, ten = HVACsys_HumidificationCapacity,
+        eleven = HVACsys_DeHumidificationCapacity, twelfe = HVACsys_CapacityMechanicalSystem, seventeen = HVACsys_WaterUptake,
+        // The file data form names the zone conditions it reads from a file column; the loads profile
+        // (five values an hour) is the heat demand one of the design conditions output.
+        FileColumn_ClimateMinTemperature = Zone_MinTemperature, FileColumn_ClimateMaxTemperature = Zone_MaxTemperature,
+        FileColumn_ClimateMinRelHumidity = Zone_MinRelHumidity, FileColumn_ClimateMaxRelHumidity = Zone_MaxRelHumidity,
+        FileColumn_ClimateMaxCO2Concentration = Zone_MaxCO2Concentration, PeriodsProfileValueNatVentilationSystems = Zone_Ventilation,
+        PeriodsProfileValueVentilationSystemSupply = Zone_VentilationMechanical, HeatDemandWall = Zone_Loads
     }
     /// <summary>
     /// Members without explicit values count up from 0. pi_double_CloudIndex is 0,
@@ -175,6 +184,9 @@ namespace Building_3D
         /// is 1472.
         /// </summary>
         FormPH_BootomSlab, Form_FilmViewer_Window, Form_Components_NotVisual, FormPH_Calculator = 1466, FormPH_Manual_J, FormInt_OptionsExport, FormInt_OptionsPassive,
-        Form_EditWindowTypeNEW_Layer, FormPH_Distribution_DHW_HotWaterPiping, FormPH_ZoneLoadsNonResidential_ProcessLoads
+        Form_EditWindowTypeNEW_Layer, FormPH_Distribution_DHW_HotWaterPiping, FormPH_ZoneLoadsNonResidential_ProcessLoads,
+        // Names setHelp gives: the main window's panes, and the manuals as general topics.
+        treeView = mainLinked_TreeView, MapWidow = formOGL, InfoWindow = FormInfoInMainWindow_,
+        PH_Help = toolStripMenuItemManualPH, etc = toolStripMenuItemManualWp
     }
 }

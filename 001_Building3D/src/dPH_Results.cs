@@ -8,6 +8,7 @@ namespace Building_3D
 {
     public partial class dPH_Results : C_Basic
     {
+#if DPH_RESULTS_COPY
         public C_MainResult SpecificHeatingDemand_kWh_m2a;
         public C_MainResult SpecificHeatingLoad_W_m2;
         public C_MainResult InfiltrationPressureTest_1_h;
@@ -26,6 +27,7 @@ namespace Building_3D
         public C_MainResult SpecificPrimaryEnergyDemandSolarElectricity;
         public Int_N UnsatisfiedCollingDemand;
         private bool coUnitNotVisible;
+#endif
 
         public override void getObjects(Num_GetObjects NumGetObjects)
         {
@@ -187,7 +189,7 @@ namespace Building_3D
                     // unit.
                     if (double.IsNaN((double)oo[j]))//NoResult
                     {
-                        s = SC_D.DoubleToString((double)oo[j]);
+                        s = SC_D.DoubleToString((double)oo[j], sFormat);
                         bConv = false;
                     }
                     else
@@ -270,7 +272,7 @@ namespace Building_3D
                             if (double.IsNaN(dVal))//NoResult
                             {
                                 bConv = true;
-                                s = s + SC_D.DoubleToString(dVal);
+                                s = s + SC_D.DoubleToString(dVal, sFormat);
                             }
                             else
                             {
@@ -351,7 +353,7 @@ namespace Building_3D
             // The unit label is centred horizontally under the chart, 3.35 cm below its top.
             SC_Output.OP.NewText(x + 0.5 * BarWidth, y + 3.35, SC_D.sUnit(idUnit, true), 1, 0);
         }
-        private void NewPage(ref double y, ref int nrPage, double offsetTop)
+        private void NewPage(ref double y, ref int nrPage, double offsetTop = 0)
         {
             nrPage++;
             // The first call has no open group, so a previous group is closed only from the second

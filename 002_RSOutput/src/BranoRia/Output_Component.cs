@@ -277,6 +277,20 @@ namespace RS_Output
     public Bool_N coStartWordAfterExport = null;
     public String_N FileNameWordExport = new String_N("");
 
+    /// <summary>
+    /// A click on the drawn output takes the focus into the component (so the wheel scrolls it);
+    /// a panel inside another window turns it off to leave the focus where it is.
+    /// </summary>
+    public bool coClickAtPaint = true;
+
+    /// <summary>
+    /// The database browser previews one entry: its view stays on the normal (unpaginated) layout.
+    /// </summary>
+    public void setChoice_DB_Mode()
+    {
+      toolStripComboBoxPaginated.SelectedIndex = 0;
+    }
+
     private bool groupExport = true, groupOptions = true, groupPrint = true, groupView = true, groupZoom = true;
 
     private static void setVisible(bool co, params ToolStripItem[] items)
@@ -289,6 +303,12 @@ namespace RS_Output
       set { groupExport = value; setVisible(value, toolStripButton3, toolStripSeparator); }
       get { return groupExport; }
     }
+
+    /// <summary>
+    /// Whether a form wants its output offered for Excel export; the toolbar has no Excel button,
+    /// so the setting is only kept.
+    /// </summary>
+    public bool ExcellExport { get; set; } = true;
 
     public bool GroupOptions
     {
@@ -946,7 +966,7 @@ namespace RS_Output
 
     private void Output_Component_Click(object sender, EventArgs e)
     {
-      label2.Focus();
+      if (coClickAtPaint) label2.Focus();
     }
 
     private void toolStripComboBox1_SelectedIndexChanged(object sender, EventArgs e)
