@@ -580,7 +580,7 @@ namespace Building_3D
                 // Recovery copies are named "~$" plus the project name with extension ".mwp_N", so
                 // this pattern picks up every numbered copy left in the recovery folder, such as
                 // "~$House.mwp_1" and "~$House.mwp_3".
-                string[] filePaths = Directory.GetFiles(CFG.DirProgDataRes.s + "\\", "~$*.mwp_*");
+                string[] filePaths = Directory.GetFiles(CFG.DirProgDataRes.s, "~$*.mwp_*");
                 if (filePaths.Length > 0)
                 {
                     for (int i = 0; i < (filePaths.Length); i++)

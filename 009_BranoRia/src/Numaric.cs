@@ -100,7 +100,7 @@ public enum Num_GetObjects
 	go_AirFlow_FanPerformanceData, Zone_Geo, getAllNum, WITHOUT_CALLBACKS, ONLY_OBJECT_REFERNCES, forWriteFile,
 	forCycleCalc, forCycleCalcWithLegacyValues, forCycleCalcWithLegacyValues_humrec_droplet, UserInput, ForCopy,
 	AcceptAll, IDF_IN, IDF_OUT, LineList, LineList_form, printMaterialAll, ObjListArray, IDtrans, load, Save, Details,
-	GO_LoadingOfComponent, GO_New, used_and_filled, forXML_Saving, forXML_Loading, GO_10_Links, GO_11_DirectLinks,
+	GO_LoadingOfComponent, GO_New, forXML_Saving, forXML_Loading, GO_10_Links, GO_11_DirectLinks,
 	toModel_, fromModel_, toTableForCalcAndPrint, Report, Debug, MenuTab_PH_InputValues, BT_PH_Dynamic,
 	MenuTab_PH_Ventilation, BT_PH_DynamicSummer, BT_PH_VENT_Static, BT_PH_HEAT_OPTIONS, ZoneDataPH, ListUPV,
 	CalcModelInfoObjects, BatchModelInfoObjects, ResultValue, getDataPHPP, ExportDataFlags, ImportDataFlags, DataBases,
@@ -109,7 +109,7 @@ public enum Num_GetObjects
 	fromDB_getObjects, forXMLExport, forXML_AsIfOnlyForThisDevice, forOutput, forOutputExpanded, Create_f_Loc_N,
 	CreateCopy, HVAC_R, coLoad, None, forEditTable, forPrint, forCritCalcList, forCriterion, AllNotDefault,
 	AllNotDefaultLoad, ManualJradio_or_Airchange, g_ManualJ_if_Checkbox, g_ManualJ_IndoorTemp_extra, ShortOutput,
-	getComments, Area, byEnvolope, OutputToScreen, getObject_to_CurList_4_SingleOrMultiEdit, OverView2_1, OverView2_2,
+	getComments, Area, byEnvolope, getObject_to_CurList_4_SingleOrMultiEdit, OverView2_1, OverView2_2,
 	PH_Table, PH_Check, getObjectsForSaving, SavingHomeDevice, DescriptionInEditTable, DescriptionSummerVeward1,
 	DescriptionSummerVeward2, SummaryOccupanyRelated, SummaryInnerLoads_or_Ventilation, OutputAdditionalNonResi,
 	OuputHomeApplince, OuputVentApplince, OuputThermalBridge, Default, OIPrevious, OIVariant, dialogVoll,
@@ -139,7 +139,12 @@ public enum Num_GetObjects
 	/// <summary>
 	/// Values 3, 4 and 6 under the names some callers give them.
 	/// </summary>
-	Num_GetObjects3 = LoadSaveXML, Num_GetObjects4 = LoadSaveXMLDB, Num_GetObjects6 = Assign
+	Num_GetObjects3 = LoadSaveXML, Num_GetObjects4 = LoadSaveXMLDB, Num_GetObjects6 = Assign,
+
+	/// <summary>
+	/// The main results shown in the main window and the report: the results answer ToOutput.
+	/// </summary>
+	used_and_filled = ToOutput, OutputToScreen = ToOutput
 }
 
 /// <summary>
