@@ -31,8 +31,7 @@ namespace Building_3D.Tests
             Assert.Equal(valueSI, SCunits.Convert(u, valueIP, TUnitSystem.usIP), 9);
         }
 
-#if PART_001_BUILDS
-        // Start-up makes the options right after setDefList; their list values must be entries.
+        // Start-up makes the options right after setDefList; their list values must be entries, shown by name.
         [Fact]
         public void DefListFillsTheListsStartUpBindsTo()
         {
@@ -41,11 +40,12 @@ namespace Building_3D.Tests
             Assert.True(options.UnitSystem.OK);
             Assert.True(options.CalculationScope.OK);
             Assert.True(options.DefaultCertificateCriteria_PH.OK);
+            Assert.Equal("Passive house verification", options.CalculationScope.ToString());
+            Assert.Equal("SI", options.UnitSystem.ToString());
             Assert.Equal("A4", options.paperSettings.paperSize.ToString());
             Assert.Equal(29.7, options.paperSettings.paperHeight_cm(), 9);
             Assert.Equal(SCunits.ConvertFactorSISI(UNITid.m3_h__cfm),
                 (double)SC_D.getListDatafromNr_Object(SC_ProgData.indexList_Units, (int)UNITid.m3_h__cfm, (int)ListUnitsIndex.convertToUnit_1_SI));
         }
-#endif
     }
 }
