@@ -89,6 +89,7 @@ namespace Building_3D
 			// 
 			this.linkedComboBox_Language.LabelAssociated = this.label_Language;
 			this.linkedComboBox_Language.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.linkedComboBox_Language.Items_Dynamical = true;
 			this.linkedComboBox_Language.Location = new System.Drawing.Point(250, 24);
 			this.linkedComboBox_Language.Notify_Changes = false;
 			this.linkedComboBox_Language.Size = new System.Drawing.Size(180, 23);
@@ -105,6 +106,7 @@ namespace Building_3D
 			// 
 			this.linkedComboBox_Units.LabelAssociated = this.label_Units;
 			this.linkedComboBox_Units.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.linkedComboBox_Units.Items_Dynamical = true;
 			this.linkedComboBox_Units.Location = new System.Drawing.Point(250, 54);
 			this.linkedComboBox_Units.Notify_Changes = false;
 			this.linkedComboBox_Units.Size = new System.Drawing.Size(180, 23);
@@ -121,6 +123,7 @@ namespace Building_3D
 			// 
 			this.linkedComboBox_DimensionsVG.LabelAssociated = this.label_DimensionsVG;
 			this.linkedComboBox_DimensionsVG.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.linkedComboBox_DimensionsVG.Items_Dynamical = true;
 			this.linkedComboBox_DimensionsVG.Location = new System.Drawing.Point(250, 84);
 			this.linkedComboBox_DimensionsVG.Notify_Changes = false;
 			this.linkedComboBox_DimensionsVG.Size = new System.Drawing.Size(180, 23);

@@ -60,6 +60,7 @@ namespace Building_3D
 			// 
 			this.linkedComboBox_ComponentsAdjoined.LabelAssociated = this.label_ComponentsAdjoined;
 			this.linkedComboBox_ComponentsAdjoined.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.linkedComboBox_ComponentsAdjoined.Items_Dynamical = true;
 			this.linkedComboBox_ComponentsAdjoined.Location = new System.Drawing.Point(330, 24);
 			this.linkedComboBox_ComponentsAdjoined.Notify_Changes = false;
 			this.linkedComboBox_ComponentsAdjoined.Size = new System.Drawing.Size(220, 23);
@@ -76,6 +77,7 @@ namespace Building_3D
 			// 
 			this.linkedComboBox_ViewEditOpenings.LabelAssociated = this.label_ViewEditOpenings;
 			this.linkedComboBox_ViewEditOpenings.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.linkedComboBox_ViewEditOpenings.Items_Dynamical = true;
 			this.linkedComboBox_ViewEditOpenings.Location = new System.Drawing.Point(330, 54);
 			this.linkedComboBox_ViewEditOpenings.Notify_Changes = false;
 			this.linkedComboBox_ViewEditOpenings.Size = new System.Drawing.Size(220, 23);
@@ -137,6 +139,7 @@ namespace Building_3D
 			// 
 			this.linkedComboBox_Comments.LabelAssociated = this.label_Comments;
 			this.linkedComboBox_Comments.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.linkedComboBox_Comments.Items_Dynamical = true;
 			this.linkedComboBox_Comments.Location = new System.Drawing.Point(330, 24);
 			this.linkedComboBox_Comments.Notify_Changes = false;
 			this.linkedComboBox_Comments.Size = new System.Drawing.Size(220, 23);

@@ -1,0 +1,249 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BranoRia;
+using JALLELIO;
+using TallaNia;
+using Xunit;
+
+namespace Building_3D.Tests
+{
+    // Options, the database exchange by XML, help and the About box (jobs J35-J37), behind the licence.
+    public class OptionsExchangeHelpTests
+    {
+        // Runs open, which shows modal dialogs; each step acts once its dialog is up (its finder gives it).
+        static void Modal(Action open, params (Func<Form> up, Action<Form> act)[] steps)
+        {
+            int i = 0;
+            Exception fault = null;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form f = i < steps.Length ? steps[i].up() : null;
+                if (f == null) return;
+                // Acts outside the tick: an act that opens a nested dialog must not hold the timer (Mono skips a busy timer).
+                Action<Form> act = steps[i++].act;
+                f.BeginInvoke((Action)(() =>
+                {
+                    try { act(f); }
+                    catch (Exception ex)
+                    {
+                        fault = fault ?? ex;
+                        i = steps.Length;
+                        foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.Modal).ToList()) m.Dispose();
+                    }
+                }));
+            };
+            timer.Start();
+            try { open(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            if (fault != null) throw new Exception("in dialog", fault);
+            Assert.Equal(steps.Length, i);
+        }
+
+        static Func<Form> Up<T>() where T : Form => () => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+
+        static object Field(object o, string name, Type t = null) =>
+            (t ?? o.GetType()).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        // Mono's file dialog of owner's field: up while its form shows; the step types the path and presses Open/Save.
+        static (Func<Form>, Action<Form>) FileChosen(Func<object> owner, string dialog, string path)
+        {
+            FileDialog fd = null;
+            return (() => (fd = owner() is object o ? (FileDialog)Field(o, dialog) : null) != null && Field(fd, "form", typeof(FileDialog)) is Form f && f.Visible ? f : null, f =>
+            {
+                ((ComboBox)Field(fd, "fileNameComboBox", typeof(FileDialog))).Text = path;
+                ((Button)Field(fd, "openSaveButton", typeof(FileDialog))).PerformClick();
+            });
+        }
+
+        static T Find<T>(Control c, string name) where T : Control =>
+            (T)c.Controls.Find(name, true).Single();
+
+        static string TempDir() => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "j19_" + Guid.NewGuid().ToString("N"))).FullName;
+
+        static void Menu(Form_MainWindow w, string item) => ((ToolStripMenuItem)Field(w, item)).PerformClick();
+
+        // J36: IP chosen on the General page applies at OK (the windows database shows its Uw in IP units), the options
+        // file written at exit holds it and the next start reads it back.
+        [Fact]
+        public void Options_UnitSystemIP_ShowsIPUnits_AndIsSavedAndReadBack()
+        {
+            Form_MainWindow w = ProgramStart.MainWindow();
+            SC_ProgData.New_Data(SC_ProgData.Options.CalculationScope.Val);
+            SC_ProgData.d.dProjectData.doDefault(Num_doDefault.SetForm);
+            d_Options options = SC_ProgData.Options;
+            string cfgDir = SC_ProgData.CFG.DirProgDataCFG.s, dir = TempDir();
+            try
+            {
+                string header = null;
+                var boxes = ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () =>
+                {
+                    Modal(() => Menu(w, "generalToolStripMenuItem"), (Up<Form_Edit_NameAndData>(), f =>
+                    {
+                        Find<LinkedComboBox>(f, "linkedComboBox_Units").setItemWithNr((int)TUnitSystem.usIP);
+                        Find<Button>(f, "button_OK").PerformClick();
+                    }));
+                    Modal(() => Menu(w, "windowsToolStripMenuItem"), (Up<Form_DB_Universal>(), f =>
+                    {
+                        header = string.Join(" | ", Find<DataGridView>(f, "dataGridView1").Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+                        f.Close();
+                    }));
+                });
+                Assert.Empty(boxes);
+                Assert.Equal(TUnitSystem.usIP, SC_D.UnitSystem);
+                Assert.Contains("Btu/hr ft² °F", header);
+
+                SC_ProgData.CFG.DirProgDataCFG.s = dir;
+                SC_ProgData.SaveOptions_();
+                SC_ProgData.Options = new d_Options();
+                SC_D.UnitSystem = TUnitSystem.usSI;
+                int lan = 0;
+                SC_ProgData.LoadOptions_H(ref lan);
+                SC_ProgData.LoadOptions_();
+                Assert.Equal((int)TUnitSystem.usIP, SC_ProgData.Options.UnitSystem.Val);
+                Assert.Equal(TUnitSystem.usIP, SC_D.UnitSystem);
+                Assert.Equal(options.Language_ID.Val - 1, lan);
+            }
+            finally
+            {
+                SC_ProgData.CFG.DirProgDataCFG.s = cfgDir;
+                SC_ProgData.Options = options;
+                options.UnitSystem.Val = (int)TUnitSystem.usSI;
+                SC_ProgData.CheckLanUnitsChanged();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void DatabaseTable_ExportedToXml_ImportsIntoEmptiedTableWithSameRows()
+        {
+            Form_MainWindow w = ProgramStart.MainWindow();
+            string dir = TempDir();
+            string mdb = SC_ProgData.CFG.FileMDB.s, mda = SC_ProgData.CFG.FileMDA.s, xml = Path.Combine(dir, "sources.xml");
+            File.Copy(mdb, Path.Combine(dir, "WPDB.mdb"));
+            File.Copy(mda, Path.Combine(dir, "WPDB.mda"));
+            SC_ProgData.CFG.FileMDB.s = Path.Combine(dir, "WPDB.mdb");
+            SC_ProgData.CFG.FileMDA.s = Path.Combine(dir, "WPDB.mda");
+            try
+            {
+                Assert.True(SC_ProgData.ConnectLokalDatabase_(true));
+                const string rows = "SELECT b.Name, b.Info_Text, a.Moisture, a.Heat_convective, a.Heat_radiant, a.CO2, a.HumanActivity, a.Reference_Unit" +
+                    " FROM WP_EmissionSources a, WP_EmissionSources_Language b WHERE a.Source_Nr = b.Source_Nr AND b.Language_Nr = 1 ORDER BY b.Name";
+                var before = SC_ADO.getDataTable(rows).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToList();
+                var boxes = ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () =>
+                    Modal(() => Menu(w, "toolStripMenuItem9"), (Up<Form_DBImportExportXML>(), f =>
+                    {
+                        foreach (TreeNode n in Find<TreeView>(f, "treeView1").Nodes[3].Nodes) n.Checked = true;
+                        Find<Button>(f, "button_OK").PerformClick();
+                    }), FileChosen(Up<Form_DBImportExportXML>(), "saveFileDialog1", xml)));
+                Assert.True(File.Exists(xml));
+                foreach (string t in new[] { "WP_EmissionSources", "WP_EmissionSources_Language", "WP_EmissionSources_EmissionSourcesCatalogue" })
+                    SC_ADO.ExecuteCommand("DELETE FROM " + t);
+                boxes.AddRange(ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () =>
+                    Modal(() => Menu(w, "toolStripMenuItem10"), FileChosen(() => w, "openFileDialogImportDBXML", xml), (Up<Form_DBImportExportXML>(), f =>
+                    {
+                        foreach (TreeNode n in Find<TreeView>(f, "treeView1").Nodes.Cast<TreeNode>().SelectMany(k => k.Nodes.Cast<TreeNode>())) n.Checked = true;
+                        Find<Button>(f, "button_OK").PerformClick();
+                    }))));
+                var after = SC_ADO.getDataTable(rows).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToList();
+                Assert.Equal(new[] { "3 entries have been imported." }, boxes.Select(b => b.Replace("OK", "").Trim()));
+                Assert.Equal(before, after);
+            }
+            finally
+            {
+                SC_ProgData.CFG.FileMDB.s = mdb;
+                SC_ProgData.CFG.FileMDA.s = mda;
+                SC_ProgData.ConnectLokalDatabase_(true);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // J37: About is the splash form without its start-up procedure: the program's texts, the licence data, and OK.
+        [Fact]
+        public void About_OpensWithTheProgramsTexts()
+        {
+            Form_MainWindow w = ProgramStart.MainWindow();
+            string[] texts = null;
+            Modal(() => Menu(w, "aboutToolStripMenuItem"), (Up<Logo_W.Form_Logo_W>(), f =>
+            {
+                texts = new[] { f.Text, Find<Label>(f, "label_VersionLine").Text, Find<Label>(f, "label_Title").Text, Find<Label>(f, "label_Licence").Text };
+                Assert.True(Find<Button>(f, "button_OK").Visible);
+                Find<Button>(f, "button_OK").PerformClick();
+            }));
+            Assert.Equal(new[] { "About", "Ver. " + Application.ProductVersion, "Passive house verification\nand hygrothermal building simulation",
+                "License: " + SC_ProgData.CFG.getUserCompany() }, texts);
+        }
+
+        // J37: F1 and the manuals hand the help file and topic to the help viewer (Mono's takes no topic ids and shows
+        // nothing); F1 is taken, other keys are left to the window.
+        [Fact]
+        public void Help_F1AndManualsGoToTheHelpFile()
+        {
+            Form_MainWindow w = ProgramStart.MainWindow();
+            var f1 = new KeyEventArgs(Keys.F1);
+            var f2 = new KeyEventArgs(Keys.F2);
+            MethodInfo keyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
+            var boxes = ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () =>
+            {
+                keyDown.Invoke(w, new object[] { f1 });
+                keyDown.Invoke(w, new object[] { f2 });
+                Menu(w, "toolStripMenuItemManualWp");
+                Menu(w, "toolStripMenuItemManualPH");
+            });
+            Assert.Empty(boxes);
+            Assert.True(f1.Handled);
+            Assert.False(f2.Handled);
+        }
+
+        // J37: Wiki and Forum start a browser on their pages; where none can start, the program shows why.
+        [Fact]
+        public void WikiAndForum_WithoutABrowser_ShowTheProgramsMessage()
+        {
+            Form_MainWindow w = ProgramStart.MainWindow();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", "");
+            List<string> boxes;
+            try
+            {
+                boxes = ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () =>
+                {
+                    Menu(w, "wUFIWikiToolStripMenuItem");
+                    Menu(w, "wUFToolStripMenuItem");
+                });
+            }
+            finally { Environment.SetEnvironmentVariable("PATH", path); }
+            Assert.Equal(2, boxes.Count);
+            Assert.All(boxes, b => Assert.Contains("Cannot find the specified file", b));
+        }
+
+        // Start-up (Program.DuringStart) reads L<n>.lan and L<n>.lah with these readers and stops with their message.
+        [Fact]
+        public void LanguageFile_MissingOrBad_GivesTheReadersMessage()
+        {
+            string dir = TempDir(), lan = Path.Combine(dir, "L3.lan"), msg;
+            try
+            {
+                Assert.False(SC_D.setTranslation(3, true, false, lan, "xx", out msg));
+                Assert.Equal("File:\n" + lan + "\nnot found.", msg);
+                Assert.False(SC_ToolTip.ReadFileOK(3, Path.ChangeExtension(lan, ".lah"), out msg));
+                Assert.Equal("File:\n" + Path.ChangeExtension(lan, ".lah") + "\nnot found.", msg);
+                foreach (var (marker, language, error) in new[] { ("7bfbcf6e317b48a3b8b534077d6a2780", 2, "is not consistent."), ("other", 3, "has uknown format.") })
+                {
+                    using (var bw = new BinaryWriter(File.Create(lan))) { bw.Write(0); bw.Write(marker); bw.Write(language); }
+                    Assert.False(SC_D.setTranslation(3, true, false, lan, "xx", out msg));
+                    Assert.Equal("File:\n" + lan + "\n" + error, msg);
+                }
+            }
+            finally
+            {
+                Assert.True(SC_D.setTranslation(1, true, false, Path.Combine(ProgramStart.Dir, "L1.lan"), "xx", out msg), msg);
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
