@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using BranoRia;
 using RS_Output;
 
@@ -102,7 +103,7 @@ namespace Building_3D
                     DailyTemperatureSwingSummer, "DailyTemperatureSwingSummer", WindVelocity10mHeight, "WindVelocity10mHeight",
                     GroundThermalConductivity, "GroundThermalConductivity", GroundHeatCapacitiy, "GroundHeatCapacity",
                     GroundDensity, "GroundDensity", DepthGroundwaterTable, "DepthGroundwaterTable",
-                    FlowRateGroundwater, "FlowRateGroundwater", TRM, "MonthlyValues", "Value");
+                    FlowRateGroundwater, "FlowRateGroundwater", TRM.Cast<String_NV>().ToArray(), "MonthlyValues", "Value"); // XML holds one-dimensional lists
             }
             else if (NumGetObjects == Num_GetObjects.SaveDB || NumGetObjects == Num_GetObjects.LoadDB)
             {

@@ -85,7 +85,13 @@ namespace Building_3D
         {
             if (NumGetObjects == Num_GetObjects.LoadSaveXML || NumGetObjects == Num_GetObjects.LoadSaveXMLDB)
             {
-                getObjects(IDNr_DB, "IDNr_DB", WUFI_DB, "Database", SelectionWUFI, "SelectionWeatherData",
+                // The database record is written field by field: it names no fields itself.
+                getObjects(IDNr_DB, "IDNr_DB", WUFI_DB.Name, "DB_Name", WUFI_DB.KindDB, "DB_Type", WUFI_DB.FileName, "DB_FileName",
+                    WUFI_DB.Comment, "DB_Comment", WUFI_DB.Latitude, "DB_Latitude", WUFI_DB.Longitude, "DB_Longitude",
+                    WUFI_DB.HeightNN, "DB_HeightNN", WUFI_DB.dUTC, "DB_dUTC", WUFI_DB.MapNr_DB, "DB_MapNr",
+                    WUFI_DB.CatalogueNr_DB, "DB_CatalogueNr", WUFI_DB.relX_Map, "DB_relX", WUFI_DB.relY_Map, "DB_relY",
+                    WUFI_DB.dX_Map, "DB_dX", WUFI_DB.dY_Map, "DB_dY", WUFI_DB.File_Nr, "DB_FileNr", WUFI_DB.Dataset_Nr, "DB_DatasetNr");
+                getObjects(SelectionWUFI, "SelectionWeatherData",
                     FileName_UserWUFI, "FileNameUser", Comment, "Comment", Latitude, "Latitude", Longitude, "Longitude",
                     HeightNN, "HeightNN", dUTC, "dUTC", KindAbsorptionEmissionGround, "KindGroundAbsorptionEmission",
                     GroundReflShort, "GroundReflectivityShortWave", GroundReflLong, "GroundReflectivityLongWave",
