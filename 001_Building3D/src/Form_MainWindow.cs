@@ -540,6 +540,7 @@ namespace Building_3D
                 // it was recorded produces the "not found" warning instead of a load.
                 if (File.Exists(fi))
                 {
+                    string fileNameOld = SC_ProgData.fileName;
                     SC_ProgData.fileName = fi;
                     if (SC_ProgData.LoadData(null))
                     {
@@ -547,6 +548,7 @@ namespace Building_3D
                         SC_ProgData.Data_Changed(this, SC_ProgData.VariantAct);
                         SC_ProgData.Data_Changed(this, SC_ProgData.VariantAct);
                     }
+                    else SC_ProgData.fileName = fileNameOld; // a refused file leaves the open project's name
                 }
                 else MessageBox.Show(SC_D.tr("File") + ": " + fi + "\n" + SC_D.tr("not found") + ".", SC_D.tr("Warning"), MessageBoxButtons.OK);
             }

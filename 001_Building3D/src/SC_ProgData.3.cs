@@ -932,6 +932,7 @@ namespace Building_3D
             bool ok = true;
             bool coReadOnly = true;
             string ext="";            
+            string FileNameOld = fileName;
             SC_LS.ErText = "";
             SC_LS.coAddInfoDataVersion = true;
             SC_LS.coAddInfoSystemUnit = true;
@@ -1100,6 +1101,8 @@ namespace Building_3D
                 // A generic message is used only when the loader gave no specific text.
                 if (SC_LS.ErText == "")
                     SC_LS.ErText = SC_D.tr("Error occured when loading file") + ".";
+                // The open project stays, under its own name.
+                fileName = FileNameOld;
                 if (coBatchMode)
                     SC_ProgData.FormMainWindow.fbm.setError(1, SC_LS.ErText);
                 else

@@ -503,7 +503,7 @@ namespace Building_3D
         }
         public static void LoadOptions_()
         {
-            string fn = CFG.DirProgDataCFG.s + "\\" + Path.GetFileName(Path.ChangeExtension(Application.ExecutablePath, "cfg"));
+            string fn = Path.Combine(CFG.DirProgDataCFG.s, Path.GetFileName(Path.ChangeExtension(Application.ExecutablePath, "cfg")));
             if (File.Exists(fn))
             {
                 try
@@ -533,7 +533,7 @@ namespace Building_3D
         }
         public static void LoadOptions_H(ref int LanID)
         {
-            string fn = CFG.DirProgDataCFG.s + "\\" + Path.GetFileName(Path.ChangeExtension(Application.ExecutablePath, "cf1"));
+            string fn = Path.Combine(CFG.DirProgDataCFG.s, Path.GetFileName(Path.ChangeExtension(Application.ExecutablePath, "cf1")));
             if (File.Exists(fn))
             {
                 d_Options_H Options_H = new d_Options_H();
@@ -551,13 +551,13 @@ namespace Building_3D
         public static void SaveOptions_()
         {
             SC_LS.NumGetObjects = Num_GetObjects.Num_GetObjects3;
-            string fn = CFG.DirProgDataCFG.s + "\\" + Path.GetFileName(Path.ChangeExtension(Application.ExecutablePath, "cfg"));
+            string fn = Path.Combine(CFG.DirProgDataCFG.s, Path.GetFileName(Path.ChangeExtension(Application.ExecutablePath, "cfg")));
             SC_LS.SaveData(false, Options, null, fn, "");
             d_Options_H opts = new d_Options_H();
             // The .cf1 file holds a subset of the options that LoadOptions_H reads separately from
             // the full .cfg file.
             opts.getData(Options);
-            fn = CFG.DirProgDataCFG.s + "\\" + Path.GetFileName(Path.ChangeExtension(Application.ExecutablePath, "cf1"));
+            fn = Path.Combine(CFG.DirProgDataCFG.s, Path.GetFileName(Path.ChangeExtension(Application.ExecutablePath, "cf1")));
             SC_LS.SaveData(false, opts, null, fn, "");
         }
         public static void clearAllNodes(TreeNodeCollection Nodes)

@@ -652,12 +652,12 @@ namespace Building_3D
                     // copies of the same project are never overwritten; for example, with
                     // "~$House.mwp_1" and "~$House.mwp_2" present, the new copy becomes
                     // "~$House.mwp_3".
-                    fnActRecovery = CFG.DirProgDataRes.s + "\\" + sAdd + ".mwp_1";
+                    fnActRecovery = Path.Combine(CFG.DirProgDataRes.s, sAdd + ".mwp_1");
                     int i = 1;
                     while (File.Exists(fnActRecovery))
                     {
                         i++;
-                        fnActRecovery = CFG.DirProgDataRes.s + "\\" + sAdd + ".mwp_" + i.ToString();
+                        fnActRecovery = Path.Combine(CFG.DirProgDataRes.s, sAdd + ".mwp_" + i.ToString());
                     }
                     // The flag is set before SaveData so that the save writes to the recovery path
                     // instead of the project file. The finally block clears it even when the save
