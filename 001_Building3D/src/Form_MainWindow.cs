@@ -399,8 +399,9 @@ namespace Building_3D
                 {
                     if (File.Exists(args[0]))
                     {
+                        string fileNameOld = SC_ProgData.fileName;
                         SC_ProgData.fileName = args[0];
-                        SC_ProgData.LoadData(null);
+                        if (!SC_ProgData.LoadData(null)) SC_ProgData.fileName = fileNameOld; // a refused file leaves the open project's name
                         setComboboxCalculationScope(true);
                     }
                 }

@@ -92,10 +92,10 @@ namespace Building_3D
                     {
                         ActualizeUnits();
                     }
-                    // Results are written to fileName + ".res" before the project file, so variant
-                    // byte offsets set by SaveResults are stored in the project.
-                    SaveResults(coSaveCSV);
+                    // Results are written to fileName + ".res" (its extension added first) before the
+                    // project file, so variant byte offsets set by SaveResults are stored in the project.
                     if (!coSaveCSV) AddExtIfNotCorrect_(ref fileName);
+                    SaveResults(coSaveCSV);
                 }
 
                 SC_LS.coAddInfoDataVersion = true;

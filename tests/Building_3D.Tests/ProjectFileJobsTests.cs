@@ -107,6 +107,23 @@ namespace Building_3D.Tests
             CheckProject();
             Assert.Equal(tree, TreeTexts());
             Assert.Equal(fn, SC_ProgData.fileName);
+
+            // the project file alone holds the project: without its results file it opens the same
+            File.Delete(fn + ".res");
+            SC_ProgData.New_Data(SC_ProgData.Options.CalculationScope.Val);
+            Assert.Empty(OpenFromCommandLine(fn));
+            CheckProject();
+        }
+
+        [Fact]
+        public void SaveGivesANameWithoutExtensionThatOfTheProjectAndItsResultsFileBesideIt()
+        {
+            MakeProject();
+            string fn = TempFile("house");
+            SC_ProgData.fileName = fn;
+            Assert.True(SC_ProgData.SaveData(false, null));
+            Assert.Equal(fn + ".mwp", SC_ProgData.fileName);
+            Assert.Equal(new[] { "house.mwp", "house.mwp.res" }, Directory.GetFiles(Path.GetDirectoryName(fn)).Select(Path.GetFileName).OrderBy(s => s));
         }
 
         [Fact]
@@ -169,9 +186,9 @@ namespace Building_3D.Tests
         }
 
         [Theory]
-        [InlineData("other.mwp", "File is not of correct type")]
-        [InlineData("other.txt", "Incorrect file extension")]
-        public void FileThatIsNotAProjectIsRefusedAndTheOpenProjectStays(string name, string message)
+        [InlineData("other.mwp", "File is not of correct type", false)]
+        [InlineData("other.txt", "Incorrect file extension", true)]
+        public void FileThatIsNotAProjectIsRefusedAndTheOpenProjectStays(string name, string message, bool commandLine)
         {
             MakeProject();
             string fn = TempFile("open.mwp");
@@ -179,10 +196,14 @@ namespace Building_3D.Tests
             Assert.True(SC_ProgData.SaveData(false, null));
             string other = TempFile(name);
             File.WriteAllBytes(other, new byte[] { 5, 65, 66, 67, 68, 69, 1, 2, 3 });
-            SC_ProgData.Options.NewFileName(other);
-            Main.setMenuReopen(SC_ProgData.Options);
-
-            List<string> shown = ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () => FileMenu("toolStripMenuItem7").DropDownItems[0].PerformClick());
+            List<string> shown;
+            if (commandLine) shown = OpenFromCommandLine(other);
+            else
+            {
+                SC_ProgData.Options.NewFileName(other);
+                Main.setMenuReopen(SC_ProgData.Options);
+                shown = ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () => FileMenu("toolStripMenuItem7").DropDownItems[0].PerformClick());
+            }
             Assert.Contains(shown, s => s.Contains(message));
             CheckProject();
             Assert.Equal(fn, SC_ProgData.fileName);
