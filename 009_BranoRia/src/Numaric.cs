@@ -96,7 +96,7 @@ public enum Num_GetObjects
 	AirFlowPressurize, Terrain, Blower_Door, CHECKPW_Licence, CHECKPW_Settings, NumGetObjects_Data,
 	enum_PHiusSpaceCondTargetData, gob_Base_Attr, gob_Key_Diff, gob_Sub_Attr_2, gob_Sub_Attr_1, testID, testCalculated,
 	labelAllg, dD_CWindowLayerDataOnDocList, dDWindowLayerPane, frame_only, monitors, thermal_and_moisture, HeatSources,
-	getObjectsEnd, CalcResults, ImportExportDBXML, go_AirFlow_AllParameters, go_AirFlow_Basic,
+	getObjectsEnd, CalcResults, go_AirFlow_AllParameters, go_AirFlow_Basic,
 	go_AirFlow_FanPerformanceData, Zone_Geo, getAllNum, WITHOUT_CALLBACKS, forWriteFile,
 	forCycleCalcWithLegacyValues, forCycleCalcWithLegacyValues_humrec_droplet, UserInput, ForCopy,
 	AcceptAll, IDF_IN, IDF_OUT, LineList, printMaterialAll, ObjListArray, IDtrans, Save, Details,
@@ -144,6 +144,7 @@ public enum Num_GetObjects
 	Num_GetObjects3 = undo_redo, Num_GetObjects4 = LoadSaveXMLDB, Num_GetObjects6 = resultLoad,
 	GO_LoadingOfComponent = Num_GetObjects3, GO_New = Num_GetObjects4,
 	forMove = LoadSaveXMLDB, BatchCarry = LoadSaveXMLDB, oldToNew_ = LoadSaveXMLDB, GuiTable = LoadSaveXMLDB,
+	ImportExportDBXML = LoadSaveXMLDB, // the database exchange file (Database menu) is XML as well
 	doReport = LoadSaveXMLDB, ToExcel = LoadSaveXMLDB, get_GetObjectsShallow_ = LoadSaveXMLDB, user = LoadSaveXMLDB,
 	IE3 = LoadSaveXMLDB, oGetObjects = LoadSaveXMLDB, Tree = LoadSaveXMLDB, ONLY_OBJECT_REFERNCES = LoadSaveXMLDB,
 	forCycleCalc = LoadSaveXMLDB, LineList_form = LoadSaveXMLDB, forXML_Loading = LoadSaveXMLDB,

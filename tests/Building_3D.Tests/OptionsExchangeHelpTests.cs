@@ -45,7 +45,8 @@ namespace Building_3D.Tests
             Assert.Equal(steps.Length, i);
         }
 
-        static Func<Form> Up<T>() where T : Form => () => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+        static Func<Form> Up<T>(Func<T, bool> ready = null) where T : Form =>
+            () => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (ready == null || ready(f)));
 
         static object Field(object o, string name, Type t = null) =>
             (t ?? o.GetType()).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
@@ -81,6 +82,7 @@ namespace Building_3D.Tests
             try
             {
                 string header = null;
+                double[] uValues = null;
                 var boxes = ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () =>
                 {
                     Modal(() => Menu(w, "generalToolStripMenuItem"), (Up<Form_Edit_NameAndData>(), f =>
@@ -88,15 +90,19 @@ namespace Building_3D.Tests
                         Find<LinkedComboBox>(f, "linkedComboBox_Units").setItemWithNr((int)TUnitSystem.usIP);
                         Find<Button>(f, "button_OK").PerformClick();
                     }));
-                    Modal(() => Menu(w, "windowsToolStripMenuItem"), (Up<Form_DB_Universal>(), f =>
+                    Modal(() => Menu(w, "windowsToolStripMenuItem"), (Up<Form_DB_Universal>(f => Find<DataGridView>(f, "dataGridView1").RowCount > 0), f =>
                     {
-                        header = string.Join(" | ", Find<DataGridView>(f, "dataGridView1").Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+                        var grid = Find<DataGridView>(f, "dataGridView1");
+                        DataGridViewColumn uw = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText.StartsWith("Uw"));
+                        header = uw.HeaderText;
+                        uValues = grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToDouble(r.Cells[uw.Index].Value)).ToArray();
                         f.Close();
                     }));
                 });
                 Assert.Empty(boxes);
                 Assert.Equal(TUnitSystem.usIP, SC_D.UnitSystem);
                 Assert.Contains("Btu/hr ft² °F", header);
+                Assert.Equal(new[] { 0.475, 0.141 }, uValues); // 2.7 and 0.8 W/m²K
 
                 SC_ProgData.CFG.DirProgDataCFG.s = dir;
                 SC_ProgData.SaveOptions_();
