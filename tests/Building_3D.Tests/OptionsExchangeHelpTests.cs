@@ -125,6 +125,57 @@ namespace Building_3D.Tests
             }
         }
 
+        // J36: a language is taken with its files L<n>.lan/.lah beside the program; where they are missing the program
+        // says which one and keeps its language and texts.
+        [Fact]
+        public void Options_LanguageWithoutItsFiles_IsRefusedWithTheProgramsMessage()
+        {
+            Form_MainWindow w = ProgramStart.MainWindow();
+            SC_ProgData.New_Data(SC_ProgData.Options.CalculationScope.Val);
+            SC_ProgData.d.dProjectData.doDefault(Num_doDefault.SetForm);
+            List<string> boxes;
+            try
+            {
+                boxes = ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () =>
+                    Modal(() => Menu(w, "generalToolStripMenuItem"), (Up<Form_Edit_NameAndData>(), f =>
+                    {
+                        Find<LinkedComboBox>(f, "linkedComboBox_Language").setItemWithNr(1); // German, Language_Nr 0
+                        Find<Button>(f, "button_OK").PerformClick();
+                    })));
+            }
+            finally // the refused file leaves the texts untranslated: read English again as the start does
+            {
+                Assert.True(SC_D.setTranslation(1, true, false, Path.Combine(ProgramStart.Dir, "L1.lan"), "xx", out string msg), msg);
+            }
+            Assert.Equal(new[] { "OK File:\n" + Application.StartupPath + "\\L0.lan\nnot found." }, boxes);
+            Assert.Equal(2, SC_ProgData.Options.Language_ID.Val);
+            Assert.Equal(1, SC_ADO.LangaugeNr);
+            Assert.Equal("Options", ((ToolStripMenuItem)Field(w, "optionsToolStripMenuItem")).Text);
+        }
+
+        // J36: each entry of the Options menu opens the options on its own page, and OK closes them.
+        [Fact]
+        public void Options_EachMenuEntryOpensItsPage()
+        {
+            Form_MainWindow w = ProgramStart.MainWindow();
+            SC_ProgData.New_Data(SC_ProgData.Options.CalculationScope.Val);
+            SC_ProgData.d.dProjectData.doDefault(Num_doDefault.SetForm);
+            var pages = new List<string>();
+            var boxes = ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () =>
+            {
+                foreach (string item in new[] { "generalToolStripMenuItem", "colorsToolStripMenuItem", "dViewToolStripMenuItem", "toolStripMenuItem4", "toolStripMenuItem12", "toolStripMenuItemPassive" })
+                    Modal(() => Menu(w, item), (Up<Form_Edit_NameAndData>(), f =>
+                    {
+                        pages.Add(AllControls(f).OfType<TabControl>().Single().SelectedTab.Text);
+                        Find<Button>(f, "button_OK").PerformClick();
+                    }));
+            });
+            Assert.Empty(boxes);
+            Assert.Equal(new[] { "General", "Colors", "View", "Usibility", "Export", "Passive" }, pages);
+        }
+
+        static IEnumerable<Control> AllControls(Control c) => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(AllControls));
+
         [Fact]
         public void DatabaseTable_ExportedToXml_ImportsIntoEmptiedTableWithSameRows()
         {
