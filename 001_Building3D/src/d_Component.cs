@@ -146,6 +146,7 @@ namespace Building_3D
             this.pVar = pVar;
             Results = new d_ComponentResults(pVar, this);
             AirFlow.dc = this;
+            SC_ProgData.setHintNrs(AirFlow);
 
             TN = new TallaNia.LinkedTreeNode(BranoRia.SC_D.tr("Component"), this, 11, 11);
             if (!BranoRia.SC_LS.coLoadingReading)

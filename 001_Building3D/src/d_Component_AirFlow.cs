@@ -65,9 +65,9 @@ namespace Building_3D
 
         public d_Component dc = null;
 
+        // Its hint numbers are set by d_Component once dc is set: getObjects reads dc.
         public d_Component_AirFlow()
         {
-            SC_ProgData.setHintNrs(this);
         }
 
        

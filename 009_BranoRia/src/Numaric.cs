@@ -178,7 +178,7 @@ public enum Num_doDefault
 	/// </summary>
 	OGL_SelectWhole, OGL_SelectWhole_RestOfObjects_without_IfCondNoVisible, TN_DoubleCLick, forDisplayForm, forRename,
 	AfterDoubleClick_1, Dispose_Form, AusgabeStandortbeschreibung, current, climate_PEarth_noLongDialog, Zone, NewCopy,
-	Delete, UpdateNoReport, Climate, UserSelect, DeleteFromList, UserChange, New, doToString, ToErrorObject,
+	Delete, UpdateNoReport, Climate, DeleteFromList, UserChange, New, doToString, ToErrorObject,
 	InputChanged, TN_DataRefresh, getTreeNodeSelected, dd_OnException_Tree, dd_OnAfterSelect_Tree,
 	dd_SetTreeNodeKosClear, eOptClimatesPath, Form, define, donew, UpdateNodes, reload,
 	recalc, setTNtext, formShow, deleteWithoutConfirmation, setForm, unitsChanged, doDelete, doDataChanged,
@@ -192,6 +192,11 @@ public enum Num_doDefault
 	/// </summary>
 	dd_IntDialog_TabIndexeSetzen = setFormIndexesTab, UpdateTab = setFormIndexesTab, calcthread = setFormIndexesTab,
 	setTabIndexes = setFormIndexesTab, setTabIndexe = setFormIndexesTab, getZF = setFormIndexesTab,
+
+	/// <summary>
+	/// A surface picked in the 3D view selects its object's tree node.
+	/// </summary>
+	UserSelect = getTreeNodeSelected,
 
 	/// <summary>
 	/// Values 0 and 12 under the names some callers give them.

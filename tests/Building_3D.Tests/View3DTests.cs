@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using OpenTK.Graphics.OpenGL;
+using Xunit;
+
+namespace Building_3D.Tests
+{
+    /// <summary>
+    /// The main window's 3D view (FormInt_OGL with its OGL_View on the GL control) as a user works it: the building
+    /// wizard from the view's toolbar, mouse clicks, wheel and drags on the view, the toolbar's turn and zoom buttons.
+    /// </summary>
+    public class View3DTests
+    {
+        static void T(string s) => System.IO.File.AppendAllText("/tmp/j14/trace.txt", s + "\n");
+        static OpenTK.GLControl GL_ => Field<OpenTK.GLControl>(SC_ProgData.formOGL, "glControlMain");
+        static OGL_View View => SC_ProgData.formOGL.OGL;
+
+        static T Field<T>(object x, string name) =>
+            (T)x.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(x);
+
+        static void Raise(object c, string on, EventArgs e) =>
+            c.GetType().GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+
+        static void Mouse(string on, MouseButtons b, PointF p, int delta = 0) =>
+            Raise(GL_, on, new MouseEventArgs(b, 1, (int)Math.Round(p.X), (int)Math.Round(p.Y), delta));
+
+        /// <summary>Runs action; each form of type T that comes up meanwhile is handed to answer (once).</summary>
+        static List<T> Answering<T>(Action<T> answer, Action action) where T : Form
+        {
+            var seen = new List<T>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (T f in Application.OpenForms.OfType<T>().ToList())
+                    if (!seen.Contains(f) && f.Visible) { seen.Add(f); answer(f); }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return seen;
+        }
+
+        /// <summary>A new project; the view's Generate button, the wizard's OK: the building it makes.</summary>
+        static d_Building NewProjectWithGeneratedBuilding()
+        {
+            ProgramStart.MainWindow();
+            SC_ProgData.New_Data(SC_ProgData.Options.CalculationScope.Val);
+            var wizards = Answering<Form_GenerateBuilding>(w => Field<Button>(w, "button1").PerformClick(),
+                () => Field<ToolStripButton>(SC_ProgData.formOGL, "toolStripButton_Generate").PerformClick());
+            Assert.Single(wizards);
+            Application.DoEvents();
+            return SC_ProgData.VariantAct.Building;
+        }
+
+        /// <summary>The view as it paints: its pixels read back after the GL control's Paint.</summary>
+        static Color[,] Pixels()
+        {
+            var gl = GL_;
+            gl.Refresh();
+            gl.MakeCurrent();
+            var px = new byte[gl.Width * gl.Height * 3];
+            GL.PixelStore(PixelStoreParameter.PackAlignment, 1);
+            GL.ReadPixels(0, 0, gl.Width, gl.Height, PixelFormat.Rgb, PixelType.UnsignedByte, px);
+            var c = new Color[gl.Width, gl.Height];
+            for (int y = 0; y < gl.Height; y++)
+                for (int x = 0; x < gl.Width; x++)
+                {
+                    int i = ((gl.Height - 1 - y) * gl.Width + x) * 3;
+                    c[x, y] = Color.FromArgb(px[i], px[i + 1], px[i + 2]);
+                }
+            return c;
+        }
+
+        static int NotBackground(Color[,] px)
+        {
+            Color bk = View.ColorBackGround;
+            return px.Cast<Color>().Count(c => c.R != bk.R || c.G != bk.G || c.B != bk.B);
+        }
+
+        /// <summary>Where a point of the model shows on the GL control (the view's orthographic projection).</summary>
+        static PointF OnScreen(OGL_Vector p)
+        {
+            OGL_View v = View;
+            OGL_Vector w = v.AbsMatrix * p;
+            return new PointF((float)((w.x - v.X1Clip) / (v.X2Clip - v.X1Clip) * GL_.Width),
+                              (float)((v.Y2Clip - w.y) / (v.Y2Clip - v.Y1Clip) * GL_.Height));
+        }
+
+        /// <summary>
+        /// A filled surface and a control point inside it where it is the front one (found by casting a ray through
+        /// the triangles of all filled surfaces).
+        /// </summary>
+        static d_Polygon FrontSurface(out PointF at)
+        {
+            var filled = View.Building.openGL.ListPolygon.Cast<d_Polygon>().Where(p => p.drawKind > 2 && p.ParentComponent != null).ToList();
+            foreach (d_Polygon p in filled.OrderByDescending(p => p.Triangles.Count))
+                for (int i = 0; i < p.Triangles.Count; i += 3)
+                {
+                    var t = new[] { 0, 1, 2 }.Select(k => (OGL_Vector)p.Triangles[i + k]).ToArray();
+                    at = OnScreen(new OGL_Vector((t[0].x + t[1].x + t[2].x) / 3, (t[0].y + t[1].y + t[2].y) / 3, (t[0].z + t[1].z + t[2].z) / 3));
+                    if (Front(filled, at) == p) return p;
+                }
+            throw new InvalidOperationException("no surface in front");
+        }
+
+        static d_Polygon Front(List<d_Polygon> polygons, PointF at)
+        {
+            d_Polygon front = null;
+            double zMax = double.MinValue;
+            foreach (d_Polygon p in polygons)
+                for (int i = 0; i < p.Triangles.Count; i += 3)
+                {
+                    var s = new PointF[3];
+                    var z = new double[3];
+                    for (int k = 0; k < 3; k++)
+                    {
+                        s[k] = OnScreen((OGL_Vector)p.Triangles[i + k]);
+                        z[k] = (View.AbsMatrix * (OGL_Vector)p.Triangles[i + k]).z;
+                    }
+                    double d = (s[1].Y - s[2].Y) * (s[0].X - s[2].X) + (s[2].X - s[1].X) * (s[0].Y - s[2].Y);
+                    if (Math.Abs(d) < 1e-9) continue;
+                    double a = ((s[1].Y - s[2].Y) * (at.X - s[2].X) + (s[2].X - s[1].X) * (at.Y - s[2].Y)) / d;
+                    double b = ((s[2].Y - s[0].Y) * (at.X - s[2].X) + (s[0].X - s[2].X) * (at.Y - s[2].Y)) / d;
+                    double c = 1 - a - b;
+                    if (a < 0.02 || b < 0.02 || c < 0.02) continue;
+                    double zz = a * z[0] + b * z[1] + c * z[2];
+                    if (zz > zMax) { zMax = zz; front = p; }
+                }
+            return front;
+        }
+
+        [Fact]
+        public void BuildingTheWizardMakesIsDrawnInTheView()
+        {
+            ProgramStart.MainWindow();
+            SC_ProgData.New_Data(SC_ProgData.Options.CalculationScope.Val);
+            int axesOnly = NotBackground(Pixels());
+            d_Building b = NewProjectWithGeneratedBuilding();
+            Assert.NotEmpty(b.ListComponent);
+            Assert.Same(b, View.Building);
+            int drawn = NotBackground(Pixels());
+            Assert.True(drawn > axesOnly + 5000, drawn + " pixels drawn, " + axesOnly + " with the axes alone");
+        }
+
+        [Fact]
+        public void ClickOnASurfaceSelectsItsComponentAndClickOnNothingClearsIt()
+        {
+            NewProjectWithGeneratedBuilding();
+            d_Polygon p = FrontSurface(out PointF at);
+            d_Component c = p.ParentComponent;
+
+            Mouse("OnMouseDown", MouseButtons.Left, at);
+            Mouse("OnMouseUp", MouseButtons.Left, at);
+
+            Assert.Equal(5, p.drawKind);
+            Assert.Equal(c.ListPolygonNr.Count, View.ListChoosenPolygons.Count);
+            Assert.All(View.ListChoosenPolygons.Cast<d_Polygon>(), q => Assert.Same(c, q.ParentComponent));
+            Assert.Same(c.TN, SC_ProgData.Linked_TreeView.SelectedNode);
+
+            Mouse("OnMouseDown", MouseButtons.Left, new PointF(2, 2));
+            Assert.Empty(View.ListChoosenPolygons);
+            Assert.False(p.Checked);
+        }
+    }
+}
