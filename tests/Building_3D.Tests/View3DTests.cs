@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using BranoRia;
 using OpenTK.Graphics.OpenGL;
 using Xunit;
 
@@ -164,6 +165,166 @@ namespace Building_3D.Tests
             Mouse("OnMouseDown", MouseButtons.Left, new PointF(2, 2));
             Assert.Empty(View.ListChoosenPolygons);
             Assert.False(p.Checked);
+        }
+
+        [Fact]
+        public void PropertiesOfThePickedSurfaceOpenItsComponent_CancelLeavesItAsItWas()
+        {
+            NewProjectWithGeneratedBuilding();
+            d_Polygon p = FrontSurface(out PointF at);
+            d_Component c = p.ParentComponent;
+            Mouse("OnMouseDown", MouseButtons.Left, at);
+            Mouse("OnMouseUp", MouseButtons.Left, at);
+
+            Mouse("OnMouseDown", MouseButtons.Right, at);
+            ToolStripItem properties = GL_.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == SC_D.tr("Properties"));
+            List<Form_ComponentKind> dialogs = null;
+            var boxes = ProgramStart.AnsweringMessageBoxes(DialogResult.Yes, () =>
+                dialogs = Answering<Form_ComponentKind>(d =>
+                {
+                    Field<TallaNia.LinkedCheckBox>(d, "linkedCheckBox2").Checked = true;
+                    Field<Button>(d, "button_Cancel").PerformClick();
+                }, () => Raise(GL_.ContextMenuStrip, "OnItemClicked", new ToolStripItemClickedEventArgs(properties))));
+
+            Assert.Same(c, Field<d_Component>(Assert.Single(dialogs), "dcOrig"));
+            Assert.Contains(boxes, b => b.Contains("Do you really want to Cancel"));
+            Assert.False(c.ConditionalNotVisible.Val);
+        }
+
+        [Fact]
+        public void GeneratingOverABuildingAsksFirst_NoLeavesItAsItWas()
+        {
+            d_Building b = NewProjectWithGeneratedBuilding();
+            var components = b.ListComponent.Cast<d_Component>().ToList();
+            List<Form_GenerateBuilding> wizards = null;
+
+            var boxes = ProgramStart.AnsweringMessageBoxes(DialogResult.No, () =>
+                wizards = Answering<Form_GenerateBuilding>(w => w.Close(),
+                    () => Field<ToolStripButton>(SC_ProgData.formOGL, "toolStripButton_Generate").PerformClick()));
+
+            Assert.Contains(boxes, t => t.Contains("You are going to generate new building"));
+            Assert.Empty(wizards);
+            Assert.Equal(components, b.ListComponent.Cast<d_Component>());
+        }
+
+        [Fact]
+        public void ClickOnAnAxisThenTheWheelTurnsTheViewAboutIt()
+        {
+            NewProjectWithGeneratedBuilding();
+            OGL_View v = View;
+            PointF onZ = OnScreen(new OGL_Vector(0, 0, v.projectionSize / 4));
+            Mouse("OnMouseDown", MouseButtons.Left, onZ);
+            Mouse("OnMouseUp", MouseButtons.Left, onZ);
+            Assert.Equal(3, v.NrAxisChecked);
+            OGL_Matrix expected = v.AbsMatrix * OGL_Matrix.ZRotationMatrix(v.RotStep * 120);
+            int before = Pixels().Cast<Color>().Select(c => c.ToArgb()).Aggregate(17, (h, c) => h * 31 + c);
+
+            Mouse("OnMouseWheel", MouseButtons.None, onZ, 120);
+
+            for (int i = 0; i < 16; i++) Assert.Equal(expected.m[i], v.AbsMatrix.m[i], 9);
+            Assert.NotEqual(before, Pixels().Cast<Color>().Select(c => c.ToArgb()).Aggregate(17, (h, c) => h * 31 + c));
+        }
+
+        [Fact]
+        public void ZoomButtonZoomsInWhileHeld_ThenTheWheelZooms()
+        {
+            NewProjectWithGeneratedBuilding();
+            OGL_View v = View;
+            ToolStripButton zoom = Field<ToolStripButton>(SC_ProgData.formOGL, "toolStripButton_Zoom");
+            double size = v.projectionSize;
+
+            Raise(zoom, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            for (int i = 0; i < 100 && v.projectionSize == size; i++) { System.Threading.Thread.Sleep(10); Application.DoEvents(); }
+            Raise(zoom, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Assert.True(v.projectionSize < size);
+            Assert.Equal(-1, v.NrAxisChecked);
+            size = v.projectionSize;
+            Application.DoEvents();
+            Assert.Equal(size, v.projectionSize);
+
+            Mouse("OnMouseWheel", MouseButtons.None, new PointF(10, 10), -120);
+            Assert.Equal(size * (1 + 120 * 100 * v.ZoomStep), v.projectionSize, 9);
+        }
+
+        [Fact]
+        public void DragWithTheLeftButtonMovesTheViewWithTheMouse()
+        {
+            NewProjectWithGeneratedBuilding();
+            OGL_View v = View;
+            d_Point corner = (d_Point)v.Building.openGL.ListPoint[0];
+            var model = new OGL_Vector(corner.X.Val, corner.Y.Val, corner.Z.Val);
+            Pixels();
+            PointF before = OnScreen(model);
+
+            Cursor.Position = new Point(300, 300);
+            Application.DoEvents();
+            Mouse("OnMouseDown", MouseButtons.Left, new PointF(3, 3));
+            Cursor.Position = new Point(340, 330);
+            Application.DoEvents();
+            Mouse("OnMouseMove", MouseButtons.Left, new PointF(43, 33));
+            Mouse("OnMouseUp", MouseButtons.Left, new PointF(43, 33));
+            Pixels();
+
+            PointF after = OnScreen(model);
+            Assert.Equal(40, after.X - before.X, 2);
+            Assert.Equal(30, after.Y - before.Y, 2);
+        }
+
+        /// <summary>The forms and controls whose designer code reads resources, made as the program makes them.</summary>
+        [Theory]
+        [InlineData("Form_MainWindow")]
+        [InlineData("FormInt_OGL")]
+        [InlineData("FormInt_OGL_3Dobject")]
+        [InlineData("Form_DB_Universal")]
+        [InlineData("Form_DB_EditCatalogues")]
+        [InlineData("Form_FilmViewer_ChoosingBase")]
+        [InlineData("Form_Extern")]
+        [InlineData("Form_ClimateEditGeneralDB")]
+        [InlineData("Form_ClimateGenerall_WUFIplus")]
+        [InlineData("Form_GenerateBuilding")]
+        [InlineData("Form_BuildingGeneral")]
+        [InlineData("Form_Polygon_EditFlat")]
+        [InlineData("EditTable")]
+        [InlineData("GraphEdit_Points")]
+        [InlineData("Output_Component")]
+        public void FormOpensWithItsResources(string name)
+        {
+            Form_MainWindow main = ProgramStart.MainWindow();
+            SC_ProgData.New_Data(SC_ProgData.Options.CalculationScope.Val);
+            var host = new Form();
+            Control c;
+            switch (name)
+            {
+                case "Form_MainWindow": c = main; break;
+                case "FormInt_OGL": c = SC_ProgData.formOGL; break;
+                case "FormInt_OGL_3Dobject": c = new FormInt_OGL_3Dobject(host, null, 12); break;
+                case "Form_DB_Universal": c = new Form_DB_Universal(0, null); break;
+                case "Form_DB_EditCatalogues": c = new Form_DB_EditCatalogues(0, true, 0, 0, 1); break;
+                case "Form_FilmViewer_ChoosingBase": c = new Form_FilmViewer_ChoosingBase(); break;
+                case "Form_ClimateEditGeneralDB": c = new Form_ClimateEditGeneralDB(); break;
+                case "Form_ClimateGenerall_WUFIplus": c = new Form_ClimateGenerall_WUFIplus(); break;
+                case "Form_GenerateBuilding": c = new Form_GenerateBuilding(SC_ProgData.VariantAct); break;
+                case "Form_BuildingGeneral": c = new Form_BuildingGeneral(); break;
+                case "Form_Polygon_EditFlat": c = new Form_Polygon_EditFlat(); break;
+                case "EditTable": c = new MelmeLio.EditTable(); break;
+                case "GraphEdit_Points": c = new EvreNia.GraphEdit_Points(); break;
+                case "Output_Component": c = new RS_Output.Output_Component(); break;
+                default:
+                    // the view's expand button moves the view into Form_Extern, closing it moves it back
+                    Control panel = SC_ProgData.formOGL.Parent;
+                    var ext = Answering<Form_Extern>(f => f.Close(),
+                        () => Field<ToolStripButton>(SC_ProgData.formOGL, "toolStripButton_BigSmall").PerformClick());
+                    Assert.Same(SC_ProgData.formOGL, Assert.Single(ext).Controls.OfType<FormInt_OGL>().SingleOrDefault() ?? SC_ProgData.formOGL);
+                    Assert.Same(panel, SC_ProgData.formOGL.Parent);
+                    return;
+            }
+            if (c is Form f && f.TopLevel) f.Show();
+            else if (c.Parent == null) host.Controls.Add(c);
+            host.Show();
+            Application.DoEvents();
+            Assert.True(c.Visible, name);
+            if (c != main && c != SC_ProgData.formOGL) c.Dispose();
+            host.Dispose();
         }
     }
 }
