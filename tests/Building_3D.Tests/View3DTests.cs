@@ -16,7 +16,6 @@ namespace Building_3D.Tests
     /// </summary>
     public class View3DTests
     {
-        static void T(string s) => System.IO.File.AppendAllText("/tmp/j14/trace.txt", s + "\n");
         static OpenTK.GLControl GL_ => Field<OpenTK.GLControl>(SC_ProgData.formOGL, "glControlMain");
         static OGL_View View => SC_ProgData.formOGL.OGL;
 
@@ -57,7 +56,10 @@ namespace Building_3D.Tests
             return SC_ProgData.VariantAct.Building;
         }
 
-        /// <summary>The view as it paints: its pixels read back after the GL control's Paint.</summary>
+        /// <summary>
+        /// The view as it paints: its pixels read back after the GL control's Paint (from the back buffer, which Mesa
+        /// keeps over the swap; the control may stand partly off the screen).
+        /// </summary>
         static Color[,] Pixels()
         {
             var gl = GL_;
@@ -305,22 +307,32 @@ namespace Building_3D.Tests
                 case "Form_ClimateGenerall_WUFIplus": c = new Form_ClimateGenerall_WUFIplus(); break;
                 case "Form_GenerateBuilding": c = new Form_GenerateBuilding(SC_ProgData.VariantAct); break;
                 case "Form_BuildingGeneral": c = new Form_BuildingGeneral(); break;
-                case "Form_Polygon_EditFlat": c = new Form_Polygon_EditFlat(); break;
                 case "EditTable": c = new MelmeLio.EditTable(); break;
                 case "GraphEdit_Points": c = new EvreNia.GraphEdit_Points(); break;
                 case "Output_Component": c = new RS_Output.Output_Component(); break;
-                default:
+                case "Form_Polygon_EditFlat":
+                    // a surface picked in the view, the view's Windows/Openings button
+                    NewProjectWithGeneratedBuilding();
+                    d_Polygon p = FrontSurface(out PointF at);
+                    Mouse("OnMouseDown", MouseButtons.Left, at);
+                    var edits = Answering<Form_Polygon_EditFlat>(f => f.Close(), () =>
+                        Raise(Field<ToolStripButton>(SC_ProgData.formOGL, "toolStripButton_WindowsOpenings"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+                    Assert.Same(p, Assert.Single(edits).polyOrig);
+                    return;
+                case "Form_Extern":
                     // the view's expand button moves the view into Form_Extern, closing it moves it back
                     Control panel = SC_ProgData.formOGL.Parent;
-                    var ext = Answering<Form_Extern>(f => f.Close(),
+                    Control held = null;
+                    var ext = Answering<Form_Extern>(f => { held = SC_ProgData.formOGL.Parent; f.Close(); },
                         () => Field<ToolStripButton>(SC_ProgData.formOGL, "toolStripButton_BigSmall").PerformClick());
-                    Assert.Same(SC_ProgData.formOGL, Assert.Single(ext).Controls.OfType<FormInt_OGL>().SingleOrDefault() ?? SC_ProgData.formOGL);
+                    Assert.Same(Assert.Single(ext), held);
                     Assert.Same(panel, SC_ProgData.formOGL.Parent);
                     return;
+                default: throw new ArgumentException(name);
             }
-            if (c is Form f && f.TopLevel) f.Show();
-            else if (c.Parent == null) host.Controls.Add(c);
+            if (c.Parent == null && !(c is Form f && f.TopLevel)) host.Controls.Add(c);
             host.Show();
+            c.Show();
             Application.DoEvents();
             Assert.True(c.Visible, name);
             if (c != main && c != SC_ProgData.formOGL) c.Dispose();
