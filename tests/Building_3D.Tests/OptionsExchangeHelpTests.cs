@@ -20,22 +20,29 @@ namespace Building_3D.Tests
         {
             int i = 0;
             Exception fault = null;
+            DateTime due = DateTime.Now.AddSeconds(30);
+            Action<Exception> fail = ex =>
+            {
+                fault = fault ?? ex;
+                i = steps.Length;
+                foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.Modal).ToList()) m.Dispose();
+            };
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 Form f = i < steps.Length ? steps[i].up() : null;
-                if (f == null) return;
+                if (f == null)
+                {
+                    if (i < steps.Length && DateTime.Now > due) fail(new TimeoutException("step " + i + " did not come up"));
+                    return;
+                }
+                due = DateTime.Now.AddSeconds(30);
                 // Acts outside the tick: an act that opens a nested dialog must not hold the timer (Mono skips a busy timer).
                 Action<Form> act = steps[i++].act;
                 f.BeginInvoke((Action)(() =>
                 {
                     try { act(f); }
-                    catch (Exception ex)
-                    {
-                        fault = fault ?? ex;
-                        i = steps.Length;
-                        foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.Modal).ToList()) m.Dispose();
-                    }
+                    catch (Exception ex) { fail(ex); }
                 }));
             };
             timer.Start();
