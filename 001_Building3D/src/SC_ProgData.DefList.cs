@@ -50,12 +50,13 @@ public static partial class SC_ProgData
         IndexList_KindAttachedZone = SC_D.NewList_ListData(2, 1, "Without calculation", 2, "Unheated cellar", 3, "Unheated attic",
             4, "Crawl space", 5, "Greenhouse", 6, "Other attached zone");
 
-        indexListOrientation = SC_D.NewList_ListData(2, 1, "North", 2, "North-East", 3, "East", 4, "South-East", 5, "South",
-            6, "South-West", 7, "West", 8, "North-West", 9, "Horizontal", 10, "Inclined");
-        indexListOrientationShort = SC_D.NewList_ListData(2, 1, "North", 2, "NorthEa.", 3, "East", 4, "SouthE.", 5, "South",
-            6, "SouthWe.", 7, "West", 8, "NorthWe.", 9, "Horizo.", 10, "Incl.");
-        indexListOrientationVeryShort = SC_D.NewList_ListData(2, 1, "N", 2, "NE", 3, "E", 4, "SE", 5, "S", 6, "SW", 7, "W",
-            8, "NW", 9, "H", 10, "I");
+        // orientation codes as SC_D.getOrientation and the orientation editor give them (8 is north), azimuth in column 2
+        indexListOrientation = SC_D.NewList_ListData(3, 1, "South", 180.0, 2, "South-East", 135.0, 3, "South-West", 225.0, 4, "East", 90.0,
+            5, "West", 270.0, 6, "North-East", 45.0, 7, "North-West", 315.0, 8, "North", 0.0, 9, "Horizontal", 0.0, 10, "Inclined", 0.0);
+        indexListOrientationShort = SC_D.NewList_ListData(2, 1, "South", 2, "SouthE.", 3, "SouthWe.", 4, "East", 5, "West",
+            6, "NorthEa.", 7, "NorthWe.", 8, "North", 9, "Horizo.", 10, "Incl.");
+        indexListOrientationVeryShort = SC_D.NewList_ListData(2, 1, "S", 2, "SE", 3, "SW", 4, "E", 5, "W", 6, "NE", 7, "NW",
+            8, "N", 9, "H", 10, "I");
         IndexList_OrientationAzimuth = SC_D.NewList_ListData(2, (int)enumTypeOrientationAzimuth.enumOrient, "Orientation", 2, "Azimuth");
         IndexList_GenerSection_ = SC_D.NewList_ListData(2, 1, "Rectangle", 2, "L-shape", 3, "U-shape");
         IndexList_Roof_ = SC_D.NewList_ListData(2, 1, "Flat roof", 2, "Pitched roof", 3, "Gabled roof", 4, "Hipped roof", 5, "Arched roof");
@@ -239,7 +240,7 @@ public static partial class SC_ProgData
         indexListPH_PositionPerimeterInsulation = SC_D.NewList_ListData(2, 1, "Horizontal", 2, "Vertical");
         indexListPH_TypeSetting = SC_D.NewList_ListData(2, (int)UseOfSetting.perimeterMethod, "User defined",
             (int)UseOfSetting.slabsOnGradeMethod, "Calculator");
-        indexListPH_FloorSlabType = SC_D.NewList_ListData(2, 1, "Heated basement", 2, "Slab on grade", 3, "Unheated basement", 4, "Crawl space");
+        indexListPH_FloorSlabType = SC_D.NewList_ListData(2, 1, "Heated basement", 2, "Unheated basement", 3, "Slab on grade", 4, "Crawl space");
         indexListPH_EnergyCarierDistrictHeating = SC_D.NewList_ListData(2, 1, "CHP, fossil", 2, "CHP, renewable", 3, "Heating plant, fossil",
             4, "Heating plant, renewable");
         indexListPH_HeatPumpType = SC_D.NewList_ListData(2, 1, "Air", 2, "Ground", 3, "Cooling only", 4, "Exhaust air", 5, "Water");
@@ -291,8 +292,9 @@ public static partial class SC_ProgData
         indexListPH_OnsitUtilizationPV = SC_D.NewList_ListData(2, 1, "Calculated", 2, "User defined");
         indexListPH_OnSiteOffSitePV = SC_D.NewList_ListData(2, 1, "On site", 2, "Off site");
         indexListPH_OffSiteUtilisationPV = SC_D.NewList_ListData(2, 1, "Calculated", 2, "User defined");
-        indexListPH_DraiWaterFlowFixtureEffPreselection = SC_D.NewList_ListData(2, 1, "All showers", 2, "Some showers", 3, "User defined");
-        indexListPH_DraiWaterLocationPreselection = SC_D.NewList_ListData(2, 1, "Fixture and heater", 2, "Fixture", 3, "Heater");
+        // drain water heat recovery: fixture factor and location factor in column 2 (dPH_HVACdevice.setDefaultVals)
+        indexListPH_DraiWaterFlowFixtureEffPreselection = SC_D.NewList_ListData(3, 1, "All showers", 1.0, 2, "Some showers", 0.5, 3, "User defined", double.NaN);
+        indexListPH_DraiWaterLocationPreselection = SC_D.NewList_ListData(3, 1, "Fixture and heater", 1.0, 2, "Fixture", 0.777, 3, "Heater", 0.777);
         indexListPH_DishWasherCapacityPreselection = SC_D.NewList_ListData(2, 1, "Standard", 2, "Compact", 3, "User defined");
         indexListPH_FieldUtilizationFactorPreselection = SC_D.NewList_ListData(2, 1, "Timer", 2, "Moisture sensing", 3, "User defined");
         indexListPH_CalcMethodDHWPiping = SC_D.NewList_ListData(2, 1, "Simplified", 2, "Individual pipes");

@@ -502,7 +502,7 @@ namespace Building_3D
                 }
                 else if (dz.PH_Zone.IsreductionFactorRelevantPH())
                 {       // Check all other zone types (such as unheated zones, cold climate zones etc.)
-                    SC_ProgData.CheckObject_Calc(dz.PH_Zone.getObjectsArray(Num_GetObjects.MenuTab_PH_Ventilation), dz, 0);
+                    SC_ProgData.CheckObject_Calc(dz.PH_Zone.getObjectsArray(Num_GetObjects.SummaryInnerLoads_or_Ventilation), dz, 0);
                 }
             }
             if (countHeatedZone == 0) SC_ProgData.addErrorText(SC_D.tr("No simulated zone(s) defined") + ".", pVar.Building, 0);
