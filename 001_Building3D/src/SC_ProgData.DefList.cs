@@ -23,7 +23,10 @@ public static partial class SC_ProgData
         IndexList_ComponentAttachement = SC_D.NewList_ListData();
         IndexList_NoVisualizedComponents = SC_D.NewList_ListData();
         IndexList_KindMaterial = SC_D.NewList_ListData(2, 1, "Material", 2, "Air layer");
-        IndexList_CalculationAccuracy = SC_D.NewList_ListData(2, 0, "Quick", 1, "Medium", 2, "Exact");
+        // columns 4/5 (implicit) and 6/7 (explicit): convergence limits of a zone as d_Zone.sendDataToDLL sends them,
+        // air temperature [K] and relative humidity [%]; columns 2/3 are read by no caller
+        IndexList_CalculationAccuracy = SC_D.NewList_ListData(8, 0, "Quick", double.NaN, double.NaN, 0.05, 0.5, 0.05, 0.5,
+            1, "Medium", double.NaN, double.NaN, 0.01, 0.1, 0.01, 0.1, 2, "Exact", double.NaN, double.NaN, 0.002, 0.02, 0.002, 0.02);
         IndexList_InitializationPeriode = SC_D.NewList_ListData();
         IndexList_CalcThermalHygrothermal = SC_D.NewList_ListData(2, 1, "Thermal", 2, "Hygrothermal");
         IndexList_CopyDesignConditionsFrom = SC_D.NewList_ListData();
