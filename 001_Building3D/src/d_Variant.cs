@@ -353,7 +353,7 @@ namespace Building_3D
                 && (forceShadingPreCalc || sControlSumShading != ControlSumShading.s);
             coPreprocessViewFactors = InnerLongwaveExchange
                 && (forceViewFactorsPreCalc || sControlSumViewFactors != ControlSumViewFactors.s);
-            coPreprocessShadingPH = SC_ProgData.Scope_PassiveHouse()
+            coPreprocessShadingPH = SC_ProgData.Scope_PassiveHouse() && PH_Variant.UseWUFIShadingMeanMonth.Val
                 && (forceShadingPreCalcPH || sControlSumShading != PH_Variant.ControlSumShadingPH.s);
         }
 
