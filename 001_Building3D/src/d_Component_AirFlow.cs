@@ -83,8 +83,8 @@ namespace Building_3D
 
         /// <summary>
         /// Chooses which fields a request covers, by request kind and by air flow element type. For
-        /// n52 and all (the help numbers, asked before the component sets dc) the type and flags
-        /// are not worked out, so dc is not touched in that case.
+        /// n52 and for all (the help numbers, asked by the constructor before dc is set) the type and
+        /// flags are not worked out, so dc is not touched in those cases.
         /// </summary>
         public override void getObjects(Num_GetObjects NumGetObjects)
         {
