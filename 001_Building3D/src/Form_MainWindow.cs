@@ -136,7 +136,7 @@ namespace Building_3D
             contextMenuStrip_TreeNode = new System.Windows.Forms.ContextMenuStrip();
 
             linkedTreeView1.ContextMenuStrip = contextMenuStrip_TreeNode;
-            SC_WUFIplus.coThread = true;
+            SC_WUFIplus.coThread = SC_WUFIplus.coThreadPossible;
             setLabelUnitSystem();
             if (!DesignMode)
             {
@@ -1350,7 +1350,7 @@ namespace Building_3D
                 MessageBox.Show(Sout, SC_D.tr("Info"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 // The tree selection from before the run is restored.
                 SC_ProgData.Linked_TreeView.SelectedNode = actTN;
-                SC_WUFIplus.coThread = true;
+                SC_WUFIplus.coThread = SC_WUFIplus.coThreadPossible;
                 ListS.Clear();
             }
         }

@@ -242,6 +242,12 @@ namespace Building_3D
         /// DoEvents.
         /// </summary>
         public static bool coThread = false;
+        /// <summary>
+        /// Under Mono a control may be painted only by the thread that made it, and the calculation
+        /// updates the window at every step; there the calculation runs in the window's thread,
+        /// which the loop keeps alive (DoEvents), as for all cases and in batch mode.
+        /// </summary>
+        public static readonly bool coThreadPossible = Type.GetType("Mono.Runtime") == null;
         public static bool coNotThread;
         public static bool coContinue = false;
         public static bool coInnerLoopDo = false;

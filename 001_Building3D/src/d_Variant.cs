@@ -185,6 +185,8 @@ namespace Building_3D
         public void AfterLoad()
         {
             foreach (d_Zone dz in Building.ListZones) dz.setVariant(this);
+            // points, polygons and components are linked by their numbers, the derived data made
+            Building.AfterLoad();
             Graph.supplenent_d_Curve_IdentificationAfterLoad(IdentNr.Val);
             SetObjectsToGraphics();
             HVAC.AssignZones(false);
