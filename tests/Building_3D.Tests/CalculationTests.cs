@@ -204,6 +204,8 @@ namespace Building_3D.Tests
                 Assert.Equal(before, bp.Results.SpecificHeatingDemand_kWh_m2a.Value, 9);
                 Assert.Equal(before, ShownHeatingDemand(), 1);
 
+                // the layer editor of the assembly, as the component's assembly tab opens it outside the
+                // PH scope (there the tab opens the frame editor)
                 var con = (d_Construction)SC_ProgData.d.ListConstruction[0];
                 var dialog = new Form_Edit_NameAndData(false, con, null, false, null, false);
                 dialog.Show();
