@@ -26,6 +26,7 @@ namespace Building_3D.Tests
                 fault = fault ?? ex;
                 i = steps.Length;
                 foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.Modal).ToList()) m.Dispose();
+                foreach (Form o in Application.OpenForms) o.Enabled = true; // a disposed dialog leaves its owners disabled
             };
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>

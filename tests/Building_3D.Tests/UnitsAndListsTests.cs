@@ -46,6 +46,8 @@ namespace Building_3D.Tests
             Assert.Equal(29.7, options.paperSettings.paperHeight_cm(), 9);
             Assert.Equal(SCunits.ConvertFactorSISI(UNITid.m3_h__cfm),
                 (double)SC_D.getListDatafromNr_Object(SC_ProgData.indexList_Units, (int)UNITid.m3_h__cfm, (int)ListUnitsIndex.convertToUnit_1_SI));
+            // the lists the database fills, as a language change reloads them after setDefList
+            if (JALLELIO.SC_ADO.Connected) SC_ProgData.LoadDataFromDB(false);
         }
     }
 }
