@@ -19,7 +19,14 @@ namespace Building_3D.Tests
       SC_ADO.ConnectDB(mdb, Path.ChangeExtension(mdb, ".mda"), "WUFI", "DB_PASSWORD_PLACEHOLDER");
     }
 
-    public void Dispose() => SC_ADO.CloseConnection_();
+    // the program's own connection (behind the licence, other tests read through it) comes back afterwards
+    readonly string programConnection = SC_ADO.Connected ? SC_ADO.ConString_ : null;
+
+    public void Dispose()
+    {
+      SC_ADO.CloseConnection_();
+      if (programConnection != null) SC_ADO.ConnectDB(programConnection);
+    }
 
     [Fact]
     public void StartUp_ConnectsChecksVersionAndReadsAA_Info()

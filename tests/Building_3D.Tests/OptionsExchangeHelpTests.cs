@@ -161,25 +161,29 @@ namespace Building_3D.Tests
             Assert.Equal("Options", ((ToolStripMenuItem)Field(w, "optionsToolStripMenuItem")).Text);
         }
 
-        // J36: each entry of the Options menu opens the options on its own page, and OK closes them.
+        // J36: each entry of the Options menu opens the options on its own page, the 3D view's Options button on the
+        // view's two pages; OK closes them.
         [Fact]
-        public void Options_EachMenuEntryOpensItsPage()
+        public void Options_EachEntryOpensItsPage()
         {
             Form_MainWindow w = ProgramStart.MainWindow();
             SC_ProgData.New_Data(SC_ProgData.Options.CalculationScope.Val);
             SC_ProgData.d.dProjectData.doDefault(Num_doDefault.SetForm);
             var pages = new List<string>();
+            Action<Form> page = f =>
+            {
+                TabControl tabs = AllControls(f).OfType<TabControl>().Single();
+                pages.Add(tabs.SelectedTab.Text + "/" + tabs.TabCount);
+                Find<Button>(f, "button_OK").PerformClick();
+            };
             var boxes = ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () =>
             {
                 foreach (string item in new[] { "generalToolStripMenuItem", "colorsToolStripMenuItem", "dViewToolStripMenuItem", "toolStripMenuItem4", "toolStripMenuItem12", "toolStripMenuItemPassive" })
-                    Modal(() => Menu(w, item), (Up<Form_Edit_NameAndData>(), f =>
-                    {
-                        pages.Add(AllControls(f).OfType<TabControl>().Single().SelectedTab.Text);
-                        Find<Button>(f, "button_OK").PerformClick();
-                    }));
+                    Modal(() => Menu(w, item), (Up<Form_Edit_NameAndData>(), page));
+                Modal(() => ((ToolStripButton)Field(SC_ProgData.formOGL, "toolStripButton_Options")).PerformClick(), (Up<Form_Edit_NameAndData>(), page));
             });
             Assert.Empty(boxes);
-            Assert.Equal(new[] { "General", "Colors", "View", "Usibility", "Export", "Passive" }, pages);
+            Assert.Equal(new[] { "General/6", "Colors/6", "View/6", "Usibility/6", "Export/6", "Passive/6", "Colors/2" }, pages);
         }
 
         static IEnumerable<Control> AllControls(Control c) => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(AllControls));
