@@ -120,12 +120,9 @@ namespace Building_3D
             FormData.Visible = true;
         }
 
-        /// <summary>
-        /// Nested tab form passed this dialog rather than bg as its owner.
-        /// </summary>
         public Form_BaseIntDialog CreateFormAirFlow()
         {
-            return SC_ProgData.CreateFormTabs(2, 1, this, d_Building.tabIndex2,
+            return SC_ProgData.CreateFormTabs(2, 1, bg, d_Building.tabIndex2,
                                               "Air flow settings", new Form_AirFlowSettings(),
                                               "Pressurization test", new Form_AirFlowPressurizationTest());
         }

@@ -224,14 +224,6 @@ namespace Building_3D
                 case Num_doDefault.unitsChanged:
                     setTreeNodeText();
                     break;
-                case Num_doDefault.eOptClimatesPath:
-                    // The optional climates are on the climate form, whose tab is set by the caller.
-                    if (TN.TreeView != null)
-                    {
-                        if (TN.TreeView.SelectedNode == TN) setForm();
-                        else TN.TreeView.SelectedNode = TN;
-                    }
-                    break;
             }
         }
 

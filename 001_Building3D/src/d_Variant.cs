@@ -146,6 +146,10 @@ namespace Building_3D
                     SC_ProgData.setVariantAct(this);
                     setForm();
                     break;
+                case Num_doDefault.ChildTreeNodeSelected:
+                    // a node inside this case was selected: the case becomes the active one
+                    SC_ProgData.setVariantAct(this);
+                    break;
                 case Num_doDefault.setTNtext:
                     TN.Text = ToString();
                     break;

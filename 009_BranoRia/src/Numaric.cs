@@ -97,7 +97,7 @@ public enum Num_GetObjects
 	enum_PHiusSpaceCondTargetData, gob_Base_Attr, gob_Key_Diff, gob_Sub_Attr_2, gob_Sub_Attr_1, testID, testCalculated,
 	labelAllg, dD_CWindowLayerDataOnDocList, dDWindowLayerPane, frame_only, monitors, thermal_and_moisture, HeatSources,
 	getObjectsEnd, CalcResults, ImportExportDBXML, go_AirFlow_AllParameters, go_AirFlow_Basic,
-	go_AirFlow_FanPerformanceData, Zone_Geo, getAllNum, WITHOUT_CALLBACKS, ONLY_OBJECT_REFERNCES, forWriteFile,
+	go_AirFlow_FanPerformanceData, getAllNum, WITHOUT_CALLBACKS, ONLY_OBJECT_REFERNCES, forWriteFile,
 	forCycleCalc, forCycleCalcWithLegacyValues, forCycleCalcWithLegacyValues_humrec_droplet, UserInput, ForCopy,
 	AcceptAll, IDF_IN, IDF_OUT, LineList, LineList_form, printMaterialAll, ObjListArray, IDtrans, load, Save, Details,
 	GO_LoadingOfComponent, GO_New, forXML_Saving, forXML_Loading, GO_10_Links, GO_11_DirectLinks,
@@ -120,7 +120,7 @@ public enum Num_GetObjects
 	ChangeIndexTo, Paste_SelectableObject, Copy_SelectableObject, IO_ExportChange, IO_InputChange, OutPutAll, ShortInfo,
 	ShortInfo_teplarny_most, IO_MonitorPoints, Options_Grafik, RestWithChilds, getFromWinXMLnew,
 	getFromWinXMLOnlycBaseData, getNumericalQuality, getAirFlowSupply, getAirFlowExhaust, Database, Memory,
-	n52_get_all_output_data_saveload, n23_Get_Parameter_Dialog, n18_new_Opening, n34_Control, n35_Control_Optional,
+	n23_Get_Parameter_Dialog, n18_new_Opening, n34_Control, n35_Control_Optional,
 	n3_DBF_CopyFrom, n4_DBF_CopyTo, n12_Get_Indenture, Ges_003, Ges_004, Clone, CloneNew, Client, AfterRead_Import,
 	AfterRead_ProjectNew, Output_Report_SituationTable, Dialog, CheckInput, Optimization, FromGui, FromGui_ValueOnly,
 	act, graphWindow, calc_getConstructionIdentNrName, undo_redo, resultLoad, forXMLexport,
@@ -140,6 +140,18 @@ public enum Num_GetObjects
 	/// Values 3, 4 and 6 under the names some callers give them.
 	/// </summary>
 	Num_GetObjects3 = LoadSaveXML, Num_GetObjects4 = LoadSaveXMLDB, Num_GetObjects6 = Assign,
+
+	/// <summary>
+	/// The request for every field, as setHintNrs passes it (d_Component_AirFlow names it so: its
+	/// constructor numbers its fields before it knows its component).
+	/// </summary>
+	n52_get_all_output_data_saveload = all,
+
+	/// <summary>
+	/// The zone's geometry values (volumes, floor area): the zone dialog's table asks for them as
+	/// Zone_Geo, d_Zone answers them as Calc.
+	/// </summary>
+	Zone_Geo = Calc,
 
 	/// <summary>
 	/// The main results shown in the main window and the report: the results answer ToOutput.
@@ -171,20 +183,37 @@ public enum Num_doDefault
 {
 	TreeNodeSelected, ChildTreeNodeSelected, SelectTreeNode, setFormIndexesTab, SetNameToErgErrorWindow, IsBeenSelectedOGL,
 	IsBeenGenerated, IsBeenDeleted, DataChanged, ZonesChanged, IsBeenSelectedOGLNotRelevant, MainWindow_DoSomeWork, UpdateTreeNodeText,
-	UserDef1, UserDef2, UserDef3, UserDef4, none,
+	UserDef1, UserDef2, UserDef3, UserDef4,
 
 	/// <summary>
-	/// The actions the other parts pass, in the order they are first used.
+	/// The names under which the other parts pass the actions above, grouped by action: the tree's
+	/// selection (LinkedTreeView passes none) opens the object's dialog, the parent hears of a
+	/// selected child, a list's double click selects the object's node, an object picked in the 3D
+	/// view selects its node, and so on (values 0 and 12 are named so in SC_ProgData, 2 and 9 are
+	/// passed as numbers by Form_AttachedZones and Form_AllZones).
 	/// </summary>
-	OGL_SelectWhole, OGL_SelectWhole_RestOfObjects_without_IfCondNoVisible, TN_DoubleCLick, forDisplayForm, forRename,
-	AfterDoubleClick_1, Dispose_Form, AusgabeStandortbeschreibung, current, climate_PEarth_noLongDialog, Zone, NewCopy,
-	Delete, UpdateNoReport, Climate, UserSelect, DeleteFromList, UserChange, New, doToString, ToErrorObject,
-	InputChanged, TN_DataRefresh, getTreeNodeSelected, dd_OnException_Tree, dd_OnAfterSelect_Tree,
-	dd_SetTreeNodeKosClear, eOptClimatesPath, Form, define, donew, UpdateNodes, reload,
-	recalc, setTNtext, formShow, deleteWithoutConfirmation, setForm, unitsChanged, doDelete, doDataChanged,
-	doOnlyName, doSelect, doStateOrBehAftChange, actualize, DoubleClick, RefreshNodeText,
-	MouseClickActivateFormTN, Action_DataToTree, selected, text, click, nameObjectChanged,
-	SetForm, refreshTN, deleteObject, setText, coModifyGeometry,
+	none = TreeNodeSelected, setForm = TreeNodeSelected, SetForm = TreeNodeSelected, formShow = TreeNodeSelected,
+	actualize = TreeNodeSelected, MouseClickActivateFormTN = TreeNodeSelected, click = TreeNodeSelected,
+	selected = TreeNodeSelected, DoubleClick = TreeNodeSelected, forDisplayForm = TreeNodeSelected, Form = TreeNodeSelected,
+	coModifyGeometry = TreeNodeSelected, doSelect = TreeNodeSelected, dd_OnException_Tree = TreeNodeSelected,
+	InputChanged = TreeNodeSelected, TN_DoubleCLick = TreeNodeSelected,
+	dd_OnAfterSelect_Tree = ChildTreeNodeSelected, TN_DataRefresh = ChildTreeNodeSelected,
+	ToErrorObject = SelectTreeNode, Zone = SelectTreeNode, current = SelectTreeNode, Climate = SelectTreeNode,
+	Dispose_Form = SelectTreeNode, climate_PEarth_noLongDialog = SelectTreeNode, eOptClimatesPath = SelectTreeNode,
+	AfterDoubleClick_1 = SelectTreeNode, AusgabeStandortbeschreibung = SelectTreeNode,
+	doToString = SetNameToErgErrorWindow,
+	getTreeNodeSelected = IsBeenSelectedOGL, UserSelect = IsBeenSelectedOGL, OGL_SelectWhole = IsBeenSelectedOGL,
+	reload = IsBeenSelectedOGL, doStateOrBehAftChange = IsBeenSelectedOGL,
+	define = IsBeenGenerated, New = IsBeenGenerated,
+	doDelete = IsBeenDeleted, deleteObject = IsBeenDeleted, deleteWithoutConfirmation = IsBeenDeleted, DeleteFromList = IsBeenDeleted,
+	doDataChanged = DataChanged, UserChange = DataChanged, recalc = DataChanged, UpdateNoReport = DataChanged, Delete = DataChanged,
+	donew = ZonesChanged,
+	UpdateNodes = IsBeenSelectedOGLNotRelevant, OGL_SelectWhole_RestOfObjects_without_IfCondNoVisible = IsBeenSelectedOGLNotRelevant,
+	NewCopy = MainWindow_DoSomeWork,
+	setTNtext = UpdateTreeNodeText, refreshTN = UpdateTreeNodeText, setText = UpdateTreeNodeText, text = UpdateTreeNodeText,
+	nameObjectChanged = UpdateTreeNodeText, forRename = UpdateTreeNodeText, Action_DataToTree = UpdateTreeNodeText,
+	RefreshNodeText = UpdateTreeNodeText, dd_SetTreeNodeKosClear = UpdateTreeNodeText, doOnlyName = UpdateTreeNodeText,
+	unitsChanged = UpdateTreeNodeText,
 
 	/// <summary>
 	/// The names under which the data objects answer a tab dialog's question which pages to show

@@ -163,7 +163,6 @@ namespace RS_Forms
 				f.FormBorderStyle = FormBorderStyle.None;
 				f.Dock = DockStyle.Fill;
 				tp.Controls.Add(f);
-				f.Visible = true;
 				tabPages[i] = tp;
 				tabControl.TabPages.Add(tp);
 				indexeShown[i] = i;
@@ -287,6 +286,8 @@ namespace RS_Forms
 			foreach (int i in indexeShown)
 			{
 				if (tabForms[i] is Form_BaseIntDialog) ((Form_BaseIntDialog)tabForms[i]).setData(o);
+				// shown once it has its data: Mono raises a form's Shown as it becomes visible
+				tabForms[i].Visible = true;
 			}
 			if (indexeShown.Length > 0)
 			{
