@@ -399,8 +399,9 @@ namespace Building_3D
                 {
                     if (File.Exists(args[0]))
                     {
+                        string fileNameOld = SC_ProgData.fileName;
                         SC_ProgData.fileName = args[0];
-                        SC_ProgData.LoadData(null);
+                        if (!SC_ProgData.LoadData(null)) SC_ProgData.fileName = fileNameOld; // a refused file leaves the open project's name
                         setComboboxCalculationScope(true);
                     }
                 }
@@ -540,6 +541,7 @@ namespace Building_3D
                 // it was recorded produces the "not found" warning instead of a load.
                 if (File.Exists(fi))
                 {
+                    string fileNameOld = SC_ProgData.fileName;
                     SC_ProgData.fileName = fi;
                     if (SC_ProgData.LoadData(null))
                     {
@@ -547,6 +549,7 @@ namespace Building_3D
                         SC_ProgData.Data_Changed(this, SC_ProgData.VariantAct);
                         SC_ProgData.Data_Changed(this, SC_ProgData.VariantAct);
                     }
+                    else SC_ProgData.fileName = fileNameOld; // a refused file leaves the open project's name
                 }
                 else MessageBox.Show(SC_D.tr("File") + ": " + fi + "\n" + SC_D.tr("not found") + ".", SC_D.tr("Warning"), MessageBoxButtons.OK);
             }
