@@ -102,7 +102,7 @@ namespace Building_3D
             SC_WUFIplus.CloseTmpFileAndNull();
             SC_WUFIplus.DeleteTmpFile(cVariant);
             SC_WUFIplus.lastVariantIdNrRead = -99;
-            ((TreeNode)SC_ProgData.d.dProjectData.TN).Nodes.Remove((TreeNode)cVariant.TN);
+            ((TreeNode)SC_ProgData.d.TN).Nodes.Remove((TreeNode)cVariant.TN);
 
             CanDelete = true;
         }

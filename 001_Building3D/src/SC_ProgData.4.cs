@@ -403,6 +403,8 @@ namespace Building_3D
 
             SC_LS.coAddInfoDataVersion = false;
             SC_LS.coAddInfoSystemUnit = false;
+            // written in this version's layout, which LoadResults reads (the project file's version)
+            SC_LS.DataVersion = ActDataVersion;
             SC_LS.OpenFile(false, filenameLoc, FileMode.Create, FileAccess.Write);
             if (SC_LS.coOK)
             {

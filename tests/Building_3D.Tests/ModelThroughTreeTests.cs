@@ -1,0 +1,216 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BranoRia;
+using MelmeLio;
+using RS_Forms;
+using TallaNia;
+using Xunit;
+
+namespace Building_3D.Tests
+{
+    /// <summary>
+    /// Entering the model through the project tree (jobs J7-J16): each node opens its dialog in the main window's
+    /// right panel with the object's values, an edit there changes the object and is in the saved project.
+    /// </summary>
+    public class ModelThroughTreeTests
+    {
+        const int Hygro = 3, PH = 4, DIN = 5;
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        static Form_MainWindow W => ProgramStart.MainWindow();
+        static d_Variant Case => SC_ProgData.VariantAct;
+
+        internal static object Field(object o, string name)
+        {
+            for (Type t = o as Type ?? o.GetType(); t != null; t = t.BaseType)
+                if (t.GetField(name, Any) is FieldInfo f) return f.GetValue(o is Type ? null : o);
+            return null;
+        }
+        internal static object Call(object o, string name, params object[] args) =>
+            (o as Type ?? o.GetType()).GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length)
+                .Invoke(o is Type ? null : o, args);
+
+        /// <summary>The scope chosen in the toolbar's combo box, then a new project (toolbar New).</summary>
+        internal static void Start(int scope)
+        {
+            var combo = (ToolStripComboBox)Field(W, "toolStripComboBox_CalcScope");
+            SC_D.DataChanged = false;
+            combo.SelectedItem = combo.Items.Cast<ListData>().Single(l => (int)((object[])l.o)[0] == scope);
+            SC_D.DataChanged = false;
+            ((ToolStripButton)Field(W, "newToolStripButton")).PerformClick();
+            Application.DoEvents();
+            SC_D.DataChanged = false;
+        }
+
+        internal static void Select(TreeNode n)
+        {
+            SC_ProgData.Linked_TreeView.SelectedNode = n;
+            Application.DoEvents();
+        }
+
+        internal static IEnumerable<Control> All(Control c) => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(All));
+        internal static T Page<T>(Control in_ = null) where T : Control => All(in_ ?? SC_ProgData.ActForm).OfType<T>().First();
+        /// <summary>Selects the tab pages that hold c, as a user clicks on their tabs.</summary>
+        internal static T OnTop<T>(T c) where T : Control
+        {
+            for (Control p = c; p != null; p = p.Parent)
+                if (p is TabPage tp) ((TabControl)tp.Parent).SelectedTab = tp;
+            Application.DoEvents();
+            return c;
+        }
+
+        internal static void Click(Control page, string button) => ((Button)Field(OnTop(page), button)).PerformClick();
+
+        static TreeNode Node(string text) => Nodes(SC_ProgData.Linked_TreeView.Nodes).First(n => n.Text.StartsWith(text));
+        static IEnumerable<TreeNode> Nodes(TreeNodeCollection c) => c.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+
+        static void CallControl(Control c, string method, EventArgs e) =>
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
+
+        /// <summary>The texts the table paints, row by row.</summary>
+        internal static List<string> Shown(EditTable et)
+        {
+            var shown = new List<string>();
+            EditTable.AfterPaintCell h = (i, oData, o, s, ro, nt, tc, g) => shown.Add(s);
+            et.OnAfterPaintCell += h;
+            using (var b = new Bitmap(Math.Max(1, et.Width), Math.Max(1, et.Height)))
+            using (var g = Graphics.FromImage(b)) CallControl(et, "OnPaint", new PaintEventArgs(g, et.ClientRectangle));
+            et.OnAfterPaintCell -= h;
+            return shown;
+        }
+
+        /// <summary>Clicks the table's cell and types text into its editor.</summary>
+        internal static void Edit(EditTable et, int row, int col, string text)
+        {
+            Shown(et);
+            TableCell tc = et.Cells.Cast<TableCell>().Single(c => c.row == row && c.col == col);
+            CallControl(et, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, tc.rect.X + 3, tc.rect.Y + 3, 0));
+            CallControl(et, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, tc.rect.X + 3, tc.rect.Y + 3, 0));
+            et.Controls.OfType<LinkedTextBox>().Single().Text = text;
+        }
+
+        /// <summary>Saves the project to a new XML file as File > Save does and opens it again.</summary>
+        internal static void SaveAndReload()
+        {
+            SC_ProgData.fileName = Path.Combine(Path.GetTempPath(), "j16a_" + Guid.NewGuid().ToString("N") + ".xml");
+            Assert.True(SC_ProgData.SaveData(false, null), SC_LS.ErText);
+            Assert.True(SC_ProgData.LoadData(null), SC_LS.ErText);
+        }
+
+        /// <summary>
+        /// Runs action while each dialog window that opens (not the main window) is handed to onOpen once;
+        /// returns the texts of the message boxes among them, which are answered with answer.
+        /// </summary>
+        internal static List<string> WithDialogs(Action<Form> onOpen, Action action, DialogResult answer = DialogResult.OK)
+        {
+            var handled = new HashSet<Form>();
+            List<string> boxes = null;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (f.Visible && f.Modal && f.GetType().Name != "MessageBoxForm" && handled.Add(f)) onOpen(f);
+            };
+            timer.Start();
+            try { boxes = ProgramStart.AnsweringMessageBoxes(answer, action); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return boxes;
+        }
+
+        /// <summary>Runs action while the file dialog that opens is given path and confirmed.</summary>
+        internal static List<string> AnsweringFileDialog(string path, Action action) => WithDialogs(f =>
+        {
+            var fd = Field(f, "owner") as FileDialog;
+            if (fd == null) return;
+            ((ComboBox)Field(fd, "fileNameComboBox")).Text = path;
+            ((Button)Field(fd, "openSaveButton")).PerformClick();
+        }, action);
+
+        [Fact]
+        public void ProjectData_NodeShowsTheProjectsData_EditIsInTheSavedProject()
+        {
+            Start(Hygro);
+            d_ProjectData pd = SC_ProgData.d.dProjectData;
+            pd.Building_Name.s = "Villa";
+            Select(pd.TN);
+            EditTable et = Page<EditTable>(Page<Form_ProjectData_Data>());
+            Assert.Contains("Villa", Shown(et));
+
+            Edit(et, 9, 2, "House by the lake");
+            Assert.Equal("House by the lake", pd.Building_Name.s);
+            Assert.True(SC_D.DataChanged);
+
+            SaveAndReload();
+            Assert.Equal("House by the lake", SC_ProgData.d.dProjectData.Building_Name.s);
+        }
+            [Fact]
+        public void ProjectImage_LoadedFromAFileAndShown()
+        {
+            Start(Hygro);
+            string bmp = Path.Combine(Path.GetTempPath(), "j16a_" + Guid.NewGuid().ToString("N") + ".bmp");
+            using (var b = new Bitmap(40, 30)) { b.SetPixel(1, 1, Color.Red); b.Save(bmp, System.Drawing.Imaging.ImageFormat.Bmp); }
+            Select(SC_ProgData.d.dProjectData.TN);
+            var page = Page<Form_ProjectData_Image>();
+
+            AnsweringFileDialog(bmp, () => Click(page, "button1"));
+
+            Image im = SC_ProgData.d.dProjectData.Image_Project.image;
+            Assert.Equal(new Size(40, 30), im.Size);
+            Assert.Same(im, ((PictureBox)Field(page, "pictureBox1")).Image);
+            Assert.True(SC_D.DataChanged);
+        }
+            static void Press(EditTable et, string button) => et.Controls.OfType<ToolStrip>().Single().Items[button].PerformClick();
+
+        static void ClickRow(EditTable et, int row, bool twice = false)
+        {
+            Shown(et);
+            TableCell tc = et.Cells.Cast<TableCell>().First(c => c.row == row);
+            var e = new MouseEventArgs(MouseButtons.Left, twice ? 2 : 1, tc.rect.X + 3, tc.rect.Y + 3, 0);
+            CallControl(et, "OnMouseDown", e);
+            CallControl(et, "OnMouseUp", e);
+            if (twice) CallControl(et, "OnMouseDoubleClick", e);
+        }
+
+        static string[] CaseNodes() => SC_ProgData.d.TN.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+
+        [Fact]
+        public void Cases_RenamedCopiedSwitchedAndDeletedInTheCasesTable()
+        {
+            Start(Hygro);
+            Select(SC_ProgData.d.TN);
+            EditTable et = Page<EditTable>(Page<Form_Cases>());
+            Assert.Equal(new[] { "1", "" }, Shown(et));
+
+            Edit(et, 1, 2, "Base");
+            Assert.Equal("Base", Case.Name.s);
+            Assert.Equal(new[] { "Case 1: Base" }, CaseNodes());
+
+            ClickRow(et, 1);
+            Press(et, "bCopy");
+            Press(et, "bInsert");
+            Assert.Equal(new[] { "Case 1: Base", "Case 2: Base" }, CaseNodes());
+            var second = (d_Variant)SC_ProgData.d.ListVariant[1];
+            Assert.NotSame(Case, second);
+
+            ClickRow(et, 2, twice: true);
+            Assert.Same(second, Case);
+            Assert.Same(second.TN, SC_ProgData.Linked_TreeView.SelectedNode);
+            Assert.IsType<Form_Variant>(SC_ProgData.ActForm);
+
+            Select(SC_ProgData.d.TN);
+            et = Page<EditTable>(Page<Form_Cases>());
+            ClickRow(et, 1);
+            Press(et, "bDelete");
+            Assert.Equal(new[] { "Case 1: Base" }, CaseNodes());
+            Assert.Same(second, SC_ProgData.d.ListVariant[0]);
+
+            SaveAndReload();
+            Assert.Equal(new[] { "Case 1: Base" }, CaseNodes());
+        }
+    }
+}
