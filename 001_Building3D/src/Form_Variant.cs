@@ -25,7 +25,7 @@ namespace Building_3D
 
             // Tab titles and forms are matched by position, so both arrays must keep the same
             // order.
-            if (SC_ProgData.Scope_WUFIplus())
+            if (SC_ProgData.Scope_WUFIplus() || SC_ProgData.Scope_DIN4108_2())
             {
                 CreateTabs(3, new string[] { "General#1", "Report: Data & Results", "Film" }, new Form[] { new Form_Variant_WUFIplus_1(), new Form_Variant_WUFIplus_Reports(), new Form_FilmViewer_ChoosingBase() });
             }
@@ -37,7 +37,7 @@ namespace Building_3D
 
         public override void setData(object o)
         {
-            if (SC_ProgData.Scope_WUFIplus())
+            if (SC_ProgData.Scope_WUFIplus() || SC_ProgData.Scope_DIN4108_2())
             {
                 // During a calculation the stored tab is forced to the film page, index 2, and
                 // only that page is given to setDataTabs.

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using BranoRia;
+using RS_Forms;
 using RS_Output;
 using TallaNia;
 
@@ -153,12 +154,59 @@ namespace Building_3D
                 case Num_doDefault.setTNtext:
                     TN.Text = ToString();
                     break;
+                case Num_doDefault.setFormIndexesTab:
+                    // the case dialog's pages, as Form_Variant.setData shows them (also when the open
+                    // dialog takes another case)
+                    if (SC_ProgData.isWUFIplusCalculating && !SC_ProgData.Scope_PassiveHouse()) Form_BaseIntDialog.SetTabIndexe(2);
+                    else Form_BaseIntDialog.SetTabIndexe(0, 1);
+                    break;
+                case Num_doDefault.MainWindow_DoSomeWork:
+                    NewCopyOrDelete(SC_ProgData.FormMainWindow.NrButtonLastClicked);
+                    break;
             }
         }
 
         public void setForm()
         {
             if (SC_ProgData.coNewForm(this)) SC_ProgData.setForm(new Form_Variant(), this);
+            SC_ProgData.FormMainWindow.HideAllButtonsToolStripProject();
+            SC_ProgData.FormMainWindow.ShowButtonsToolStripProject_(
+                new Num_ButtonsToolStripProject[] { Num_ButtonsToolStripProject.NewCopy, Num_ButtonsToolStripProject.Delete },
+                "New/Copy case", "Delete case");
+        }
+
+        /// <summary>
+        /// The project toolbar's buttons (and the node's context menu) on a case: a copy of it after
+        /// it, or it is deleted (the last case stays), as the cases table does.
+        /// </summary>
+        public void NewCopyOrDelete(Num_ButtonsToolStripProject button)
+        {
+            d_Data d = SC_ProgData.d;
+            d_Variant select = this;
+            if (button == Num_ButtonsToolStripProject.NewCopy)
+            {
+                select = (d_Variant)d.ListVariant.createObject();
+                select.Assign(this);
+                d.ListVariant.Insert(d.ListVariant.IndexOf(this) + 1, select);
+                select.AfterAssigned();
+            }
+            else
+            {
+                if (d.ListVariant.Count < 2) return;
+                SC_WUFIplus.CloseTmpFileAndNull();
+                SC_WUFIplus.DeleteTmpFile(this);
+                SC_WUFIplus.lastVariantIdNrRead = -99;
+                d.ListVariant.Remove(this);
+                SC_ProgData.setActVariant();
+                select = SC_ProgData.VariantAct;
+            }
+            d.setIndexes_();
+            d.UpdateTNnames();
+            d.setTreeView_();
+            select.TN.ExpandAll();
+            SC_ProgData.setFontActVariant();
+            SC_ProgData.Linked_TreeView.SelectedNode = select.TN;
+            SC_ProgData.Data_Changed(this, select);
         }
 
         public void CreateOutput(C_OutputPredefined OutputPredefined)

@@ -212,5 +212,40 @@ namespace Building_3D.Tests
             SaveAndReload();
             Assert.Equal(new[] { "Case 1: Base" }, CaseNodes());
         }
+            [Fact]
+        public void Cases_ToolbarCopiesAndDeletesTheSelectedCase_InputMenuNavigatesItsNodes()
+        {
+            Start(Hygro);
+            Case.Name.s = "Base";
+            Select(Case.TN);
+            var newCopy = (ToolStripButton)Field(W, "toolStripButton_NewCopy");
+            var delete = (ToolStripButton)Field(W, "toolStripButton_Delete");
+            Assert.True(newCopy.Visible && delete.Visible);
+
+            newCopy.PerformClick();
+            Assert.Equal(new[] { "Case 1: Base", "Case 2: Base" }, CaseNodes());
+            var copy = (d_Variant)SC_ProgData.d.ListVariant[1];
+            Assert.Same(copy.TN, SC_ProgData.Linked_TreeView.SelectedNode);
+            Assert.Same(copy, Case);
+
+            var input = (ToolStripMenuItem)Field(W, "dataCase1ToolStripMenuItem");
+            input.ShowDropDown();
+            var climate = input.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == copy.Climate.TN.Text);
+            Call(climate, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+            Application.DoEvents();
+            Assert.Same(copy.Climate.TN, SC_ProgData.Linked_TreeView.SelectedNode);
+            Assert.IsType<Form_Climate>(SC_ProgData.ActForm);
+
+            var first = (d_Variant)SC_ProgData.d.ListVariant[0];
+            Select(first.Building.TN);
+            Assert.Same(first, Case);
+
+            Select(copy.TN);
+            delete.PerformClick();
+            Assert.Equal(new[] { "Case 1: Base" }, CaseNodes());
+            Assert.Equal(1, SC_ProgData.d.ListVariant.Count);
+            Assert.NotSame(copy, Case);
+            Assert.True(SC_D.DataChanged);
+        }
     }
 }
