@@ -605,8 +605,12 @@ namespace Building_3D
                     TNact = (LinkedTreeNode)Linked_TreeView.SelectedNode;
                 }
 
+                // Mono selects another node as the selected one is cleared away (the old project's
+                // case would become active again), so the nodes' default action is off meanwhile.
+                LinkedTreeView.doDefaultSelection = false;
                 clearAllNodes(Linked_TreeView.Nodes);
                 Linked_TreeView.Nodes.Clear();
+                LinkedTreeView.doDefaultSelection = true;
                 d.setTreeView_(Linked_TreeView);
                 d.dProjectData.TN.ExpandAll();
 

@@ -86,7 +86,7 @@ public static partial class SC_ProgData
         indexListKindRainLoadWUFI = SC_D.NewList_ListData(2, -1, "No rain load", 1, "According to inclination", 2, "User defined");
         indexListKindRainAbsorptionWUFI = SC_D.NewList_ListData(2, -1, "No absorption", 1, "Depending on inclination", 2, "User defined");
         indexListSelectionRsiRse = SC_D.NewList_ListData(2, 1, "Standard values", 2, "User defined");
-        indexListSelectionClimateExtern = SC_D.NewList_ListData();
+        indexListSelectionClimateExtern = SC_D.NewList_ListData(2, 1, "Database", 2, "User defined file");
         indexListKindHVACsys = SC_D.NewList_ListData(2, 1, "Max. heating power", 2, "Max. cooling power", 3, "Humidification capacity",
             4, "Dehumidification capacity", 5, "Mechanical system capacity");
         indexList_HVACsysDefinition = SC_D.NewList_ListData(2, (int)i_SysDef.user, "User defined",

@@ -17,7 +17,7 @@ namespace Building_3D.Tests
     /// Entering the model through the project tree (jobs J7-J16): each node opens its dialog in the main window's
     /// right panel with the object's values, an edit there changes the object and is in the saved project.
     /// </summary>
-    public class ModelThroughTreeTests
+    public class ModelThroughTreeTests : IDisposable
     {
         const int Hygro = 3, PH = 4, DIN = 5;
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
@@ -35,12 +35,22 @@ namespace Building_3D.Tests
             (o as Type ?? o.GetType()).GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length)
                 .Invoke(o is Type ? null : o, args);
 
+        readonly int scopeBefore = W == null ? 0 : SC_ProgData.Options.CalculationScope.Val;
+        public void Dispose() => ChooseScope(scopeBefore);
+
+        /// <summary>The scope chosen in the toolbar's combo box.</summary>
+        internal static void ChooseScope(int scope)
+        {
+            var combo = (ToolStripComboBox)Field(W, "toolStripComboBox_CalcScope");
+            combo.SelectedItem = combo.Items.Cast<ListData>().Single(l => (int)((object[])l.o)[0] == scope);
+            Application.DoEvents();
+        }
+
         /// <summary>The scope chosen in the toolbar's combo box, then a new project (toolbar New).</summary>
         internal static void Start(int scope)
         {
-            var combo = (ToolStripComboBox)Field(W, "toolStripComboBox_CalcScope");
             SC_D.DataChanged = false;
-            combo.SelectedItem = combo.Items.Cast<ListData>().Single(l => (int)((object[])l.o)[0] == scope);
+            ChooseScope(scope);
             SC_D.DataChanged = false;
             ((ToolStripButton)Field(W, "newToolStripButton")).PerformClick();
             Application.DoEvents();
@@ -246,6 +256,58 @@ namespace Building_3D.Tests
             Assert.Equal(1, SC_ProgData.d.ListVariant.Count);
             Assert.NotSame(copy, Case);
             Assert.True(SC_D.DataChanged);
+        }
+            static List<string> Errors() => ((IEnumerable<object>)((System.Collections.IEnumerable)Field(typeof(SC_ProgData), "errorList")).Cast<object>()).Select(o => o.ToString()).ToList();
+
+        [Fact]
+        public void Scope_TreeAndChecksFollowTheChosenScope()
+        {
+            Start(Hygro);
+            Assert.Contains(SC_ProgData.d.FilesData.TN, SC_ProgData.d.dProjectData.TN.Nodes.Cast<TreeNode>());
+            Assert.Equal("Simulated zones", Case.Building.TN.Nodes[0].Text);
+            List<string> hygro = Errors();
+            Assert.Equal(new[] { "No components and 3D-objects defined." }, hygro);
+
+            ChooseScope(PH);
+            Assert.Equal(PH, SC_ProgData.d.CalculationScope.Val);
+            Assert.DoesNotContain(SC_ProgData.d.FilesData.TN, SC_ProgData.d.dProjectData.TN.Nodes.Cast<TreeNode>());
+            Assert.StartsWith("PH case", Case.Building.TN.Nodes[0].Text);
+            Assert.NotEqual(hygro, Errors());
+
+            ChooseScope(DIN);
+            Assert.Equal(DIN, SC_ProgData.d.CalculationScope.Val);
+            Assert.Contains(SC_ProgData.d.FilesData.TN, SC_ProgData.d.dProjectData.TN.Nodes.Cast<TreeNode>());
+            Assert.Equal("Zone/Room 1", Case.Building.TN.Nodes[0].Nodes[0].Text);
+            Assert.Equal(hygro, Errors());
+        }
+            internal static string TempFile(string name, params string[] lines)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "j16a_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string fn = Path.Combine(dir, name);
+            File.WriteAllLines(fn, lines);
+            return fn;
+        }
+
+        [Fact]
+        public void Climate_HygrothermalScopeTakesAWeatherFile()
+        {
+            Start(Hygro);
+            d_Climate c = Case.Climate;
+            Select(c.TN);
+            var gen = Page<Form_ClimateGenerall_WUFIplus>();
+            RadioButton[] choice = All(gen).OfType<RadioButton>().ToArray();
+            OnTop(gen);
+            choice[1].Checked = true;
+            Assert.Equal(2, c.SelectionWUFI.Val);
+
+            string wac = TempFile("Lakeside.wac", "weather data");
+            AnsweringFileDialog(wac, () => Click(gen, "button1"));
+            Assert.Equal(wac, c.FileName_UserWUFI.s);
+            Assert.True(SC_D.DataChanged);
+            SaveAndReload();
+            Assert.Equal(wac, Case.Climate.FileName_UserWUFI.s);
+            Assert.Equal(2, Case.Climate.SelectionWUFI.Val);
         }
     }
 }
