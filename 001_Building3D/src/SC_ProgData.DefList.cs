@@ -77,7 +77,8 @@ public static partial class SC_ProgData
         indexListHygrothermalSourcesSourceAirTightness = SC_D.NewList_ListData(2, 1, "Shell only", 2, "Building", 3, "Zone");
         indexListHygrothermalSourcesSourceMixWithAirFrom = SC_D.NewList_ListData(2, 1, "Outer air", 2, "Zone");
         indexListDataTypeFile = SC_D.NewList_ListData();
-        indexListKindOptionalClimate = SC_D.NewList_ListData();
+        indexListKindOptionalClimate = SC_D.NewList_ListData(2, 1, "File based", 2, "Sine curve", 3, "EN 13788", 4, "EN 15026",
+            5, "ASHRAE 160P", 6, "Parameters of the weather file");
 
         indexListAbsorptionEmisionWUFI = SC_D.NewList_ListData();
         indexListAbsorptionEmisionWUFIGround = SC_D.NewList_ListData();

@@ -101,7 +101,7 @@ namespace Building_3D.Tests
             TableCell tc = et.Cells.Cast<TableCell>().Single(c => c.row == row && c.col == col);
             CallControl(et, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, tc.rect.X + 3, tc.rect.Y + 3, 0));
             CallControl(et, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, tc.rect.X + 3, tc.rect.Y + 3, 0));
-            et.Controls.OfType<LinkedTextBox>().Single().Text = text;
+            if (text != null) et.Controls.OfType<LinkedTextBox>().Single().Text = text;
         }
 
         /// <summary>Saves the project to a new XML file as File > Save does and opens it again.</summary>
@@ -308,6 +308,37 @@ namespace Building_3D.Tests
             SaveAndReload();
             Assert.Equal(wac, Case.Climate.FileName_UserWUFI.s);
             Assert.Equal(2, Case.Climate.SelectionWUFI.Val);
+        }
+            /// <summary>Chooses the entry numbered nr in the combo box that edits the table's cell.</summary>
+        static void EditChoice(EditTable et, int row, int col, int nr)
+        {
+            Edit(et, row, col, null);
+            var cb = et.Controls.OfType<LinkedComboBox>().Single();
+            cb.SelectedIndex = cb.Items.Cast<ListData>().ToList().FindIndex(l => l.Nr == nr);
+        }
+
+        [Fact]
+        public void Climate_OptionalClimateAddedNamedAndOfAnotherKind()
+        {
+            Start(Hygro);
+            d_Climate c = Case.Climate;
+            Select(c.TN);
+            var opt = OnTop(Page<Form_ClimateOptional_WUFIplus>());
+            EditTable et = Page<EditTable>(opt);
+            Press(et, "bNew");
+            var oc = (d_Climate_Optional)c.ListClimateOptional.Cast<object>().Single();
+            Assert.True(Page<Form_ClimateOptional_SineCurve>(opt).Visible);
+
+            Edit(et, 1, 3, "Cellar");
+            Assert.Equal("Cellar", oc.Name.s);
+            EditChoice(et, 1, 2, 3);
+            Assert.Equal(3, oc.Kind.Val);
+            // EN 13788 is derived from the case's weather data, which is not chosen yet
+            Assert.Equal("File not defined.", ((Label)Field(opt, "label_Info")).Text);
+
+            SaveAndReload();
+            oc = (d_Climate_Optional)Case.Climate.ListClimateOptional[0];
+            Assert.Equal(new object[] { "Cellar", 3 }, new object[] { oc.Name.s, oc.Kind.Val });
         }
     }
 }
