@@ -340,5 +340,40 @@ namespace Building_3D.Tests
             oc = (d_Climate_Optional)Case.Climate.ListClimateOptional[0];
             Assert.Equal(new object[] { "Cellar", 3 }, new object[] { oc.Name.s, oc.Kind.Val });
         }
+            static void Choose(ComboBox cb, int nr) => cb.SelectedIndex = cb.Items.Cast<ListData>().ToList().FindIndex(l => l.Nr == nr);
+
+        [Fact]
+        public void Climate_PassiveHouseMonthlyValuesImportedFromAFileAndEdited_FactorsChosen()
+        {
+            Start(PH);
+            d_Climate c = Case.Climate;
+            Select(c.TN);
+            var gen = Page<Form_ClimateGenerall_PH>();
+            Choose((ComboBox)Field(gen, "linkedComboBox_StReg"), 3);
+            string[] rows = Enumerable.Range(0, 9).Select(r => string.Join(";", Enumerable.Range(0, 16).Select(m => (r * 100 + m).ToString()))).ToArray();
+            string file = TempFile("Alpine site.txt", new[] { "monthly climate" }.Concat(rows).ToArray());
+
+            AnsweringFileDialog(file, () => Click(gen, "button_Browse"));
+            dPH_Climate ph = c.PH_Climate;
+            Assert.Equal(new[] { 0.0, 1.0, 815.0 }, new[] { ph.TRM[0, 0].Val, ph.TRM[0, 1].Val, ph.TRM[8, 15].Val });
+            Assert.Equal("Alpine site", ph.Name.s);
+            Assert.Equal("Alpine site", ((TextBox)Field(gen, "linkedTextBox_Name")).Text);
+
+            EditTable months = Page<EditTable>(OnTop(Page<FormPH_ClimateMonthVals>()));
+            Assert.Contains("101", Shown(months));
+            Edit(months, 2, 3, "2.5");
+            Assert.Equal(2.5, ph.TRM[0, 1].Val);
+
+            var factors = OnTop(Page<FormPH_PECO2Factor>());
+            var choice = (ComboBox)Field(factors, "linkedComboBox1");
+            int other = choice.Items.Cast<ListData>().First(l => l.Nr != Case.PH_Variant.SelectionPECO2Factor.Val).Nr;
+            Choose(choice, other);
+            Assert.Equal(other, Case.PH_Variant.SelectionPECO2Factor.Val);
+
+            SaveAndReload();
+            ph = Case.Climate.PH_Climate;
+            Assert.Equal(new[] { 3.0, 2.5, 815.0 }, new[] { ph.Selection.Val, ph.TRM[0, 1].Val, ph.TRM[8, 15].Val });
+            Assert.Equal(other, Case.PH_Variant.SelectionPECO2Factor.Val);
+        }
     }
 }
