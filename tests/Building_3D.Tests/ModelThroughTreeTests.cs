@@ -375,5 +375,42 @@ namespace Building_3D.Tests
             Assert.Equal(new[] { 3.0, 2.5, 815.0 }, new[] { ph.Selection.Val, ph.TRM[0, 1].Val, ph.TRM[8, 15].Val });
             Assert.Equal(other, Case.PH_Variant.SelectionPECO2Factor.Val);
         }
+            internal static void PressOK(Form f) => ((Button)Field(f, "button_OK")).PerformClick();
+
+        [Fact]
+        public void Building_WizardOfTheBuildingDialogMakesTheBuilding_OrientationChanged()
+        {
+            Start(Hygro);
+            d_Building b = Case.Building;
+            Select(b.TN);
+            var general = Page<Form_BuildingGeneral>();
+            var boxes = WithDialogs(f =>
+            {
+                EditTable dims = (EditTable)Field(f, "editTable1");
+                Edit(dims, 1, 2, "500");                          // d1 beyond its 200 m
+                Click(f, "button1");                              // refused with the program's message, the wizard stays
+                Edit(dims, 1, 2, "15");
+                Click(f, "button1");
+            }, () => Click(general, "button_Generate"));
+            Assert.Contains("d1", Assert.Single(boxes));
+            Assert.Equal(15.0, b.GenerateBuilding.d1_1.Val);
+            Assert.NotEmpty(b.ListComponent);
+            Assert.Contains(b.ListZones.Cast<d_Zone>(), z => z.isHeatedZone());
+            Assert.True(b.ListComponent.Cast<d_Component>().Count() > 5);
+
+            general = Page<Form_BuildingGeneral>(SC_ProgData.ActForm);
+            int orientation = b.GenerateBuilding.OrientationMainFacade_.Val == 3 ? 5 : 3;
+            WithDialogs(f =>
+            {
+                Choose((ComboBox)Field(Page<Form_ChangeOrientation_WUFIplus>(f), "linkedComboBox_OrientMainFacade"), orientation);
+                PressOK(f);
+            }, () => Click(general, "button_ChangeOrientation"));
+            Assert.Equal(orientation, b.GenerateBuilding.OrientationMainFacade_.Val);
+            Assert.True(SC_D.DataChanged);
+
+            SaveAndReload();
+            Assert.Equal(new object[] { 15.0, orientation, b.ListComponent.Count },
+                new object[] { Case.Building.GenerateBuilding.d1_1.Val, Case.Building.GenerateBuilding.OrientationMainFacade_.Val, Case.Building.ListComponent.Count });
+        }
     }
 }
