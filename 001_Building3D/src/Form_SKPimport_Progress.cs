@@ -80,7 +80,6 @@ namespace Building_3D
             if (button1.Text == "OK")
             {
                 Close();
-                Dispose();
                 return;
             }
 
@@ -98,7 +97,6 @@ namespace Building_3D
         {
             SC_WUFIplus.coContinue = false;
             Close();
-            Dispose();
         }
 
         public void showProgress(int iFace)

@@ -152,8 +152,8 @@ namespace Building_3D
 
         public static void Import_SketchUp_Ruby(string filename)
         {
-            Form_SKPimport_Progress f = new Form_SKPimport_Progress(filename);
-            f.ShowDialog();
+            // disposed once its modal loop is over (Mono's loop fails on a form disposed inside it)
+            using (Form_SKPimport_Progress f = new Form_SKPimport_Progress(filename)) f.ShowDialog();
         }
 
         public static void DoImport_SketchUp_Ruby(Form_SKPimport_Progress pf, int irow_, int CountZones, int CountFaces, string[] lines)
@@ -474,7 +474,6 @@ namespace Building_3D
                 else
                 {
                     fProgress.Close();
-                    fProgress.Dispose();
                 }
             }
         }

@@ -412,5 +412,48 @@ namespace Building_3D.Tests
             Assert.Equal(new object[] { 15.0, orientation, b.ListComponent.Count },
                 new object[] { Case.Building.GenerateBuilding.d1_1.Val, Case.Building.GenerateBuilding.OrientationMainFacade_.Val, Case.Building.ListComponent.Count });
         }
+            static string Wps => Path.Combine(ProgramStart.Dir, "room.wps");
+
+        /// <summary>Runs action while the SketchUp import's progress window is started and closed as a user does.</summary>
+        static List<string> Importing(Action action) => WithDialogs(f =>
+        {
+            if (!(f is Form_SKPimport_Progress)) return;
+            var go = (Button)Field(f, "button1");
+            go.PerformClick();                                   // Import
+            if (!f.IsDisposed && go.Text == "OK") go.PerformClick();
+        }, action);
+
+        static void AssertImportedRoom()
+        {
+            var cs = Case.Building.ListComponent.Cast<d_Component>().ToList();
+            Assert.Equal(new[] { 1, 1, 3 }, cs.Select(c => c.Art.Val).ToArray());   // wall, floor, the wall's opening
+            Assert.Equal(new[] { 1, 2, -1 }, cs.Select(c => c.identNrImportSKP.Val).ToArray());
+            Assert.Equal(-2, cs[1].IdentNrZoneTo.Val);                             // the floor is on the ground
+            Assert.Equal(cs[0].IdentNrZone.Val, cs[2].IdentNrZone.Val);
+            // the wall is 4 m x 3 m less its 1 m2 opening
+            Assert.Equal(new[] { 11.0, 16.0, 1.0 }, cs.Select(c => Math.Round(c.ListPolygonNr.Polygon(0).Area, 6)).ToArray());
+        }
+
+        [Fact]
+        public void SketchUpGeometry_ImportedFromTheBuildingDialog_FileOpen_AndTheCommandLine()
+        {
+            Start(Hygro);
+            Select(Case.Building.TN);
+            var general = Page<Form_BuildingGeneral>();
+            Importing(() => AnsweringFileDialog(Wps, () => Click(general, "button2")));
+            AssertImportedRoom();
+            Assert.Contains(Case.Building.ListComponent.Cast<d_Component>().First().TN, Nodes(SC_ProgData.Linked_TreeView.Nodes));
+
+            Start(Hygro);
+            Importing(() => AnsweringFileDialog(Wps, () => ((ToolStripButton)Field(W, "openToolStripButton")).PerformClick()));
+            AssertImportedRoom();
+
+            Start(Hygro);
+            var args = typeof(Form_MainWindow).GetField("args", Any);
+            args.SetValue(W, new[] { "SKP", Wps });
+            try { Importing(() => Call(W, "Form_MainWindow_Shown", W, EventArgs.Empty)); }
+            finally { args.SetValue(W, new string[0]); }
+            AssertImportedRoom();
+        }
     }
 }
