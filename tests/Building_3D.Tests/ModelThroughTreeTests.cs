@@ -455,5 +455,38 @@ namespace Building_3D.Tests
             finally { args.SetValue(W, new string[0]); }
             AssertImportedRoom();
         }
+            [Fact]
+        public void Zones_HeatedAndAttachedZonesAddedAndNamed_AZoneWithComponentsIsNotDeleted()
+        {
+            Start(Hygro);
+            d_Building b = Case.Building;
+            var first = (d_Zone)b.ListZones[0];
+            var wall = (d_Component)b.ListComponent[b.ListComponent.Add()];
+            wall.IdentNrZone.Val = first.IdentNr.Val;
+
+            Select(b.Zones_Node.TN);
+            EditTable heated = (EditTable)Field(Page<Form_HeatedZones_>(), "editTable_Zones");
+            Press(heated, "bNew");
+            Edit(heated, 2, 2, "Kitchen");
+            var kitchen = b.ListZones.Cast<d_Zone>().Single(z => z.Name.s == "Kitchen");
+            Assert.True(kitchen.isHeatedZone());
+            Assert.Contains(kitchen.TN, b.Zones_Node.TN.Nodes.Cast<TreeNode>());
+            Assert.Contains("Kitchen", kitchen.TN.Text);
+
+            // the first zone has a component: its deletion is refused with the program's message
+            ClickRow(heated, 1);
+            var boxes = ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () => Press(heated, "bDelete"));
+            Assert.Contains(boxes, t => t.Contains("Zone can't be deleted"));
+            Assert.Contains(first, b.ListZones.Cast<d_Zone>());
+
+            Select(b.AttachedZones_Node.TN);
+            Press((EditTable)Field(Page<Form_AttachedZones>(), "editTable_Zones"), "bNew");
+            d_Zone attached = b.ListZones.Cast<d_Zone>().Single(z => z.isAttachedZone());
+            Assert.Contains(attached.TN, b.AttachedZones_Node.TN.Nodes.Cast<TreeNode>());
+
+            SaveAndReload();
+            Assert.Equal(new[] { true, true, false }, Case.Building.ListZones.Cast<d_Zone>().Select(z => z.isHeatedZone()).ToArray());
+            Assert.Equal("Kitchen", ((d_Zone)Case.Building.ListZones[1]).Name.s);
+        }
     }
 }
