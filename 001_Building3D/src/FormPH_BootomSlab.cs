@@ -79,6 +79,8 @@ namespace Building_3D {
         /// </summary>
         private void setObjects(Num_GetObjects nn, ArrayList list) {
             list.Clear();
+            // the slab parameters' rows (setAccordingFloorType) may still be in the buffer
+            this.FIact.objects_.Clear();
             this.FIact.getObjects(nn);
             foreach (object b in this.FIact.objects_) {
                 list.Add(b);

@@ -174,7 +174,11 @@ namespace Building_3D.Tests
             Assert.Same(im, ((PictureBox)Field(page, "pictureBox1")).Image);
             Assert.True(SC_D.DataChanged);
         }
-            static void Press(EditTable et, string button) => et.Controls.OfType<ToolStrip>().Single().Items[button].PerformClick();
+            static void Press(EditTable et, string button)
+        {
+            Shown(et);
+            et.Controls.OfType<ToolStrip>().Single().Items[button].PerformClick();
+        }
 
         static void ClickRow(EditTable et, int row, bool twice = false)
         {
@@ -487,6 +491,40 @@ namespace Building_3D.Tests
             SaveAndReload();
             Assert.Equal(new[] { true, true, false }, Case.Building.ListZones.Cast<d_Zone>().Select(z => z.isHeatedZone()).ToArray());
             Assert.Equal("Kitchen", ((d_Zone)Case.Building.ListZones[1]).Name.s);
+        }
+            [Fact]
+        public void Zones_PassiveHouseCaseData_Foundation_ManualJ_Rooms_ThermalBridges()
+        {
+            Start(PH);
+            var bp = (dBuildingPart_PH)Case.PH_Variant.ListBuildingTypePH[0];
+            var zone = (d_Zone)Case.Building.ListZones[0];
+            Select(Case.Building.Zones_Node.TN);
+            Assert.NotEmpty(Shown((EditTable)Field(Page<FormPH_MainAdditionalData>(), "editTable_Parameters")).Where(t => t != ""));
+
+            var slab = OnTop(Page<FormPH_BootomSlab>());
+            Press((EditTable)Field(slab, "editTable_BottomSlabs"), "bNew");
+            Assert.Equal(2, bp.ListFoundationInterface.Count);
+
+            var manualJ = OnTop(Page<FormPH_Manual_J>());
+            ((CheckBox)Field(manualJ, "linkedCheckBoxCalc")).Checked = true;
+            Assert.True(bp.ManualJ.IncludeIntoCalc.Val);
+
+            Select(zone.Ventilation_Node.TN);
+            var rooms = OnTop(Page<FormPH_ZoneVentilation>());
+            Click(rooms, "button1");                                  // the standard rooms
+            int countRooms = zone.PH_Zone.ListRoom.Count;
+            Assert.True(countRooms > 0);
+
+            Select(zone.ThermalBridges_Node.TN);
+            Press((EditTable)Field(Page<FormPH_ThermalBridges>(), "editTable_LinearTB"), "bNew");
+            Assert.Equal(1, zone.PH_Zone.ListThermalBridges.Count);
+            Assert.True(SC_D.DataChanged);
+
+            SaveAndReload();
+            bp = (dBuildingPart_PH)Case.PH_Variant.ListBuildingTypePH[0];
+            zone = (d_Zone)Case.Building.ListZones[0];
+            Assert.Equal(new object[] { 2, true, countRooms, 1 }, new object[] { bp.ListFoundationInterface.Count,
+                bp.ManualJ.IncludeIntoCalc.Val, zone.PH_Zone.ListRoom.Count, zone.PH_Zone.ListThermalBridges.Count });
         }
     }
 }
