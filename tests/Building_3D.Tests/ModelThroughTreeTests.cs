@@ -418,13 +418,13 @@ namespace Building_3D.Tests
         }
             static string Wps => Path.Combine(ProgramStart.Dir, "room.wps");
 
-        /// <summary>Runs action while the SketchUp import's progress window is started and closed as a user does.</summary>
+        /// <summary>
+        /// Runs action while the SketchUp import's progress window runs (the import starts as it is shown) and is closed
+        /// with its OK when it stays open to report rejected polygons.
+        /// </summary>
         static List<string> Importing(Action action) => WithDialogs(f =>
         {
-            if (!(f is Form_SKPimport_Progress)) return;
-            var go = (Button)Field(f, "button1");
-            go.PerformClick();                                   // Import
-            if (!f.IsDisposed && go.Text == "OK") go.PerformClick();
+            if (f is Form_SKPimport_Progress && ((Button)Field(f, "button1")).Text == "OK") ((Button)Field(f, "button1")).PerformClick();
         }, action);
 
         static void AssertImportedRoom()
@@ -525,6 +525,33 @@ namespace Building_3D.Tests
             zone = (d_Zone)Case.Building.ListZones[0];
             Assert.Equal(new object[] { 2, true, countRooms, 1 }, new object[] { bp.ListFoundationInterface.Count,
                 bp.ManualJ.IncludeIntoCalc.Val, zone.PH_Zone.ListRoom.Count, zone.PH_Zone.ListThermalBridges.Count });
+        }
+            [Fact]
+        public void Mistakes_AFileOfTheWrongKind_IsRefusedWithTheProgramsMessage_TheDataStayAsTheyWere()
+        {
+            Start(Hygro);
+            Select(SC_ProgData.d.dProjectData.TN);
+            var image = Page<Form_ProjectData_Image>();
+            var boxes = AnsweringFileDialog(TempFile("photo.bmp", "no picture"), () => Click(image, "button1"));
+            Assert.Single(boxes);
+            Assert.Null(SC_ProgData.d.dProjectData.Image_Project.image);
+
+            Select(Case.Building.TN);
+            SC_D.DataChanged = false;                                 // nothing to save first
+            // the import window closes at once on a file that is no SketchUp export
+            AnsweringFileDialog(TempFile("model.wps", "a text", "of", "no", "geometry", "at", "all"),
+                () => Click(Page<Form_BuildingGeneral>(), "button2"));
+            Assert.EndsWith("model.wps", SC_ProgData.fileName);
+            Assert.Empty(Case.Building.ListComponent);
+
+            Start(PH);
+            Select(Case.Climate.TN);
+            var gen = Page<Form_ClimateGenerall_PH>();
+            Choose((ComboBox)Field(gen, "linkedComboBox_StReg"), 3);
+            string before = string.Join(";", Case.Climate.PH_Climate.TRM.Cast<String_NV>().Select(v => v.s));
+            boxes = AnsweringFileDialog(TempFile("climate.txt", "January 1 2 3"), () => Click(gen, "button_Browse"));
+            Assert.Contains(boxes, b => b.Contains("No monthly climate data found in file"));
+            Assert.Equal(before, string.Join(";", Case.Climate.PH_Climate.TRM.Cast<String_NV>().Select(v => v.s)));
         }
     }
 }

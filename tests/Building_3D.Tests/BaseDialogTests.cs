@@ -1,0 +1,80 @@
+using System.Linq;
+using System.Windows.Forms;
+using BranoRia;
+using MelmeLio;
+using RS_Forms;
+using Xunit;
+using static Building_3D.Tests.ModelThroughTreeTests;
+
+namespace Building_3D.Tests
+{
+    /// <summary>
+    /// The base dialogs of RS_Forms through real dialogs of the program: a Form_BaseIntDialog in the main window's panel
+    /// on its data object, a Form_BaseExtDialog opened modally.
+    /// </summary>
+    public class BaseDialogTests
+    {
+        [Fact]
+        public void IntDialog_ZoneDialogShowsTheZonesValues_AnEditChangesTheZoneAndReportsTheChange()
+        {
+            Start(3);
+            var zone = (d_Zone)SC_ProgData.VariantAct.Building.ListZones[0];
+            zone.NetVolume.setValue_SI(zone.NetVolume.CI.Val, 300.0);
+            Select(zone.TN);
+            var dialog = Page<Form_Zone_Generall>();
+            Assert.Same(zone, dialog.pData);
+            EditTable geometry = (EditTable)Field(dialog, "editTableGeometry");
+            Assert.Contains("300", Shown(geometry));
+
+            SC_D.DataChanged = false;
+            Edit(geometry, 3, 3, "250");
+            Assert.Equal(250.0, zone.NetVolume.ActValue(), 6);
+            Assert.True(SC_D.DataChanged);
+        }
+
+        [Fact]
+        public void ExtDialog_OKWritesTheEditBack_CancelAsksAndLeavesItAsItWas()
+        {
+            Start(3);
+            d_GenerateBuilding gb = SC_ProgData.VariantAct.Building.GenerateBuilding;
+            int before = gb.OrientationMainFacade_.Val, other = before == 3 ? 5 : 3;
+
+            DialogResult result = DialogResult.None;
+            var boxes = WithDialogs(f =>
+            {
+                ChooseNr((ComboBox)Field(Page<Form_ChangeOrientation_WUFIplus>(f), "linkedComboBox_OrientMainFacade"), other);
+                ((Button)Field(f, "button_Cancel")).PerformClick();
+            }, () => result = new Form_Edit_NameAndData(gb, null).ShowDialog(), DialogResult.Yes);
+            Assert.Equal(DialogResult.Cancel, result);
+            Assert.Contains(boxes, b => b.Contains("Do you really want to Cancel"));
+            Assert.Equal(before, gb.OrientationMainFacade_.Val);
+
+            WithDialogs(f =>
+            {
+                ChooseNr((ComboBox)Field(Page<Form_ChangeOrientation_WUFIplus>(f), "linkedComboBox_OrientMainFacade"), other);
+                PressOK(f);
+            }, () => result = new Form_Edit_NameAndData(gb, null).ShowDialog());
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(other, gb.OrientationMainFacade_.Val);
+        }
+
+        [Fact]
+        public void ExtDialog_LicenceDialogKeepsOKDisabledWhileTheLicenceIsRefused_CancelCloses()
+        {
+            ProgramStart.MainWindow();
+            bool okEnabled = true;
+            DialogResult result = DialogResult.None;
+            WithDialogs(f =>
+            {
+                var ok = (Button)Field(f, "button_OK");
+                okEnabled = ok.Enabled;
+                ok.PerformClick();                                   // does nothing while disabled
+                if (f.Visible) ((Button)Field(f, "button_Cancel")).PerformClick();
+            }, () => result = new Form_CheckPW().ShowDialog());
+            Assert.False(okEnabled);
+            Assert.Equal(DialogResult.Cancel, result);
+        }
+
+        static void ChooseNr(ComboBox cb, int nr) => cb.SelectedIndex = cb.Items.Cast<ListData>().ToList().FindIndex(l => l.Nr == nr);
+    }
+}
