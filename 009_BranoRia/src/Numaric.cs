@@ -202,6 +202,11 @@ public enum Num_doDefault
 	UserDef1, UserDef2, UserDef3, UserDef4,
 
 	/// <summary>
+	/// A name no caller passes (d_Component refreshes its dialog's 3D selection on it).
+	/// </summary>
+	doStateOrBehAftChange,
+
+	/// <summary>
 	/// The names under which the other parts pass the actions above, grouped by action: the tree's
 	/// selection (LinkedTreeView passes none) opens the object's dialog, the parent hears of a
 	/// selected child, a list's double click selects the object's node, an object picked in the 3D
@@ -219,7 +224,7 @@ public enum Num_doDefault
 	AfterDoubleClick_1 = SelectTreeNode, AusgabeStandortbeschreibung = SelectTreeNode,
 	doToString = SetNameToErgErrorWindow,
 	getTreeNodeSelected = IsBeenSelectedOGL, UserSelect = IsBeenSelectedOGL, OGL_SelectWhole = IsBeenSelectedOGL,
-	reload = IsBeenSelectedOGL, doStateOrBehAftChange = IsBeenSelectedOGL,
+	reload = IsBeenSelectedOGL,
 	define = IsBeenGenerated, New = IsBeenGenerated,
 	doDelete = IsBeenDeleted, deleteObject = IsBeenDeleted, deleteWithoutConfirmation = IsBeenDeleted, DeleteFromList = IsBeenDeleted,
 	doDataChanged = DataChanged, UserChange = DataChanged, recalc = DataChanged, UpdateNoReport = DataChanged, Delete = DataChanged,

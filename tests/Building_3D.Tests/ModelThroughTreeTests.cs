@@ -49,6 +49,7 @@ namespace Building_3D.Tests
         /// <summary>The scope chosen in the toolbar's combo box, then a new project (toolbar New).</summary>
         internal static void Start(int scope)
         {
+            SC_D.AcceptDataChange_ = true;                  // as once the main window is shown
             SC_D.DataChanged = false;
             ChooseScope(scope);
             SC_D.DataChanged = false;
