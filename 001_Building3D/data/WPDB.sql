@@ -115,7 +115,10 @@ CREATE TABLE WP_Window_Data (Window_Nr INT, Data_Nr INT, Value_ DOUBLE);
 INSERT INTO WP_Window_Data VALUES (1, 1, 0.6),
  (1, 10001, 0.12), (1, 10002, 0.12), (1, 10003, 0.12), (1, 10004, 0.12), (1, 10005, 0.75), (1, 10006, 0.75),
  (1, 10007, 0.75), (1, 10008, 0.75), (1, 10009, 0.03), (1, 10010, 0.03), (1, 10011, 0.03), (1, 10012, 0.03),
- (1, 10013, 0.04), (1, 10014, 0.04), (1, 10015, 0.04), (1, 10016, 0.04);
+ (1, 10013, 0.04), (1, 10014, 0.04), (1, 10015, 0.04), (1, 10016, 0.04), (2, 1, 2.8),
+ (2, 10001, 0.11), (2, 10002, 0.11), (2, 10003, 0.11), (2, 10004, 0.11), (2, 10005, 1.4), (2, 10006, 1.4),
+ (2, 10007, 1.4), (2, 10008, 1.4), (2, 10009, 0.06), (2, 10010, 0.06), (2, 10011, 0.06), (2, 10012, 0.06),
+ (2, 10013, 0.04), (2, 10014, 0.04), (2, 10015, 0.04), (2, 10016, 0.04);
 CREATE TABLE WP_Window_AngleSHGC (Window_Nr INT, Incident_Angle DOUBLE, SHGC DOUBLE);
 INSERT INTO WP_Window_AngleSHGC VALUES (1, 0, 0.52), (1, 30, 0.51), (1, 60, 0.43), (1, 90, 0),
  (2, 0, 0.75), (2, 30, 0.74), (2, 60, 0.64), (2, 90, 0);
@@ -155,8 +158,13 @@ CREATE TABLE ClimateMap (Map_Nr INT);
 INSERT INTO ClimateMap VALUES (1);
 CREATE TABLE ClimateMap_Lan (Map_Nr INT, Lan_Nr INT, Name TEXT COLLATE NOCASE);
 INSERT INTO ClimateMap_Lan VALUES (1, 1, 'World'), (1, 0, 'Welt');
+-- monthly data of the passive house calculation: Data_Nr 100 * row + column (row 1 ambient temperature [C],
+-- columns 1-12 the months)
 CREATE TABLE WP_ClimateDataset (Dataset_Nr INT, Loc_Nr INT);
+INSERT INTO WP_ClimateDataset VALUES (1, 1);
 CREATE TABLE WP_ClimateDatasetVals (Dataset_Nr INT, Data_Nr INT, Value_ DOUBLE);
+INSERT INTO WP_ClimateDatasetVals VALUES (1, 101, -1.9), (1, 102, -0.9), (1, 103, 2.6), (1, 104, 6.6), (1, 105, 11.4),
+ (1, 106, 14.5), (1, 107, 16.4), (1, 108, 16.0), (1, 109, 12.3), (1, 110, 7.9), (1, 111, 2.7), (1, 112, -0.9);
 CREATE TABLE WP_Climatecatalogue (Catalogue_Nr INT, Catalogue_Nr_Parent INT, Datasource_Nr INT, rel_X DOUBLE, rel_Y DOUBLE, dX DOUBLE, dY DOUBLE);
 INSERT INTO WP_Climatecatalogue VALUES (1, 0, 1, 0, 0, 1, 1);
 CREATE TABLE WP_Climatecatalogue_Language (Catalogue_Nr INT, Language_Nr INT, Name TEXT COLLATE NOCASE);
@@ -181,8 +189,9 @@ CREATE TABLE WP_EmissionSources_EmissionSourcesCatalogue (Source_Nr INT, Catalog
 INSERT INTO WP_EmissionSources_EmissionSourcesCatalogue VALUES (1, 1), (2, 1), (3, 1);
 
 -- HVAC devices, Type 1 ventilation, 3 boiler, 5 heat pump; WP_HVAC_Device_Data (Device_Nr, data number, value):
--- 22 humidity recovery, 23 electric efficiency [Wh/m3], 1 max. power [kW], 2/3 efficiency at 30 %/nominal load,
--- 4 standby loss, 5 return temperature [C], 46 condensing, 14/15 annual COP heating/cooling
+-- 22 humidity recovery, 23 electric efficiency [Wh/m3], 44 heat recovery, 1 max. power [kW], 2/3 efficiency at
+-- 30 %/nominal load, 4 standby loss, 5 return temperature [C], 46 condensing, 47-49 average boiler temperature at
+-- design 70/55, 55/45, 35/28 [C], 14/15 annual COP heating/cooling
 CREATE TABLE WP_HVAC_Device (Device_Nr INT, Datasource_Nr INT, Type INT, SI_IP INT);
 INSERT INTO WP_HVAC_Device VALUES (1, 1, 1, 1), (2, 1, 3, 1), (3, 1, 5, 1);
 CREATE TABLE WP_HVAC_Device_Language (Device_Nr INT, Language_Nr INT, Name TEXT COLLATE NOCASE, Info_Text TEXT);
@@ -190,8 +199,8 @@ INSERT INTO WP_HVAC_Device_Language VALUES
  (1, 1, 'Ventilation unit with heat recovery', ''), (2, 1, 'Condensing gas boiler', ''), (3, 1, 'Air-to-water heat pump', ''),
  (1, 0, 'Lüftungsgerät mit Wärmerückgewinnung', ''), (2, 0, 'Gas-Brennwertkessel', ''), (3, 0, 'Luft-Wasser-Wärmepumpe', '');
 CREATE TABLE WP_HVAC_Device_Data (Device_Nr INT, Data_Nr INT, Value_ DOUBLE);
-INSERT INTO WP_HVAC_Device_Data VALUES (1, 22, 0), (1, 23, 0.45),
- (2, 1, 20), (2, 2, 1.06), (2, 3, 0.98), (2, 4, 0.008), (2, 5, 30), (2, 46, 1),
+INSERT INTO WP_HVAC_Device_Data VALUES (1, 22, 0), (1, 23, 0.45), (1, 44, 0.84),
+ (2, 1, 20), (2, 2, 1.06), (2, 3, 0.98), (2, 4, 0.008), (2, 5, 30), (2, 46, 1), (2, 47, 60), (2, 48, 47), (2, 49, 30),
  (3, 14, 3.2), (3, 15, 3.5);
 CREATE TABLE WP_HVAC_Devicecatalogue (Catalogue_Nr INT, Catalogue_Nr_Parent INT, Datasource_Nr INT);
 INSERT INTO WP_HVAC_Devicecatalogue VALUES (1, 0, 1);

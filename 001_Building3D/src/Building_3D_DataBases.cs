@@ -590,7 +590,7 @@ namespace Building_3D
     }
     public override void doDefault(Num_doDefault dodef)
     {
-      if (fdb != null) if (dodef == Num_doDefault.TN_DoubleCLick) fdb.CatalogClicked();
+      if (fdb != null) if (dodef == Num_doDefault.none) fdb.CatalogClicked();
     }
     /// <summary>
     /// Only a check mark propagates, walking up to the root. Unchecking leaves parents unchanged.

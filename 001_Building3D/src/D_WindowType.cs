@@ -734,7 +734,7 @@ namespace Building_3D
 					base.getObjects(new object[] { SHGCaverage_NUc,"SHGC_Average", RadiationAngleDependentData_NUc, "SHGC_Detailed" });
 
 			} // copyDBwindowType || oGetObjects
-			else if (NumGetObjects == Num_GetObjects.calcReport_Frame_forWindowType || NumGetObjects == Num_GetObjects.sendDataToFormular)
+			else if (NumGetObjects == Num_GetObjects.LoadDB || NumGetObjects == Num_GetObjects.SaveDB)
 			{
 				base.getObjects(new object[] {UdetailedCalc, PH_WindowType.U_Value_Glazing, GlazingFrameDetailed });
 				String_NV[,] v = PH_WindowType.LeftRightTopBottomData;
@@ -750,7 +750,7 @@ namespace Building_3D
 					}
 
 				
-			} // calcReport_Frame_forWindowType
+			} // LoadDB || SaveDB
 			else if (NumGetObjects == Num_GetObjects.getID_forComboBox)
 			{
 				base.getObjects(new object[] { IdentNr, Name, U_Value, g_Value, FrameFactor, UdetailedCalc, EmissivityMean, sSHGChemispherical, GlazingFrameDetailed, PH_WindowType, AbsorptivityFrame_extern, EmissivityFrame_extern, EmissivityFrame_inner, List_SHGC, listWindowLayers });

@@ -941,6 +941,8 @@ namespace Building_3D
 				else
 				{
                     dataGridView1.FirstDisplayedScrollingRowIndex = soughtRow;
+					// Mono keeps the first row selected beside it (MultiSelect is false).
+					dataGridView1.ClearSelection();
 					dataGridView1.Rows[soughtRow].Selected = true;
 				}
 			}
@@ -1478,6 +1480,7 @@ namespace Building_3D
             }
             if (iSel >= 0)
             {
+                dataGridView1.ClearSelection();
                 dataGridView1.Rows[iSel].Selected = true;
                 // This scrolls so the row sits near the middle. Example: with 20 visible rows and
                 // row 50, the first shown row is 40.

@@ -115,7 +115,8 @@ namespace Building_3D
         {
             NextAvailable = Nr < 2;
             if (Nr == 1) return "SELECT * FROM ClimateLocation WHERE Loc_Nr = " + IDNr_DB.Val.ToString();
-            if (Nr == 2) return "SELECT * FROM ClimateFile WHERE Loc_Nr = " + IDNr_DB.Val.ToString();
+            if (Nr == 2) return "SELECT * FROM ClimateFile a, ClimateFile_Lan b WHERE a.File_Nr = b.File_Nr AND a.Loc_Nr = " + IDNr_DB.Val.ToString() +
+                " AND b.Lan_Nr = " + SC_ADO.LangaugeNr.ToString();
             return "";
         }
 
@@ -129,7 +130,7 @@ namespace Building_3D
             else
             {
                 oo = new object[] { WUFI_DB.File_Nr, WUFI_DB.FileName, WUFI_DB.KindDB };
-                FieldNames = new string[] { "File_Nr", "FileName", "Type" };
+                FieldNames = new string[] { "a.File_Nr", "FileName", "Name" };
             }
         }
 
@@ -154,11 +155,18 @@ namespace Building_3D
                 oo = new object[] { WUFI_DB.Dataset_Nr.Val, idNr };
                 FieldNames = new string[] { "Dataset_Nr", "Loc_Nr" };
             }
-            else if (Nr == 5)
+            else if (Nr == 2)
             {
                 sTable = "ClimateFile";
-                oo = new object[] { WUFI_DB.File_Nr.Val, idNr, WUFI_DB.FileName, WUFI_DB.KindDB };
-                FieldNames = new string[] { "File_Nr", "Loc_Nr", "FileName", "Type" };
+                oo = new object[] { WUFI_DB.File_Nr.Val, idNr, WUFI_DB.FileName };
+                FieldNames = new string[] { "File_Nr", "Loc_Nr", "FileName" };
+            }
+            else if (Nr == 5)
+            {
+                // the file's kind under its language; d_DB adds the description as Comment
+                sTable = "ClimateFile_Lan";
+                oo = new object[] { WUFI_DB.File_Nr.Val, SC_ADO.LangaugeNr, WUFI_DB.KindDB };
+                FieldNames = new string[] { "File_Nr", "Lan_Nr", "Name" };
             }
         }
 
@@ -174,6 +182,9 @@ namespace Building_3D
             while (reader.Read()) datasets.Add(Convert.ToInt32(reader["Dataset_Nr"]));
             reader.Close();
             foreach (int nr in datasets) SC_ADO.deleteFromTables("Dataset_Nr", nr, "WP_ClimateDatasetVals");
+            command = new OleDbCommand("DELETE FROM ClimateFile_Lan WHERE File_Nr IN (SELECT File_Nr FROM ClimateFile WHERE Loc_Nr = ?)", SC_ADO.OleDbConnection_);
+            command.Parameters.AddWithValue("@Loc_Nr", IDNr);
+            command.ExecuteNonQuery();
             SC_ADO.deleteFromTables("Loc_Nr", IDNr, "ClimateFile", "WP_ClimateDataset");
         }
         #endregion

@@ -125,7 +125,7 @@ public enum Num_GetObjects
 	AfterRead_ProjectNew, Output_Report_SituationTable, Dialog, CheckInput, Optimization, FromGui, FromGui_ValueOnly,
 	act, graphWindow, calc_getConstructionIdentNrName, undo_redo, resultLoad, forXMLexport,
 	forXMLimportToUnknownVersion, Identifier, Smart, LD_EditForm, LD_LoadXML, P_Load_before, P_Load_after, GE3D_SQL,
-	GE3D_JSON, PiB, PiC, DBWrite, DBEdit, DLL_in, DBEdit1, DBRead1, DBEdit2, DBRead2, DBEdit3, DBRead3, DLLin,
+	GE3D_JSON, PiB, PiC, DBWrite, DBEdit, DLL_in, DBRead1, DBRead2, DBRead3, DLLin,
 	ZwischenSpeichern, Impex, getLinkedObjects, save_calc, objects, otherSteps, Excel_Output_Object, Excel_Output,
 	_2b_xml_getObjectsGebaeudeDaten, _2c_xml_getObjectsVorlageDaten, _23_Other, XML_loadNew, XML_update, OutputReport,
 	GetObjects, GetObjectsDB, Readwrite_Values, dlg, res, kCalc_TopBottom_Results, kWrite, kWriteHeatLoadResults,
@@ -144,7 +144,13 @@ public enum Num_GetObjects
 	/// <summary>
 	/// The main results shown in the main window and the report: the results answer ToOutput.
 	/// </summary>
-	used_and_filled = ToOutput, OutputToScreen = ToOutput
+	used_and_filled = ToOutput, OutputToScreen = ToOutput,
+
+	/// <summary>
+	/// The HVAC device's three groups in the database editor (and its check before writing): the PH device
+	/// answers them in the order its XML export lists them.
+	/// </summary>
+	DBEdit1 = fromDB_GetValue, DBEdit2 = forChecking_ifOK, DBEdit3 = forChecking_VarTab
 }
 
 /// <summary>
