@@ -203,7 +203,7 @@ public static partial class SC_ProgData
         indexList3D_T_RH_WC = SC_D.NewList_ListData(2, 1, "Temperature", 2, "Relative humidity", 3, "Water content");
 
         indexListPH_Shading = SC_D.NewList_ListData(2, 1, "User defined", 2, "Simplified", 3, "Calculated");
-        indexListPH_ClimateStandardRegional = SC_D.NewList_ListData();
+        indexListPH_ClimateStandardRegional = SC_D.NewList_ListData(2, 1, "Standard", 2, "Regional", 3, "User defined");
         indexListPH_CertificationCriteria = SC_D.NewList_ListData(2, 1, "Passive House", 2, "PHIUS+ 2015", 3, "PHIUS+ 2018",
             (int)PH_CertificateCriteria.verificationOfRegulatoryCompliance, "Verification of regulatory compliance",
             5, "PHIUS+ 2018 input, climate zone", 6, "PHIUS+ 2018 input", 7, "Phius 2021");

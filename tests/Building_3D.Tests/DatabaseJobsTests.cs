@@ -61,7 +61,11 @@ namespace Building_3D.Tests
         if (steps[next].step(f)) next++;
       };
       timer.Start();
-      try { action(); }
+      try
+      {
+        action();
+        while (next < steps.Length && watch.ElapsedMilliseconds < 25000) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+      }
       finally { timer.Stop(); timer.Dispose(); }
       Assert.True(steps.Length == next, "stopped at step " + next + ": " + string.Join(" | ", boxes));
       return boxes;
@@ -81,50 +85,99 @@ namespace Building_3D.Tests
 
     static bool OK(Form f) => Post(f, () => ((Button)Get(f, "button_OK")).PerformClick());
 
+    static object Call(object o, string method, params object[] args) =>
+      o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+
+    static int Rows(Form f) => ((DataGridView)Get(f, "dataGridView1")).Rows.Count;
+
+    // The materials job: a user catalogue is made, a material added to it, edited, deleted, the catalogue deleted.
     [Fact]
-    public void Materials_AddEditDelete()
+    public void Materials_CatalogueAndMaterialAddedEditedDeleted()
     {
-      int added = 0;
+      int cat = 0, added = 0, listed = 0;
+      string[] names = new string[2];
       double[] addedVals = null, editedVals = null;
       var boxes = Driving(() => Click(main, "materialsToolStripMenuItem"),
-        ("Form_DB_Universal", f => !(bool)Get(f, "starting") && Post(f, () => Click(f, "newToolStripButton"))),
+        ("Form_DB_Universal", f =>
+        {
+          if ((bool)Get(f, "starting")) return false;
+          ((ToolStripComboBox)Get(f, "toolStripComboBox_Scope")).SelectedIndex = 2;
+          Click(f, "toolStripButton_CatNew");
+          var tv = (TreeView)Get(f, "linkedTreeView1");
+          Call(f, "linkedTreeView1_AfterLabelEdit", tv, new NodeLabelEditEventArgs(tv.SelectedNode, "Plasters"));
+          cat = ((TCatalogue)((TallaNia.LinkedTreeNode)tv.SelectedNode).pData).CatalogueNr.Val;
+          return Post(f, () => Click(f, "newToolStripButton"));
+        }),
         ("Form_DB_Edit", f =>
         {
           var m = (d_Material)Get(f, "dMaterial");
           ((TextBox)Get(f, "linkedTextBox_Name")).Text = "Clay plaster";
           m.Lambda.setValue_SI(0.7); m.Density.setValue_SI(1500); m.HeatCapacity.setValue_SI(1000);
           m.Porosity.setValue_SI(0.4); m.WaterVapourResistanceFactor.setValue_SI(8);
+          var tv = (TreeView)Get(Get(f, "fdbCat"), "linkedTreeView1");
+          tv.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Plasters").Checked = true;
           return OK(f);
         }),
         ("Form_DB_Universal", f =>
         {
           added = (int)Get(f, "El_Nr");
+          listed = Rows(f);
           var m = ReadMaterial(added);
+          names[0] = m.Name.s;
           addedVals = new[] { m.Lambda.Val, m.Density.Val, m.HeatCapacity.Val };
           return Post(f, () => Click(f, "EdittoolStripButton"));
         }),
         ("Form_DB_Edit", f =>
         {
-          var m = (d_Material)Get(f, "dMaterial");
           ((TextBox)Get(f, "linkedTextBox_Name")).Text = "Clay plaster, light";
-          m.Density.setValue_SI(1200);
+          ((d_Material)Get(f, "dMaterial")).Density.setValue_SI(1200);
           return OK(f);
         }),
         ("Form_DB_Universal", f =>
         {
           var m = ReadMaterial(added);
+          names[1] = m.Name.s;
           editedVals = new[] { m.Lambda.Val, m.Density.Val, m.HeatCapacity.Val };
           return Post(f, () => Click(f, "DeleteToolStripButton"));
         }),
         ("MessageBoxForm", f => Post(f, () => f.DialogResult = DialogResult.Yes)),
-        ("Form_DB_Universal", f => Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick())));
+        ("Form_DB_Universal", f => Rows(f) == 0 && Post(f, () => { Click(f, "toolStripButton_CatDelete"); ((Button)Get(f, "button_Cancel")).PerformClick(); })));
 
+      Assert.Equal(-1, cat);
       Assert.Equal(-1, added);
+      Assert.Equal(1, listed);
+      Assert.Equal(new[] { "Clay plaster", "Clay plaster, light" }, names);
       Assert.Equal(new[] { 0.7, 1500, 1000 }, addedVals);
       Assert.Equal(new[] { 0.7, 1200, 1000 }, editedVals);
       Assert.Contains("delete", boxes.Single());
-      Assert.False(SC_ADO.HasRows("SELECT * FROM Material_Language WHERE Material_Nr = -1"));
-      Assert.False(SC_ADO.HasRows("SELECT * FROM Material_Quantity WHERE Material_Nr = -1"));
+      foreach (string t in new[] { "Material_Language", "Material_Quantity", "Material_MaterialCatalogue" })
+        Assert.False(SC_ADO.HasRows("SELECT * FROM " + t + " WHERE Material_Nr = -1"));
+      Assert.False(SC_ADO.HasRows("SELECT * FROM MaterialCatalogue_Language WHERE Catalogue_Nr = -1"));
+    }
+
+    // A material in an assembly is not edited, a copy under a name in use is not written: the program says why.
+    [Fact]
+    public void Materials_EditOfUsedMaterialAndCopyUnderUsedName_Refused()
+    {
+      int count = SC_ADO.getInt(SC_ADO.ExecuteScalar("SELECT COUNT(*) FROM Material"));
+      var boxes = Driving(() => Click(main, "materialsToolStripMenuItem"),
+        ("Form_DB_Universal", f =>
+        {
+          if ((bool)Get(f, "starting")) return false;
+          ((ToolStripTextBox)Get(f, "toolStripTextBox1")).Text = "Mineral";
+          Click(f, "FindtoolStripButton");
+          return Rows(f) == 1 && Post(f, () => Click(f, "EdittoolStripButton"));
+        }),
+        ("MessageBoxForm", f => Post(f, () => f.DialogResult = DialogResult.OK)),
+        ("Form_DB_Universal", f => Post(f, () => Click(f, "copyToolStripButton"))),
+        ("Form_DB_Edit", f => OK(f)),
+        ("MessageBoxForm", f => Post(f, () => f.DialogResult = DialogResult.OK)),
+        ("Form_DB_Edit", f => Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick())),
+        ("MessageBoxForm", f => Post(f, () => f.DialogResult = DialogResult.Yes)),
+        ("Form_DB_Universal", f => Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick())));
+      Assert.Equal(new[] { "Material cannot be edited or changed, it is contained in at least one assembly.",
+        "Material name: Mineral wool\nexists already in database." }, boxes.Take(2));
+      Assert.Equal(count, SC_ADO.getInt(SC_ADO.ExecuteScalar("SELECT COUNT(*) FROM Material")));
     }
 
     [Theory]
@@ -150,6 +203,51 @@ namespace Building_3D.Tests
       Assert.Equal(-1, copied);
       Assert.Equal(rows + 1, rowsAfter);
       Assert.False(SC_ADO.HasRows("SELECT * FROM " + table + " WHERE " + idf + " < 0"));
+    }
+
+    [Fact]
+    public void ClimateChosenFromDatabase_IntoTheCase()
+    {
+      int scope = SC_ProgData.Options.CalculationScope.Val;
+      try
+      {
+        SC_ProgData.Options.CalculationScope.Val = 4;
+        SC_ProgData.New_Data(4);
+        d_Climate c = SC_ProgData.VariantAct.Climate;
+        c.setForm();
+        var fc = (Form_ClimateGenerall_PH)Application.OpenForms.Cast<Form>().Last(f => f is Form_ClimateGenerall_PH);
+        var sel = (ComboBox)Get(fc, "linkedComboBox_StReg");
+        sel.SelectedIndex = sel.Items.Cast<BranoRia.ListData>().ToList().FindIndex(l => l.Nr == 2);
+        Assert.Equal(2, c.PH_Climate.Selection.Val);
+        Driving(() => Click(fc, "button_Browse"),
+          ("Form_DB_Universal", f => !(bool)Get(f, "starting") && Post(f, () => ((Button)Get(f, "button_Apply")).PerformClick())));
+        Assert.StartsWith("Holzkirchen", c.WUFI_DB.Name.s);
+        Assert.Equal(new[] { 47.88, 11.73 }, new[] { c.PH_Climate.Latitude.Val, c.PH_Climate.Longitude.Val });
+        Assert.Equal(-1.9, c.PH_Climate.TRM[0, 0].Val);
+        Assert.Equal(-0.9, c.PH_Climate.TRM[0, 11].Val);
+      }
+      finally
+      {
+        SC_ProgData.listFormDBU.ElementAtOrDefault(3)?.Close();
+        SC_ProgData.Options.CalculationScope.Val = scope;
+        SC_ProgData.New_Data(scope);
+      }
+    }
+
+    [Fact]
+    public void Connection_ToMissingDatabase_FailsWithTheProgramsMessage()
+    {
+      string file = SC_ProgData.CFG.FileMDB.s;
+      bool connected = true;
+      try
+      {
+        SC_ProgData.CFG.FileMDB.s = Path.Combine(Path.GetTempPath(), "NoSuch.mdb");
+        var boxes = ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () => connected = SC_ProgData.ConnectLokalDatabase_(true));
+        Assert.Contains(boxes, b => b.Contains("Database cannot be connected."));
+      }
+      finally { SC_ProgData.CFG.FileMDB.s = file; }
+      Assert.False(connected);
+      Assert.False(SC_ADO.Connected);
     }
   }
 }
