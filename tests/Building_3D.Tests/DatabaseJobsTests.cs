@@ -39,11 +39,12 @@ namespace Building_3D.Tests
 
     static void Click(object o, string field) => ((dynamic)Get(o, field)).PerformClick();
 
-    // Runs action (which shows modal forms) while each step waits for the next open form of its type name
-    // and acts on it; clicks are posted so that a step never blocks the timer. Returns message box texts.
+    // Runs action (which shows forms) while each step waits for the next form of its type name to be the last one
+    // opened since and acts on it; clicks are posted so that a step never blocks the timer. Returns message box texts.
     static List<string> Driving(Action action, params (string form, Func<Form, bool> step)[] steps)
     {
       var boxes = new List<string>();
+      var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
       int next = 0;
       var timer = new Timer { Interval = 150 };
       var watch = System.Diagnostics.Stopwatch.StartNew();
@@ -55,7 +56,7 @@ namespace Building_3D.Tests
           return;
         }
         if (next >= steps.Length) return;
-        Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.TopLevel);
+        Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.TopLevel && !before.Contains(x));
         if (f == null || f.GetType().Name != steps[next].form) return;
         if (f.GetType().Name == "MessageBoxForm") boxes.Add(Text(f));
         if (steps[next].step(f)) next++;
@@ -65,6 +66,7 @@ namespace Building_3D.Tests
       {
         action();
         while (next < steps.Length && watch.ElapsedMilliseconds < 25000) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+        Application.DoEvents(); // what the last step posted
       }
       finally { timer.Stop(); timer.Dispose(); }
       Assert.True(steps.Length == next, "stopped at step " + next + ": " + string.Join(" | ", boxes));
