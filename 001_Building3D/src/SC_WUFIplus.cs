@@ -242,6 +242,12 @@ namespace Building_3D
         /// DoEvents.
         /// </summary>
         public static bool coThread = false;
+        /// <summary>
+        /// Under Mono a control may be painted only by the thread that made it, and the calculation
+        /// updates the window at every step; there the calculation runs in the window's thread,
+        /// which the loop keeps alive (DoEvents), as for all cases and in batch mode.
+        /// </summary>
+        public static readonly bool coThreadPossible = Type.GetType("Mono.Runtime") == null;
         public static bool coNotThread;
         public static bool coContinue = false;
         public static bool coInnerLoopDo = false;
@@ -348,7 +354,7 @@ namespace Building_3D
             // to -1 so no stale name is reused.
             if (pV.NrFileTmpResults > 0)
             {
-                String sFileTmp = SC_ProgData.CFG.DirProgDataRes.s + "\\V" + pV.NrFileTmpResults.ToString() + ".tmp";
+                String sFileTmp = Path.Combine(SC_ProgData.CFG.DirProgDataRes.s, "V" + pV.NrFileTmpResults.ToString() + ".tmp");
                 if (File.Exists(sFileTmp)) File.Delete(sFileTmp);
                 pV.NrFileTmpResults = -1;
             }
@@ -441,7 +447,7 @@ namespace Building_3D
             // false is returned.
             if (startCalculation && (pV.NewContinueCalculation.Val == 2))         ///new UseLastCalcForContinueCalculation
             {
-                sFileTmp = sDir + "\\V" + pV.NrFileTmpResults.ToString() + ".tmp";
+                sFileTmp = Path.Combine(sDir, "V" + pV.NrFileTmpResults.ToString() + ".tmp");
                 OK = File.Exists(sFileTmp);
                 if (OK)
                 {
@@ -466,9 +472,9 @@ namespace Building_3D
                 if (pV.NrFileTmpResults < 0)
                 {
                     pV.NrFileTmpResults = 1;
-                    while (File.Exists(sDir + "\\V" + pV.NrFileTmpResults.ToString() + ".tmp")) pV.NrFileTmpResults++;
+                    while (File.Exists(Path.Combine(sDir, "V" + pV.NrFileTmpResults.ToString() + ".tmp"))) pV.NrFileTmpResults++;
                 }
-                sFileTmp = sDir + "\\V" + pV.NrFileTmpResults.ToString() + ".tmp";
+                sFileTmp = Path.Combine(sDir, "V" + pV.NrFileTmpResults.ToString() + ".tmp");
                 TmpResultsFileStream = new FileStream(sFileTmp, FileMode.Create, System.IO.FileAccess.Write);
                 // The file is checked on disk after creation. The writer is attached only if it
                 // exists.
@@ -501,7 +507,7 @@ namespace Building_3D
             MaxPosInTmpResultsFileStream = -1;
             if (pV.NrFileTmpResults > 0)
             {
-                String sFileTmp = SC_ProgData.CFG.DirProgDataRes.s + "\\V" + pV.NrFileTmpResults.ToString() + ".tmp";
+                String sFileTmp = Path.Combine(SC_ProgData.CFG.DirProgDataRes.s, "V" + pV.NrFileTmpResults.ToString() + ".tmp");
                 if (File.Exists(sFileTmp))
                 {
                     TmpResultsFileStream = new FileStream(sFileTmp, FileMode.Open, System.IO.FileAccess.Read);
