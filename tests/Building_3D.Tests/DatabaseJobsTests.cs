@@ -182,6 +182,7 @@ namespace Building_3D.Tests
       Assert.Equal(count, SC_ADO.getInt(SC_ADO.ExecuteScalar("SELECT COUNT(*) FROM Material")));
     }
 
+    // Each database of the Database menu: its list, an entry copied under a new name, edited, deleted.
     [Theory]
     [InlineData("materialsToolStripMenuItem", 0)]
     [InlineData("constructionsToolStripMenuItem", 1)]
@@ -194,10 +195,10 @@ namespace Building_3D.Tests
     {
       string table = SC_DBActParams.sTableData[art], idf = SC_DBActParams.sIDNr[art];
       int rows = 0, rowsAfter = 0, copied = 0;
-      var boxes = Driving(() => Click(main, menu),
-        ("Form_DB_Universal", f => { if ((bool)Get(f, "starting")) return false; rows = ((DataGridView)Get(f, "dataGridView1")).Rows.Count; return Post(f, () => Click(f, "copyToolStripButton")); }),
+      Driving(() => Click(main, menu),
+        ("Form_DB_Universal", f => { if ((bool)Get(f, "starting")) return false; rows = Rows(f); return Post(f, () => Click(f, "copyToolStripButton")); }),
         ("Form_DB_Edit", f => { ((TextBox)Get(f, "linkedTextBox_Name")).Text = "Test copy"; return OK(f); }),
-        ("Form_DB_Universal", f => { copied = (int)Get(f, "El_Nr"); rowsAfter = ((DataGridView)Get(f, "dataGridView1")).Rows.Count; return Post(f, () => Click(f, "EdittoolStripButton")); }),
+        ("Form_DB_Universal", f => { copied = (int)Get(f, "El_Nr"); rowsAfter = Rows(f); return Post(f, () => Click(f, "EdittoolStripButton")); }),
         ("Form_DB_Edit", f => OK(f)),
         ("Form_DB_Universal", f => Post(f, () => Click(f, "DeleteToolStripButton"))),
         ("MessageBoxForm", f => Post(f, () => f.DialogResult = DialogResult.Yes)),
@@ -207,6 +208,7 @@ namespace Building_3D.Tests
       Assert.False(SC_ADO.HasRows("SELECT * FROM " + table + " WHERE " + idf + " < 0"));
     }
 
+    // The PH climate of a case chosen from the climate database: location and monthly data come into the case.
     [Fact]
     public void ClimateChosenFromDatabase_IntoTheCase()
     {
