@@ -295,7 +295,7 @@ namespace Building_3D.Tests
         }
 
         [Fact]
-        public void Climate_HygrothermalScopeTakesAWeatherFile()
+        public void Climate_HygrothermalScopeTakesAWeatherFileOrADatabaseClimate()
         {
             Start(Hygro);
             d_Climate c = Case.Climate;
@@ -313,6 +313,24 @@ namespace Building_3D.Tests
             SaveAndReload();
             Assert.Equal(wac, Case.Climate.FileName_UserWUFI.s);
             Assert.Equal(2, Case.Climate.SelectionWUFI.Val);
+
+            c = Case.Climate;
+            Select(c.TN);
+            gen = Page<Form_ClimateGenerall_WUFIplus>();
+            OnTop(gen);
+            All(gen).OfType<RadioButton>().First().Checked = true;
+            // the database window hides once a climate is taken and stays for the next choice
+            List<string> boxes = WithDialogs(f => { }, () =>
+            {
+                Click(gen, "button1");
+                var db = SC_ProgData.listFormDBU[3];
+                for (int i = 0; i < 500 && (bool)Field(db, "starting"); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                Call(db, "button_Apply_Click", null, EventArgs.Empty);     // the window hides as it loses the focus
+            });
+            Assert.StartsWith("Holzkirchen", c.WUFI_DB.Name.s);
+            Assert.Equal(47.88, c.WUFI_DB.Latitude.Val, 6);
+            // no weather file of the location is chosen (or installed): the program says so
+            Assert.Contains(boxes, b => b.Contains("is not available"));
         }
             /// <summary>Chooses the entry numbered nr in the combo box that edits the table's cell.</summary>
         static void EditChoice(EditTable et, int row, int col, int nr)
