@@ -219,7 +219,7 @@ namespace Building_3D.Tests
         SC_ProgData.New_Data(4);
         d_Climate c = SC_ProgData.VariantAct.Climate;
         c.setForm();
-        var fc = ModelThroughTreeTests.All(SC_ProgData.ActForm).OfType<Form_ClimateGenerall_PH>().First();
+        var fc = ModelThroughTreeTests.OnTop(ModelThroughTreeTests.All(SC_ProgData.ActForm).OfType<Form_ClimateGenerall_PH>().First());
         var sel = (ComboBox)Get(fc, "linkedComboBox_StReg");
         sel.SelectedIndex = sel.Items.Cast<BranoRia.ListData>().ToList().FindIndex(l => l.Nr == 2);
         Assert.Equal(2, c.PH_Climate.Selection.Val);
