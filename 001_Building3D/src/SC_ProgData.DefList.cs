@@ -50,12 +50,14 @@ public static partial class SC_ProgData
         IndexList_KindAttachedZone = SC_D.NewList_ListData(2, 1, "Without calculation", 2, "Unheated cellar", 3, "Unheated attic",
             4, "Crawl space", 5, "Greenhouse", 6, "Other attached zone");
 
-        indexListOrientation = SC_D.NewList_ListData(2, 1, "North", 2, "North-East", 3, "East", 4, "South-East", 5, "South",
-            6, "South-West", 7, "West", 8, "North-West", 9, "Horizontal", 10, "Inclined");
-        indexListOrientationShort = SC_D.NewList_ListData(2, 1, "North", 2, "NorthEa.", 3, "East", 4, "SouthE.", 5, "South",
-            6, "SouthWe.", 7, "West", 8, "NorthWe.", 9, "Horizo.", 10, "Incl.");
-        indexListOrientationVeryShort = SC_D.NewList_ListData(2, 1, "N", 2, "NE", 3, "E", 4, "SE", 5, "S", 6, "SW", 7, "W",
-            8, "NW", 9, "H", 10, "I");
+        // Orientation codes as SC_D.getOrientation gives them (8 = north, 9 = horizontal), with the centre azimuth that
+        // orientation_azimuthN reads.
+        indexListOrientation = SC_D.NewList_ListData(3, 1, "South", 180.0, 2, "South-East", 135.0, 3, "South-West", 225.0,
+            4, "East", 90.0, 5, "West", 270.0, 6, "North-East", 45.0, 7, "North-West", 315.0, 8, "North", 0.0, 9, "Horizontal", 0.0, 10, "Inclined", 0.0);
+        indexListOrientationShort = SC_D.NewList_ListData(2, 1, "South", 2, "SouthE.", 3, "SouthWe.", 4, "East", 5, "West",
+            6, "NorthEa.", 7, "NorthWe.", 8, "North", 9, "Horizo.", 10, "Incl.");
+        indexListOrientationVeryShort = SC_D.NewList_ListData(2, 1, "S", 2, "SE", 3, "SW", 4, "E", 5, "W", 6, "NE", 7, "NW",
+            8, "N", 9, "H", 10, "I");
         IndexList_OrientationAzimuth = SC_D.NewList_ListData(2, (int)enumTypeOrientationAzimuth.enumOrient, "Orientation", 2, "Azimuth");
         IndexList_GenerSection_ = SC_D.NewList_ListData(2, 1, "Rectangle", 2, "L-shape", 3, "U-shape");
         IndexList_Roof_ = SC_D.NewList_ListData(2, 1, "Flat roof", 2, "Pitched roof", 3, "Gabled roof", 4, "Hipped roof", 5, "Arched roof");
