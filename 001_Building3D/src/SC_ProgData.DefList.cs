@@ -241,7 +241,7 @@ public static partial class SC_ProgData
         indexListPH_PositionPerimeterInsulation = SC_D.NewList_ListData(2, 1, "Horizontal", 2, "Vertical");
         indexListPH_TypeSetting = SC_D.NewList_ListData(2, (int)UseOfSetting.perimeterMethod, "User defined",
             (int)UseOfSetting.slabsOnGradeMethod, "Calculator");
-        indexListPH_FloorSlabType = SC_D.NewList_ListData(2, 1, "Heated basement", 2, "Slab on grade", 3, "Unheated basement", 4, "Crawl space");
+        indexListPH_FloorSlabType = SC_D.NewList_ListData(2, 1, "Heated basement", 2, "Unheated basement", 3, "Slab on grade", 4, "Crawl space");
         indexListPH_EnergyCarierDistrictHeating = SC_D.NewList_ListData(2, 1, "CHP, fossil", 2, "CHP, renewable", 3, "Heating plant, fossil",
             4, "Heating plant, renewable");
         indexListPH_HeatPumpType = SC_D.NewList_ListData(2, 1, "Air", 2, "Ground", 3, "Cooling only", 4, "Exhaust air", 5, "Water");
