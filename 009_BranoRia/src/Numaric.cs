@@ -102,7 +102,7 @@ public enum Num_GetObjects
 	AcceptAll, IDF_IN, IDF_OUT, LineList, LineList_form, printMaterialAll, ObjListArray, IDtrans, load, Save, Details,
 	GO_LoadingOfComponent, GO_New, forXML_Saving, forXML_Loading, GO_10_Links, GO_11_DirectLinks,
 	toModel_, fromModel_, toTableForCalcAndPrint, Report, Debug, MenuTab_PH_InputValues, BT_PH_Dynamic,
-	MenuTab_PH_Ventilation, BT_PH_DynamicSummer, BT_PH_VENT_Static, BT_PH_HEAT_OPTIONS, ZoneDataPH, ListUPV,
+	MenuTab_PH_Ventilation, BT_PH_DynamicSummer, BT_PH_VENT_Static, BT_PH_HEAT_OPTIONS, ZoneDataPH,
 	CalcModelInfoObjects, BatchModelInfoObjects, ResultValue, getDataPHPP, ExportDataFlags, ImportDataFlags, DataBases,
 	query, xml_read, WriteBack, FillObjectEditor, forXMLDBSaveOnly, ForDB, fromDB_GetValue, forChecking_ifOK,
 	forChecking_VarTab, forChecking_OK_OKobj, forChecking_OkObj_OKobjAll, forChecking_VarTab_OKobjAll,
@@ -112,7 +112,7 @@ public enum Num_GetObjects
 	getComments, Area, byEnvolope, getObject_to_CurList_4_SingleOrMultiEdit, OverView2_1, OverView2_2,
 	PH_Table, PH_Check, getObjectsForSaving, SavingHomeDevice, DescriptionInEditTable, DescriptionSummerVeward1,
 	DescriptionSummerVeward2, SummaryOccupanyRelated, SummaryInnerLoads_or_Ventilation, OutputAdditionalNonResi,
-	OuputHomeApplince, OuputVentApplince, OuputThermalBridge, Default, OIPrevious, OIVariant, dialogVoll,
+	Default, OIPrevious, OIVariant, dialogVoll,
 	dialogVoll_allowAnzeigen, getResult, Load, Copy, AfterLoad, DifferentsVariants, ProjectGUS, ConvertArchives, save,
 	eq_check, exactWF, getCopy, CopyInNewProject, OnlyAirFlowModel, panelAirflowTypeNr, panelAirflowFramesNr,
 	panelPressureDifferenceNr, onlyData, CopyData_bearb, CopyData_neu, ShowData_visible, getObjectsXML_Reserve,
@@ -122,7 +122,7 @@ public enum Num_GetObjects
 	getFromWinXMLOnlycBaseData, getNumericalQuality, getAirFlowSupply, getAirFlowExhaust, Database, Memory,
 	n23_Get_Parameter_Dialog, n18_new_Opening, n34_Control, n35_Control_Optional,
 	n3_DBF_CopyFrom, n4_DBF_CopyTo, n12_Get_Indenture, Ges_003, Ges_004, Clone, CloneNew, Client, AfterRead_Import,
-	AfterRead_ProjectNew, Output_Report_SituationTable, Dialog, CheckInput, Optimization, FromGui, FromGui_ValueOnly,
+	AfterRead_ProjectNew, Dialog, CheckInput, Optimization, FromGui, FromGui_ValueOnly,
 	act, graphWindow, calc_getConstructionIdentNrName, undo_redo, resultLoad, forXMLexport,
 	forXMLimportToUnknownVersion, Identifier, Smart, LD_EditForm, LD_LoadXML, P_Load_before, P_Load_after, GE3D_SQL,
 	GE3D_JSON, PiB, PiC, DBWrite, DBEdit, DLL_in, DBEdit1, DBRead1, DBEdit2, DBRead2, DBEdit3, DBRead3, DLLin,
@@ -156,7 +156,27 @@ public enum Num_GetObjects
 	/// <summary>
 	/// The main results shown in the main window and the report: the results answer ToOutput.
 	/// </summary>
-	used_and_filled = ToOutput, OutputToScreen = ToOutput
+	used_and_filled = ToOutput, OutputToScreen = ToOutput,
+
+	/// <summary>
+	/// The ventilation utilization patterns' report row (name, days, weeks, additional data): the report asks
+	/// for it as ListUPV, the pattern answers it as TextAdd.
+	/// </summary>
+	ListUPV = TextAdd,
+
+	/// <summary>
+	/// The PH zone report's tables of rooms, home devices and thermal bridges ask for their rows as OuputVentApplince,
+	/// OuputHomeApplince and OuputThermalBridge; the room answers them as getObject_to_CurList_4_SingleOrMultiEdit (its
+	/// nine columns), the device as forCriterion (for the zone in SC_ProgData.dzAct, which the report sets), the
+	/// thermal bridge as PH_Table.
+	/// </summary>
+	OuputVentApplince = getObject_to_CurList_4_SingleOrMultiEdit, OuputHomeApplince = forCriterion, OuputThermalBridge = PH_Table,
+
+	/// <summary>
+	/// The assembly report's layer table asks for its rows (material, density, heat capacity, conductivity, thickness,
+	/// colour) as Output_Report_SituationTable; the layer answers them as HTMLtableRow_.
+	/// </summary>
+	Output_Report_SituationTable = HTMLtableRow_
 }
 
 /// <summary>

@@ -835,14 +835,14 @@ namespace RS_Output
           paper.topMarginCm = SC_Output.paperSettings.TopMargin.Val;
 
 
-          paper.Left_PrintableAreaCm =
-            C_Draw.HundretsOfInch_Cm(printDocument1.DefaultPageSettings.PrintableArea.Left);
-          paper.Top_PrintableAreaCm =
-            C_Draw.HundretsOfInch_Cm(printDocument1.DefaultPageSettings.PrintableArea.Top);
-          paper.Right_PrintableAreaCm =
-            C_Draw.HundretsOfInch_Cm(printDocument1.DefaultPageSettings.PrintableArea.Right);
-          paper.Bottom_PrintableAreaCm =
-            C_Draw.HundretsOfInch_Cm(printDocument1.DefaultPageSettings.PrintableArea.Bottom);
+          // Mono gives no printable area (an empty rectangle) and no hard margins: there the whole page
+          // (Bounds, the margins being 0) is printable.
+          RectangleF printableArea = printDocument1.DefaultPageSettings.PrintableArea;
+          if (printableArea.IsEmpty) printableArea = printDocument1.DefaultPageSettings.Bounds;
+          paper.Left_PrintableAreaCm = C_Draw.HundretsOfInch_Cm(printableArea.Left);
+          paper.Top_PrintableAreaCm = C_Draw.HundretsOfInch_Cm(printableArea.Top);
+          paper.Right_PrintableAreaCm = C_Draw.HundretsOfInch_Cm(printableArea.Right);
+          paper.Bottom_PrintableAreaCm = C_Draw.HundretsOfInch_Cm(printableArea.Bottom);
 
           // Margins are raised to at least the printer's non-printable edge. The heading sits at
           // least 0.35 cm from the top. The footnote sits 0.45 cm above the printable bottom, and

@@ -280,14 +280,16 @@ namespace RS_Output {
 		}
 
 
-		public RowSmallTable AddRow(object o, double WidthColumn, int AlignRow, params int[] indexColumnColorBkg) {
+		// Without alignment (the PH reports' subtitles over the whole width) the cell is left aligned.
+		public RowSmallTable AddRow(object o, double WidthColumn, int AlignRow = 0, params int[] indexColumnColorBkg) {
 			RowSmallTable SR = new RowSmallTable(o, WidthColumn, AlignRow, indexColumnColorBkg);
 			ListRows.Add(SR);
 			Height += LastHeightRow;
             return SR;
 		}
 
-		public RowSmallTable AddRow(object o1, object o2, double HeightRows, double WidthColumns1, double WidthColumns2, int AlignRows1, int AlignRows2, params int[] indexColumnColorBkg) {
+		// A name/value row; callers that give no alignment (the PH zone geometry) get both cells left aligned.
+		public RowSmallTable AddRow(object o1, object o2, double HeightRows, double WidthColumns1, double WidthColumns2, int AlignRows1 = 0, int AlignRows2 = 0, params int[] indexColumnColorBkg) {
 			RowSmallTable SR = new RowSmallTable(HeightRows, new object[] { o1, o2 }, new double[] { WidthColumns1 , WidthColumns2 }, new int[] { AlignRows1, AlignRows2 }, indexColumnColorBkg);
 			ListRows.Add(SR);
 			Height += HeightRows;
@@ -327,6 +329,11 @@ namespace RS_Output {
 			LastHeightRow = HeightRows;
 			Height += LastHeightRow;
             return SR;
+		}
+
+		// A row given the widths of its two columns (the PH component report), left aligned.
+		public RowSmallTable AddRow(object[] SimplesArray, double WidthColumn1, double WidthColumn2) {
+			return AddRow(SimplesArray, new double[] { WidthColumn1, WidthColumn2 }, new int[2]);
 		}
 
 		public RowSmallTable AddRow(object[] SimplesArray, double[] WidthColumns, int[] AlignRows, params int[] indexColumnColorBkg) {
@@ -400,6 +407,9 @@ namespace RS_Output {
 
         public void AddRow_AddFirstColumn(object[] SimplesArray, params int[] indexColumnColorBkg) {
             AddRow_AddFirstColumn(SimplesArray, null, null, indexColumnColorBkg);
+        }
+        public void AddRow_AddFirstColumn(object[] SimplesArray, double WidthColumn1, double WidthColumn2) {
+            AddRow_AddFirstColumn(SimplesArray, new double[] { WidthColumn1, WidthColumn2 }, new int[2]);
         }
         public void AddRow_AddFirstColumn(params object[] SimplesArray) {
             AddRow_AddFirstColumn(SimplesArray, null,null, 0);

@@ -11,7 +11,7 @@ namespace RS_Output {
 	/// building and is reset to the page position when organized.
 	/// </summary>
 	public class Output_Table : Output_Base {
-		string titleContinue;
+		string titleContinue = "";
 		double HeightHeading;
 		string[] sHeading;
 		double[] ColWidth;
