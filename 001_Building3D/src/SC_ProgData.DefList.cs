@@ -23,7 +23,10 @@ public static partial class SC_ProgData
         IndexList_ComponentAttachement = SC_D.NewList_ListData();
         IndexList_NoVisualizedComponents = SC_D.NewList_ListData();
         IndexList_KindMaterial = SC_D.NewList_ListData(2, 1, "Material", 2, "Air layer");
-        IndexList_CalculationAccuracy = SC_D.NewList_ListData(2, 0, "Quick", 1, "Medium", 2, "Exact");
+        // The zones' convergence limits d_Zone sends: columns 4 and 5 for the implicit method, 6 and 7 for the explicit
+        // one (temperature in K, relative humidity in %); columns 2 and 3 are the same pair for the components.
+        IndexList_CalculationAccuracy = SC_D.NewList_ListData(8, 0, "Quick", 0.1, 1.0, 0.1, 1.0, 0.1, 1.0, 1, "Medium", 0.01, 0.1, 0.01, 0.1, 0.01, 0.1,
+            2, "Exact", 0.001, 0.01, 0.001, 0.01, 0.001, 0.01);
         IndexList_InitializationPeriode = SC_D.NewList_ListData();
         IndexList_CalcThermalHygrothermal = SC_D.NewList_ListData(2, 1, "Thermal", 2, "Hygrothermal");
         IndexList_CopyDesignConditionsFrom = SC_D.NewList_ListData();

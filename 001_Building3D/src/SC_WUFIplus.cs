@@ -348,7 +348,7 @@ namespace Building_3D
             // to -1 so no stale name is reused.
             if (pV.NrFileTmpResults > 0)
             {
-                String sFileTmp = SC_ProgData.CFG.DirProgDataRes.s + "\\V" + pV.NrFileTmpResults.ToString() + ".tmp";
+                String sFileTmp = Path.Combine(SC_ProgData.CFG.DirProgDataRes.s, "V" + pV.NrFileTmpResults.ToString() + ".tmp");
                 if (File.Exists(sFileTmp)) File.Delete(sFileTmp);
                 pV.NrFileTmpResults = -1;
             }
@@ -441,7 +441,7 @@ namespace Building_3D
             // false is returned.
             if (startCalculation && (pV.NewContinueCalculation.Val == 2))         ///new UseLastCalcForContinueCalculation
             {
-                sFileTmp = sDir + "\\V" + pV.NrFileTmpResults.ToString() + ".tmp";
+                sFileTmp = Path.Combine(sDir, "V" + pV.NrFileTmpResults.ToString() + ".tmp");
                 OK = File.Exists(sFileTmp);
                 if (OK)
                 {
@@ -466,9 +466,9 @@ namespace Building_3D
                 if (pV.NrFileTmpResults < 0)
                 {
                     pV.NrFileTmpResults = 1;
-                    while (File.Exists(sDir + "\\V" + pV.NrFileTmpResults.ToString() + ".tmp")) pV.NrFileTmpResults++;
+                    while (File.Exists(Path.Combine(sDir, "V" + pV.NrFileTmpResults.ToString() + ".tmp"))) pV.NrFileTmpResults++;
                 }
-                sFileTmp = sDir + "\\V" + pV.NrFileTmpResults.ToString() + ".tmp";
+                sFileTmp = Path.Combine(sDir, "V" + pV.NrFileTmpResults.ToString() + ".tmp");
                 TmpResultsFileStream = new FileStream(sFileTmp, FileMode.Create, System.IO.FileAccess.Write);
                 // The file is checked on disk after creation. The writer is attached only if it
                 // exists.
@@ -501,7 +501,7 @@ namespace Building_3D
             MaxPosInTmpResultsFileStream = -1;
             if (pV.NrFileTmpResults > 0)
             {
-                String sFileTmp = SC_ProgData.CFG.DirProgDataRes.s + "\\V" + pV.NrFileTmpResults.ToString() + ".tmp";
+                String sFileTmp = Path.Combine(SC_ProgData.CFG.DirProgDataRes.s, "V" + pV.NrFileTmpResults.ToString() + ".tmp");
                 if (File.Exists(sFileTmp))
                 {
                     TmpResultsFileStream = new FileStream(sFileTmp, FileMode.Open, System.IO.FileAccess.Read);
