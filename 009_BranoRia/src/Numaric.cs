@@ -116,7 +116,7 @@ public enum Num_GetObjects
 	dialogVoll_allowAnzeigen, getResult, Load, Copy, AfterLoad, DifferentsVariants, ProjectGUS, ConvertArchives, save,
 	eq_check, exactWF, getCopy, CopyInNewProject, OnlyAirFlowModel, panelAirflowTypeNr, panelAirflowFramesNr,
 	panelPressureDifferenceNr, onlyData, CopyData_bearb, CopyData_neu, ShowData_visible, getObjectsXML_Reserve,
-	getObjectsXML_Input, getObjects_Clipboard_CSV, getObjects_Excel_1_3, XmlFile, XmlReading, ChangeMakeChange,
+	getObjectsXML_Input, getObjects_Clipboard_CSV, getObjects_Excel_1_3, XmlFile, XmlReading,
 	ChangeIndexTo, Paste_SelectableObject, Copy_SelectableObject, IO_ExportChange, IO_InputChange, OutPutAll, ShortInfo,
 	ShortInfo_teplarny_most, IO_MonitorPoints, Options_Grafik, RestWithChilds, getFromWinXMLnew,
 	getFromWinXMLOnlycBaseData, getNumericalQuality, getAirFlowSupply, getAirFlowExhaust, Database, Memory,
@@ -176,7 +176,13 @@ public enum Num_GetObjects
 	/// The assembly report's layer table asks for its rows (material, density, heat capacity, conductivity, thickness,
 	/// colour) as Output_Report_SituationTable; the layer answers them as HTMLtableRow_.
 	/// </summary>
-	Output_Report_SituationTable = HTMLtableRow_
+	Output_Report_SituationTable = HTMLtableRow_,
+
+	/// <summary>
+	/// What a new calculation's results take over from the previous ones (d_Component.ToggleResults): the
+	/// component's data, and of its graph only the export settings, which the graph answers as ExportOptions.
+	/// </summary>
+	ChangeMakeChange = ExportOptions
 }
 
 /// <summary>

@@ -3,8 +3,10 @@
  * It exports every entry point that 001_Building3D/src/SC_WUFIplus.cs declares, each with the
  * signature of its P/Invoke (Cdecl).
  * - checkext_ is the licence check: it always refuses (code 2, 0 days left), whatever it is given.
- * - The set* calls take what they are handed and keep nothing; the results, counts and tables they
- *   are asked for are zero or empty, so a run steps through to its end with zero results.
+ * - The set* calls take what they are handed and keep nothing, but for the constructions' layers,
+ *   from which the numerical grid is made (each layer in equal elements); the results, counts and
+ *   other tables they are asked for are zero or empty, so a run steps through to its end with zero
+ *   results.
  * - The date calls convert between calendar dates and day numbers (WJD, in days).
  * - The polygon tessellation hands on to GLU's tessellator (libGLU.so.1). */
 #include <math.h>
@@ -78,7 +80,31 @@ EXPORT void setZoneDataTB_dll(int idVar, int index_o, int indexTB, double H, int
 EXPORT void setBoundaryConditions_dll(int idVar, int Count) {}
 EXPORT void setBoundaryConditionData_dll(int idVar, int index_o, int IdNr, double *vals) {}
 EXPORT void setConstructions_dll(int idVar, int Count) {}
-EXPORT void setConstructionLayers_dll(int idVar, int index_o, int IdNr, int CountLayers, int ArtGrid, double *Thickness) {}
+/* The numerical grid of a construction: each layer divided into GRID_ELEMENTS equal elements; the
+ * grid is the element borders from the outer surface (0) inward, layer after layer: element i lies
+ * between grid[i-1] and grid[i], layer l holds elements l*GRID_ELEMENTS+1 .. (l+1)*GRID_ELEMENTS,
+ * and getComponent_LayerLastIndex answers (l+1)*GRID_ELEMENTS - 1, to which d_ComponentResults
+ * adds the one. */
+#define GRID_ELEMENTS 4
+#define MAX_CONSTRUCTIONS 4096
+static double *grids[MAX_CONSTRUCTIONS];
+static int grid_counts[MAX_CONSTRUCTIONS];
+EXPORT void setConstructionLayers_dll(int idVar, int index_o, int IdNr, int CountLayers, int ArtGrid, double *Thickness)
+{
+    if (index_o < 0 || index_o >= MAX_CONSTRUCTIONS || CountLayers < 0) return;
+    double *g = realloc(grids[index_o], (CountLayers * GRID_ELEMENTS + 1) * sizeof(double));
+    if (!g) { grid_counts[index_o] = 0; return; }
+    grids[index_o] = g;
+    double x = 0;
+    int n = 0;
+    g[n++] = 0;
+    for (int l = 0; l < CountLayers; l++)
+    {
+        for (int e = 1; e <= GRID_ELEMENTS; e++) g[n++] = x + Thickness[l] * e / GRID_ELEMENTS;
+        x += Thickness[l];
+    }
+    grid_counts[index_o] = n;
+}
 EXPORT void setMaterialData_dll(int idVar, int Layer_3D, int index_o, int indexLayer, double *Vals) {}
 EXPORT void setMaterialFunctionCountXY_dll(int idVar, int Layer_3D, int index_o, int indexLayer, int indexf, int CountXY) {}
 EXPORT void setMaterialFunctionXY_dll(int idVar, int Layer_3D, int index_o, int indexLayer, int indexf, int indexXY, double X, double Y) {}
@@ -133,13 +159,18 @@ EXPORT int co_Climate_NextStep_dll(int idVar) { return 1; }
 EXPORT void Climate_EndCalc_dll(int idVar) {}
 
 /* ---- results: zero values, empty tables ---- */
-EXPORT double *getConstruction_Grid_dll(int idVar, int index_o, int *Count) { *Count = 0; return empty_table; }
+EXPORT double *getConstruction_Grid_dll(int idVar, int index_o, int *Count)
+{
+    if (index_o < 0 || index_o >= MAX_CONSTRUCTIONS || !grids[index_o]) { *Count = 0; return empty_table; }
+    *Count = grid_counts[index_o];
+    return grids[index_o];
+}
 EXPORT double *getTrianglesComponent_dll(int idVar, int which, int index_o, int *Count) { *Count = 0; return empty_table; }
 EXPORT double *getComponent_DynTable_dll(int idVar, int what, int index_o, int *Count) { *Count = 0; return empty_table; }
 EXPORT double *getTable_FineDivision3DObject_dll(int idVar, int index_o, int ixyzAxis, int *Count) { *Count = 0; return empty_table; }
 EXPORT double *getResults3DObject_dll(int idVar, int T_RH_WC, int index_o, int ixyzAxis, int indexDivision, int *Count) { *Count = 0; return empty_table; }
 EXPORT double getComponent_Result_dll_(int idVar, int index_o, int KindResults, int index_) { return 0; }
-EXPORT int getComponent_LayerLastIndex(int idVar, int index_o, int indexLayer) { return 0; }
+EXPORT int getComponent_LayerLastIndex(int idVar, int index_o, int indexLayer) { return (indexLayer + 1) * GRID_ELEMENTS - 1; }
 EXPORT double getResultObject3DMonitor_dll(int idVar, int index_o, int indexMonitor, int nr) { return 0; }
 EXPORT double getResultObject3DXYZ_dll(int idVar, int index_o, int iaxis, double x, double y, double z) { return 0; }
 EXPORT double getResult_dll(int idVar, int KindResult_, int index_o, int index1) { return 0; }
