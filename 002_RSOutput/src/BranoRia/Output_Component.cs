@@ -265,7 +265,8 @@ namespace RS_Output
     }
 
     /// <summary>
-    /// Asked before printing (1, 2) and Word export (3); the action runs only when it returns true.
+    /// Asked before printing (1, 2) and Word export (3); true refuses the action (Form_Output hands on
+    /// SC_ProgData.WarnVersionExit, true when the version has run out).
     /// </summary>
     public co_Nr_Object allowButton = null;
 
@@ -798,7 +799,7 @@ namespace RS_Output
 
     private void printToolStripButton_Click(object sender, EventArgs e)
     {
-      if (allowButton != null && !allowButton(1, this)) return;
+      if (allowButton != null && allowButton(1, this)) return;
       PageNrPrint = 1;
       MaxPageNrPrint = CountPages;
       printDocument1.Print();
@@ -944,7 +945,7 @@ namespace RS_Output
     // Export in Word: the output as laid out for print, written by SC_Output.Export_Word_ASPOSE
     private void toolStripButton3_Click(object sender, EventArgs e)
     {
-      if (allowButton != null && !allowButton(3, this)) return;
+      if (allowButton != null && allowButton(3, this)) return;
       SaveFileDialog sfd = new SaveFileDialog();
       sfd.Filter = "Word (*.docx)|*.docx";
       sfd.FileName = FileNameWordExport.s;
@@ -983,7 +984,7 @@ namespace RS_Output
 
     private void toolStripButton2_Click(object sender, EventArgs e)
     {
-      if (allowButton != null && !allowButton(2, this)) return;
+      if (allowButton != null && allowButton(2, this)) return;
       printDocument1.PrinterSettings.MinimumPage = 1;
       printDocument1.PrinterSettings.FromPage = 1;
       printDocument1.PrinterSettings.MaximumPage = CountPages;
