@@ -338,7 +338,8 @@ namespace Building_3D
 
         /// <summary>
         /// Control sums of the geometry decide whether shading and view factors are calculated
-        /// again before the calculation.
+        /// again before the calculation; the passive house shading only where the case uses the
+        /// WUFI monthly mean shading factors (the only case that offers its calculation).
         /// </summary>
         public void CheckPreprocess()
         {
@@ -357,7 +358,7 @@ namespace Building_3D
                 && (forceShadingPreCalc || sControlSumShading != ControlSumShading.s);
             coPreprocessViewFactors = InnerLongwaveExchange
                 && (forceViewFactorsPreCalc || sControlSumViewFactors != ControlSumViewFactors.s);
-            coPreprocessShadingPH = SC_ProgData.Scope_PassiveHouse()
+            coPreprocessShadingPH = SC_ProgData.Scope_PassiveHouse() && PH_Variant.UseWUFIShadingMeanMonth.Val
                 && (forceShadingPreCalcPH || sControlSumShading != PH_Variant.ControlSumShadingPH.s);
         }
 

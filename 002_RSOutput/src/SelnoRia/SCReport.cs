@@ -1891,7 +1891,7 @@ namespace RS_Output
         /// </summary>
         public static void addObject_listo(int L, object[] oo, ref int i, ArrayList listo)
         {
-            if (!(oo[i] is ArrayList || oo[i] is object[]) || oo[i] is double[])
+            if (oo[i] is ArrayList || oo[i] is object[] || oo[i] is double[])
             {
                 if (oo[i] is double[])
                 {
