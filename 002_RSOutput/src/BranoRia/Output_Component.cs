@@ -817,6 +817,11 @@ namespace RS_Output
       paper.Top_PrintableAreaCm = 0;
       paper.Right_PrintableAreaCm = paper.wPaperCm;
       paper.Bottom_PrintableAreaCm = paper.hPaperCm;
+      // The heading, footnote and page bottom as in the print layout, which the reports read in both views.
+      paper.TopHeadingCm = Math.Max(0.35, paper.Top_PrintableAreaCm);
+      paper.BottomFootnoteCm = paper.Bottom_PrintableAreaCm - 0.45;
+      paper.YmaxControlNexPageCm = paper.BottomFootnoteCm - 0.15;
+      paper.HeightPrinablePageCm = paper.YmaxControlNexPageCm - paper.topMarginCm;
     }
 
     private void setPaper()
@@ -960,9 +965,20 @@ namespace RS_Output
 
     private void ExportWordPages()
     {
-      foreach (TOutputPage page in OutputPredefined.listPages)
-        foreach (Output_Base o in page.listDraw)
-          o.ExportWord();
+      // The objects measure their texts with the output's drawer (SC_Output.OP.drawer): it gets a live
+      // graphics, as printing does, since the one of the last paint is gone.
+      if (drawPrint == null) drawPrint = new C_Draw();
+      using (Graphics g = CreateGraphics())
+      {
+        g.PageUnit = GraphicsUnit.Pixel;
+        drawPrint.initGraph(g, WidthScaled, paper, 0, 0, 0, 0, paper.hPaperCm, false);
+        OutputPredefined.drawer = drawPrint;
+        SC_Output.OP = OutputPredefined;
+        foreach (TOutputPage page in OutputPredefined.listPages)
+          foreach (Output_Base o in page.listDraw)
+            o.ExportWord();
+        drawPrint.EndGraph();
+      }
     }
 
     private void Output_Component_Click(object sender, EventArgs e)

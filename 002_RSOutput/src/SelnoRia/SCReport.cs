@@ -1318,15 +1318,16 @@ namespace RS_Output
                         i++;
                 }
             }
-            // An organized part ends at indexLast. A table still open at that point is closed here
-            // so each page gets its own word-processing table.
+            // A report, or an organized part, which ends at indexLast, may end inside a table: the
+            // table still open is closed here, so each page gets its own word-processing table and
+            // what follows is not put into its last cell.
+            if (coOutputASPOSE && coTable)
+            {
+                coDrawAct = true;
+                endAsposeWordTable();
+            }
             if (coReportOrganized)
             {
-                if (coOutputASPOSE && coTable)
-                {
-                    coDrawAct = true;
-                    endAsposeWordTable();
-                }
                 // if SCReport.oReport was extended
                 if (L < SCReport.oReport.listo.Count)
                 {
