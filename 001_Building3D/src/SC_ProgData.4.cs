@@ -603,8 +603,12 @@ namespace Building_3D
                     TNact = (LinkedTreeNode)Linked_TreeView.SelectedNode;
                 }
 
+                // Mono selects another node when the selected one is removed: that selection must
+                // not act on the data being replaced (it would make its case the active one).
+                LinkedTreeView.doDefaultSelection = false;
                 clearAllNodes(Linked_TreeView.Nodes);
                 Linked_TreeView.Nodes.Clear();
+                LinkedTreeView.doDefaultSelection = true;
                 d.setTreeView_(Linked_TreeView);
                 d.dProjectData.TN.ExpandAll();
 
