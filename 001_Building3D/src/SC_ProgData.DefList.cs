@@ -23,10 +23,10 @@ public static partial class SC_ProgData
         IndexList_ComponentAttachement = SC_D.NewList_ListData();
         IndexList_NoVisualizedComponents = SC_D.NewList_ListData();
         IndexList_KindMaterial = SC_D.NewList_ListData(2, 1, "Material", 2, "Air layer");
-        // The zones' convergence limits d_Zone sends: columns 4 and 5 for the implicit method, 6 and 7 for the explicit
-        // one (temperature in K, relative humidity in %); columns 2 and 3 are the same pair for the components.
-        IndexList_CalculationAccuracy = SC_D.NewList_ListData(8, 0, "Quick", 0.1, 1.0, 0.1, 1.0, 0.1, 1.0, 1, "Medium", 0.01, 0.1, 0.01, 0.1, 0.01, 0.1,
-            2, "Exact", 0.001, 0.01, 0.001, 0.01, 0.001, 0.01);
+        // columns 4/5 (implicit) and 6/7 (explicit): convergence limits of a zone as d_Zone.sendDataToDLL sends them,
+        // air temperature [K] and relative humidity [%]; columns 2/3 are read by no caller
+        IndexList_CalculationAccuracy = SC_D.NewList_ListData(8, 0, "Quick", double.NaN, double.NaN, 0.05, 0.5, 0.05, 0.5,
+            1, "Medium", double.NaN, double.NaN, 0.01, 0.1, 0.01, 0.1, 2, "Exact", double.NaN, double.NaN, 0.002, 0.02, 0.002, 0.02);
         IndexList_InitializationPeriode = SC_D.NewList_ListData();
         IndexList_CalcThermalHygrothermal = SC_D.NewList_ListData(2, 1, "Thermal", 2, "Hygrothermal");
         IndexList_CopyDesignConditionsFrom = SC_D.NewList_ListData();
@@ -53,10 +53,9 @@ public static partial class SC_ProgData
         IndexList_KindAttachedZone = SC_D.NewList_ListData(2, 1, "Without calculation", 2, "Unheated cellar", 3, "Unheated attic",
             4, "Crawl space", 5, "Greenhouse", 6, "Other attached zone");
 
-        // Orientation codes as SC_D.getOrientation gives them (8 = north, 9 = horizontal), with the centre azimuth that
-        // orientation_azimuthN reads.
-        indexListOrientation = SC_D.NewList_ListData(3, 1, "South", 180.0, 2, "South-East", 135.0, 3, "South-West", 225.0,
-            4, "East", 90.0, 5, "West", 270.0, 6, "North-East", 45.0, 7, "North-West", 315.0, 8, "North", 0.0, 9, "Horizontal", 0.0, 10, "Inclined", 0.0);
+        // orientation codes as SC_D.getOrientation and the orientation editor give them (8 is north), azimuth in column 2
+        indexListOrientation = SC_D.NewList_ListData(3, 1, "South", 180.0, 2, "South-East", 135.0, 3, "South-West", 225.0, 4, "East", 90.0,
+            5, "West", 270.0, 6, "North-East", 45.0, 7, "North-West", 315.0, 8, "North", 0.0, 9, "Horizontal", 0.0, 10, "Inclined", 0.0);
         indexListOrientationShort = SC_D.NewList_ListData(2, 1, "South", 2, "SouthE.", 3, "SouthWe.", 4, "East", 5, "West",
             6, "NorthEa.", 7, "NorthWe.", 8, "North", 9, "Horizo.", 10, "Incl.");
         indexListOrientationVeryShort = SC_D.NewList_ListData(2, 1, "S", 2, "SE", 3, "SW", 4, "E", 5, "W", 6, "NE", 7, "NW",
@@ -296,6 +295,7 @@ public static partial class SC_ProgData
         indexListPH_OnsitUtilizationPV = SC_D.NewList_ListData(2, 1, "Calculated", 2, "User defined");
         indexListPH_OnSiteOffSitePV = SC_D.NewList_ListData(2, 1, "On site", 2, "Off site");
         indexListPH_OffSiteUtilisationPV = SC_D.NewList_ListData(2, 1, "Calculated", 2, "User defined");
+        // the drain water heat recovery's fixture and location factors that dPH_HVACdevice.setDefaultVals takes
         indexListPH_DraiWaterFlowFixtureEffPreselection = SC_D.NewList_ListData(3, 1, "All showers", 1.0, 2, "Some showers", 0.5, 3, "User defined", 0.5);
         indexListPH_DraiWaterLocationPreselection = SC_D.NewList_ListData(3, 1, "Fixture and heater", 1.0, 2, "Fixture", 0.777, 3, "Heater", 0.777);
         indexListPH_DishWasherCapacityPreselection = SC_D.NewList_ListData(2, 1, "Standard", 2, "Compact", 3, "User defined");
