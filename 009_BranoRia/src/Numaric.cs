@@ -125,7 +125,7 @@ public enum Num_GetObjects
 	AfterRead_ProjectNew, Dialog, Optimization, FromGui,
 	graphWindow, calc_getConstructionIdentNrName, undo_redo, resultLoad, forXMLexport,
 	Identifier, LD_EditForm, P_Load_before, GE3D_SQL,
-	PiB, DBWrite, DLL_in, DBEdit1, DBRead1, DBEdit2, DBRead2, DBEdit3, DBRead3, DLLin,
+	PiB, DBWrite, DLL_in, DBRead1, DBRead2, DBRead3, DLLin,
 	ZwischenSpeichern, save_calc, objects, Excel_Output_Object, Excel_Output,
 	_2b_xml_getObjectsGebaeudeDaten, _23_Other, XML_loadNew, XML_update, OutputReport,
 	GetObjects, Readwrite_Values, dlg, kCalc_TopBottom_Results, kWriteHeatLoadResults,
@@ -204,7 +204,13 @@ public enum Num_GetObjects
 	/// What a new calculation's results take over from the previous ones (d_Component.ToggleResults): the
 	/// component's data, and of its graph only the export settings, which the graph answers as ExportOptions.
 	/// </summary>
-	ChangeMakeChange = ExportOptions
+	ChangeMakeChange = ExportOptions,
+
+	/// <summary>
+	/// The HVAC device's three groups in the database editor (and its check before writing): the PH device
+	/// answers them in the order its XML export lists them.
+	/// </summary>
+	DBEdit1 = fromDB_GetValue, DBEdit2 = forChecking_ifOK, DBEdit3 = forChecking_VarTab
 }
 
 /// <summary>
