@@ -148,7 +148,7 @@ namespace Building_3D.Tests
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Except(before).ToList())
-                    if (f.GetType().Name != "MessageBoxForm" && !opened.Contains(f.GetType().Name)) opened.Add(f.GetType().Name);
+                    if (f.TopLevel && f.GetType().Name != "MessageBoxForm" && !opened.Contains(f.GetType().Name)) opened.Add(f.GetType().Name);
             };
             timer.Start();
             try { opened.AddRange(ProgramStart.AnsweringMessageBoxes(answer, action)); }
