@@ -269,6 +269,51 @@ namespace Building_3D.Tests
         }
 
         [Fact]
+        public void InfoPanel_OfACalculatedCase_ShowsResultsOrWarnings_InTheChosenOrder()
+        {
+            InScope(3, () =>
+            {
+                Form_MainWindow w = ProgramStart.MainWindow();
+                int[] order = (int[])SC_ProgData.Options.NrsResult_WUFIplus.Clone();
+                try
+                {
+                    CalculatedCase();
+                    Output_Component panel = Find<Output_Component>(SC_ProgData.FormInfoInMainWindow_).Single();
+                    Func<List<string>> rows = () =>
+                    {
+                        Application.DoEvents();
+                        panel.Refresh();
+                        return panel.OutputPredefined.listPages.Cast<TOutputPage>().SelectMany(p => p.listDraw.Cast<object>())
+                            .OfType<Output_SmallTable>().SelectMany(t => t.ListRows.Cast<RowSmallTable>()).Select(r => r.oo[0].ToString()).ToList();
+                    };
+                    List<string> results = rows();
+                    Assert.Equal(SC_ProgData.List_MainResult.Cast<C_MainResult>().Select(r => r.getName() + "!![" + r.getUnit() + "]"), results);
+                    Assert.True(results.Count > 1);
+
+                    // warnings instead of results, and back
+                    ToolStripItem toggle = Field<ToolStripButton>(w, "toolStripButtonShowwarningResults");
+                    toggle.PerformClick();
+                    Assert.Empty(rows());
+                    Assert.Contains("Please consider:", PageTexts(panel.OutputPredefined).Single());
+                    toggle.PerformClick();
+                    Assert.Equal(results, rows());
+
+                    // the first result chosen last
+                    Answering(Field<ToolStripButton>(w, "toolStripButton_MainResultsSuccesion").PerformClick, ("Form_Output_ScopeSequence", f =>
+                    {
+                        ListBox chosen = Find<ListBox>(f).Last();
+                        chosen.SelectedIndex = 0;
+                        for (int k = 1; k < chosen.Items.Count; k++) Click(f, "Down");
+                        Click(f, "OK");
+                    }));
+                    Assert.Equal(results.Skip(1).Concat(results.Take(1)), rows());
+
+                }
+                finally { SC_ProgData.Options.NrsResult_WUFIplus = order; }
+            });
+        }
+
+        [Fact]
         public void Report_OfAPassiveHouse_HoldsHeatingDemandAndComponentNames_OnSeveralPages()
         {
             InScope(4, () =>
