@@ -605,8 +605,8 @@ namespace Building_3D
                     TNact = (LinkedTreeNode)Linked_TreeView.SelectedNode;
                 }
 
-                // Mono selects another node as the selected one is cleared away (the old project's
-                // case would become active again), so the nodes' default action is off meanwhile.
+                // Mono selects another node when the selected one is removed: that selection must
+                // not act on the data being replaced (it would make its case the active one).
                 LinkedTreeView.doDefaultSelection = false;
                 clearAllNodes(Linked_TreeView.Nodes);
                 Linked_TreeView.Nodes.Clear();

@@ -388,7 +388,8 @@ namespace Building_3D
 
         /// <summary>
         /// Control sums of the geometry decide whether shading and view factors are calculated
-        /// again before the calculation.
+        /// again before the calculation; the passive house shading only where the case uses the
+        /// WUFI monthly mean shading factors (the only case that offers its calculation).
         /// </summary>
         public void CheckPreprocess()
         {

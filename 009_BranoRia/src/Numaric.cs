@@ -102,7 +102,7 @@ public enum Num_GetObjects
 	AcceptAll, IDF_IN, IDF_OUT, LineList, printMaterialAll, ObjListArray, IDtrans, Save, Details,
 	forXML_Saving, GO_10_Links, GO_11_DirectLinks,
 	toModel_, toTableForCalcAndPrint, Report, MenuTab_PH_InputValues, BT_PH_Dynamic,
-	MenuTab_PH_Ventilation, BT_PH_DynamicSummer, BT_PH_VENT_Static, BT_PH_HEAT_OPTIONS, ZoneDataPH, ListUPV,
+	MenuTab_PH_Ventilation, BT_PH_DynamicSummer, BT_PH_VENT_Static, BT_PH_HEAT_OPTIONS, ZoneDataPH,
 	CalcModelInfoObjects, ResultValue, getDataPHPP, ExportDataFlags, DataBases,
 	query, WriteBack, forXMLDBSaveOnly, ForDB, fromDB_GetValue, forChecking_ifOK,
 	forChecking_VarTab, forChecking_OK_OKobj, forChecking_OkObj_OKobjAll, forChecking_VarTab_OKobjAll,
@@ -112,17 +112,17 @@ public enum Num_GetObjects
 	getComments, Area, byEnvolope, getObject_to_CurList_4_SingleOrMultiEdit, OverView2_1,
 	PH_Table, PH_Check, getObjectsForSaving, DescriptionInEditTable, DescriptionSummerVeward1,
 	DescriptionSummerVeward2, SummaryOccupanyRelated, SummaryInnerLoads_or_Ventilation, OutputAdditionalNonResi,
-	OuputHomeApplince, OuputVentApplince, OuputThermalBridge, Default, OIVariant, dialogVoll,
+	Default, OIVariant, dialogVoll,
 	getResult, Load, AfterLoad, DifferentsVariants, ProjectGUS, ConvertArchives, save,
 	exactWF, getCopy, OnlyAirFlowModel, panelAirflowTypeNr, panelAirflowFramesNr,
 	panelPressureDifferenceNr, onlyData, CopyData_bearb, ShowData_visible, getObjectsXML_Reserve,
-	getObjects_Clipboard_CSV, XmlFile, ChangeMakeChange,
+	getObjects_Clipboard_CSV, XmlFile,
 	ChangeIndexTo, Paste_SelectableObject, Copy_SelectableObject, IO_ExportChange, IO_InputChange, OutPutAll, ShortInfo,
 	ShortInfo_teplarny_most, IO_MonitorPoints, Options_Grafik, RestWithChilds, getFromWinXMLnew,
 	getNumericalQuality, getAirFlowSupply, getAirFlowExhaust, Database, Memory,
-	n52_get_all_output_data_saveload, n23_Get_Parameter_Dialog, n18_new_Opening, n34_Control, n35_Control_Optional,
+	n23_Get_Parameter_Dialog, n18_new_Opening, n34_Control, n35_Control_Optional,
 	n3_DBF_CopyFrom, n12_Get_Indenture, Ges_003, Clone, Client, AfterRead_Import,
-	AfterRead_ProjectNew, Output_Report_SituationTable, Dialog, Optimization, FromGui,
+	AfterRead_ProjectNew, Dialog, Optimization, FromGui,
 	graphWindow, calc_getConstructionIdentNrName, undo_redo, resultLoad, forXMLexport,
 	Identifier, LD_EditForm, P_Load_before, GE3D_SQL,
 	PiB, DBWrite, DLL_in, DBRead1, DBRead2, DBRead3, DLLin,
@@ -173,6 +173,32 @@ public enum Num_GetObjects
 	/// The main results shown in the main window and the report: the results answer ToOutput.
 	/// </summary>
 	used_and_filled = ToOutput, OutputToScreen = ToOutput,
+
+	/// <summary>
+	/// The ventilation utilization patterns' report row (name, days, weeks, additional data): the report asks
+	/// for it as ListUPV, the pattern answers it as TextAdd.
+	/// </summary>
+	ListUPV = TextAdd,
+
+	/// <summary>
+	/// The PH zone report's tables of rooms, home devices and thermal bridges ask for their rows as OuputVentApplince,
+	/// OuputHomeApplince and OuputThermalBridge; the room answers them as getObject_to_CurList_4_SingleOrMultiEdit (its
+	/// nine columns), the device as forCriterion (for the zone in SC_ProgData.dzAct, which the report sets), the
+	/// thermal bridge as PH_Table.
+	/// </summary>
+	OuputVentApplince = getObject_to_CurList_4_SingleOrMultiEdit, OuputHomeApplince = forCriterion, OuputThermalBridge = PH_Table,
+
+	/// <summary>
+	/// The assembly report's layer table asks for its rows (material, density, heat capacity, conductivity, thickness,
+	/// colour) as Output_Report_SituationTable; the layer answers them as HTMLtableRow_.
+	/// </summary>
+	Output_Report_SituationTable = HTMLtableRow_,
+
+	/// <summary>
+	/// What a new calculation's results take over from the previous ones (d_Component.ToggleResults): the
+	/// component's data, and of its graph only the export settings, which the graph answers as ExportOptions.
+	/// </summary>
+	ChangeMakeChange = ExportOptions,
 
 	/// <summary>
 	/// The HVAC device's three groups in the database editor (and its check before writing): the PH device
