@@ -164,6 +164,12 @@ public enum Num_GetObjects
 	writeOut_screen = LoadSaveXMLDB, show = LoadSaveXMLDB, otherSteps = LoadSaveXMLDB,
 
 	/// <summary>
+	/// The request for every field, as setHintNrs passes it (d_Component_AirFlow names it so: its
+	/// constructor numbers its fields before it knows its component).
+	/// </summary>
+	n52_get_all_output_data_saveload = all,
+
+	/// <summary>
 	/// The zone's geometry values (volumes, floor area): the zone dialog's table asks for them as
 	/// Zone_Geo, d_Zone answers them as Calc.
 	/// </summary>
