@@ -403,6 +403,8 @@ namespace Building_3D
 
             SC_LS.coAddInfoDataVersion = false;
             SC_LS.coAddInfoSystemUnit = false;
+            // written in this version's layout, which LoadResults reads (the project file's version)
+            SC_LS.DataVersion = ActDataVersion;
             SC_LS.OpenFile(false, filenameLoc, FileMode.Create, FileAccess.Write);
             if (SC_LS.coOK)
             {
@@ -603,8 +605,12 @@ namespace Building_3D
                     TNact = (LinkedTreeNode)Linked_TreeView.SelectedNode;
                 }
 
+                // Mono selects another node when the selected one is removed: that selection must
+                // not act on the data being replaced (it would make its case the active one).
+                LinkedTreeView.doDefaultSelection = false;
                 clearAllNodes(Linked_TreeView.Nodes);
                 Linked_TreeView.Nodes.Clear();
+                LinkedTreeView.doDefaultSelection = true;
                 d.setTreeView_(Linked_TreeView);
                 d.dProjectData.TN.ExpandAll();
 

@@ -81,7 +81,8 @@ public static partial class SC_ProgData
         indexListHygrothermalSourcesSourceAirTightness = SC_D.NewList_ListData(2, 1, "Shell only", 2, "Building", 3, "Zone");
         indexListHygrothermalSourcesSourceMixWithAirFrom = SC_D.NewList_ListData(2, 1, "Outer air", 2, "Zone");
         indexListDataTypeFile = SC_D.NewList_ListData();
-        indexListKindOptionalClimate = SC_D.NewList_ListData();
+        indexListKindOptionalClimate = SC_D.NewList_ListData(2, 1, "File based", 2, "Sine curve", 3, "EN 13788", 4, "EN 15026",
+            5, "ASHRAE 160P", 6, "Parameters of the weather file");
 
         indexListAbsorptionEmisionWUFI = SC_D.NewList_ListData();
         indexListAbsorptionEmisionWUFIGround = SC_D.NewList_ListData();
@@ -90,7 +91,7 @@ public static partial class SC_ProgData
         indexListKindRainLoadWUFI = SC_D.NewList_ListData(2, -1, "No rain load", 1, "According to inclination", 2, "User defined");
         indexListKindRainAbsorptionWUFI = SC_D.NewList_ListData(2, -1, "No absorption", 1, "Depending on inclination", 2, "User defined");
         indexListSelectionRsiRse = SC_D.NewList_ListData(2, 1, "Standard values", 2, "User defined");
-        indexListSelectionClimateExtern = SC_D.NewList_ListData();
+        indexListSelectionClimateExtern = SC_D.NewList_ListData(2, 1, "Database", 2, "User defined file");
         indexListKindHVACsys = SC_D.NewList_ListData(2, 1, "Max. heating power", 2, "Max. cooling power", 3, "Humidification capacity",
             4, "Dehumidification capacity", 5, "Mechanical system capacity");
         indexList_HVACsysDefinition = SC_D.NewList_ListData(2, (int)i_SysDef.user, "User defined",
@@ -207,7 +208,7 @@ public static partial class SC_ProgData
         indexList3D_T_RH_WC = SC_D.NewList_ListData(2, 1, "Temperature", 2, "Relative humidity", 3, "Water content");
 
         indexListPH_Shading = SC_D.NewList_ListData(2, 1, "User defined", 2, "Simplified", 3, "Calculated");
-        indexListPH_ClimateStandardRegional = SC_D.NewList_ListData();
+        indexListPH_ClimateStandardRegional = SC_D.NewList_ListData(2, 1, "Standard", 2, "Regional", 3, "User defined");
         indexListPH_CertificationCriteria = SC_D.NewList_ListData(2, 1, "Passive House", 2, "PHIUS+ 2015", 3, "PHIUS+ 2018",
             (int)PH_CertificateCriteria.verificationOfRegulatoryCompliance, "Verification of regulatory compliance",
             5, "PHIUS+ 2018 input, climate zone", 6, "PHIUS+ 2018 input", 7, "Phius 2021");

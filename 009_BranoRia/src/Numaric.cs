@@ -97,12 +97,12 @@ public enum Num_GetObjects
 	enum_PHiusSpaceCondTargetData, gob_Base_Attr, gob_Key_Diff, gob_Sub_Attr_2, gob_Sub_Attr_1, testID, testCalculated,
 	labelAllg, dD_CWindowLayerDataOnDocList, dDWindowLayerPane, frame_only, monitors, thermal_and_moisture, HeatSources,
 	getObjectsEnd, CalcResults, go_AirFlow_AllParameters, go_AirFlow_Basic,
-	go_AirFlow_FanPerformanceData, Zone_Geo, getAllNum, WITHOUT_CALLBACKS, forWriteFile,
+	go_AirFlow_FanPerformanceData, getAllNum, WITHOUT_CALLBACKS, forWriteFile,
 	forCycleCalcWithLegacyValues, forCycleCalcWithLegacyValues_humrec_droplet, UserInput, ForCopy,
 	AcceptAll, IDF_IN, IDF_OUT, LineList, printMaterialAll, ObjListArray, IDtrans, Save, Details,
 	forXML_Saving, GO_10_Links, GO_11_DirectLinks,
 	toModel_, toTableForCalcAndPrint, Report, MenuTab_PH_InputValues, BT_PH_Dynamic,
-	MenuTab_PH_Ventilation, BT_PH_DynamicSummer, BT_PH_VENT_Static, BT_PH_HEAT_OPTIONS, ZoneDataPH, ListUPV,
+	MenuTab_PH_Ventilation, BT_PH_DynamicSummer, BT_PH_VENT_Static, BT_PH_HEAT_OPTIONS, ZoneDataPH,
 	CalcModelInfoObjects, ResultValue, getDataPHPP, ExportDataFlags, DataBases,
 	query, WriteBack, forXMLDBSaveOnly, ForDB, fromDB_GetValue, forChecking_ifOK,
 	forChecking_VarTab, forChecking_OK_OKobj, forChecking_OkObj_OKobjAll, forChecking_VarTab_OKobjAll,
@@ -112,20 +112,20 @@ public enum Num_GetObjects
 	getComments, Area, byEnvolope, getObject_to_CurList_4_SingleOrMultiEdit, OverView2_1,
 	PH_Table, PH_Check, getObjectsForSaving, DescriptionInEditTable, DescriptionSummerVeward1,
 	DescriptionSummerVeward2, SummaryOccupanyRelated, SummaryInnerLoads_or_Ventilation, OutputAdditionalNonResi,
-	OuputHomeApplince, OuputVentApplince, OuputThermalBridge, Default, OIVariant, dialogVoll,
+	Default, OIVariant, dialogVoll,
 	getResult, Load, AfterLoad, DifferentsVariants, ProjectGUS, ConvertArchives, save,
 	exactWF, getCopy, OnlyAirFlowModel, panelAirflowTypeNr, panelAirflowFramesNr,
 	panelPressureDifferenceNr, onlyData, CopyData_bearb, ShowData_visible, getObjectsXML_Reserve,
-	getObjects_Clipboard_CSV, XmlFile, ChangeMakeChange,
+	getObjects_Clipboard_CSV, XmlFile,
 	ChangeIndexTo, Paste_SelectableObject, Copy_SelectableObject, IO_ExportChange, IO_InputChange, OutPutAll, ShortInfo,
 	ShortInfo_teplarny_most, IO_MonitorPoints, Options_Grafik, RestWithChilds, getFromWinXMLnew,
 	getNumericalQuality, getAirFlowSupply, getAirFlowExhaust, Database, Memory,
-	n52_get_all_output_data_saveload, n23_Get_Parameter_Dialog, n18_new_Opening, n34_Control, n35_Control_Optional,
+	n23_Get_Parameter_Dialog, n18_new_Opening, n34_Control, n35_Control_Optional,
 	n3_DBF_CopyFrom, n12_Get_Indenture, Ges_003, Clone, Client, AfterRead_Import,
-	AfterRead_ProjectNew, Output_Report_SituationTable, Dialog, Optimization, FromGui,
+	AfterRead_ProjectNew, Dialog, Optimization, FromGui,
 	graphWindow, calc_getConstructionIdentNrName, undo_redo, resultLoad, forXMLexport,
 	Identifier, LD_EditForm, P_Load_before, GE3D_SQL,
-	PiB, DBWrite, DLL_in, DBEdit1, DBRead1, DBEdit2, DBRead2, DBEdit3, DBRead3, DLLin,
+	PiB, DBWrite, DLL_in, DBRead1, DBRead2, DBRead3, DLLin,
 	ZwischenSpeichern, save_calc, objects, Excel_Output_Object, Excel_Output,
 	_2b_xml_getObjectsGebaeudeDaten, _23_Other, XML_loadNew, XML_update, OutputReport,
 	GetObjects, Readwrite_Values, dlg, kCalc_TopBottom_Results, kWriteHeatLoadResults,
@@ -165,9 +165,53 @@ public enum Num_GetObjects
 	writeOut_screen = LoadSaveXMLDB, show = LoadSaveXMLDB, otherSteps = LoadSaveXMLDB,
 
 	/// <summary>
+	/// The request for every field, as setHintNrs passes it (d_Component_AirFlow names it so: its
+	/// constructor numbers its fields before it knows its component).
+	/// </summary>
+	n52_get_all_output_data_saveload = all,
+
+	/// <summary>
+	/// The zone's geometry values (volumes, floor area): the zone dialog's table asks for them as
+	/// Zone_Geo, d_Zone answers them as Calc.
+	/// </summary>
+	Zone_Geo = Calc,
+
+	/// <summary>
 	/// The main results shown in the main window and the report: the results answer ToOutput.
 	/// </summary>
-	used_and_filled = ToOutput, OutputToScreen = ToOutput
+	used_and_filled = ToOutput, OutputToScreen = ToOutput,
+
+	/// <summary>
+	/// The ventilation utilization patterns' report row (name, days, weeks, additional data): the report asks
+	/// for it as ListUPV, the pattern answers it as TextAdd.
+	/// </summary>
+	ListUPV = TextAdd,
+
+	/// <summary>
+	/// The PH zone report's tables of rooms, home devices and thermal bridges ask for their rows as OuputVentApplince,
+	/// OuputHomeApplince and OuputThermalBridge; the room answers them as getObject_to_CurList_4_SingleOrMultiEdit (its
+	/// nine columns), the device as forCriterion (for the zone in SC_ProgData.dzAct, which the report sets), the
+	/// thermal bridge as PH_Table.
+	/// </summary>
+	OuputVentApplince = getObject_to_CurList_4_SingleOrMultiEdit, OuputHomeApplince = forCriterion, OuputThermalBridge = PH_Table,
+
+	/// <summary>
+	/// The assembly report's layer table asks for its rows (material, density, heat capacity, conductivity, thickness,
+	/// colour) as Output_Report_SituationTable; the layer answers them as HTMLtableRow_.
+	/// </summary>
+	Output_Report_SituationTable = HTMLtableRow_,
+
+	/// <summary>
+	/// What a new calculation's results take over from the previous ones (d_Component.ToggleResults): the
+	/// component's data, and of its graph only the export settings, which the graph answers as ExportOptions.
+	/// </summary>
+	ChangeMakeChange = ExportOptions,
+
+	/// <summary>
+	/// The HVAC device's three groups in the database editor (and its check before writing): the PH device
+	/// answers them in the order its XML export lists them.
+	/// </summary>
+	DBEdit1 = fromDB_GetValue, DBEdit2 = forChecking_ifOK, DBEdit3 = forChecking_VarTab
 }
 
 /// <summary>
@@ -194,20 +238,42 @@ public enum Num_doDefault
 {
 	TreeNodeSelected, ChildTreeNodeSelected, SelectTreeNode, setFormIndexesTab, SetNameToErgErrorWindow, IsBeenSelectedOGL,
 	IsBeenGenerated, IsBeenDeleted, DataChanged, ZonesChanged, IsBeenSelectedOGLNotRelevant, MainWindow_DoSomeWork, UpdateTreeNodeText,
-	UserDef1, UserDef2, UserDef3, UserDef4, none,
+	UserDef1, UserDef2, UserDef3, UserDef4,
 
 	/// <summary>
-	/// The actions the other parts pass, in the order they are first used.
+	/// A name no caller passes (d_Component refreshes its dialog's 3D selection on it).
 	/// </summary>
-	OGL_SelectWhole, OGL_SelectWhole_RestOfObjects_without_IfCondNoVisible, TN_DoubleCLick, forDisplayForm, forRename,
-	AfterDoubleClick_1, Dispose_Form, AusgabeStandortbeschreibung, current, climate_PEarth_noLongDialog, Zone, NewCopy,
-	Delete, UpdateNoReport, Climate, DeleteFromList, UserChange, New, doToString, ToErrorObject,
-	InputChanged, TN_DataRefresh, getTreeNodeSelected, dd_OnException_Tree, dd_OnAfterSelect_Tree,
-	dd_SetTreeNodeKosClear, eOptClimatesPath, Form, define, donew, UpdateNodes, reload,
-	recalc, setTNtext, formShow, deleteWithoutConfirmation, setForm, unitsChanged, doDelete, doDataChanged,
-	doOnlyName, doSelect, doStateOrBehAftChange, actualize, DoubleClick, RefreshNodeText,
-	MouseClickActivateFormTN, Action_DataToTree, selected, text, click, nameObjectChanged,
-	SetForm, refreshTN, deleteObject, setText, coModifyGeometry,
+	doStateOrBehAftChange,
+
+	/// <summary>
+	/// The names under which the other parts pass the actions above, grouped by action: the tree's
+	/// selection (LinkedTreeView passes none) opens the object's dialog, the parent hears of a
+	/// selected child, a list's double click selects the object's node, an object picked in the 3D
+	/// view selects its node, and so on (values 0 and 12 are named so in SC_ProgData, 2 and 9 are
+	/// passed as numbers by Form_AttachedZones and Form_AllZones).
+	/// </summary>
+	none = TreeNodeSelected, setForm = TreeNodeSelected, SetForm = TreeNodeSelected, formShow = TreeNodeSelected,
+	actualize = TreeNodeSelected, MouseClickActivateFormTN = TreeNodeSelected, click = TreeNodeSelected,
+	selected = TreeNodeSelected, DoubleClick = TreeNodeSelected, forDisplayForm = TreeNodeSelected, Form = TreeNodeSelected,
+	coModifyGeometry = TreeNodeSelected, doSelect = TreeNodeSelected, dd_OnException_Tree = TreeNodeSelected,
+	InputChanged = TreeNodeSelected, TN_DoubleCLick = TreeNodeSelected,
+	dd_OnAfterSelect_Tree = ChildTreeNodeSelected, TN_DataRefresh = ChildTreeNodeSelected,
+	ToErrorObject = SelectTreeNode, Zone = SelectTreeNode, current = SelectTreeNode, Climate = SelectTreeNode,
+	Dispose_Form = SelectTreeNode, climate_PEarth_noLongDialog = SelectTreeNode, eOptClimatesPath = SelectTreeNode,
+	AfterDoubleClick_1 = SelectTreeNode, AusgabeStandortbeschreibung = SelectTreeNode,
+	doToString = SetNameToErgErrorWindow,
+	getTreeNodeSelected = IsBeenSelectedOGL, UserSelect = IsBeenSelectedOGL, OGL_SelectWhole = IsBeenSelectedOGL,
+	reload = IsBeenSelectedOGL,
+	define = IsBeenGenerated, New = IsBeenGenerated,
+	doDelete = IsBeenDeleted, deleteObject = IsBeenDeleted, deleteWithoutConfirmation = IsBeenDeleted, DeleteFromList = IsBeenDeleted,
+	doDataChanged = DataChanged, UserChange = DataChanged, recalc = DataChanged, UpdateNoReport = DataChanged, Delete = DataChanged,
+	donew = ZonesChanged,
+	UpdateNodes = IsBeenSelectedOGLNotRelevant, OGL_SelectWhole_RestOfObjects_without_IfCondNoVisible = IsBeenSelectedOGLNotRelevant,
+	NewCopy = MainWindow_DoSomeWork,
+	setTNtext = UpdateTreeNodeText, refreshTN = UpdateTreeNodeText, setText = UpdateTreeNodeText, text = UpdateTreeNodeText,
+	nameObjectChanged = UpdateTreeNodeText, forRename = UpdateTreeNodeText, Action_DataToTree = UpdateTreeNodeText,
+	RefreshNodeText = UpdateTreeNodeText, dd_SetTreeNodeKosClear = UpdateTreeNodeText, doOnlyName = UpdateTreeNodeText,
+	unitsChanged = UpdateTreeNodeText,
 
 	/// <summary>
 	/// The names under which the data objects answer a tab dialog's question which pages to show
@@ -215,11 +281,6 @@ public enum Num_doDefault
 	/// </summary>
 	dd_IntDialog_TabIndexeSetzen = setFormIndexesTab, UpdateTab = setFormIndexesTab, calcthread = setFormIndexesTab,
 	setTabIndexes = setFormIndexesTab, setTabIndexe = setFormIndexesTab, getZF = setFormIndexesTab,
-
-	/// <summary>
-	/// A surface picked in the 3D view selects its object's tree node.
-	/// </summary>
-	UserSelect = getTreeNodeSelected,
 
 	/// <summary>
 	/// Values 0 and 12 under the names some callers give them.
