@@ -84,7 +84,6 @@ namespace Building_3D.Tests
         {
             Form_MainWindow w = ProgramStart.MainWindow();
             SC_ProgData.New_Data(SC_ProgData.Options.CalculationScope.Val);
-            SC_ProgData.d.dProjectData.doDefault(Num_doDefault.SetForm);
             d_Options options = SC_ProgData.Options;
             string cfgDir = SC_ProgData.CFG.DirProgDataCFG.s, dir = TempDir();
             try
@@ -140,7 +139,6 @@ namespace Building_3D.Tests
         {
             Form_MainWindow w = ProgramStart.MainWindow();
             SC_ProgData.New_Data(SC_ProgData.Options.CalculationScope.Val);
-            SC_ProgData.d.dProjectData.doDefault(Num_doDefault.SetForm);
             List<string> boxes;
             try
             {
@@ -168,7 +166,6 @@ namespace Building_3D.Tests
         {
             Form_MainWindow w = ProgramStart.MainWindow();
             SC_ProgData.New_Data(SC_ProgData.Options.CalculationScope.Val);
-            SC_ProgData.d.dProjectData.doDefault(Num_doDefault.SetForm);
             var pages = new List<string>();
             Action<Form> page = f =>
             {
@@ -188,6 +185,8 @@ namespace Building_3D.Tests
 
         static IEnumerable<Control> AllControls(Control c) => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(AllControls));
 
+        // J35: entries ticked in the export dialog are written to XML; imported from it into their emptied tables (as
+        // user entries with new numbers) they give the same rows. On a copy of the database.
         [Fact]
         public void DatabaseTable_ExportedToXml_ImportsIntoEmptiedTableWithSameRows()
         {
