@@ -193,36 +193,20 @@ public enum Num_doDefault
 {
 	TreeNodeSelected, ChildTreeNodeSelected, SelectTreeNode, setFormIndexesTab, SetNameToErgErrorWindow, IsBeenSelectedOGL,
 	IsBeenGenerated, IsBeenDeleted, DataChanged, ZonesChanged, IsBeenSelectedOGLNotRelevant, MainWindow_DoSomeWork, UpdateTreeNodeText,
-	UserDef1, UserDef2, UserDef3, UserDef4,
+	UserDef1, UserDef2, UserDef3, UserDef4, none,
 
 	/// <summary>
 	/// The actions the other parts pass, in the order they are first used.
 	/// </summary>
-	OGL_SelectWhole, OGL_SelectWhole_RestOfObjects_without_IfCondNoVisible, TN_DoubleCLick, forRename,
-	AfterDoubleClick_1, Dispose_Form, AusgabeStandortbeschreibung, climate_PEarth_noLongDialog, NewCopy,
+	OGL_SelectWhole, OGL_SelectWhole_RestOfObjects_without_IfCondNoVisible, TN_DoubleCLick, forDisplayForm, forRename,
+	AfterDoubleClick_1, Dispose_Form, AusgabeStandortbeschreibung, current, climate_PEarth_noLongDialog, Zone, NewCopy,
 	Delete, UpdateNoReport, Climate, UserSelect, DeleteFromList, UserChange, New, doToString, ToErrorObject,
-	InputChanged, TN_DataRefresh,
-	dd_SetTreeNodeKosClear, eOptClimatesPath, donew, UpdateNodes, reload,
-	recalc, setTNtext, deleteWithoutConfirmation, unitsChanged, doDelete, doDataChanged,
-	doOnlyName, doStateOrBehAftChange, RefreshNodeText,
-	Action_DataToTree, text, nameObjectChanged,
-	refreshTN, deleteObject, setText,
-
-	/// <summary>
-	/// The names under which the tree's objects take the selection of their node (the tree passes none): each
-	/// opens its dialog in the main window. Universal_TreeNode hands it on to its parent first.
-	/// </summary>
-	none = TreeNodeSelected, SetForm = TreeNodeSelected, setForm = TreeNodeSelected, DoubleClick = TreeNodeSelected,
-	actualize = TreeNodeSelected, formShow = TreeNodeSelected, coModifyGeometry = TreeNodeSelected,
-	dd_OnException_Tree = TreeNodeSelected, dd_OnAfterSelect_Tree = TreeNodeSelected, forDisplayForm = TreeNodeSelected,
-	Form = TreeNodeSelected, MouseClickActivateFormTN = TreeNodeSelected, click = TreeNodeSelected,
-	selected = TreeNodeSelected, doSelect = TreeNodeSelected,
-
-	/// <summary>
-	/// Select the object's node in the tree (a double click in a table, as Form_AttachedZones passes 2), which
-	/// then opens its dialog; ZonesChanged (9, Form_AllZones) rebuilds the building's nodes.
-	/// </summary>
-	getTreeNodeSelected = SelectTreeNode, Zone = SelectTreeNode, current = SelectTreeNode, define = ZonesChanged,
+	InputChanged, TN_DataRefresh, getTreeNodeSelected, dd_OnException_Tree, dd_OnAfterSelect_Tree,
+	dd_SetTreeNodeKosClear, eOptClimatesPath, Form, define, donew, UpdateNodes, reload,
+	recalc, setTNtext, formShow, deleteWithoutConfirmation, setForm, unitsChanged, doDelete, doDataChanged,
+	doOnlyName, doSelect, doStateOrBehAftChange, actualize, DoubleClick, RefreshNodeText,
+	MouseClickActivateFormTN, Action_DataToTree, selected, text, click, nameObjectChanged,
+	SetForm, refreshTN, deleteObject, setText, coModifyGeometry,
 
 	/// <summary>
 	/// The names under which the data objects answer a tab dialog's question which pages to show
