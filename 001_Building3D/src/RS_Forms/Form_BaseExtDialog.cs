@@ -168,6 +168,13 @@ namespace RS_Forms
 			base.OnKeyDown(e);
 		}
 
+		protected override void OnLoad(EventArgs e)
+		{
+			// Mono's ShowDialog disables every other open form, the dialogs placed inside this one too.
+			foreach (Form f in Application.OpenForms) if (f != this && Contains(f)) f.Enabled = true;
+			base.OnLoad(e);
+		}
+
 		protected override void OnFormClosing(FormClosingEventArgs e)
 		{
 			// Cancel or the close box with edits asks first; No keeps the dialog open.
