@@ -95,7 +95,7 @@ public enum Num_GetObjects
 	Value_UserData5, AllObjects, _25_dPH_EditZonePep_Object, _24_dPH_EditZoneVentilationSummer_Object, get3Dobject,
 	AirFlowPressurize, Terrain, Blower_Door, CHECKPW_Licence, CHECKPW_Settings, NumGetObjects_Data,
 	enum_PHiusSpaceCondTargetData, gob_Base_Attr, gob_Key_Diff, gob_Sub_Attr_2, gob_Sub_Attr_1, testID, testCalculated,
-	labelAllg, dD_CWindowLayerDataOnDocList, dDWindowLayerPane, frame_only, monitors, thermal_and_moisture, HeatSources,
+	labelAllg, dD_CWindowLayerDataOnDocList, dDWindowLayerPane, frame_only, monitors, HeatSources,
 	getObjectsEnd, CalcResults, ImportExportDBXML, go_AirFlow_AllParameters, go_AirFlow_Basic,
 	go_AirFlow_FanPerformanceData, getAllNum, WITHOUT_CALLBACKS, forWriteFile,
 	forCycleCalcWithLegacyValues, forCycleCalcWithLegacyValues_humrec_droplet, UserInput, ForCopy,
@@ -162,6 +162,11 @@ public enum Num_GetObjects
 	GetObjectsDB = LoadSaveXMLDB, res = LoadSaveXMLDB, kWrite = LoadSaveXMLDB, Export__Import_new = LoadSaveXMLDB,
 	coBXML = LoadSaveXMLDB, csvComma = LoadSaveXMLDB, General = LoadSaveXMLDB, copy = LoadSaveXMLDB,
 	writeOut_screen = LoadSaveXMLDB, show = LoadSaveXMLDB, otherSteps = LoadSaveXMLDB,
+
+	/// <summary>
+	/// A single material is exported to and imported from its own XML file with the named fields of the project's XML.
+	/// </summary>
+	thermal_and_moisture = LoadSaveXMLDB,
 
 	/// <summary>
 	/// The request for every field, as setHintNrs passes it (d_Component_AirFlow names it so: its
