@@ -45,7 +45,7 @@ public static partial class SC_ProgData
             4, "Gross volume x 0.8", 5, "Floor area x room height", 6, "Calculator", 7, "Visualized gross volume");
         indexList_UnitVentilation = SC_D.NewList_ListData();
         indexList_SettingWay = SC_D.NewList_ListData();
-        IndexList_ArtPartition = SC_D.NewList_ListData(2, 1, "Exterior component", 2, "Interior component", 3, "Air flow element");
+        IndexList_ArtPartition = SC_D.NewList_ListData(2, 1, "Opaque", 2, "Transparent", 3, "Opening");
         IndexList_KindZone = SC_D.NewList_ListData(2, 1, "Heated zone", 2, "Attached zone");
         IndexList_KindAttachedZone = SC_D.NewList_ListData(2, 1, "Without calculation", 2, "Unheated cellar", 3, "Unheated attic",
             4, "Crawl space", 5, "Greenhouse", 6, "Other attached zone");
@@ -195,7 +195,14 @@ public static partial class SC_ProgData
         indexList_TypeHVACAirSourceHeatExchanger = SC_D.NewList_ListData(2, 1, "Counterflow", 2, "Cross flow");
         indexList_ControlKlimabrunnen = SC_D.NewList_ListData(2, 1, "Zone temperature", 2, "Dew point");
         IndexList_WindowVentilation = SC_D.NewList_ListData(2, 1, "Outer air to zone", 2, "Zone to outer air");
-        IndexList_WindowGasProperties = SC_D.NewList_ListData(2, 1, "Air", 2, "Argon", 3, "Krypton", 4, "Xenon", 99, "User defined");
+        // columns 2-8 as d_WindowLayer.setFillGasProperties copies them (its GetFillGasProperties fields): conductivity
+        // a + b*T, viscosity a + b*T, specific heat a + b*T and molar mass, the gases of EN ISO 15099 (annex B)
+        IndexList_WindowGasProperties = SC_D.NewList_ListData(9,
+            1, "Air", 2.873e-3, 7.760e-5, 3.723e-6, 4.94e-8, 1002.737, 1.2324e-2, 28.97,
+            2, "Argon", 2.285e-3, 5.149e-5, 3.379e-6, 6.451e-8, 521.9285, 0.0, 39.948,
+            3, "Krypton", 9.443e-4, 2.826e-5, 2.213e-6, 7.777e-8, 248.0907, 0.0, 83.80,
+            4, "Xenon", 4.538e-4, 1.723e-5, 1.069e-6, 7.414e-8, 158.3397, 0.0, 131.30,
+            99, "User defined", double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN);
         IndexList_MultiplicatonAdditional = SC_D.NewList_ListData(2, 1, "User defined", 2, "From selection");
         IndexList_CommentsOnFormsOptions = SC_D.NewList_ListData(2, 1, "None", 2, "Short", 3, "Detailed", 4, "All");
         IndexList_Variants = SC_D.NewList_ListData();
