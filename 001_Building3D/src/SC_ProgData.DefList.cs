@@ -298,8 +298,8 @@ public static partial class SC_ProgData
         indexListPH_OnsitUtilizationPV = SC_D.NewList_ListData(2, 1, "Calculated", 2, "User defined");
         indexListPH_OnSiteOffSitePV = SC_D.NewList_ListData(2, 1, "On site", 2, "Off site");
         indexListPH_OffSiteUtilisationPV = SC_D.NewList_ListData(2, 1, "Calculated", 2, "User defined");
-        indexListPH_DraiWaterFlowFixtureEffPreselection = SC_D.NewList_ListData(2, 1, "All showers", 2, "Some showers", 3, "User defined");
-        indexListPH_DraiWaterLocationPreselection = SC_D.NewList_ListData(2, 1, "Fixture and heater", 2, "Fixture", 3, "Heater");
+        indexListPH_DraiWaterFlowFixtureEffPreselection = SC_D.NewList_ListData(3, 1, "All showers", 1.0, 2, "Some showers", 0.5, 3, "User defined", 0.5);
+        indexListPH_DraiWaterLocationPreselection = SC_D.NewList_ListData(3, 1, "Fixture and heater", 1.0, 2, "Fixture", 0.777, 3, "Heater", 0.777);
         indexListPH_DishWasherCapacityPreselection = SC_D.NewList_ListData(2, 1, "Standard", 2, "Compact", 3, "User defined");
         indexListPH_FieldUtilizationFactorPreselection = SC_D.NewList_ListData(2, 1, "Timer", 2, "Moisture sensing", 3, "User defined");
         indexListPH_CalcMethodDHWPiping = SC_D.NewList_ListData(2, 1, "Simplified", 2, "Individual pipes");
