@@ -99,7 +99,7 @@ public enum Num_GetObjects
 	getObjectsEnd, CalcResults, ImportExportDBXML, go_AirFlow_AllParameters, go_AirFlow_Basic,
 	go_AirFlow_FanPerformanceData, getAllNum, WITHOUT_CALLBACKS, forWriteFile,
 	forCycleCalcWithLegacyValues, forCycleCalcWithLegacyValues_humrec_droplet, UserInput, ForCopy,
-	AcceptAll, IDF_IN, IDF_OUT, LineList, printMaterialAll, ObjListArray, IDtrans, Save, Details,
+	AcceptAll, IDF_OUT, LineList, printMaterialAll, ObjListArray, IDtrans, Save, Details,
 	forXML_Saving, GO_10_Links, GO_11_DirectLinks,
 	toModel_, toTableForCalcAndPrint, Report, MenuTab_PH_InputValues, BT_PH_Dynamic,
 	MenuTab_PH_Ventilation, BT_PH_DynamicSummer, BT_PH_VENT_Static, BT_PH_HEAT_OPTIONS, ZoneDataPH, ListUPV,
@@ -164,9 +164,10 @@ public enum Num_GetObjects
 	writeOut_screen = LoadSaveXMLDB, show = LoadSaveXMLDB, otherSteps = LoadSaveXMLDB,
 
 	/// <summary>
-	/// A single material is exported to and imported from its own XML file with the named fields of the project's XML.
+	/// A single material is exported to and imported from its own XML file with the named fields of the project's XML;
+	/// a window type's passive-house frame data are written in the project's XML under IDF_IN.
 	/// </summary>
-	thermal_and_moisture = LoadSaveXMLDB,
+	thermal_and_moisture = LoadSaveXMLDB, IDF_IN = LoadSaveXMLDB,
 
 	/// <summary>
 	/// The request for every field, as setHintNrs passes it (d_Component_AirFlow names it so: its
