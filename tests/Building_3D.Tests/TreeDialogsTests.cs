@@ -1,0 +1,316 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BranoRia;
+using MelmeLio;
+using TallaNia;
+using Xunit;
+
+namespace Building_3D.Tests
+{
+    /// <summary>
+    /// The model entered through the project tree (components and what they are made of, zone conditions, loads,
+    /// HVAC, 3D objects, files, calculation settings, assign data and comments): each node opens its dialog in the
+    /// main window's right panel with the object's values, an edit there changes the object, and the program's checks
+    /// answer a mistake with its message.
+    /// </summary>
+    public class TreeDialogsTests
+    {
+        // ---- the program as a user drives it ----
+
+        /// <summary>A new project of the scope, as the scope box and File > New make it.</summary>
+        static void NewProject(int scope)
+        {
+            ProgramStart.MainWindow();
+            SC_ProgData.Options.CalculationScope.Val = scope;
+            SC_ProgData.New_Data(scope);
+        }
+
+        static TreeNode Node(TreeNodeCollection nodes, params string[] path)
+        {
+            TreeNode n = null;
+            foreach (string p in path)
+            {
+                n = nodes.Cast<TreeNode>().First(x => x.Text.StartsWith(p));
+                nodes = n.Nodes;
+            }
+            return n;
+        }
+
+        static TreeNode Node(params string[] path) => Node(SC_ProgData.Linked_TreeView.Nodes, path);
+
+        /// <summary>Selects the node as a click in the tree does; returns the dialog it put in the right panel.</summary>
+        static Form Select(TreeNode n)
+        {
+            SC_ProgData.Linked_TreeView.SelectedNode = null;
+            SC_ProgData.Linked_TreeView.SelectedNode = n;
+            Application.DoEvents();
+            return SC_ProgData.ActForm;
+        }
+
+        static IEnumerable<Control> All(Control c) => new[] { c }.Concat(c.Controls.OfType<Control>().SelectMany(All));
+
+        /// <summary>The page of type T in the dialog, its tab selected as a click on it does.</summary>
+        static T Page<T>(Control f) where T : Form
+        {
+            T page = All(f).OfType<T>().First();
+            for (Control c = page; c != null; c = c.Parent)
+                if (c is TabPage tp) ((TabControl)tp.Parent).SelectedTab = tp;
+            Application.DoEvents();
+            return page;
+        }
+
+        static T Field<T>(object o, string name) =>
+            (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+
+        static void Click(object form, string button) => Field<Button>(form, button).PerformClick();
+
+        static void Call(Control c, string method, EventArgs e) =>
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
+
+        /// <summary>Types text into the cell of the table, as a click into it and the keyboard do.</summary>
+        static void TypeIn(EditTable et, int row, int col, string text)
+        {
+            using (var b = new System.Drawing.Bitmap(Math.Max(1, et.Width), Math.Max(1, et.Height)))
+            using (var g = System.Drawing.Graphics.FromImage(b)) Call(et, "OnPaint", new PaintEventArgs(g, et.ClientRectangle));
+            TableCell tc = et.Cells.Cast<TableCell>().Single(c => c.row == row && c.col == col);
+            Call(et, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, tc.rect.X + 3, tc.rect.Y + 3, 0));
+            Call(et, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, tc.rect.X + 3, tc.rect.Y + 3, 0));
+            Control editor = Field<Control>(et, "Editor");
+            if (editor is LinkedComboBox cb)
+            {
+                int i = cb.Items.Cast<object>().ToList().FindIndex(x => x.ToString() == text);
+                Assert.True(i >= 0, text + " not in " + string.Join("|", cb.Items.Cast<object>()));
+                cb.SelectedIndex = i;
+            }
+            else editor.Text = text;
+        }
+
+        /// <summary>A file dialog answered with the file name typed into it.</summary>
+        static (string, Action<Form>) FileDialogStep(string fileName) => ("DialogForm", f =>
+        {
+            All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
+            f.AcceptButton.PerformClick();
+        });
+
+        static void PressTable(EditTable et, string button) =>
+            et.Controls.OfType<ToolStrip>().Single().Items[button].PerformClick();
+
+        /// <summary>
+        /// Runs action; each dialog it opens (modal) is handled by the next step whose form type matches, from the
+        /// message loop; message boxes are answered with answer. Returns the message boxes' texts.
+        /// </summary>
+        static List<string> Dialogs(Action action, DialogResult answer, params (string form, Action<Form> act)[] steps)
+        {
+            var queue = new Queue<(string form, Action<Form> act)>(steps);
+            var texts = new List<string>();
+            Exception failure = null;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.GetType().Name == "MessageBoxForm" && f.Visible)
+                    {
+                        if ((string)f.Tag == "answered") continue;
+                        f.Tag = "answered";
+                        texts.Add(Field<string>(f, "msgbox_text"));
+                        f.DialogResult = answer == DialogResult.OK && All(f).Any(c => c is Button && c.Text == "Yes") ? DialogResult.Yes : answer;
+                    }
+                    else if (queue.Count > 0 && f.Visible && f.GetType().Name == queue.Peek().form && (string)f.Tag != "handled")
+                    {
+                        f.Tag = "handled";
+                        var step = queue.Dequeue();
+                        f.BeginInvoke(new Action(() =>
+                        {
+                            try { step.act(f); }
+                            catch (Exception ex) { failure = failure ?? ex; f.DialogResult = DialogResult.Cancel; }
+                        }));
+                    }
+                }
+            };
+            timer.Start();
+            try { action(); Application.DoEvents(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            if (failure != null) throw new Exception("in a dialog; boxes: " + string.Join(" | ", texts), failure);
+            Assert.Empty(queue);
+            return texts;
+        }
+
+        static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "trd_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>A not visualized component made in its zone's table, as the table's New button makes it.</summary>
+        static d_Component NewComponent()
+        {
+            TreeNode zone = Node("Project", "Cases", "Case 1", "Building").Nodes[0].Nodes[0];
+            TreeNode nv = Node(zone.Nodes, "Not visualized");
+            Form f = Select(nv);
+            PressTable(All(f).OfType<EditTable>().First(), "bNew");
+            return (d_Component)((LinkedTreeNode)nv.Nodes[nv.Nodes.Count - 1]).pData;
+        }
+
+        /// <summary>The project saved as XML and opened again, as File > Save and File > Open do.</summary>
+        static void SaveAndOpen()
+        {
+            string fn = Path.Combine(TempDir(), "p.xml");
+            SC_ProgData.fileName = fn;
+            Assert.True(SC_ProgData.SaveData(false, null));
+            SC_ProgData.New_Data(SC_ProgData.Options.CalculationScope.Val);
+            SC_ProgData.fileName = fn;
+            Assert.True(SC_ProgData.LoadData(null));
+        }
+
+        static d_Component Component(int i = 0) => (d_Component)SC_ProgData.VariantAct.Building.ListComponent[i];
+
+        /// <summary>The smallest LBNL WINDOW report d_WindowType.LoadLABWINDOWdata takes: one pane, two angles, the frame.</summary>
+        const string Glazing = "Angle 0 90 Hemis\nAbs1 0.1 0.0 0.09\nTsol 0.8 0.0 0.7\n" +
+            "GLASS DATA Layer Thickness Cond Tsol Rfsol Rbsol Tvis Rfvis Rbvis Tir EmissF EmissB SpectralDataFile\n" +
+            "1 4.0 1.0 0.8 0.07 0.07 0.9 0.08 0.08 0.0 0.84 0.84\nGAP DATA Gap Thick nGasses\nAverage frame 100 0 0 2.0 0 0.5 0 0.9\n";
+
+        [Fact]
+        public void J17_ComponentItsAssemblyAndMaterial_EditedThroughTheirDialogs_MaterialToAndFromXml()
+        {
+            NewProject(3);
+            d_Component dc = NewComponent();
+            Form f = Select(dc.TN);
+            var general = Page<Form_Component_Generall>(Assert.IsType<Form_Component>(f));
+            LinkedTextBox name = Field<LinkedTextBox>(general, "linkedTextBox_Name");
+            Assert.Equal(dc.Name.s, name.Text);
+            name.Text = "North wall";
+            Assert.EndsWith("North wall", dc.TN.Text);
+
+            string xml = Path.Combine(TempDir(), "brick.xml");
+            Dialogs(() => Click(Page<Form_ComponentAssembly>(f), "button_Edit"), DialogResult.OK,
+                ("Form_Edit_NameAndData", e =>
+                {
+                    Field<LinkedTextBox>(e, "linkedTextBox_Name").Text = "Brick wall";
+                    var ce = All(e).OfType<Form_Construction_Edit>().Single();
+                    Field<LinkedCheckBox>(ce, "linkedCheckBox1").Checked = false;   // a new layer without the database
+                    EditTable layers = Field<EditTable>(ce, "editTable_Layers");
+                    PressTable(layers, "bNew");
+                    TypeIn(layers, 1, 4, "0.24");
+                    Click(ce, "button_WUFIdata");
+                    Click(e, "button_OK");
+                }),
+                ("Form_Edit_NameAndData", m =>
+                {
+                    Field<LinkedTextBox>(m, "linkedTextBox_Name").Text = "Brick";
+                    EditTable basic = Field<EditTable>(All(m).OfType<Form_Material_Edit_WUFIplus>().Single(), "editTable_BasicValues");
+                    TypeIn(basic, 4, 2, "0.6");
+                    Click(m, "buttonExport");
+                    TypeIn(basic, 4, 2, "0.9");
+                    Click(m, "buttonImport");
+                    Click(m, "button_OK");
+                }),
+                FileDialogStep(xml), FileDialogStep(xml));
+
+            d_ConstructionLayer layer = (d_ConstructionLayer)dc.Construction.ConstrLayers.ListConstructionLayer.Cast<d_ConstructionLayer>().Single();
+            Assert.Equal(("Brick wall", 0.24, "Brick", 0.6), (dc.Construction.Name.s, layer.Thickness.Val, layer.Material.Name.s, layer.Material.Lambda.Val));
+            Assert.Contains("<Name>Brick</Name>", File.ReadAllText(xml));
+
+            SaveAndOpen();
+            dc = Component();
+            dc.getConstructionWindowType_();
+            layer = (d_ConstructionLayer)dc.Construction.ConstrLayers.ListConstructionLayer.Cast<d_ConstructionLayer>().Single();
+            Assert.Equal(("North wall", "Brick wall", 0.24, "Brick", 0.6), (dc.Name.s, dc.Construction.Name.s, layer.Thickness.Val, layer.Material.Name.s, layer.Material.Lambda.Val));
+        }
+
+        /// <summary>A component made a window to the outer air, as its type and outer attachment are chosen.</summary>
+        static d_Component NewWindow()
+        {
+            d_Component dc = NewComponent();
+            EditTable kind = Field<EditTable>(Page<Form_Component_Generall>(Select(dc.TN)), "editTable_KindAttachement");
+            TypeIn(kind, 1, 2, "Transparent");
+            TypeIn(kind, 3, 2, "Outer air");
+            return dc;
+        }
+
+        [Fact]
+        public void J17_WindowTypeFromGlazingFile_SolarProtection_EditedThroughTheirDialogs()
+        {
+            NewProject(3);
+            d_Component dc = NewWindow();
+            Form f = Select(dc.TN);
+            string txt = Path.Combine(TempDir(), "glazing.txt");
+            File.WriteAllText(txt, Glazing);
+            Dialogs(() => Click(Page<Form_ComponentAssembly>(f), "button_Edit"), DialogResult.OK,
+                ("Form_Edit_NameAndData", e =>
+                {
+                    var we = All(e).OfType<Form_EditWindowTypeNEW>().Single();
+                    Field<LinkedCheckBox>(we, "linkedCheckBoxGlazingFrameDetailed").Checked = true;
+                    Click(we, "buttonLoadLabData");
+                    Field<LinkedTextBox>(e, "linkedTextBox_Name").Text = "Single pane";
+                    Click(e, "button_OK");
+                }),
+                FileDialogStep(txt));
+            d_WindowType wt = dc.WindowType;
+            Assert.Equal(("Single pane", 0.7, 1, 2), (wt.Name.s, wt.sSHGChemispherical.Val, wt.listWindowLayers.Count, wt.List_SHGC.Count));
+
+            Form_ComponentAssembly shading = All(Page<Form_Component_SolarProtection>(f)).OfType<Form_ComponentAssembly>().First();
+            Page<Form_ComponentAssembly>(shading);
+            Dialogs(() => Click(shading, "button_Edit"), DialogResult.OK,
+                ("Form_Edit_NameAndData", e =>
+                {
+                    Field<LinkedTextBox>(e, "linkedTextBox_Name").Text = "Blinds";
+                    TypeIn(Field<EditTable>(All(e).OfType<Form_SolarProtection_WUFIplus>().Single(), "editTable1"), 1, 2, "0.3");
+                    Click(e, "button_OK");
+                }));
+            Assert.Equal(("Blinds", 0.3), (dc.SolarProtection.Name.s, dc.SolarProtection.MaxRedFactor.Val));
+
+            SaveAndOpen();
+            dc = Component();
+            dc.getConstructionWindowType_();
+            Assert.Equal(("Single pane", 0.7, "Blinds", 0.3), (dc.WindowType.Name.s, dc.WindowType.sSHGChemispherical.Val, dc.SolarProtection.Name.s, dc.SolarProtection.MaxRedFactor.Val));
+        }
+
+        [Fact]
+        public void J17_FileOfAnotherKind_RefusedWithTheProgramsMessage_WindowTypeAndMaterialStayAsTheyWere()
+        {
+            NewProject(3);
+            d_Component dc = NewWindow();
+            string notGlazing = Path.Combine(TempDir(), "notes.txt");
+            File.WriteAllText(notGlazing, "Angle 0 90 Hemis\n");
+            List<string> boxes = Dialogs(() => Click(Page<Form_ComponentAssembly>(Select(dc.TN)), "button_Edit"), DialogResult.OK,
+                ("Form_Edit_NameAndData", e =>
+                {
+                    var we = All(e).OfType<Form_EditWindowTypeNEW>().Single();
+                    Field<LinkedCheckBox>(we, "linkedCheckBoxGlazingFrameDetailed").Checked = true;
+                    Field<LinkedTextBox>(e, "linkedTextBox_Name").Text = "Kept";
+                    Click(we, "buttonLoadLabData");
+                    Click(e, "button_OK");
+                }),
+                FileDialogStep(notGlazing));
+            Assert.Single(boxes);
+            var fresh = new d_WindowType();
+            Assert.Equal(("Kept", fresh.listWindowLayers.Count, fresh.List_SHGC.Count), (dc.WindowType.Name.s, dc.WindowType.listWindowLayers.Count, dc.WindowType.List_SHGC.Count));
+
+            d_Component wall = NewComponent();
+            boxes = Dialogs(() => Click(Page<Form_ComponentAssembly>(Select(wall.TN)), "button_Edit"), DialogResult.OK,
+                ("Form_Edit_NameAndData", e =>
+                {
+                    var ce = All(e).OfType<Form_Construction_Edit>().Single();
+                    Field<LinkedCheckBox>(ce, "linkedCheckBox1").Checked = false;
+                    PressTable(Field<EditTable>(ce, "editTable_Layers"), "bNew");
+                    Click(ce, "button_WUFIdata");
+                    Click(e, "button_OK");
+                }),
+                ("Form_Edit_NameAndData", m =>
+                {
+                    Field<LinkedTextBox>(m, "linkedTextBox_Name").Text = "Brick";
+                    Click(m, "buttonImport");
+                    Click(m, "button_OK");
+                }),
+                FileDialogStep(notGlazing));
+            Assert.Contains("not of correct type", Assert.Single(boxes));
+            Assert.Equal("Brick", wall.Construction.ConstrLayers.ListConstructionLayer.Cast<d_ConstructionLayer>().Single().Material.Name.s);
+        }
+    }
+}
