@@ -409,6 +409,8 @@ namespace Building_3D
                 SC_LS.coLoad = false;
                 SC_LS.coSavingXML = false;
                 SC_LS.coXML = false;
+                // written in the program's data version, as the project that states it (LoadResults reads in it)
+                SC_LS.DataVersion = ActDataVersion;
                 SC_LS.NumGetObjects = Num_GetObjects.Num_GetObjects6;
                 foreach (object o in d.ListVariant)
                 {
