@@ -104,7 +104,7 @@ public enum Num_GetObjects
 	toModel_, toTableForCalcAndPrint, Report, MenuTab_PH_InputValues, BT_PH_Dynamic,
 	MenuTab_PH_Ventilation, BT_PH_DynamicSummer, BT_PH_VENT_Static, BT_PH_HEAT_OPTIONS, ZoneDataPH, ListUPV,
 	CalcModelInfoObjects, ResultValue, getDataPHPP, ExportDataFlags, DataBases,
-	query, WriteBack, forXMLDBSaveOnly, ForDB, fromDB_GetValue, forChecking_ifOK,
+	query, WriteBack, forXMLDBSaveOnly, fromDB_GetValue, forChecking_ifOK,
 	forChecking_VarTab, forChecking_OK_OKobj, forChecking_OkObj_OKobjAll, forChecking_VarTab_OKobjAll,
 	fromDB_getObjects, forXMLExport, forXML_AsIfOnlyForThisDevice, forOutput, forOutputExpanded, Create_f_Loc_N,
 	CreateCopy, HVAC_R, None, forEditTable, forCritCalcList, forCriterion, AllNotDefault,
@@ -125,7 +125,7 @@ public enum Num_GetObjects
 	AfterRead_ProjectNew, Output_Report_SituationTable, Dialog, Optimization, FromGui,
 	graphWindow, calc_getConstructionIdentNrName, undo_redo, resultLoad, forXMLexport,
 	Identifier, LD_EditForm, P_Load_before, GE3D_SQL,
-	PiB, DBWrite, DLL_in, DBEdit1, DBRead1, DBEdit2, DBRead2, DBEdit3, DBRead3, DLLin,
+	PiB, DBEdit, DLL_in, DBEdit1, DBRead1, DBEdit2, DBRead2, DBEdit3, DBRead3, DLLin,
 	ZwischenSpeichern, save_calc, objects, Excel_Output_Object, Excel_Output,
 	_2b_xml_getObjectsGebaeudeDaten, _23_Other, XML_loadNew, XML_update, OutputReport,
 	GetObjects, Readwrite_Values, dlg, kCalc_TopBottom_Results, kWriteHeatLoadResults,
@@ -157,7 +157,7 @@ public enum Num_GetObjects
 	XmlReading = LoadSaveXMLDB, getFromWinXMLOnlycBaseData = LoadSaveXMLDB, n4_DBF_CopyTo = LoadSaveXMLDB,
 	Ges_004 = LoadSaveXMLDB, CloneNew = LoadSaveXMLDB, CheckInput = LoadSaveXMLDB, FromGui_ValueOnly = LoadSaveXMLDB,
 	forXMLimportToUnknownVersion = LoadSaveXMLDB, Smart = LoadSaveXMLDB, LD_LoadXML = LoadSaveXMLDB,
-	P_Load_after = LoadSaveXMLDB, GE3D_JSON = LoadSaveXMLDB, PiC = LoadSaveXMLDB, DBEdit = LoadSaveXMLDB,
+	P_Load_after = LoadSaveXMLDB, GE3D_JSON = LoadSaveXMLDB, PiC = LoadSaveXMLDB, DBWrite = LoadSaveXMLDB,
 	Impex = LoadSaveXMLDB, _2c_xml_getObjectsVorlageDaten = LoadSaveXMLDB, AllNotDefaultLoad = LoadSaveXMLDB,
 	GetObjectsDB = LoadSaveXMLDB, res = LoadSaveXMLDB, kWrite = LoadSaveXMLDB, Export__Import_new = LoadSaveXMLDB,
 	coBXML = LoadSaveXMLDB, csvComma = LoadSaveXMLDB, General = LoadSaveXMLDB, copy = LoadSaveXMLDB,
@@ -165,9 +165,10 @@ public enum Num_GetObjects
 
 	/// <summary>
 	/// A single material is exported to and imported from its own XML file with the named fields of the project's XML;
-	/// a window type's passive-house frame data are written in the project's XML under IDF_IN.
+	/// a window type's passive-house frame data are written in the project's XML under IDF_IN, an HVAC device in full
+	/// under DBWrite (DBEdit is its database record: name and type) with its passive-house data under ForDB.
 	/// </summary>
-	thermal_and_moisture = LoadSaveXMLDB, IDF_IN = LoadSaveXMLDB,
+	thermal_and_moisture = LoadSaveXMLDB, IDF_IN = LoadSaveXMLDB, ForDB = LoadSaveXMLDB,
 
 	/// <summary>
 	/// The request for every field, as setHintNrs passes it (d_Component_AirFlow names it so: its

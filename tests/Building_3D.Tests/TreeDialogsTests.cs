@@ -312,5 +312,80 @@ namespace Building_3D.Tests
             Assert.Contains("not of correct type", Assert.Single(boxes));
             Assert.Equal("Brick", wall.Construction.ConstrLayers.ListConstructionLayer.Cast<d_ConstructionLayer>().Single().Material.Name.s);
         }
+
+        /// <summary>The texts the table shows, as it paints them.</summary>
+        static List<string> Shown(EditTable et)
+        {
+            var shown = new List<string>();
+            EditTable.AfterPaintCell h = (i, oData, o, text, ro, nt, tc, g) => shown.Add(text);
+            et.OnAfterPaintCell += h;
+            using (var b = new System.Drawing.Bitmap(Math.Max(1, et.Width), Math.Max(1, et.Height)))
+            using (var g = System.Drawing.Graphics.FromImage(b)) Call(et, "OnPaint", new PaintEventArgs(g, et.ClientRectangle));
+            et.OnAfterPaintCell -= h;
+            return shown;
+        }
+
+        static TreeNode ZoneNode() => Node("Project", "Cases", "Case 1", "Building").Nodes[0].Nodes[0];
+
+        static double[] Hours(d_Period p, Func<d_HourData, double> value) =>
+            p.ListHourData.Cast<d_HourData>().SelectMany(h => new[] { h.Hour.Val, value(h) }).ToArray();
+
+        [Fact]
+        public void J18_DesignConditionsAndLoads_DayProfilesAndPeriods_EditedThroughTheirDialogs()
+        {
+            NewProject(3);
+            TreeNode zone = ZoneNode();
+            Form f = Select(Node(zone.Nodes, "Design conditions"));
+            var minimal = Page<Form_EditPeriods_WUFIplus>(Assert.IsType<Form_ZoneConditions_WUFIplus>(f));
+            EditTable profile = Field<EditTable>(minimal, "editTable_DayProfile");
+            Assert.Contains("20", Shown(profile));
+            TypeIn(profile, 1, 2, "21");
+            PressTable(profile, "bNew");
+            TypeIn(profile, 2, 1, "22");
+            TypeIn(profile, 2, 2, "16");
+            PressTable(Field<EditTable>(minimal, "editTable_Periods"), "bNew");
+
+            EditTable loads = Field<EditTable>(All(Select(Node(zone.Nodes, "Loads"))).OfType<Form_EditPeriods_WUFIplus>().Single(), "editTable_DayProfileEmis");
+            TypeIn(loads, 1, 2, "120");
+            TypeIn(loads, 1, 4, "0.05");
+
+            SaveAndOpen();
+            d_Zone z = (d_Zone)SC_ProgData.VariantAct.Building.ListZones[0];
+            Assert.Equal(2, z.Conditions.MinTemperature.Count);
+            Assert.Equal(new[] { 0, 21, 22, 16.0 }, Hours((d_Period)z.Conditions.MinTemperature[0], h => ((String_NV)h.HourData).Val));
+            var load = (d_Load_HeatMoistureCO2)((d_HourData)((d_Period)z.Loads.Loads[0]).ListHourData[0]).HourData;
+            Assert.Equal((120.0, 0.05), (load.sumListHeatConvective.Val, load.sumListMoisture.Val));
+        }
+
+        [Fact]
+        public void J19_HvacSystemAndDevice_MadeAndEditedThroughTheirDialogs()
+        {
+            NewProject(3);
+            TreeNode hvac = Node("Project", "Cases", "Case 1", "HVAC");
+            EditTable systems = Field<EditTable>(Assert.IsType<Form_HVAC>(Select(hvac)), "editTable_sys");
+            PressTable(systems, "bNew");
+            TypeIn(systems, 1, 3, "Main system");
+            d_HVACsys sys = (d_HVACsys)((LinkedTreeNode)hvac.Nodes.Cast<TreeNode>().Single()).pData;
+            Assert.EndsWith("Main system", sys.TN.Text);
+
+            var simplified = Page<FormPH_HVAsysSimplified>(Select(sys.TN));
+            Assert.Equal("Main system", Field<LinkedTextBox>(simplified, "linkedTextBox_Name").Text);
+            EditTable devices = Field<EditTable>(simplified, "editTable_sys");
+            PressTable(devices, "bNew");
+            TypeIn(devices, 1, 2, "Ventilation unit");
+            d_HVACdevice device = (d_HVACdevice)sys.ListHVACdevice.Cast<object>().Single();
+            Assert.Contains("Ventilation unit", device.TN.Text);
+
+            var general = Page<Form_HVACsysDevice_Generall>(Select(device.TN));
+            Field<LinkedTextBox>(general, "linkedTextBox_Name").Text = "Air handler";
+            EditTable parameters = Field<EditTable>(general, "editTable_Parameters");
+            TypeIn(parameters, 1, 2, "0.8");
+            Assert.Equal(0.8, device.HeatRecovery.Val, 9);
+
+            SaveAndOpen();
+            sys = (d_HVACsys)SC_ProgData.VariantAct.HVAC.ListHVACsys[0];
+            device = (d_HVACdevice)sys.ListHVACdevice[0];
+            Assert.Equal(("Main system", "Air handler", 1, 0.8), (sys.Name.s, device.Name.s, device.kind.Val, device.HeatRecovery.Val));
+        }
     }
 }
