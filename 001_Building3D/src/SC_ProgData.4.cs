@@ -605,8 +605,11 @@ namespace Building_3D
                     TNact = (LinkedTreeNode)Linked_TreeView.SelectedNode;
                 }
 
+                // the old project's nodes go without their objects hearing of a selection
+                LinkedTreeView.doDefaultSelection = false;
                 clearAllNodes(Linked_TreeView.Nodes);
                 Linked_TreeView.Nodes.Clear();
+                LinkedTreeView.doDefaultSelection = true;
                 d.setTreeView_(Linked_TreeView);
                 d.dProjectData.TN.ExpandAll();
 

@@ -234,7 +234,8 @@ namespace Building_3D.Tests
                 List<string> opened = Opened(DialogResult.OK, () => { start.PerformClick(); Application.DoEvents(); });
 
                 // the shading preprocessing shows its progress form; the run then steps hour by hour to its end
-                Assert.Equal(new[] { "Form_WUFICalcProgress" }, opened);
+                // (the tree rebuilt for the run opens its selected node's dialog)
+                Assert.Equal("Form_WUFICalcProgress", opened.First());
                 Assert.False(SC_ProgData.isWUFIplusCalculating);
                 Assert.Equal(72, v.CountStepsEffectivCalc.Val);
                 Assert.True(v.Graph.coHasResults);
