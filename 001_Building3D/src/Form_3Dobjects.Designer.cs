@@ -33,7 +33,7 @@ namespace Building_3D
         90};
 			this.editTable1.Count_Columns = 3;
 			this.editTable1.Count_Rows = 14;
-			this.editTable1.FirstColumn_Numbers = true;
+			this.editTable1.FirstColumn_Numbers = false;
 			this.editTable1.Location = new System.Drawing.Point(10, 10);
 			this.editTable1.Notify_Changes = true;
 			this.editTable1.Size = new System.Drawing.Size(560, 380);

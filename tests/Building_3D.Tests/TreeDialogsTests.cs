@@ -54,13 +54,15 @@ namespace Building_3D.Tests
         static IEnumerable<Control> All(Control c) => new[] { c }.Concat(c.Controls.OfType<Control>().SelectMany(All));
 
         /// <summary>The page of type T in the dialog, its tab selected as a click on it does.</summary>
-        static T Page<T>(Control f) where T : Form
+        static T Page<T>(Control f) where T : Form => Shows(All(f).OfType<T>().First());
+
+        /// <summary>Selects the tabs the control lies on, as clicks on them do.</summary>
+        static T Shows<T>(T control) where T : Control
         {
-            T page = All(f).OfType<T>().First();
-            for (Control c = page; c != null; c = c.Parent)
+            for (Control c = control; c != null; c = c.Parent)
                 if (c is TabPage tp) ((TabControl)tp.Parent).SelectedTab = tp;
             Application.DoEvents();
-            return page;
+            return control;
         }
 
         static T Field<T>(object o, string name) =>
@@ -74,6 +76,7 @@ namespace Building_3D.Tests
         /// <summary>Types text into the cell of the table, as a click into it and the keyboard do.</summary>
         static void TypeIn(EditTable et, int row, int col, string text)
         {
+            Shows(et);
             using (var b = new System.Drawing.Bitmap(Math.Max(1, et.Width), Math.Max(1, et.Height)))
             using (var g = System.Drawing.Graphics.FromImage(b)) Call(et, "OnPaint", new PaintEventArgs(g, et.ClientRectangle));
             TableCell tc = et.Cells.Cast<TableCell>().Single(c => c.row == row && c.col == col);
@@ -386,6 +389,38 @@ namespace Building_3D.Tests
             sys = (d_HVACsys)SC_ProgData.VariantAct.HVAC.ListHVACsys[0];
             device = (d_HVACdevice)sys.ListHVACdevice[0];
             Assert.Equal(("Main system", "Air handler", 1, 0.8), (sys.Name.s, device.Name.s, device.kind.Val, device.HeatRecovery.Val));
+        }
+
+        [Fact]
+        public void J20_3DObject_MadeInItsList_DivisionsAndMaterialEntered_CheckedAsTheyAreTyped()
+        {
+            NewProject(3);
+            TreeNode objects = Node("Project", "Cases", "Case 1", "Building", "3D-Objects");
+            EditTable list = Field<EditTable>(Assert.IsType<Form_3Dobjects>(Select(objects)), "editTable1");
+            PressTable(list, "bNew");
+            TypeIn(list, 1, 1, "Column");
+            d_3Dobject o3 = (d_3Dobject)((LinkedTreeNode)objects.Nodes.Cast<TreeNode>().Single()).pData;
+            Assert.EndsWith("Column", o3.TN.Text);
+
+            Form f = Assert.IsType<Form_3Dobject>(Select(o3.TN));
+            Label state = Field<Label>(f, "label_State");
+            // a new object's middle X division has no width yet: the program says so
+            Assert.Equal("X-division, division 1, Not valid data: Distance", state.Text);
+            TypeIn(Field<EditTable>(f, "editTable_X"), 2, 2, "0.4");
+            Assert.Equal("1 elements not defined.", state.Text);
+
+            PressTable(Shows(Field<EditTable>(f, "editTable_Materials")), "bNew");
+            d_3Dmaterial concrete = (d_3Dmaterial)SC_ProgData.d.List3Dmaterial.Cast<object>().Single();
+            Shows(Field<NumericUpDown>(f, "numericUpDown_Layer")).Value = 1;   // the inner layer of the view
+            Field<Button>(f, "button_SelectAll").PerformClick();
+            Field<Button>(f, "button_Assign").PerformClick();
+            Assert.Equal("Data OK", state.Text);
+
+            SaveAndOpen();
+            o3 = (d_3Dobject)SC_ProgData.VariantAct.Building.Objects3D.List3Dobject[0];
+            Assert.Equal(("Column", 0.4), (o3.Name.s, ((d_3Ddivision)o3.O3DBasic.ListDivX[1]).distance.Val));
+            Assert.Equal(concrete.IdentNr.Val, ((d_3Dmaterial)SC_ProgData.d.List3Dmaterial.Cast<object>().Single()).IdentNr.Val);
+            Assert.True(o3.O3DBasic.OK(true, o3.Monitors), o3.O3DBasic.erText.s);   // its cuboid kept the material
         }
     }
 }
