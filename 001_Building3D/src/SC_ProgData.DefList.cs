@@ -142,7 +142,9 @@ public static partial class SC_ProgData
         indexList_IfNegativeAirBalance = SC_D.NewList_ListData(2, 1, "Outer air", 2, "Ignore");
         indexList_ZoneHeatingControlParameter = SC_D.NewList_ListData(2, 1, "Air temperature", 2, "Operative temperature");
         indexList_OperationSolarProtection = SC_D.NewList_ListData(2, 1, "Always closed", 2, "Radiation limit", 3, "Periods");
-        indexList_SeparatorsFile = SC_D.NewList_ListData(2, 1, "Tabulator", 2, "Semicolon", 3, "Comma", 4, "Space");
+        // column 2: the separator d_Separator.ToString gives; kind 3 is the user's own string (d_Separator.separator)
+        indexList_SeparatorsFile = SC_D.NewList_ListData(3, 1, "Tabulator", "\t", 2, "Semicolon", ";", 3, "User defined", "",
+            4, "Space", " ", 5, "Comma", ",");
         indexList_SelectionGraphics = SC_D.NewList_ListData();
         indexList_ViewAdjonedComponts = SC_D.NewList_ListData(2, 1, "Show", 2, "Hide");
         indexList_ViewEditOpeningsInsideOutside = SC_D.NewList_ListData(2, 1, "View from outside", 2, "View from inside");

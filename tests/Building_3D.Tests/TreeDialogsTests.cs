@@ -422,5 +422,45 @@ namespace Building_3D.Tests
             Assert.Equal(concrete.IdentNr.Val, ((d_3Dmaterial)SC_ProgData.d.List3Dmaterial.Cast<object>().Single()).IdentNr.Val);
             Assert.True(o3.O3DBasic.OK(true, o3.Monitors), o3.O3DBasic.erText.s);   // its cuboid kept the material
         }
+
+        [Fact]
+        public void J21_MeasuredDataFile_LoadedCheckedSavedInItsDialog_ARowInErrorGetsTheProgramsMessage()
+        {
+            NewProject(3);
+            string data = Path.Combine(TempDir(), "measured.txt");
+            File.WriteAllText(data, "20.5\n");   // the smallest file d_File.CheckData takes: one column, one value
+            Form f = Assert.IsType<Form_Files>(Select(Node("Project", "Files")));
+            Dialogs(() => PressTable(Field<EditTable>(f, "editTable_Files"), "bNew"), DialogResult.OK,
+                ("Form_File_Edit", e =>
+                {
+                    Assert.StartsWith("Status: Error", Field<Label>(e, "label_status").Text);   // no file yet
+                    PressTable(Field<EditTable>(e, "editTable_FileStructure"), "bNew");
+                    Click(e, "button_Load");
+                    Assert.StartsWith("Status: OK", Field<Label>(e, "label_status").Text);
+                    Field<TextBox>(e, "textBox1").AppendText("21.0\n");
+                    Click(e, "button_CheckFileStructure");
+                    Assert.Contains("Count rows: 2", Field<Label>(e, "label_status").Text);
+                    Click(e, "button_SaveExit");
+                }),
+                FileDialogStep(data));
+            d_File file = (d_File)SC_ProgData.d.FilesData.ListFiles.Cast<object>().Single();
+            Assert.Equal((data, 1), (file.FileName.s, file.ListColumn.Count));
+            Assert.Equal("20.5\n21.0\n", File.ReadAllText(data));
+
+            List<string> boxes = Dialogs(() => Click(f, "buttonEdit"), DialogResult.OK,
+                ("Form_File_Edit", e =>
+                {
+                    Assert.Equal("20.5\n21.0\n", Field<TextBox>(e, "textBox1").Text.Replace("\r", ""));
+                    Field<TextBox>(e, "textBox1").AppendText("abc\n");
+                    Click(e, "button_CheckFileStructure");
+                    Assert.Equal("Status: Error\nError in row: 3.", Field<Label>(e, "label_status").Text);
+                    Click(e, "button_Exit");
+                }));
+            Assert.Contains("File content has been changed", Assert.Single(boxes));
+            Assert.Equal("20.5\n21.0\n", File.ReadAllText(data));
+
+            SaveAndOpen();
+            Assert.Equal(data, ((d_File)SC_ProgData.d.FilesData.ListFiles[0]).FileName.s);
+        }
     }
 }
