@@ -185,7 +185,7 @@ public static partial class SC_ProgData
         indexListPeriodicFileOptClimate = SC_D.NewList_ListData(2, 1, "Periods", 2, "File", 3, "Optional climate");
 
         IndexList_AirFlowSettings = SC_D.NewList_ListData(2, (int)AFbuildingSettings.DataFromWUFIPro, "Component data",
-            2, "Recommended values, low", 3, "Recommended values, medium", 4, "Recommended values, high");
+            2, "Infiltration (ACH50)", 3, "Leakage coefficient", 4, "Effective leakage area (ELA)");   // as d_BuildingAirFlow takes them
         Index_ShadingSettings = SC_D.NewList_ListData(2, 1, "Standard", 2, "Detailed");
         Index_ShadingDirect = SC_D.NewList_ListData(2, 1, "Without direct shading", 2, "With direct shading");
         IndexList_YesNo = SC_D.NewList_ListData(2, 1, "Yes", 2, "No");

@@ -93,7 +93,7 @@ public enum Num_GetObjects
 	sendDataToFormular, getID_forComboBox, cReportOverall, getWindowTypeData, cReportLayers, All, WriteToProject,
 	PH_ParamsOfSlabInterface, LinesOfSlabInterface, outside, outside2, NotAdjustableCircPipes, PH_AddInfoDevice, PH,
 	Value_UserData5, AllObjects, _25_dPH_EditZonePep_Object, _24_dPH_EditZoneVentilationSummer_Object, get3Dobject,
-	AirFlowPressurize, Terrain, Blower_Door, CHECKPW_Licence, CHECKPW_Settings, NumGetObjects_Data,
+	CHECKPW_Licence, CHECKPW_Settings, NumGetObjects_Data,
 	enum_PHiusSpaceCondTargetData, gob_Base_Attr, gob_Key_Diff, gob_Sub_Attr_2, gob_Sub_Attr_1, testID, testCalculated,
 	labelAllg, dD_CWindowLayerDataOnDocList, dDWindowLayerPane, frame_only, monitors, HeatSources,
 	getObjectsEnd, CalcResults, ImportExportDBXML, go_AirFlow_AllParameters, go_AirFlow_Basic,
@@ -169,6 +169,13 @@ public enum Num_GetObjects
 	/// under DBWrite (DBEdit is its database record: name and type) with its passive-house data under ForDB.
 	/// </summary>
 	thermal_and_moisture = LoadSaveXMLDB, IDF_IN = LoadSaveXMLDB, ForDB = LoadSaveXMLDB,
+
+	/// <summary>
+	/// The building's air-flow pages ask for the values of the chosen air-flow setting (Blower_Door), the air leakage
+	/// distribution (Terrain) and the pressurization test (AirFlowPressurize); d_BuildingAirFlow answers them as its
+	/// three panels.
+	/// </summary>
+	Blower_Door = panelAirflowTypeNr, Terrain = panelAirflowFramesNr, AirFlowPressurize = panelPressureDifferenceNr,
 
 	/// <summary>
 	/// The request for every field, as setHintNrs passes it (d_Component_AirFlow names it so: its

@@ -462,5 +462,41 @@ namespace Building_3D.Tests
             SaveAndOpen();
             Assert.Equal(data, ((d_File)SC_ProgData.d.FilesData.ListFiles[0]).FileName.s);
         }
+
+        [Fact]
+        public void J22_CalculationPeriodNumericsAirFlowAndZoneParameters_EnteredInTheirDialogs_AnEndBeforeTheStartGetsTheProgramsMessage()
+        {
+            NewProject(3);
+            d_Variant v = SC_ProgData.VariantAct;
+            var general = Page<Form_Variant_WUFIplus_1>(Select(v.TN));
+            LinkedDateTimePicker end = Field<LinkedDateTimePicker>(general, "linkedDateTimePicker_EndDate");
+            DateTime start = v.CalcStart.Val;
+            end.Value = start.AddDays(-1);
+            Assert.Equal("End of calculation must be after its start.", SC_ProgData.errorList[0]);
+            Assert.False(SC_ProgData.OKcalcActVar);
+            end.Value = start.AddYears(2);
+            Assert.DoesNotContain("End of calculation must be after its start.", SC_ProgData.errorList.Cast<string>());
+            LinkedComboBox accuracy = Field<LinkedComboBox>(general, "linkedComboBoxCalcAccuracy");
+            accuracy.SelectedIndex = accuracy.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "Exact");
+
+            var numerics = Page<Form_Building_Numerics>(Select(v.Building.TN));
+            Field<LinkedCheckBox>(numerics, "linkedCheckBoxAirFlow").Checked = true;
+            var airFlow = Page<Form_AirFlowSettings>(numerics);
+            LinkedComboBox setting = Field<LinkedComboBox>(airFlow, "linkedComboBoxSelection");
+            setting.SelectedIndex = setting.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "Infiltration (ACH50)");
+            EditTable values = Field<EditTable>(airFlow, "editTable1");
+            Assert.Contains("Infiltration (ACH50)", string.Join("|", Shown(values)));
+            TypeIn(values, 1, 2, "3.5");
+
+            var parameters = Assert.IsType<Form_Zone_CalcParams_WUFIplus>(Select(Node(ZoneNode().Nodes, "Other parameters")));
+            Field<LinkedTextBox>(parameters, "linkedTextBox1").Text = "18";
+
+            SaveAndOpen();
+            v = SC_ProgData.VariantAct;
+            d_Zone z = (d_Zone)v.Building.ListZones[0];
+            Assert.Equal((start.AddYears(2), 2), (v.CalcEnd.Val, v.CalcAccuracy.Val));
+            Assert.Equal((true, 2, 3.5), (v.Building.BuildingNumerics.AirFlowCalculation.Val, v.Building.BuildingAirFlow.AFsettings.Val, v.Building.BuildingAirFlow.Infiltration.Val));
+            Assert.Equal(18, z.CalcParams.InitialTemperature.Val, 9);
+        }
     }
 }
