@@ -210,7 +210,8 @@ public static partial class SC_ProgData
             4, "Xenon", 4.538e-4, 1.723e-5, 1.069e-6, 7.414e-8, 158.3397, 0.0, 131.30,
             99, "User defined", double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN);
         IndexList_MultiplicatonAdditional = SC_D.NewList_ListData(2, 1, "User defined", 2, "From selection");
-        IndexList_CommentsOnFormsOptions = SC_D.NewList_ListData(2, 1, "None", 2, "Short", 3, "Detailed", 4, "All");
+        // where the comments on the pages are written, as Form_MainWindow.setParentFormForForms places them
+        IndexList_CommentsOnFormsOptions = SC_D.NewList_ListData(2, 1, "Separate window", 2, "Right of the pages", 3, "Below the pages", 4, "None");
         IndexList_Variants = SC_D.NewList_ListData();
         indexListWindowTypeLayer = SC_D.NewList_ListData(2, (int)ElementKind.SDE, "Pane", 2, "Fill gas", (int)ElementKind.DSC, "Shading");
         indexList3D_T_RH_WC = SC_D.NewList_ListData(2, 1, "Temperature", 2, "Relative humidity", 3, "Water content");

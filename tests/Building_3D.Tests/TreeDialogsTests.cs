@@ -498,5 +498,65 @@ namespace Building_3D.Tests
             Assert.Equal((true, 2, 3.5), (v.Building.BuildingNumerics.AirFlowCalculation.Val, v.Building.BuildingAirFlow.AFsettings.Val, v.Building.BuildingAirFlow.Infiltration.Val));
             Assert.Equal(18, z.CalcParams.InitialTemperature.Val, 9);
         }
+
+        [Fact]
+        public void J23_AssignData_CopiesTheChosenValuesToTheChosenComponent_NoneChosenGetsTheProgramsMessage()
+        {
+            NewProject(3);
+            d_Component source = NewComponent(), target = NewComponent();
+            var numerics = Page<Form_Component_WUFIplus_Numerics>(Select(source.TN));
+            Field<LinkedCheckBox>(numerics, "linkedCheckBox6").Checked = !source.IncreasedAccuracy.Val;
+            bool increased = source.IncreasedAccuracy.Val;
+            Assert.NotEqual(increased, target.IncreasedAccuracy.Val);
+            ToolStripItem assign = Field<ToolStripButton>(ProgramStart.MainWindow(), "toolStripButtonAssignData");
+            Assert.True(assign.Enabled);
+
+            List<string> boxes = Dialogs(() => assign.PerformClick(), DialogResult.OK,
+                ("Form_AssignData", a =>
+                {
+                    Assert.Contains(target, Field<CheckedListBox>(a, "checkedListBox_Objects").Items.Cast<object>());
+                    Click(a, "button_OK");   // no object chosen: the program says so and the dialog stays
+                    Assert.Equal(increased, !target.IncreasedAccuracy.Val);
+                    Field<CheckedListBox>(a, "checkedListBox_Objects").SetItemChecked(0, true);
+                    Click(a, "button_OK");
+                }));
+            Assert.Equal("No objects chosen", Assert.Single(boxes));
+            Assert.Equal(increased, target.IncreasedAccuracy.Val);
+        }
+
+        [Fact]
+        public void J23_CommentWrittenBesideAComponentsPage_IsKeptWithItInTheSavedProject()
+        {
+            Form_MainWindow main = ProgramStart.MainWindow();
+            int option = SC_ProgData.Options.OptionsView.CommentsOnForms.Val;
+            try
+            {
+                SC_ProgData.Options.OptionsView.CommentsOnForms.Val = 2;   // beside the pages, as Options > View sets it
+                main.setParentFormForForms();
+                NewProject(3);
+                d_Component dc = NewComponent();
+                Select(dc.TN);
+                LinkedTextBox comment = Field<LinkedTextBox>(main, "linkedTextBoxCommentsOnForm");
+                Assert.Equal("", comment.Text);
+                Call(comment, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+                comment.Text = "U-value to check";
+                Select(ZoneNode());
+                Assert.Equal("", comment.Text);
+
+                SaveAndOpen();
+                Select(Component().TN);
+                Assert.Equal("U-value to check", comment.Text);
+
+                SC_ProgData.Options.OptionsView.CommentsOnForms.Val = 1;   // in a window of its own, opened from the toolbar
+                main.setParentFormForForms();
+                Field<ToolStripButton>(main, "toolStripButtonComments").PerformClick();
+                Assert.Equal("U-value to check", Field<LinkedTextBox>(Application.OpenForms.OfType<Form_FormComment>().Single(f => f.Visible), "linkedTextBox1").Text);
+            }
+            finally
+            {
+                SC_ProgData.Options.OptionsView.CommentsOnForms.Val = option;
+                main.setParentFormForForms();
+            }
+        }
     }
 }

@@ -285,7 +285,12 @@ namespace RS_Forms
 			}
 			foreach (int i in indexeShown)
 			{
-				if (tabForms[i] is Form_BaseIntDialog) ((Form_BaseIntDialog)tabForms[i]).setData(o);
+				if (tabForms[i] is Form_BaseIntDialog page)
+				{
+					page.setData(o);
+					// a page that keeps its object in its own field has the one it was handed
+					if (page.pData == null) page.pData = o;
+				}
 				// shown once it has its data: Mono raises a form's Shown as it becomes visible
 				tabForms[i].Visible = true;
 			}
