@@ -605,7 +605,8 @@ namespace Building_3D
                     TNact = (LinkedTreeNode)Linked_TreeView.SelectedNode;
                 }
 
-                // the old project's nodes go without their objects hearing of a selection
+                // Mono selects another node when the selected one is removed: that selection must
+                // not act on the data being replaced (it would make its case the active one).
                 LinkedTreeView.doDefaultSelection = false;
                 clearAllNodes(Linked_TreeView.Nodes);
                 Linked_TreeView.Nodes.Clear();

@@ -265,7 +265,8 @@ namespace RS_Output
     }
 
     /// <summary>
-    /// Asked before printing (1, 2) and Word export (3); the action runs only when it returns true.
+    /// Asked before printing (1, 2) and Word export (3); true refuses the action (Form_Output hands on
+    /// SC_ProgData.WarnVersionExit, true when the version has run out).
     /// </summary>
     public co_Nr_Object allowButton = null;
 
@@ -798,7 +799,7 @@ namespace RS_Output
 
     private void printToolStripButton_Click(object sender, EventArgs e)
     {
-      if (allowButton != null && !allowButton(1, this)) return;
+      if (allowButton != null && allowButton(1, this)) return;
       PageNrPrint = 1;
       MaxPageNrPrint = CountPages;
       printDocument1.Print();
@@ -816,6 +817,11 @@ namespace RS_Output
       paper.Top_PrintableAreaCm = 0;
       paper.Right_PrintableAreaCm = paper.wPaperCm;
       paper.Bottom_PrintableAreaCm = paper.hPaperCm;
+      // The heading, footnote and page bottom as in the print layout, which the reports read in both views.
+      paper.TopHeadingCm = Math.Max(0.35, paper.Top_PrintableAreaCm);
+      paper.BottomFootnoteCm = paper.Bottom_PrintableAreaCm - 0.45;
+      paper.YmaxControlNexPageCm = paper.BottomFootnoteCm - 0.15;
+      paper.HeightPrinablePageCm = paper.YmaxControlNexPageCm - paper.topMarginCm;
     }
 
     private void setPaper()
@@ -835,14 +841,14 @@ namespace RS_Output
           paper.topMarginCm = SC_Output.paperSettings.TopMargin.Val;
 
 
-          paper.Left_PrintableAreaCm =
-            C_Draw.HundretsOfInch_Cm(printDocument1.DefaultPageSettings.PrintableArea.Left);
-          paper.Top_PrintableAreaCm =
-            C_Draw.HundretsOfInch_Cm(printDocument1.DefaultPageSettings.PrintableArea.Top);
-          paper.Right_PrintableAreaCm =
-            C_Draw.HundretsOfInch_Cm(printDocument1.DefaultPageSettings.PrintableArea.Right);
-          paper.Bottom_PrintableAreaCm =
-            C_Draw.HundretsOfInch_Cm(printDocument1.DefaultPageSettings.PrintableArea.Bottom);
+          // Mono gives no printable area (an empty rectangle) and no hard margins: there the whole page
+          // (Bounds, the margins being 0) is printable.
+          RectangleF printableArea = printDocument1.DefaultPageSettings.PrintableArea;
+          if (printableArea.IsEmpty) printableArea = printDocument1.DefaultPageSettings.Bounds;
+          paper.Left_PrintableAreaCm = C_Draw.HundretsOfInch_Cm(printableArea.Left);
+          paper.Top_PrintableAreaCm = C_Draw.HundretsOfInch_Cm(printableArea.Top);
+          paper.Right_PrintableAreaCm = C_Draw.HundretsOfInch_Cm(printableArea.Right);
+          paper.Bottom_PrintableAreaCm = C_Draw.HundretsOfInch_Cm(printableArea.Bottom);
 
           // Margins are raised to at least the printer's non-printable edge. The heading sits at
           // least 0.35 cm from the top. The footnote sits 0.45 cm above the printable bottom, and
@@ -944,7 +950,7 @@ namespace RS_Output
     // Export in Word: the output as laid out for print, written by SC_Output.Export_Word_ASPOSE
     private void toolStripButton3_Click(object sender, EventArgs e)
     {
-      if (allowButton != null && !allowButton(3, this)) return;
+      if (allowButton != null && allowButton(3, this)) return;
       SaveFileDialog sfd = new SaveFileDialog();
       sfd.Filter = "Word (*.docx)|*.docx";
       sfd.FileName = FileNameWordExport.s;
@@ -959,9 +965,20 @@ namespace RS_Output
 
     private void ExportWordPages()
     {
-      foreach (TOutputPage page in OutputPredefined.listPages)
-        foreach (Output_Base o in page.listDraw)
-          o.ExportWord();
+      // The objects measure their texts with the output's drawer (SC_Output.OP.drawer): it gets a live
+      // graphics, as printing does, since the one of the last paint is gone.
+      if (drawPrint == null) drawPrint = new C_Draw();
+      using (Graphics g = CreateGraphics())
+      {
+        g.PageUnit = GraphicsUnit.Pixel;
+        drawPrint.initGraph(g, WidthScaled, paper, 0, 0, 0, 0, paper.hPaperCm, false);
+        OutputPredefined.drawer = drawPrint;
+        SC_Output.OP = OutputPredefined;
+        foreach (TOutputPage page in OutputPredefined.listPages)
+          foreach (Output_Base o in page.listDraw)
+            o.ExportWord();
+        drawPrint.EndGraph();
+      }
     }
 
     private void Output_Component_Click(object sender, EventArgs e)
@@ -983,7 +1000,7 @@ namespace RS_Output
 
     private void toolStripButton2_Click(object sender, EventArgs e)
     {
-      if (allowButton != null && !allowButton(2, this)) return;
+      if (allowButton != null && allowButton(2, this)) return;
       printDocument1.PrinterSettings.MinimumPage = 1;
       printDocument1.PrinterSettings.FromPage = 1;
       printDocument1.PrinterSettings.MaximumPage = CountPages;
