@@ -83,8 +83,7 @@ namespace Building_3D
 
         /// <summary>
         /// Chooses which fields a request covers, by request kind and by air flow element type. For
-        /// n52 and for all (the help numbers, asked by the constructor before dc is set) the type and
-        /// flags are not worked out, so dc is not touched in those cases.
+        /// n52 the type and flags are not worked out, so dc is not touched in that case.
         /// </summary>
         public override void getObjects(Num_GetObjects NumGetObjects)
         {
@@ -93,7 +92,7 @@ namespace Building_3D
             bool distrFactor = false;
             bool isRef = false;
 
-            if (NumGetObjects != Num_GetObjects.n52_get_all_output_data_saveload && NumGetObjects != Num_GetObjects.all)
+            if (NumGetObjects != Num_GetObjects.n52_get_all_output_data_saveload)
             {
                 typeAFE = getAirFlowType();
                 optData = optionalData();
