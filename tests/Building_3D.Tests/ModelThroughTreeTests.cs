@@ -138,6 +138,7 @@ namespace Building_3D.Tests
         {
             var fd = Field(f, "owner") as FileDialog;
             if (fd == null) return;
+            ProgramStart.FolderRead(f);
             ((ComboBox)Field(fd, "fileNameComboBox")).Text = path;
             ((Button)Field(fd, "openSaveButton")).PerformClick();
         }, action);
@@ -163,7 +164,7 @@ namespace Building_3D.Tests
         public void ProjectImage_LoadedFromAFileAndShown()
         {
             Start(Hygro);
-            string bmp = Path.Combine(Path.GetTempPath(), "j16a_" + Guid.NewGuid().ToString("N") + ".bmp");
+            string bmp = TempFile("house.bmp");
             using (var b = new Bitmap(40, 30)) { b.SetPixel(1, 1, Color.Red); b.Save(bmp, System.Drawing.Imaging.ImageFormat.Bmp); }
             Select(SC_ProgData.d.dProjectData.TN);
             var page = Page<Form_ProjectData_Image>();

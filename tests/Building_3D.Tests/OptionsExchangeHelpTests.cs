@@ -65,6 +65,7 @@ namespace Building_3D.Tests
             FileDialog fd = null;
             return (() => (fd = owner() is object o ? (FileDialog)Field(o, dialog) : null) != null && Field(fd, "form", typeof(FileDialog)) is Form f && f.Visible ? f : null, f =>
             {
+                ProgramStart.FolderRead(f);
                 ((ComboBox)Field(fd, "fileNameComboBox", typeof(FileDialog))).Text = path;
                 ((Button)Field(fd, "openSaveButton", typeof(FileDialog))).PerformClick();
             });

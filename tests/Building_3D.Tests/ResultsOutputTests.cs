@@ -54,7 +54,7 @@ namespace Building_3D.Tests
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                     foreach (var a in answers)
-                        if ((f.GetType().Name == a.form || f.Text == a.form) && done.Add(f)) a.answer(f);
+                        if ((f.GetType().Name == a.form || f.Text == a.form) && done.Add(f)) { ProgramStart.FolderRead(f); a.answer(f); }
             };
             timer.Start();
             try { action(); }

@@ -17,8 +17,15 @@ namespace Building_3D.Tests
     /// main window's right panel with the object's values, an edit there changes the object, and the program's checks
     /// answer a mistake with its message.
     /// </summary>
-    public class TreeDialogsTests
+    public class TreeDialogsTests : IDisposable
     {
+        public void Dispose()
+        {
+            foreach (Form f in SC_ProgData.parentControlForms.Controls.OfType<Form>().Where(f => f != SC_ProgData.ActForm).ToList()) f.Dispose();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+        }
+
         // ---- the program as a user drives it ----
 
         /// <summary>A new project of the scope, as the scope box and File > New make it.</summary>
@@ -95,6 +102,7 @@ namespace Building_3D.Tests
         /// <summary>A file dialog answered with the file name typed into it.</summary>
         static (string, Action<Form>) FileDialogStep(string fileName) => ("DialogForm", f =>
         {
+            ProgramStart.FolderRead(f);
             All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
             f.AcceptButton.PerformClick();
         });
