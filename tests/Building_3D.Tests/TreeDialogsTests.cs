@@ -250,6 +250,7 @@ namespace Building_3D.Tests
             NewProject(3);
             d_Component dc = NewWindow();
             Form f = Select(dc.TN);
+            TypeIn(Field<EditTable>(Page<Form_Component_Generall>(f), "editTable_Data"), 1, 2, "2");   // its area: the check goes on to its window type
             string txt = Path.Combine(TempDir(), "glazing.txt");
             File.WriteAllText(txt, Glazing);
             Dialogs(() => Click(Page<Form_ComponentAssembly>(f), "button_Edit"), DialogResult.OK,
@@ -264,6 +265,7 @@ namespace Building_3D.Tests
                 FileDialogStep(txt));
             d_WindowType wt = dc.WindowType;
             Assert.Equal(("Single pane", 0.7, 1, 2), (wt.Name.s, wt.sSHGChemispherical.Val, wt.listWindowLayers.Count, wt.List_SHGC.Count));
+            Assert.DoesNotContain(SC_ProgData.errorList.Cast<string>(), e => e.StartsWith("Window type"));   // the program's check finds it valid
 
             Form_ComponentAssembly shading = All(Page<Form_Component_SolarProtection>(f)).OfType<Form_ComponentAssembly>().First();
             Page<Form_ComponentAssembly>(shading);
