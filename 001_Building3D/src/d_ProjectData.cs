@@ -109,6 +109,7 @@ namespace Building_3D
             YearOfConstruction, "Year_Construction",
             Building_Locality, "Building_Locality",
             Building_PostalCode, "Building_PostalCode", Building_Street, "Building_Street",
+            Building_Country, "Building_Country",
             OwnerEqaulClient, "OwnerIsClient",
             Owner_Name, "Owner_Name",
             Owner_Locality, "Owner_Locality", Owner_PostalCode, "Owner_PostalCode", Owner_Street, "Owner_Street",

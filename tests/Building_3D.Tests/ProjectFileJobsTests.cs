@@ -45,6 +45,7 @@ namespace Building_3D.Tests
             d_Variant v = SC_ProgData.VariantAct;
             v.Name.s = "Case A";
             v.Remarks.s = "first";
+            SC_ProgData.d.dProjectData.Building_Country.s = "Austria";
             d_Zone z = (d_Zone)v.Building.ListZones[0];
             z.Name.s = "Living";
             z.MinimalTemperatureHumidistatHeating.s = "18.5";
@@ -67,6 +68,7 @@ namespace Building_3D.Tests
             d_Variant v = (d_Variant)d.ListVariant[0];
             Assert.Equal("Case A", v.Name.s);
             Assert.Equal("first", v.Remarks.s);
+            Assert.Equal("Austria", d.dProjectData.Building_Country.s);
             Assert.Equal("Case B", ((d_Variant)d.ListVariant[1]).Name.s);
             d_Zone z = (d_Zone)v.Building.ListZones[0];
             Assert.Equal("Living", z.Name.s);
