@@ -33,12 +33,17 @@ namespace Building_3D
 			Control c = SC_ProgData.formOGL.OGL.OGLControl;
 			if (c.Width <= 0 || c.Height <= 0) return;
 			SC_ProgData.formOGL.OGL.OGLControl.MakeCurrent();
+			// The view is drawn once with a white background for the picture and then in its own colour again.
+			Color background = SC_ProgData.formOGL.OGL.ColorBackGround;
+			if (dpd.coWhiteBackground.Val) SC_ProgData.formOGL.OGL.ColorBackGround = Color.White;
 			c.Refresh();
 			Bitmap bmp = new Bitmap(c.Width, c.Height, PixelFormat.Format24bppRgb);
 			BitmapData bd = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
 			// OpenGL rows start at the bottom; the bitmap is flipped after reading.
 			GL.ReadPixels(0, 0, bmp.Width, bmp.Height, OpenTK.Graphics.OpenGL.PixelFormat.Bgr, PixelType.UnsignedByte, bd.Scan0);
 			bmp.UnlockBits(bd);
+			SC_ProgData.formOGL.OGL.ColorBackGround = background;
+			c.Invalidate();
 			bmp.RotateFlip(RotateFlipType.RotateNoneFlipY);
 			setProjectImage(bmp);
 		}

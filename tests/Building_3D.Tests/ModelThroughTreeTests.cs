@@ -161,7 +161,7 @@ namespace Building_3D.Tests
             Assert.Equal("House by the lake", SC_ProgData.d.dProjectData.Building_Name.s);
         }
             [Fact]
-        public void ProjectImage_LoadedFromAFileAndShown()
+        public void ProjectImage_LoadedFromAFileOrTakenFromThe3DView_AndShown()
         {
             Start(Hygro);
             string bmp = TempFile("house.bmp");
@@ -175,6 +175,15 @@ namespace Building_3D.Tests
             Assert.Equal(new Size(40, 30), im.Size);
             Assert.Same(im, ((PictureBox)Field(page, "pictureBox1")).Image);
             Assert.True(SC_D.DataChanged);
+
+            // the 3D view's picture, with "Background white" ticked and then not
+            var white = (CheckBox)Field(page, "linkedCheckBox_BackgroundWhite");
+            Assert.True(white.Checked);
+            Click(page, "button_getActualImage");
+            Assert.Equal(Color.White.ToArgb(), ((Bitmap)SC_ProgData.d.dProjectData.Image_Project.image).GetPixel(0, 0).ToArgb());
+            white.Checked = false;
+            Click(page, "button_getActualImage");
+            Assert.Equal(SC_ProgData.formOGL.OGL.ColorBackGround.ToArgb(), ((Bitmap)SC_ProgData.d.dProjectData.Image_Project.image).GetPixel(0, 0).ToArgb());
         }
             static void Press(EditTable et, string button)
         {
