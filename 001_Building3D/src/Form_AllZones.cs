@@ -43,6 +43,8 @@ namespace Building_3D
             {
                     lZ.Add(r);
             }
+            // Numbered as the building's list only now, so the zones taken over keep theirs; new zones get a free one.
+            lZ.SetMinUniqeIdentNr(1);
             editTable_Zones.setData_cBasicArrayList(lZ, 1, 100);
 
             // The snapshot is taken after filling, so an unedited dialog reports no change.

@@ -521,6 +521,30 @@ namespace Building_3D.Tests
             Assert.Equal(new[] { true, true, false }, Case.Building.ListZones.Cast<d_Zone>().Select(z => z.isHeatedZone()).ToArray());
             Assert.Equal("Kitchen", ((d_Zone)Case.Building.ListZones[1]).Name.s);
         }
+        [Fact]
+        public void Zones_TheViewsZonesDialog_DeletesANewEmptyZone_RefusesAZoneWithComponents()
+        {
+            Start(Hygro);
+            d_Building b = Case.Building;
+            var first = (d_Zone)b.ListZones[0];
+            var wall = (d_Component)b.ListComponent[b.ListComponent.Add()];
+            wall.IdentNrZone.Val = first.IdentNr.Val;                 // its outer side stays the outer air
+            int count = b.ListZones.Count, left = -1;
+            var boxes = WithDialogs(f =>
+            {
+                EditTable zones = (EditTable)Field(f, "editTable_Zones");
+                Press(zones, "bNew");
+                ClickRow(zones, 1);
+                Press(zones, "bDelete");
+                ClickRow(zones, count + 1);
+                Press(zones, "bDelete");
+                left = ((List_Zones)Field(f, "lZ")).Count;
+                PressOK(f);
+            }, () => ((ToolStripDropDownButton)Field(SC_ProgData.formOGL, "toolStripDropDownButton_Zones")).PerformClick());
+            Assert.Contains("Zone can't be deleted", Assert.Single(boxes));
+            Assert.Equal((count, count), (left, b.ListZones.Count));
+            Assert.Same(first, b.ListZones[0]);
+        }
             [Fact]
         public void Zones_PassiveHouseCaseData_Foundation_ManualJ_Rooms_ThermalBridges()
         {
