@@ -507,6 +507,29 @@ namespace Building_3D.Tests
             Assert.Equal(18, z.CalcParams.InitialTemperature.Val, 9);
         }
 
+        /// <summary>The titles of the dialog's tabs.</summary>
+        static string[] Tabs(Form f) => All(f).OfType<TabControl>().First().TabPages.Cast<TabPage>().Select(p => p.Text).ToArray();
+
+        // Issue 23 (3, 4): a dialog whose pages follow its object rebuilds its tabs while a control on a page is the
+        // active one (clicked into): Zone 1's dialog takes the attached zone chosen in the tree, the window's dialog
+        // the outer side chosen in its table.
+        [Fact]
+        public void J17_PagesRebuiltWhileAControlOnThemIsActive_ZoneToAttachedZone_WindowToAnotherOuterSide()
+        {
+            NewProject(3);
+            d_Building b = SC_ProgData.VariantAct.Building;
+            PressTable(All(Select(b.AttachedZones_Node.TN)).OfType<EditTable>().First(), "bNew");
+            Field<EditTable>(Page<Form_Zone_Generall>(Select(ZoneNode())), "editTableGeometry").Select();
+            Form f = Select(b.ListZones.Cast<d_Zone>().Single(z => z.isAttachedZone()).TN);
+            Assert.Equal(new[] { "General" }, Tabs(f));
+
+            NewWindow();
+            EditTable kind = Field<EditTable>(Page<Form_Component_Generall>(SC_ProgData.ActForm), "editTable_KindAttachement");
+            kind.Select();
+            TypeIn(kind, 3, 2, "Zone 1");
+            Assert.Equal(new[] { "General", "Report: data & results" }, Tabs(SC_ProgData.ActForm));
+        }
+
         [Fact]
         public void J23_AssignData_CopiesTheChosenValuesToTheChosenComponent_NoneChosenGetsTheProgramsMessage()
         {

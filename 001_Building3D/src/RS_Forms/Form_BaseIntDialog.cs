@@ -280,6 +280,9 @@ namespace RS_Forms
 			coSettingTabs = true;
 			if (tabControl != null)
 			{
+				// none selected while the pages come off: Mono keeps the index of a removed page while a
+				// control on it hands the focus on, and the tab control then reads that page
+				tabControl.SelectedIndex = -1;
 				tabControl.TabPages.Clear();
 				foreach (int i in indexeShown) tabControl.TabPages.Add(tabPages[i]);
 			}
