@@ -41,9 +41,9 @@ namespace Building_3D
 			this.groupBox_Recovery = new System.Windows.Forms.GroupBox();
 			this.linkedCheckBox_SaveRecovery = new TallaNia.LinkedCheckBox();
 			this.label_TimeInterval = new System.Windows.Forms.Label();
-			this.linkedTextBox_TimeInterval = new TallaNia.LinkedTextBox();
+			this.linkedNumericUpDown_TimeInterval = new TallaNia.LinkedNumericUpDown();
 			this.label_MaxCountFiles = new System.Windows.Forms.Label();
-			this.linkedTextBox_MaxCountFiles = new TallaNia.LinkedTextBox();
+			this.linkedNumericUpDown_MaxCountFiles = new TallaNia.LinkedNumericUpDown();
 			this.groupBox_Other = new System.Windows.Forms.GroupBox();
 			this.linkedCheckBox_OwnThread = new TallaNia.LinkedCheckBox();
 			this.linkedCheckBox_AcceptThickness = new TallaNia.LinkedCheckBox();
@@ -276,9 +276,9 @@ namespace Building_3D
 			// 
 			this.groupBox_Recovery.Controls.Add(this.linkedCheckBox_SaveRecovery);
 			this.groupBox_Recovery.Controls.Add(this.label_TimeInterval);
-			this.groupBox_Recovery.Controls.Add(this.linkedTextBox_TimeInterval);
+			this.groupBox_Recovery.Controls.Add(this.linkedNumericUpDown_TimeInterval);
 			this.groupBox_Recovery.Controls.Add(this.label_MaxCountFiles);
-			this.groupBox_Recovery.Controls.Add(this.linkedTextBox_MaxCountFiles);
+			this.groupBox_Recovery.Controls.Add(this.linkedNumericUpDown_MaxCountFiles);
 			this.groupBox_Recovery.Location = new System.Drawing.Point(460, 8);
 			this.groupBox_Recovery.Size = new System.Drawing.Size(360, 120);
 			this.groupBox_Recovery.TabStop = false;
@@ -302,14 +302,13 @@ namespace Building_3D
 			this.label_TimeInterval.Text = "x_x";
 			this.label_TimeInterval.Name = "label_TimeInterval";
 			// 
-			// linkedTextBox_TimeInterval
+			// linkedNumericUpDown_TimeInterval
 			// 
-			this.linkedTextBox_TimeInterval.LabelAssociated = this.label_TimeInterval;
-			this.linkedTextBox_TimeInterval.Location = new System.Drawing.Point(280, 52);
-			this.linkedTextBox_TimeInterval.Notify_Changes = false;
-			this.linkedTextBox_TimeInterval.Size = new System.Drawing.Size(70, 21);
-			this.linkedTextBox_TimeInterval.WordWrap = false;
-			this.linkedTextBox_TimeInterval.Name = "linkedTextBox_TimeInterval";
+			this.linkedNumericUpDown_TimeInterval.LabelAssociated = this.label_TimeInterval;
+			this.linkedNumericUpDown_TimeInterval.Location = new System.Drawing.Point(280, 52);
+			this.linkedNumericUpDown_TimeInterval.Notify_Changes = false;
+			this.linkedNumericUpDown_TimeInterval.Size = new System.Drawing.Size(70, 21);
+			this.linkedNumericUpDown_TimeInterval.Name = "linkedNumericUpDown_TimeInterval";
 			// 
 			// label_MaxCountFiles
 			// 
@@ -318,14 +317,13 @@ namespace Building_3D
 			this.label_MaxCountFiles.Text = "x_x";
 			this.label_MaxCountFiles.Name = "label_MaxCountFiles";
 			// 
-			// linkedTextBox_MaxCountFiles
+			// linkedNumericUpDown_MaxCountFiles
 			// 
-			this.linkedTextBox_MaxCountFiles.LabelAssociated = this.label_MaxCountFiles;
-			this.linkedTextBox_MaxCountFiles.Location = new System.Drawing.Point(280, 82);
-			this.linkedTextBox_MaxCountFiles.Notify_Changes = false;
-			this.linkedTextBox_MaxCountFiles.Size = new System.Drawing.Size(70, 21);
-			this.linkedTextBox_MaxCountFiles.WordWrap = false;
-			this.linkedTextBox_MaxCountFiles.Name = "linkedTextBox_MaxCountFiles";
+			this.linkedNumericUpDown_MaxCountFiles.LabelAssociated = this.label_MaxCountFiles;
+			this.linkedNumericUpDown_MaxCountFiles.Location = new System.Drawing.Point(280, 82);
+			this.linkedNumericUpDown_MaxCountFiles.Notify_Changes = false;
+			this.linkedNumericUpDown_MaxCountFiles.Size = new System.Drawing.Size(70, 21);
+			this.linkedNumericUpDown_MaxCountFiles.Name = "linkedNumericUpDown_MaxCountFiles";
 			// 
 			// groupBox_Other
 			// 
@@ -490,9 +488,9 @@ namespace Building_3D
 		private System.Windows.Forms.GroupBox groupBox_Recovery;
 		private TallaNia.LinkedCheckBox linkedCheckBox_SaveRecovery;
 		private System.Windows.Forms.Label label_TimeInterval;
-		private TallaNia.LinkedTextBox linkedTextBox_TimeInterval;
+		private TallaNia.LinkedNumericUpDown linkedNumericUpDown_TimeInterval;
 		private System.Windows.Forms.Label label_MaxCountFiles;
-		private TallaNia.LinkedTextBox linkedTextBox_MaxCountFiles;
+		private TallaNia.LinkedNumericUpDown linkedNumericUpDown_MaxCountFiles;
 		private System.Windows.Forms.GroupBox groupBox_Other;
 		private TallaNia.LinkedCheckBox linkedCheckBox_OwnThread;
 		private TallaNia.LinkedCheckBox linkedCheckBox_AcceptThickness;

@@ -38,8 +38,8 @@ namespace Building_3D
 			linkedTextBox_LicenceNr.setData(opt.Responsible_LicenceNr);
 			linkedTextBox_ProjectDirectory.setData(opt.InitialProjectDirectory_);
 			linkedCheckBox_SaveRecovery.setData(opt.SaveRecovery);
-			linkedTextBox_TimeInterval.setData(opt.TimeIntervalRecoveryMinutes);
-			linkedTextBox_MaxCountFiles.setData(opt.MaxCountFilesRecovery);
+			linkedNumericUpDown_TimeInterval.setData(opt.TimeIntervalRecoveryMinutes);
+			linkedNumericUpDown_MaxCountFiles.setData(opt.MaxCountFilesRecovery);
 			linkedCheckBox_OwnThread.setData(opt.OwnThreadCalc);
 			linkedCheckBox_AcceptThickness.setData(opt.AcceptThicknessMatFromDB);
 			linkedCheckBox_CheckUpdates.setData(opt.CheckForUpdatesAtStart);

@@ -133,6 +133,31 @@ namespace Building_3D.Tests
             }
         }
 
+        // Issue 23 (6): the General page's recovery boxes show the time interval and the count of files, and a number
+        // typed into the interval's box is the option at OK.
+        [Fact]
+        public void Options_RecoveryBoxesShowTheirValues_ANumberTypedIsTaken()
+        {
+            Form_MainWindow w = ProgramStart.MainWindow();
+            string[] shown = null;
+            try
+            {
+                var boxes = ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () =>
+                    Modal(() => Menu(w, "generalToolStripMenuItem"), (Up<Form_Edit_NameAndData>(), f =>
+                    {
+                        Control[] recovery = Find<GroupBox>(f, "groupBox_Recovery").Controls.Cast<Control>().Where(c => !(c is Label || c is CheckBox)).ToArray();
+                        shown = recovery.Select(c => c.Text).ToArray();
+                        recovery[0].Select();
+                        recovery[0].Text = "10";
+                        Find<Button>(f, "button_OK").PerformClick();
+                    })));
+                Assert.Empty(boxes);
+                Assert.Equal(new[] { "5", "4" }, shown);
+                Assert.Equal(10, SC_ProgData.Options.TimeIntervalRecoveryMinutes.Val);
+            }
+            finally { SC_ProgData.Options.TimeIntervalRecoveryMinutes.Val = 5; }
+        }
+
         // J36: a language is taken with its files L<n>.lan/.lah beside the program; where they are missing the program
         // says which one and keeps its language and texts.
         [Fact]
