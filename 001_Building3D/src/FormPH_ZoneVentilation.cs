@@ -100,8 +100,8 @@ namespace Building_3D {
 
 
         private void editTable_ListRoom_OnAfterPaint(Graphics g) {
-            editTable_ListRoom.ConnectColumns(g, 4, 5, 0.5, 0.5, SC_D.tr("Design volume flow rate") + " " + SC_D.sUnit(UNITid.ach, true), SC_D.tr("supply air"), SC_D.tr("exhaust air"), 1);
-            editTable_ListRoom.ConnectColumns(g, 6, 7, 0.5, 0.5, SC_D.tr("Average volume flow rate") + " " + SC_D.sUnit(UNITid.ach, true), SC_D.tr("supply air"), SC_D.tr("exhaust air"), 1);
+            editTable_ListRoom.ConnectColumns(g, 4, 5, 0.5, 0.5, SC_D.tr("Design volume flow rate") + " " + SC_D.sUnit(UNITid.m3_h, true), SC_D.tr("supply air"), SC_D.tr("exhaust air"), 1);
+            editTable_ListRoom.ConnectColumns(g, 6, 7, 0.5, 0.5, SC_D.tr("Average volume flow rate") + " " + SC_D.sUnit(UNITid.m3_h, true), SC_D.tr("supply air"), SC_D.tr("exhaust air"), 1);
             StringFormat stringFormat = new StringFormat();
             stringFormat.Alignment = StringAlignment.Near;
             stringFormat.LineAlignment = StringAlignment.Center;
@@ -198,7 +198,7 @@ namespace Building_3D {
             } else SumRoomVentilation[4] = 0;
             // Only the four flow totals are converted; index 4 is a rate per hour and stays as
             // computed.
-            for (int i = 0; i < 4; i++) SumRoomVentilation[i] = SC_D.ConvertToIPifNecessary(SumRoomVentilation[i], UNITid.ach);
+            for (int i = 0; i < 4; i++) SumRoomVentilation[i] = SC_D.ConvertToIPifNecessary(SumRoomVentilation[i], UNITid.m3_h);
         }
 
         protected override void Dispose(bool disposing) {

@@ -63,7 +63,7 @@ namespace Building_3D
             PaintHeader(g,  6, "Heat radiant",     SC_D.sUnit(UNITid.Qdot,  true), sSpecific, sTotal, LHMC.sumListHeatRadiant.s);
             PaintHeader(g,  8, "Moisture",         SC_D.sUnit(UNITid.Qdotdot, true), sSpecific, sTotal, LHMC.sumListMoisture.s);
             PaintHeader(g, 10, "CO2",              SC_D.sUnit(UNITid.Qdotdot, true), sSpecific, sTotal, LHMC.sumListCO2.s);
-            PaintHeader(g, 12, "Human activity",   SC_D.sUnit(UNITid.Density, true), sSpecific, sTotal, LHMC.sumListHumanActivity.s);
+            PaintHeader(g, 12, "Human activity",   SC_D.sUnit(UNITid.W_m2_Activity, true), sSpecific, sTotal, LHMC.sumListHumanActivity.s);
         }
 
         private void PaintHeader(Graphics g, int IndexColumn, string sTitle, string sUnit, string sSpecific, string sTotal, string sum)

@@ -198,6 +198,7 @@ public enum UNITid
 	ppb_h__ppb_h,
 	Wh_K__Btu_F,
 	MJ__kBtu,
+	kg_kWh__kg_kBtu,
 
 	/// <summary>
 	/// Its value equals the number of units before it, so it can size arrays indexed by UNITid.
@@ -224,7 +225,7 @@ public enum UNITid
 	watercontent = kg_m3__lb_ft3, kKgm3 = kg_m3__lb_ft3, KGM3 = kg_m3__lb_ft3, Water_Content_per_Volume = kg_m3__lb_ft3,
 	C_height = kg_m3__lb_ft3, watercont_mass = kg_m3__lb_ft3, kg_m3 = kg_m3__lb_ft3, Unit_Density = kg_m3__lb_ft3,
 	Densi = kg_m3__lb_ft3, mC = kg_m3__lb_ft3, density = kg_m3__lb_ft3, WaterContent = kg_m3__lb_ft3,
-	Vapour_content = kg_m3__lb_ft3,
+	Vapour_content = kg_m3__lb_ft3, Density = kg_m3__lb_ft3,
 	Unit_Specific_Heat = J_kgK__Btu_lbF,
 	HeatLossPipe_W_mK = W_mK__Btu_hftF, kWHm2h = W_mK__Btu_hftF, W_mK = W_mK__Btu_hftF, W_PerMK = W_mK__Btu_hftF,
 	Unit_Thermal_conductivity = W_mK__Btu_hftF, L_h_mK = W_mK__Btu_hftF, Conductivity = W_mK__Btu_hftF,
@@ -329,7 +330,7 @@ public enum UNITid
 	MoistureAbsoluteChange__kg = kg_h__lb_h, kg_per_h = kg_h__lb_h, kgh = kg_h__lb_h,
 	evaporatorDehumidification = kg_h__lb_h, count = kg_h__lb_h, MoistureGenerationRate = kg_h__lb_h,
 	Unit_Mass_Moisture = g_h__g_h, g_per_h = g_h__g_h,
-	Unit_MET = met, W_m2_Activity = met, MET = met, Density = met, Activity__Degree = met,
+	Unit_MET = met, W_m2_Activity = met, MET = met, Activity__Degree = met,
 	Clothing__Degree = clo,
 	m_s = m_s__ft_s, strgeschwindigkeit = m_s__ft_s, m_per_s = m_s__ft_s, mPERs = m_s__ft_s, iSpeedWind = m_s__ft_s,
 	Speed__m_s = m_s__ft_s,
@@ -349,7 +350,7 @@ public enum UNITid
 	W_m2K4 = W_K__Btu_h_F,
 	Humidity_ratio = g_kg__lbw_lbda, Humidity = g_kg__lbw_lbda, g_per_kg = g_kg__lbw_lbda,
 	tot_weightUnit = kWh_kWh__Btu_Btu, PEF_kWhPE_kWh = kWh_kWh__Btu_Btu,
-	tot_weightPerVol = g_kWh__g_kBtu, kgperkWhp = g_kWh__g_kBtu, CO2EF_gCO2_kWh = g_kWh__g_kBtu,
+	CO2EF_gCO2_kWh = g_kWh__g_kBtu, tot_weightPerVol = kg_kWh__kg_kBtu, kgperkWhp = kg_kWh__kg_kBtu,
 	Wh_m3 = Wh_m3__W_cfm, specPower = Wh_m3__W_cfm, thermalEjectionEfficiency = Wh_m3__W_cfm,
 	specificFanPower = Wh_m3__W_cfm, W_m3h = Wh_m3__W_cfm,
 	litre_day = L_P_d__g_P_d, l_per_personday = L_P_d__g_P_d, _V_personday = L_P_d__g_P_d,
@@ -369,7 +370,7 @@ public enum UNITid
 	peoplePerArea = m2_person__ft2_person, m2_Pers_ = m2_person__ft2_person,
 	h_day = hrs_d__hrs_d,
 	h_a = hrs_a__hrs_yr, h_d = hrs_a__hrs_yr, fullLoadHours_h = hrs_a__hrs_yr,
-	kWh_d = kWh_d__kBtu_d,
+	kWh_d = kWh_a__kBtu_a,
 	kWh_a_el = kWh_a__kWh_a, electricEnergy = kWh_a__kWh_a, VOLTUSE = kWh_a__kWh_a, kWh_a_ = kWh_a__kWh_a,
 	electrical_energy_kWh_a = kWh_a__kWh_a, e_j_m2_ = kWh_a__kWh_a, annualEnergy_kWha = kWh_a__kWh_a,
 	W_norm = kWh_a__kWh_a, KWh_m_a = kWh_a__kWh_a, KWh_a = kWh_a__kWh_a,

@@ -31,6 +31,27 @@ namespace Building_3D.Tests
             Assert.Equal(valueSI, SCunits.Convert(u, valueIP, TUnitSystem.usIP), 9);
         }
 
+        // A name shows the unit of the quantity its callers hand it and converts to IP as that quantity does, as the
+        // forms call them: the PH climate's ground density, its CO2 emission factors (0.31 for oil), the support
+        // devices' primary energy per year.
+        [Theory]
+        [InlineData(UNITid.Density, 2000.0, "[kg/m³]", "[lb/ft³]", 124.856)]
+        [InlineData(UNITid.kgperkWhp, 0.31, "[kg/kWh]", "[kg/kBtu]", 0.0909)]
+        [InlineData(UNITid.kWh_d, 2931.0, "[kWh/a]", "[kBtu/yr]", 10000.0)]
+        public void CallersNameShowsAndConvertsAsItsQuantity(UNITid u, double valueSI, string unitSI, string unitIP, double valueIP)
+        {
+            TUnitSystem us = SC_D.UnitSystem;
+            try
+            {
+                SC_D.UnitSystem = TUnitSystem.usSI;
+                Assert.Equal(new object[] { unitSI, valueSI }, new object[] { SC_D.sUnit(u, true), SC_D.ConvertToIPifNecessary(valueSI, u) });
+                SC_D.UnitSystem = TUnitSystem.usIP;
+                Assert.Equal(unitIP, SC_D.sUnit(u, true));
+                Assert.Equal(valueIP, SC_D.ConvertToIPifNecessary(valueSI, u), 3);
+            }
+            finally { SC_D.UnitSystem = us; }
+        }
+
         // Start-up makes the options right after setDefList; their list values must be entries, shown by name.
         [Fact]
         public void DefListFillsTheListsStartUpBindsTo()
