@@ -123,7 +123,7 @@ public enum Num_GetObjects
 	n23_Get_Parameter_Dialog, n18_new_Opening, n34_Control, n35_Control_Optional,
 	n3_DBF_CopyFrom, n12_Get_Indenture, Ges_003, Clone, Client, AfterRead_Import,
 	AfterRead_ProjectNew, Dialog, Optimization, FromGui,
-	graphWindow, calc_getConstructionIdentNrName, undo_redo, resultLoad, forXMLexport,
+	calc_getConstructionIdentNrName, undo_redo, resultLoad, forXMLexport,
 	Identifier, LD_EditForm, P_Load_before, GE3D_SQL,
 	PiB, DBEdit, DLL_in, DBRead1, DBRead2, DBRead3, DLLin,
 	ZwischenSpeichern, save_calc, objects, Excel_Output_Object, Excel_Output,
@@ -183,6 +183,12 @@ public enum Num_GetObjects
 	/// constructor numbers its fields before it knows its component).
 	/// </summary>
 	n52_get_all_output_data_saveload = all,
+
+	/// <summary>
+	/// A change of the unit system (C_Basic.unitsChanged): the project answers it with the parts that hold values
+	/// (project data, materials, assemblies, window and solar protection types, cases, files) as graphWindow.
+	/// </summary>
+	graphWindow = unitsChanged,
 
 	/// <summary>
 	/// The zone's geometry values (volumes, floor area): the zone dialog's table asks for them as

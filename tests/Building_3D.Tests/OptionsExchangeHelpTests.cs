@@ -133,6 +133,40 @@ namespace Building_3D.Tests
             }
         }
 
+        // A unit system chosen on the General page reaches the open project's values at once, as a start does: the
+        // zone's page shows its humidity capacity of 700 kg in lb, and in kg again once SI is chosen back.
+        [Fact]
+        public void Options_UnitSystemChanged_ThePageShowsTheValuesInIt()
+        {
+            Form_MainWindow w = ProgramStart.MainWindow();
+            int scope = SC_ProgData.Options.CalculationScope.Val;
+            Func<TUnitSystem, string> chosen = us =>
+            {
+                Modal(() => Menu(w, "generalToolStripMenuItem"), (Up<Form_Edit_NameAndData>(), f =>
+                {
+                    Find<LinkedComboBox>(f, "linkedComboBox_Units").setItemWithNr((int)us);
+                    Find<Button>(f, "button_OK").PerformClick();
+                }));
+                var page = ModelThroughTreeTests.Page<FormPH_Zone>();
+                return string.Join("|", ModelThroughTreeTests.Shown((MelmeLio.EditTable)Field(page, "editTableAddData")));
+            };
+            try
+            {
+                SC_ProgData.Options.CalculationScope.Val = 4;
+                SC_ProgData.New_Data(4);
+                ModelThroughTreeTests.Select(((d_Zone)SC_ProgData.VariantAct.Building.ListZones[0]).TN);
+                Assert.Contains("Humidity capacity  [lb]|1543.2358", chosen(TUnitSystem.usIP));
+                Assert.Contains("Humidity capacity  [kg]|700", chosen(TUnitSystem.usSI));
+            }
+            finally
+            {
+                SC_ProgData.Options.UnitSystem.Val = (int)TUnitSystem.usSI;
+                SC_ProgData.CheckLanUnitsChanged();
+                SC_ProgData.Options.CalculationScope.Val = scope;
+                SC_ProgData.New_Data(scope);
+            }
+        }
+
         // J36: a language is taken with its files L<n>.lan/.lah beside the program; where they are missing the program
         // says which one and keeps its language and texts.
         [Fact]
