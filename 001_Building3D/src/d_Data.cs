@@ -134,6 +134,7 @@ namespace Building_3D
                     , ListVariant
                     , FilesData
                     , CalcOptionsWUFIplus
+                    , ListWindowOverhang, ListUtilisationPattern, ListUtilisationPatternVentilation, HeatLossPipeCalcData
                 );
             }
             else if (NumGetObjects == Num_GetObjects.calc_getConstructionIdentNrName)

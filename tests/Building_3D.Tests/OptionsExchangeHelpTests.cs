@@ -134,7 +134,8 @@ namespace Building_3D.Tests
         }
 
         // A unit system chosen on the General page reaches the open project's values at once, as a start does: the
-        // zone's page shows its humidity capacity of 700 kg in lb, and in kg again once SI is chosen back.
+        // zone's page shows its humidity capacity of 700 kg in lb, and in kg again once SI is chosen back; so do the
+        // project's own lists (an overhang type's depth of 1 m).
         [Fact]
         public void Options_UnitSystemChanged_ThePageShowsTheValuesInIt()
         {
@@ -154,9 +155,12 @@ namespace Building_3D.Tests
             {
                 SC_ProgData.Options.CalculationScope.Val = 4;
                 SC_ProgData.New_Data(4);
+                var overhang = (d_WindowOverhang)SC_ProgData.d.ListWindowOverhang[SC_ProgData.d.ListWindowOverhang.Add()];
                 ModelThroughTreeTests.Select(((d_Zone)SC_ProgData.VariantAct.Building.ListZones[0]).TN);
                 Assert.Contains("Humidity capacity  [lb]|1543.2358", chosen(TUnitSystem.usIP));
+                Assert.Equal("3.2808", overhang.Depth.s);
                 Assert.Contains("Humidity capacity  [kg]|700", chosen(TUnitSystem.usSI));
+                Assert.Equal("1", overhang.Depth.s);
             }
             finally
             {
