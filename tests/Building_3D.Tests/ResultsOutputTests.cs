@@ -385,6 +385,9 @@ namespace Building_3D.Tests
                 string[] lines = File.ReadAllLines(ps);
                 Assert.Contains("%%Pages: " + oc.OutputPredefined.listPages.Count, lines);
                 Assert.Equal(oc.OutputPredefined.listPages.Count, lines.Count(l => l == "showpage"));
+                // a table cell's text is shown (text clipped away is left out of the file); its kerned pieces joined
+                string shown = System.Text.RegularExpressions.Regex.Replace(string.Join("\n", lines), @"\)[-\d\s.]*\(", "");
+                Assert.Contains("[(Outer walls)", shown);
             });
         }
 

@@ -891,7 +891,10 @@ namespace RS_Output
       // hundredths of an inch, divided by 100.
       WidthScaled = dX*printDocument1.DefaultPageSettings.PaperSize.Width/100;
 
-      e.Graphics.PageUnit = GraphicsUnit.Pixel;
+      // One world unit is one device pixel: points scaled by 72/dX. Mono's PostScript printing draws
+      // text in points whatever the page unit, so a pixel page unit put cell texts outside their clip.
+      e.Graphics.PageUnit = GraphicsUnit.Point;
+      e.Graphics.Transform = new System.Drawing.Drawing2D.Matrix(72f/dX, 0, 0, 72f/dX, 0, 0);
 
       // Each printed page is drawn by shifting the content up by whole page heights, so
       // PageNrPrint must be set before Print starts.

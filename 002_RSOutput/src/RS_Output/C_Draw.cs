@@ -714,13 +714,13 @@ namespace RS_Output
 
         private void makeFont(enumFont enfont, double hf, bool coArial, FontStyle fs)
         {
-            // The font height is in pixels: hf cm × scale. Example: 0.3 cm at 100 px/cm gives 30
-            // px.
+            // The font height is in world units (pixels): hf cm × scale. Example: 0.3 cm at 100 px/cm
+            // gives 30 px.
             if (fonts[(int)enfont] == null)
             {
                 string faceName;
                 if (coArial) faceName = "Arial"; else faceName = "Symbol";
-                fonts[(int)enfont] = new Font(faceName, (float)(scale * hf), fs, GraphicsUnit.Pixel);
+                fonts[(int)enfont] = new Font(faceName, (float)(scale * hf), fs, GraphicsUnit.World);
             }
         }
         /// <summary>
@@ -735,7 +735,7 @@ namespace RS_Output
         {
             string faceName;
             if (coArial) faceName = "Arial"; else faceName = "Symbol";
-            return new Font(faceName, (float)(scale * hf), fs, GraphicsUnit.Pixel);
+            return new Font(faceName, (float)(scale * hf), fs, GraphicsUnit.World);
         }
         private Font font(enumFont enfont)
         {
