@@ -239,6 +239,17 @@ namespace Building_3D
 		}
 		#endregion
 
+		private bool coVisibleChanging = false;
+		// Mono (X11), as in Form_BaseIntDialog.OnVisibleChanged: the window grows again from zero height when the
+		// info panel is reestablished (toolStripButton_HideShowInfoWindow).
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			if (coVisibleChanging) return;
+			coVisibleChanging = true;
+			try { base.OnVisibleChanged(e); }
+			finally { coVisibleChanging = false; }
+		}
+
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing )

@@ -176,7 +176,7 @@ namespace Building_3D.Tests
             Assert.Same(im, ((PictureBox)Field(page, "pictureBox1")).Image);
             Assert.True(SC_D.DataChanged);
         }
-            static void Press(EditTable et, string button)
+            internal static void Press(EditTable et, string button)
         {
             Shown(et);
             et.Controls.OfType<ToolStrip>().Single().Items[button].PerformClick();
@@ -334,7 +334,7 @@ namespace Building_3D.Tests
             Assert.Contains(boxes, b => b.Contains("is not available"));
         }
             /// <summary>Chooses the entry numbered nr in the combo box that edits the table's cell.</summary>
-        static void EditChoice(EditTable et, int row, int col, int nr)
+        internal static void EditChoice(EditTable et, int row, int col, int nr)
         {
             Edit(et, row, col, null);
             var cb = et.Controls.OfType<LinkedComboBox>().Single();

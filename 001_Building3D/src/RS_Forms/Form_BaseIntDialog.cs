@@ -405,9 +405,17 @@ namespace RS_Forms
 			base.OnLoad(e);
 		}
 
+		private bool coVisibleChanging = false;
+		/// <summary>
+		/// Mono (X11) maps a dialog that grows from zero size and tells it again that it is shown, while
+		/// its window manager sets the same bounds once more: that nested call is left out (see README).
+		/// </summary>
 		protected override void OnVisibleChanged(EventArgs e)
 		{
-			base.OnVisibleChanged(e);
+			if (coVisibleChanging) return;
+			coVisibleChanging = true;
+			try { base.OnVisibleChanged(e); }
+			finally { coVisibleChanging = false; }
 			if (Visible) notifyFormOnTopOrObjectChanged();
 		}
 
