@@ -185,7 +185,7 @@ namespace Building_3D.Tests
             Click(page, "button_getActualImage");
             Assert.Equal(SC_ProgData.formOGL.OGL.ColorBackGround.ToArgb(), ((Bitmap)SC_ProgData.d.dProjectData.Image_Project.image).GetPixel(0, 0).ToArgb());
         }
-            static void Press(EditTable et, string button)
+            internal static void Press(EditTable et, string button)
         {
             Shown(et);
             et.Controls.OfType<ToolStrip>().Single().Items[button].PerformClick();
@@ -343,7 +343,7 @@ namespace Building_3D.Tests
             Assert.Contains(boxes, b => b.Contains("is not available"));
         }
             /// <summary>Chooses the entry numbered nr in the combo box that edits the table's cell.</summary>
-        static void EditChoice(EditTable et, int row, int col, int nr)
+        internal static void EditChoice(EditTable et, int row, int col, int nr)
         {
             Edit(et, row, col, null);
             var cb = et.Controls.OfType<LinkedComboBox>().Single();
