@@ -222,7 +222,7 @@ public static partial class SC_ProgData
         indexListPH_CertificationCriteria = SC_D.NewList_ListData(2, 1, "Passive House", 2, "PHIUS+ 2015", 3, "PHIUS+ 2018",
             (int)PH_CertificateCriteria.verificationOfRegulatoryCompliance, "Verification of regulatory compliance",
             5, "PHIUS+ 2018 input, climate zone", 6, "PHIUS+ 2018 input", 7, "Phius 2021");
-        indexListPH_TargetData = SC_D.NewList_ListData(2, 1, "User defined", 2, "Calculated");
+        indexListPH_TargetData = SC_D.NewList_ListData(2, 1, "Calculated", 2, "User defined");
         indexListPH_ClimateRegional = SC_D.NewList_ListData();
         indexListPH_ClimateStandard = SC_D.NewList_ListData();
         // The DIN 4108-2 cases read their name again from column 1.
