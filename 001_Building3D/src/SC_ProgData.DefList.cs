@@ -62,9 +62,13 @@ public static partial class SC_ProgData
             8, "N", 9, "H", 10, "I");
         IndexList_OrientationAzimuth = SC_D.NewList_ListData(2, (int)enumTypeOrientationAzimuth.enumOrient, "Orientation", 2, "Azimuth");
         IndexList_GenerSection_ = SC_D.NewList_ListData(2, 1, "Rectangle", 2, "L-shape", 3, "U-shape");
-        IndexList_Roof_ = SC_D.NewList_ListData(2, 1, "Flat roof", 2, "Pitched roof", 3, "Gabled roof", 4, "Hipped roof", 5, "Arched roof");
-        IndexList_GenerBottom = SC_D.NewList_ListData(2, 1, "Slab on grade", 2, "Unvented crawl space", 3, "Ventilated crawl space",
-            4, "Basement");
+        // roofs and bottoms as d_GenerateBuilding makes them: 1 a pitched roof over a heated attic (h1-h3), 2 one over an
+        // unheated attic, 3 a flat roof over a ventilated space (h1), 4 a flat roof, 5 an adiabatic ceiling; 1 an unheated,
+        // 2 a heated cellar, 3 a slab on the ground, 4 an adiabatic floor
+        IndexList_Roof_ = SC_D.NewList_ListData(2, 1, "Pitched roof, heated attic", 2, "Pitched roof, unheated attic",
+            3, "Flat roof, ventilated space", 4, "Flat roof", 5, "Adiabatic ceiling");
+        IndexList_GenerBottom = SC_D.NewList_ListData(2, 1, "Unheated cellar", 2, "Heated cellar", 3, "Slab on grade",
+            4, "Adiabatic floor");
         indexList_KindInnerFigure_ = SC_D.NewList_ListData(2, (int)KindInnerFigure.Rectangle, "Rectangle",
             (int)KindInnerFigure.Rectangle2, "Rectangle (2 sides)", (int)KindInnerFigure.Circle, "Circle",
             (int)KindInnerFigure.Rectangle4, "Rectangle (4 sides)");

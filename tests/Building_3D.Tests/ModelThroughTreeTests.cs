@@ -436,6 +436,29 @@ namespace Building_3D.Tests
             Assert.Equal(new object[] { 15.0, orientation, b.ListComponent.Count },
                 new object[] { Case.Building.GenerateBuilding.d1_1.Val, Case.Building.GenerateBuilding.OrientationMainFacade_.Val, Case.Building.ListComponent.Count });
         }
+        // The wizard's roof and bottom choices make the zones and boundaries their names say.
+        [Fact]
+        public void Building_WizardMakesTheRoofAndBottomItsChoicesName()
+        {
+            Start(Hygro);
+            d_Building b = Case.Building;
+            Select(b.TN);
+            void Pick(ComboBox cb, string name) => cb.SelectedIndex = cb.Items.Cast<ListData>().ToList().FindIndex(l => l.Name == name);
+            foreach (var (roof, bottom, zones, ground) in new[] { ("Flat roof", "Slab on grade", "Simulated zone", true),
+                ("Pitched roof, unheated attic", "Unheated cellar", "Simulated zone, Unheated cellar, Unheated attic", true),
+                ("Flat roof, ventilated space", "Adiabatic floor", "Simulated zone, Flat roof ventilated space", false) })
+            {
+                WithDialogs(f =>
+                {
+                    Pick((ComboBox)Field(f, "linkedComboBox2"), roof);
+                    Pick((ComboBox)Field(f, "linkedComboBox3"), bottom);
+                    Click(f, "button1");
+                }, () => Click(Page<Form_BuildingGeneral>(SC_ProgData.ActForm), "button_Generate"), DialogResult.Yes);
+                Assert.Equal(zones, string.Join(", ", b.ListZones.Cast<d_Zone>().Select(z => z.Name.s)));
+                Assert.Equal(ground, b.ListComponent.Cast<d_Component>().Any(c => c.IdentNrZoneTo.Val == -2));
+            }
+        }
+
             static string Wps => Path.Combine(ProgramStart.Dir, "room.wps");
 
         /// <summary>
