@@ -399,6 +399,23 @@ namespace Building_3D.Tests
             Assert.Equal(new[] { 3.0, 2.5, 815.0 }, new[] { ph.Selection.Val, ph.TRM[0, 1].Val, ph.TRM[8, 15].Val });
             Assert.Equal(other, Case.PH_Variant.SelectionPECO2Factor.Val);
         }
+        // The PH climate's target data: "User defined" asks for the requirement values, "Calculated" for the degree-days.
+        [Fact]
+        public void Climate_PassiveHouseTargetData_UserDefinedAsksForTheRequirements_CalculatedForTheDegreeDays()
+        {
+            Start(PH);
+            Select(Case.Climate.TN);
+            var target = (ComboBox)Field(Page<Form_ClimateGenerall_PH>(), "linkedComboBox_TargetData");
+            foreach (var (choice, asked, notAsked) in new[] { ("User defined", "Annual heating demand", "Heating degree-days"),
+                ("Calculated", "Heating degree-days", "Annual heating demand") })
+            {
+                target.SelectedIndex = target.Items.Cast<ListData>().ToList().FindIndex(l => l.Name == choice);
+                Application.DoEvents();
+                string errors = string.Join("\n", SC_ProgData.errorList.Cast<string>());
+                Assert.Contains(asked, errors);
+                Assert.DoesNotContain(notAsked, errors);
+            }
+        }
             internal static void PressOK(Form f) => ((Button)Field(f, "button_OK")).PerformClick();
 
         [Fact]
