@@ -16,7 +16,7 @@ namespace Building_3D
     public enum PH_BuildingType { Residential = 1, nonResidential }
     public enum enumPH_BuildingType { Residential = 1 }
     public enum PH_UtilizationResidential { Passive_house = 1 }
-    public enum PH_UtilizationNonResidential { Offices_Service_residential = 1 }
+    public enum PH_UtilizationNonResidential { Offices_Service_residential = 4 }
 
     /// <summary>
     /// Certificate criteria (CertificateCriteria_PH, list indexListPH_CertificationCriteria); 4 is the

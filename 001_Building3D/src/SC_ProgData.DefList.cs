@@ -235,10 +235,12 @@ public static partial class SC_ProgData
         indexListPH_BStatus = SC_D.NewList_ListData(2, 1, "New construction", 2, "Retrofit", 3, "Mixed");
         indexListPH_Btype = SC_D.NewList_ListData(2, 1, "Single family house", 2, "Terraced house", 3, "Multi family house", 4, "Other");
         indexListPH_DefInfiltration = SC_D.NewList_ListData(2, 1, "ACH 50", 2, "Envelope airtightness at 50 Pa");
+        // occupancy types as c_passive's e_Choice_UtilisationPattern numbers them (residential 1-3, non-residential 4-7,
+        // 7 only for PHIUS+ 2018: dVariant_PH.AdjustToCertificateCriteria), named as its Choice_UtilisationPattern_Array
         indexListPH_UtilizationResidential = SC_D.NewList_ListData(2, (int)PH_UtilizationResidential.Passive_house, "Residential building",
-            2, "Residential building, not a passive house");
+            2, "Home for elderly/students", 3, "Other");
         indexListPH_UtilizationNonResidential = SC_D.NewList_ListData(2, (int)PH_UtilizationNonResidential.Offices_Service_residential,
-            "Office/administrative building", 2, "School", 3, "Other", 4, "User defined", 6, "Service", 7, "Assisted living");
+            "Office/administrative building", 5, "School", 6, "Other", 7, "Undefined/unfinished building");
         indexListPH_TypValuesUsed = SC_D.NewList_ListData(2, 1, "Standard values", 2, "User defined");
         indexListPH_TypNumberOccupants = SC_D.NewList_ListData(2, 1, "User defined", (int)PH_TypMethod.typical35_occupancy, "35 m² per person");
         indexListPH_CalcMethod = SC_D.NewList_ListData(2, 4, "Monthly method");
@@ -277,7 +279,9 @@ public static partial class SC_ProgData
         indexListPH_HomeDevice_Reference_Day_Year = SC_D.NewList_ListData(2, 1, "kWh/d", 2, "kWh/a");
         indexListPH_HomeDevice_Reference_Use_CEF = SC_D.NewList_ListData(2, 1, "kWh/use", 2, "kWh/a", 3, "CEF");
         indexListPH_HomeDevice_7 = SC_D.NewList_ListData(2, 1, "Default", 2, "User defined");
-        indexListPH_Room = SC_D.NewList_ListData(2, 1, "Supply air", 2, "Extract air", 3, "Supply and extract air", 4, "Overflow");
+        // extract air rooms with the default flows dPH_Room.getDefaltVolumeVent gives them (60, 40, 20, 20 m3/h); 99 takes
+        // the user's own flows and an interzonal flow
+        indexListPH_Room = SC_D.NewList_ListData(2, 1, "Kitchen", 2, "Bathroom", 3, "Shower", 4, "WC", 99, "User defined");
         indexListPH_typeVentilation = SC_D.NewList_ListData(2, 1, "Balanced ventilation with heat recovery", 2, "Extract air only",
             3, "Window ventilation");
         // Wind exposure with the coefficients e, f and the wind shield factor (columns 2 to 4).
@@ -286,7 +290,8 @@ public static partial class SC_ProgData
         indexListPH_SupportiveDevice = SC_D.NewList_ListData(2, 1, "Circulation pump", 2, "Storage load pump", 3, "Boiler electricity", 4, "Other");
         indexListPH_TypeSolarCollector = SC_D.NewList_ListData(2, 1, "Flat plate collector", 2, "Evacuated tube collector", 3, "User defined");
         indexListPH_SummerNightVent_NU = SC_D.NewList_ListData(2, 1, "None", 2, "Window", 3, "Mechanical");
-        indexListPH_PE_CO2 = SC_D.NewList_ListData(2, 1, "Germany", 2, "USA", 3, "Other", 6, "User defined");
+        // countries of c_passive's e_Choice_LocationCountry, whose factors get_PECO2factors gives (2 the default)
+        indexListPH_PE_CO2 = SC_D.NewList_ListData(2, 1, "USA", 2, "Germany", 3, "Italy", 4, "Canada", 5, "Japan", 6, "User defined");
         indexListPH_WaterStorageOptions = SC_D.NewList_ListData(2, 1, "Calculated", 2, "Measured", 3, "General");
         indexListPH_HeightUtilLevel = SC_D.NewList_ListData(2, 1, "Level 1", 2, "Level 2", 3, "Level 3");
         indexListPH_ActivityPersons = SC_D.NewList_ListData(2, 1, "Relaxed", 2, "Light activity", 3, "Office work", 4, "Moderate activity");

@@ -586,6 +586,34 @@ namespace Building_3D.Tests
             Assert.Equal(new object[] { 2, true, countRooms, 1 }, new object[] { bp.ListFoundationInterface.Count,
                 bp.ManualJ.IncludeIntoCalc.Val, zone.PH_Zone.ListRoom.Count, zone.PH_Zone.ListThermalBridges.Count });
         }
+        // The PH pages name their choices as the calculation takes their numbers: the non-residential occupancy type's
+        // default is the office building, the standard rooms are extract air rooms with their flows, a country gives its
+        // factors.
+        [Fact]
+        public void PassiveHouseChoices_NamedAsTheCalculationTakesThem()
+        {
+            Start(PH);
+            Select(Case.Building.Zones_Node.TN);
+            Assert.Contains("Office/administrative building", Shown((EditTable)Field(Page<FormPH_MainAdditionalData>(), "editTable_Parameters")));
+
+            var zone = (d_Zone)Case.Building.ListZones[0];
+            Select(zone.Ventilation_Node.TN);
+            var rooms = OnTop(Page<FormPH_ZoneVentilation>());
+            Click(rooms, "button1");                                  // the standard rooms
+            string shown = string.Join("|", Shown((EditTable)Field(rooms, "editTable_ListRoom")));
+            Assert.Contains("|Kitchen|1||0|60|", shown);
+            Assert.Contains("|Bathroom|1||0|40|", shown);
+
+            Select(Case.Climate.TN);
+            var factors = OnTop(Page<FormPH_PECO2Factor>());
+            var country = (ComboBox)Field(factors, "linkedComboBox1");
+            foreach (var (name, electricity) in new[] { ("Germany", "2.4"), ("USA", "2.8") })       // PHIUS+ 2018
+            {
+                country.SelectedIndex = country.Items.Cast<ListData>().ToList().FindIndex(l => l.Name == name);
+                Assert.Contains("Electricity Mix|" + electricity + "|", string.Join("|", Shown((EditTable)Field(factors, "editTable1"))));
+            }
+        }
+
             [Fact]
         public void Mistakes_AFileOfTheWrongKind_IsRefusedWithTheProgramsMessage_TheDataStayAsTheyWere()
         {
