@@ -50,8 +50,9 @@ public static partial class SC_ProgData
         indexList_SettingWay = SC_D.NewList_ListData();
         IndexList_ArtPartition = SC_D.NewList_ListData(2, 1, "Opaque", 2, "Transparent", 3, "Opening");
         IndexList_KindZone = SC_D.NewList_ListData(2, 1, "Heated zone", 2, "Attached zone");
-        IndexList_KindAttachedZone = SC_D.NewList_ListData(2, 1, "Without calculation", 2, "Unheated cellar", 3, "Unheated attic",
-            4, "Crawl space", 5, "Greenhouse", 6, "Other attached zone");
+        // as d_Zone's isUnheatedRoom/isCellar/isCrowlSpace/isWinterGarden/isUnheatedAttic/isSmallUnheatedRoom read them
+        IndexList_KindAttachedZone = SC_D.NewList_ListData(2, 1, "Unheated room", 2, "Unheated cellar", 3, "Crawl space",
+            4, "Winter garden", 5, "Unheated attic", 6, "Small unheated room");
 
         // orientation codes as SC_D.getOrientation and the orientation editor give them (8 is north), azimuth in column 2
         indexListOrientation = SC_D.NewList_ListData(3, 1, "South", 180.0, 2, "South-East", 135.0, 3, "South-West", 225.0, 4, "East", 90.0,
@@ -75,14 +76,17 @@ public static partial class SC_ProgData
         indexListGridKind = SC_D.NewList_ListData(2, 1, "Set by the volumes", 2, "Automatic");
         indexListExpandingContracting = SC_D.NewList_ListData(2, 1, "Expanding", 2, "Contracting");
 
-        indexListHygrothermalSources = SC_D.NewList_ListData(2, 1, "Heat source", 2, "Moisture source", 3, "Air change source",
-            4, "Heat source from file", 5, "Moisture source from file", 6, "Air change source from file");
-        indexListHygrothermalSourcesSpreadArea = SC_D.NewList_ListData(2, 1, "Whole building", 2, "Zone", 3, "Component to zone");
+        // a source's kind (d_CL_Source sends 1-3; a file is its source type 2), where in its layer it acts (1 at one depth,
+        // 2 between two depths, 3 the whole layer) and, for the air infiltration source, the air tightness class with its
+        // envelope infiltration q50 [m3/m2h] in column 2 (1: the user's own q50)
+        indexListHygrothermalSources = SC_D.NewList_ListData(2, 1, "Heat source", 2, "Moisture source", 3, "Air change source");
+        indexListHygrothermalSourcesSpreadArea = SC_D.NewList_ListData(2, 1, "At one depth", 2, "Between two depths", 3, "Whole layer");
         indexListHygrothermalSourcesSourceTypeHeat = SC_D.NewList_ListData(2, 1, "Constant", 2, "From file");
-        indexListHygrothermalSourcesSourceTypeMoisture = SC_D.NewList_ListData(2, 1, "Constant", 2, "From file", 3, "Driving rain");
+        indexListHygrothermalSourcesSourceTypeMoisture = SC_D.NewList_ListData(2, 1, "Constant", 2, "From file", 3, "Air infiltration");
         indexListHygrothermalSourcesSourceTypeAirChange = SC_D.NewList_ListData(2, 1, "Constant", 2, "From file");
         indexListHygrothermalSourcesSourceTermClipping = SC_D.NewList_ListData(2, 1, "None", 2, "Limit to saturation", 3, "Limit to 95 % RH");
-        indexListHygrothermalSourcesSourceAirTightness = SC_D.NewList_ListData(2, 1, "Shell only", 2, "Building", 3, "Zone");
+        indexListHygrothermalSourcesSourceAirTightness = SC_D.NewList_ListData(3, 1, "User defined", double.NaN, 2, "Class A", 1.0,
+            3, "Class B", 3.0, 4, "Class C", 5.0);
         indexListHygrothermalSourcesSourceMixWithAirFrom = SC_D.NewList_ListData(2, 1, "Outer air", 2, "Zone");
         indexListDataTypeFile = SC_D.NewList_ListData();
         indexListKindOptionalClimate = SC_D.NewList_ListData(2, 1, "File based", 2, "Sine curve", 3, "EN 13788", 4, "EN 15026",
@@ -129,12 +133,13 @@ public static partial class SC_ProgData
         indexList_CurveTimeSeriesMeanSum = SC_D.NewList_ListData(2, 1, "Time series", 2, "Mean layer temperature", 3, "Mean layer rel. humidity",
             4, "Weighted sum", 5, "Mean layer water content");
 
-        indexList_OuterClimateComponent = SC_D.NewList_ListData(2, 1, "Outer climate", 2, "Optional climate", 3, "Optional climate of zone",
-            4, "Zone");
+        // 3 is the adiabatic side (Form_ComponentWUFIplus_OptionalClimate sets it for -3), 4 a component's inner surface climate
+        indexList_OuterClimateComponent = SC_D.NewList_ListData(2, 1, "Outer climate", 2, "Optional climate", 3, "Adiabatic",
+            4, "Component inner surface");
         indexList_OptionalClimate_SineCurve = SC_D.NewList_ListData(2, 1, "Normal moisture load", 2, "High moisture load",
             3, "Low moisture load", 4, "Swimming pool", (int)WUFIplus_SineType.User_defined, "User defined");
         indexList_OptionalClimate_EN13788 = SC_D.NewList_ListData(2, 1, "Humidity class 1", 2, "Humidity class 2", 3, "Humidity class 3",
-            4, "Humidity class 4", 5, "Humidity class 5");
+            4, "Humidity class 4", 5, "User defined");
         indexList_OptionalClimate_EN15026 = SC_D.NewList_ListData(2, 1, "Normal moisture load", 2, "High moisture load");
         indexList_OptionalClimate_ASHRAE160P_ACType = SC_D.NewList_ListData(2, 1, "No air conditioning", 2, "Air conditioning",
             3, "Air conditioning with dehumidification");
@@ -143,7 +148,8 @@ public static partial class SC_ProgData
 
         indexList_VentilationControl = SC_D.NewList_ListData(2, 1, "Constant", 2, "Temperature difference", 3, "Outer temperature",
             4, "Humidity difference", 5, "CO2 difference", 6, "Mixed");
-        indexList_ZoneHeatingControl = SC_D.NewList_ListData(2, 1, "Ideal", 2, "Limited power", 3, "HVAC system");
+        // 2 the humidistat heating, 3 the thermostat of another zone (Form_ZoneConditions_HeatingControl)
+        indexList_ZoneHeatingControl = SC_D.NewList_ListData(2, 1, "Thermostat", 2, "Humidistat heating", 3, "Control according to zone");
         indexList_IfNegativeAirBalance = SC_D.NewList_ListData(2, 1, "Outer air", 2, "Ignore");
         indexList_ZoneHeatingControlParameter = SC_D.NewList_ListData(2, 1, "Air temperature", 2, "Operative temperature");
         indexList_OperationSolarProtection = SC_D.NewList_ListData(2, 1, "Always closed", 2, "Radiation limit", 3, "Periods");
@@ -195,10 +201,17 @@ public static partial class SC_ProgData
         Index_ShadingDirect = SC_D.NewList_ListData(2, 1, "Without direct shading", 2, "With direct shading");
         IndexList_YesNo = SC_D.NewList_ListData(2, 1, "Yes", 2, "No");
         IndexList_ReferenceUnitLoads = SC_D.NewList_ListData(2, 1, "Person", 2, "Area");
-        // Day profile types and reference units carry the unit of their values in column 2.
-        IndexListTypeDayProfile = SC_D.NewList_ListData(3, 1, "Temperature", UNITid.C__F, 2, "Relative humidity", UNITid.percent__percent,
-            3, "Air change rate", UNITid._1_h__1_h, 4, "Heat load", UNITid.W__Btu_h, 5, "Moisture load", UNITid.g_h__g_h,
-            6, "CO2 load", UNITid.g_h__g_h, 13, "Factor", UNITid.dash__dash);
+        // Day profile types and reference units carry the unit of their values in column 2; the types are the PeriodsNr
+        // kinds (d_Period.getName and getStandardUnit read them by kind), with the unit d_HourData gives their values
+        IndexListTypeDayProfile = SC_D.NewList_ListData(3, 1, "Minimum temperature", UNITid.Temperature__Degree,
+            2, "Maximum temperature", UNITid.Temperature__Degree, 3, "Minimum relative humidity", UNITid.RelHumidity__,
+            4, "Maximum relative humidity", UNITid.RelHumidity__, 5, "Maximum CO2 concentration", UNITid.Concentration__mg_m3,
+            6, "Ventilation", UNITid.MoistureAbsoluteChange__kg, 7, "Mechanical ventilation", UNITid.MoistureAbsoluteChange__kg,
+            8, "Max. heating power", UNITid.Power__W, 9, "Max. cooling power", UNITid.Power__W,
+            10, "Humidification capacity", UNITid.MoistureAbsoluteChange__kg, 11, "Dehumidification capacity", UNITid.MoistureAbsoluteChange__kg,
+            12, "Mechanical system capacity", UNITid.MoistureAbsoluteChange__kg, 13, "Loads", UNITid.not_defined,
+            14, "Interzonal ventilation", UNITid.VolumeFlow__m3_h, 15, "Solar protection reduction factor", UNITid.__,
+            16, "Opening factor", UNITid.__, 17, "Water uptake", UNITid.Volume_L, 18, "Cold water temperature", UNITid.Temperature__Degree);
         IndexList_ReferenceUnitDayProfile = SC_D.NewList_ListData(3, 1, "Person", UNITid.Person__Person, 2, "Area", UNITid.m2__ft2,
             5, "None", UNITid.not_defined);
 

@@ -544,9 +544,15 @@ namespace Building_3D.Tests
             Assert.Contains(first, b.ListZones.Cast<d_Zone>());
 
             Select(b.AttachedZones_Node.TN);
-            Press((EditTable)Field(Page<Form_AttachedZones>(), "editTable_Zones"), "bNew");
+            EditTable attachedZones = (EditTable)Field(Page<Form_AttachedZones>(), "editTable_Zones");
+            Press(attachedZones, "bNew");
             d_Zone attached = b.ListZones.Cast<d_Zone>().Single(z => z.isAttachedZone());
             Assert.Contains(attached.TN, b.AttachedZones_Node.TN.Nodes.Cast<TreeNode>());
+            // its type chosen by name is the kind the zone's checks take (d_Zone.isCrowlSpace)
+            Edit(attachedZones, 1, 3, null);
+            var type = attachedZones.Controls.OfType<LinkedComboBox>().Single();
+            type.SelectedIndex = type.Items.Cast<ListData>().ToList().FindIndex(l => l.Name == "Crawl space");
+            Assert.True(attached.isCrowlSpace());
 
             SaveAndReload();
             Assert.Equal(new[] { true, true, false }, Case.Building.ListZones.Cast<d_Zone>().Select(z => z.isHeatedZone()).ToArray());
