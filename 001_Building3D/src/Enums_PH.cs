@@ -33,11 +33,12 @@ namespace Building_3D
 
     /// <summary>
     /// Reference quantity of a home device (dPH_HomeDevice.ReferenceQuantity, list
-    /// indexListPH_ReferenceQuantity).
+    /// indexListPH_ReferenceQuantity), numbered as c_passive's e_ReferenceQuantityTypeChoice; 5 is the entered quantity.
     /// </summary>
     public enum PH_ZoneQuantityReference
     {
-        NoReference = 1, HeatedZonesNumberOfOccupants, HeatedZonesArea, NumberOfOccupants, area, NumberOfBedrooms, HeatedFloorAreaTimesUnits
+        NumberOfOccupants = 1, HeatedZonesNumberOfOccupants = 2, NumberOfBedrooms = 3, HeatedFloorAreaTimesUnits = 4,
+        HeatedZonesArea = 6, area = 7, NoReference = 8
     }
 
     /// <summary>

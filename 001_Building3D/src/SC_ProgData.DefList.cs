@@ -261,7 +261,7 @@ public static partial class SC_ProgData
         indexListPH_TypeEquipment = SC_D.NewList_ListData(2, (int)i_D.ventilator, "Ventilation unit", 2, "Direct electric",
             (int)i_D.heatGenerator, "Boiler", 4, "District heating", (int)i_D.heatPump, "Heat pump", (int)i_D.solarCollector, "Solar collector",
             (int)i_D.fictituousDevice, "Ideal plant", (int)i_D.waterstorage, "Water storage", 9, "CHP", 10, "Photovoltaics",
-            11, "Cooling unit", 12, "Split unit", (int)HVACdKind.DHW, "DHW heater");
+            11, "Cooling unit", 12, "Split unit", 13, "Drain water heat recovery");
         indexListPH_TypeEquipmentDB = SC_D.NewList_ListData(2, 1, "Ventilation unit", 2, "Direct electric", 3, "Boiler", 4, "District heating",
             5, "Heat pump", 6, "Solar collector", 8, "Water storage");
         indexListPH_EnergySourceType = SC_D.NewList_ListData(2, (int)i_Eny_HG.naturalGas, "Natural gas", 2, "Oil", 3, "Wood", 4, "Other");
@@ -274,20 +274,30 @@ public static partial class SC_ProgData
         indexListPH_TypeSetting = SC_D.NewList_ListData(2, (int)UseOfSetting.perimeterMethod, "User defined",
             (int)UseOfSetting.slabsOnGradeMethod, "Calculator");
         indexListPH_FloorSlabType = SC_D.NewList_ListData(2, 1, "Heated basement", 2, "Unheated basement", 3, "Slab on grade", 4, "Crawl space");
-        indexListPH_EnergyCarierDistrictHeating = SC_D.NewList_ListData(2, 1, "CHP, fossil", 2, "CHP, renewable", 3, "Heating plant, fossil",
-            4, "Heating plant, renewable");
+        // energy carriers as c_passive's e_HeatSourceType numbers them (the factors' carriers, named as dVariant_PH.PEname)
+        indexListPH_EnergyCarierDistrictHeating = SC_D.NewList_ListData(2, 2, "Oil", 3, "Natural Gas", 4, "LPG", 5, "Hard Coal",
+            6, "Wood", 9, "Hard Coal CGS 70% CHP", 10, "Hard Coal CGS 35% CHP", 11, "Hard Coal HS 0% CHP", 12, "Gas CGS 70% CHP",
+            13, "Gas CGS 35% CHP", 14, "Gas HS 0% CHP", 15, "Oil CGS 70% CHP", 16, "Oil CGS 35% CHP", 17, "Oil HS 0% CHP");
         indexListPH_HeatPumpType = SC_D.NewList_ListData(2, 1, "Air", 2, "Ground", 3, "Cooling only", 4, "Exhaust air", 5, "Water");
         indexListPH_HeatPumpPriority = SC_D.NewList_ListData(2, 1, "Space heating", 2, "DHW");
-        indexListPH_HomeDevice = SC_D.NewList_ListData(2, 1, "Dishwashing", 2, "Clothes washing", 3, "Clothes drying", 4, "Refrigerator",
-            5, "Freezer", 6, "Cooking", 7, "Lighting", 8, "Consumer electronics", 9, "Other");
+        // home devices as c_passive.getoutputstring(5) names the types add_ElectricityDemand takes; column 2 the reference
+        // of their energy demand (1 use or year, 2 day or year, 3 use, year or CEF; add_ElectricityDemand converts 1-6 by
+        // it), column 3 negative where no reference is chosen (dPH_HomeDevice.Relevant_EnergyDemandReference)
+        indexListPH_HomeDevice = SC_D.NewList_ListData(4, 1, "Kitchen dishwasher", 1, 0, 2, "Laundry - washer", 1, 0,
+            3, "Laundry - dryer", 3, 0, 4, "Kitchen refrigerator", 2, 0, 5, "Kitchen freezer", 2, 0,
+            6, "Kitchen fridge/freeze combo", 2, 0, 7, "Kitchen cooktop", 0, -1, 8, "Lighting", 0, -1, 9, "Plug loads", 0, -1,
+            10, "Small applications per person", 0, -1, 11, "User defined", 2, -1, 13, "PHIUS+ 2015 MELS", 2, -1,
+            14, "PHIUS+ 2015 Interior lighting", 2, -1, 15, "PHIUS+ 2015 Exterior lighting", 2, -1,
+            16, "PHIUS+ 2015 Garage lighting", 2, -1, 17, "User defined lighting", 2, -1, 18, "User defined MELs", 2, -1);
         indexListPH_HomeDevice_1_2 = SC_D.NewList_ListData(2, 1, "Cold water connection", 2, "Hot water connection", 3, "None");
         indexListPH_HomeDevice_3 = SC_D.NewList_ListData(2, 1, "Clothes line", 2, "Drying closet", 3, "Drying closet in the extract air",
             4, "Condensation dryer", 5, "Electric exhaust air dryer", 6, "Gas exhaust air dryer");
-        indexListPH_ReferenceQuantity = SC_D.NewList_ListData(2, (int)PH_ZoneQuantityReference.NoReference, "No reference",
+        // 5 is the quantity the user enters (dPH_HomeDevice.getObjectForCount)
+        indexListPH_ReferenceQuantity = SC_D.NewList_ListData(2, (int)PH_ZoneQuantityReference.NumberOfOccupants, "Occupants",
             (int)PH_ZoneQuantityReference.HeatedZonesNumberOfOccupants, "Occupants of heated zones",
-            (int)PH_ZoneQuantityReference.HeatedZonesArea, "Area of heated zones", (int)PH_ZoneQuantityReference.NumberOfOccupants, "Occupants",
-            (int)PH_ZoneQuantityReference.area, "Area", (int)PH_ZoneQuantityReference.NumberOfBedrooms, "Bedrooms",
-            (int)PH_ZoneQuantityReference.HeatedFloorAreaTimesUnits, "Units");
+            (int)PH_ZoneQuantityReference.NumberOfBedrooms, "Bedrooms", (int)PH_ZoneQuantityReference.HeatedFloorAreaTimesUnits, "Units",
+            5, "User defined", (int)PH_ZoneQuantityReference.HeatedZonesArea, "Area of heated zones",
+            (int)PH_ZoneQuantityReference.area, "Area", (int)PH_ZoneQuantityReference.NoReference, "No reference");
         indexListPH_HomeDevice_Reference_Use_Year = SC_D.NewList_ListData(2, 1, "kWh/use", 2, "kWh/a");
         indexListPH_HomeDevice_Reference_Day_Year = SC_D.NewList_ListData(2, 1, "kWh/d", 2, "kWh/a");
         indexListPH_HomeDevice_Reference_Use_CEF = SC_D.NewList_ListData(2, 1, "kWh/use", 2, "kWh/a", 3, "CEF");
@@ -300,7 +310,11 @@ public static partial class SC_ProgData
         // Wind exposure with the coefficients e, f and the wind shield factor (columns 2 to 4).
         indexListPH_ExpositionVentilation_ = SC_D.NewList_ListData(5, 1, "Several sides exposed", 0.07, 15.0, 0.05,
             2, "One side exposed", 0.02, 20.0, 0.05, (int)PH_ExpositionVentilation.Individual, "User defined", 0.0, 0.0, 0.0);
-        indexListPH_SupportiveDevice = SC_D.NewList_ListData(2, 1, "Circulation pump", 2, "Storage load pump", 3, "Boiler electricity", 4, "Other");
+        // auxiliary electricity as c_passive.getoutputstring(4) names the types add_ElectricAuxiliary takes (4 controlled, 10 with
+        // its period of operation)
+        indexListPH_SupportiveDevice = SC_D.NewList_ListData(2, 4, "Heating system circulation pump", 5, "Boiler heating auxiliary energy",
+            6, "DHW circulating pump", 7, "DHW storage load pump", 8, "Boiler DHW system auxiliary energy",
+            9, "Solarcollector auxiliary energy", 10, "Other");
         indexListPH_TypeSolarCollector = SC_D.NewList_ListData(2, 1, "Flat plate collector", 2, "Evacuated tube collector", 3, "User defined");
         indexListPH_SummerNightVent_NU = SC_D.NewList_ListData(2, 1, "None", 2, "Window", 3, "Mechanical");
         // countries of c_passive's e_Choice_LocationCountry, whose factors get_PECO2factors gives (2 the default)
@@ -308,8 +322,10 @@ public static partial class SC_ProgData
         indexListPH_WaterStorageOptions = SC_D.NewList_ListData(2, 1, "Calculated", 2, "Measured", 3, "General");
         indexListPH_HeightUtilLevel = SC_D.NewList_ListData(2, 1, "Level 1", 2, "Level 2", 3, "Level 3");
         indexListPH_ActivityPersons = SC_D.NewList_ListData(2, 1, "Relaxed", 2, "Light activity", 3, "Office work", 4, "Moderate activity");
-        indexListPH_OfficeEquipment = SC_D.NewList_ListData(2, 1, "PC", 2, "Monitor", 3, "Printer", 4, "Copier", 5, "Server", 6, "Other");
-        indexListPH_AuxElectricity = SC_D.NewList_ListData(2, 1, "Kitchen", 2, "Elevator", 3, "Other");
+        // office and kitchen equipment as c_passive.getoutputstring(1) and (2) name the types it takes
+        indexListPH_OfficeEquipment = SC_D.NewList_ListData(2, 1, "PC", 2, "Monitor", 3, "Copier", 4, "Printer", 5, "Server",
+            6, "Telephone system", 7, "User defined");
+        indexListPH_AuxElectricity = SC_D.NewList_ListData(2, 1, "Cooktop", 2, "Dishwasher", 3, "Refrigerator", 4, "User defined");
         indexListPH_AuxElectricityCooking = SC_D.NewList_ListData(2, 1, "Electric", 2, "Gas");
         indexListPH_AuxElectricityConection = SC_D.NewList_ListData(2, 1, "Cold water connection", 2, "Hot water connection");
         // Light transmission of the glazing (dValue).
@@ -320,8 +336,11 @@ public static partial class SC_ProgData
         indexListPH_DuctShape = SC_D.NewList_ListData(2, 1, "Round", 2, "Rectangular");
         indexListPH_UtilisationPatternDynamic = SC_D.NewList_ListData();
         indexListPH_UtilisationPatternVentDynamic = SC_D.NewList_ListData();
-        indexListPH_SummerHRVHumidityRecovery = SC_D.NewList_ListData(2, 1, "None", 2, "HRV", 3, "ERV", 4, "Bypass");
-        indexListPH_AutomaticControlSystemVia = SC_D.NewList_ListData(2, 1, "None", 2, "Temperature", 3, "Humidity");
+        // summer heat recovery as c_passive controls it (1 never, 2 when it cools, 3 when it lowers the enthalpy, 4 always)
+        // and the additional summer ventilation's control (2 by humidity, otherwise by temperature)
+        indexListPH_SummerHRVHumidityRecovery = SC_D.NewList_ListData(2, 1, "None", 2, "Temperature controlled", 3, "Enthalpy controlled",
+            4, "Always");
+        indexListPH_AutomaticControlSystemVia = SC_D.NewList_ListData(2, 1, "Temperature", 2, "Humidity");
         indexListPH_ExhaustVent = SC_D.NewList_ListData(2, 1, "Kitchen", 2, "Bathroom", 3, "Other");
         indexListPH_InternalLoadsManualJ = SC_D.NewList_ListData(2, 1, "Default", 2, "User defined");
         indexListPH_ClimateZone = SC_D.NewList_ListData();
@@ -331,13 +350,17 @@ public static partial class SC_ProgData
         // the drain water heat recovery's fixture and location factors that dPH_HVACdevice.setDefaultVals takes
         indexListPH_DraiWaterFlowFixtureEffPreselection = SC_D.NewList_ListData(3, 1, "All showers", 1.0, 2, "Some showers", 0.5, 3, "User defined", 0.5);
         indexListPH_DraiWaterLocationPreselection = SC_D.NewList_ListData(3, 1, "Fixture and heater", 1.0, 2, "Fixture", 0.777, 3, "Heater", 0.777);
-        indexListPH_DishWasherCapacityPreselection = SC_D.NewList_ListData(2, 1, "Standard", 2, "Compact", 3, "User defined");
-        indexListPH_FieldUtilizationFactorPreselection = SC_D.NewList_ListData(2, 1, "Timer", 2, "Moisture sensing", 3, "User defined");
+        // the values dPH_HomeDevice takes from column 2: the dishwasher's place settings (3 the user's own), the dryer's field
+        // utilization factor (RESNET 301)
+        indexListPH_DishWasherCapacityPreselection = SC_D.NewList_ListData(3, 1, "Standard", 12.0, 2, "Compact", 8.0, 3, "User defined", double.NaN);
+        indexListPH_FieldUtilizationFactorPreselection = SC_D.NewList_ListData(3, 1, "Timer", 1.18, 2, "Moisture sensing", 1.04);
         indexListPH_CalcMethodDHWPiping = SC_D.NewList_ListData(2, 1, "Simplified", 2, "Individual pipes");
         indexListPH_DHWPipingMaterial = SC_D.NewList_ListData(2, 1, "Copper", 2, "CPVC", 3, "PEX");
         indexListPH_DHWPipingDiameter = SC_D.NewList_ListData(2, 1, "3/8 in", 2, "1/2 in", 3, "3/4 in", 4, "1 in");
         indexListPH_DHWDistributionUnitsOrFloorsSelection = SC_D.NewList_ListData(2, 1, "Units", 2, "Floors");
-        indexListPH_SelectionHotWaterFixtureEffectiveness = SC_D.NewList_ListData(2, 1, "Calculated", 2, "User defined");
+        // the hot water fixture effectiveness FormPH_Distribution_DHW_HotWaterPiping takes from column 2 (RESNET 301); 3 the user's own
+        indexListPH_SelectionHotWaterFixtureEffectiveness = SC_D.NewList_ListData(3, 1, "Standard", 1.0, 2, "Low flow", 0.95,
+            3, "User defined", double.NaN);
 
         // DIN 4108-2: the reports read the names from column 1, the climate regions also the
         // reference temperature (°C, column 2).

@@ -593,8 +593,8 @@ namespace Building_3D.Tests
                 bp.ManualJ.IncludeIntoCalc.Val, zone.PH_Zone.ListRoom.Count, zone.PH_Zone.ListThermalBridges.Count });
         }
         // The PH pages name their choices as the calculation takes their numbers: the non-residential occupancy type's
-        // default is the office building, the standard rooms are extract air rooms with their flows, a country gives its
-        // factors.
+        // default is the office building, the standard rooms are extract air rooms with their flows, the standard home
+        // devices with their reference quantities and preselected values, a country gives its factors.
         [Fact]
         public void PassiveHouseChoices_NamedAsTheCalculationTakesThem()
         {
@@ -609,6 +609,17 @@ namespace Building_3D.Tests
             string shown = string.Join("|", Shown((EditTable)Field(rooms, "editTable_ListRoom")));
             Assert.Contains("|Kitchen|1||0|60|", shown);
             Assert.Contains("|Bathroom|1||0|40|", shown);
+
+            Select(zone.Loads.TN);
+            var loads = OnTop(Page<FormPH_ZoneLoads>());
+            Click(loads, "button1");                                  // the standard home devices
+            var devices = (EditTable)Field(loads, "editTable_ListHomeDevice");
+            shown = string.Join("|", Shown(devices));
+            Assert.Contains("Kitchen dishwasher|Occupants|", shown);
+            Assert.Contains("Kitchen refrigerator|Units|1|", shown);
+            Assert.Contains("PHIUS+ 2015 MELS|Bedrooms|", shown);
+            ClickRow(devices, 1);                                     // the dishwasher's capacity from its preselection
+            Assert.Contains("Dishwasher capacity, in place settings  [-]|12|", string.Join("|", Shown((EditTable)Field(loads, "editTableAddData"))));
 
             Select(Case.Climate.TN);
             var factors = OnTop(Page<FormPH_PECO2Factor>());
