@@ -50,7 +50,7 @@ namespace Building_3D
 
     /// <summary>
     /// Type of attached zone (d_Zone.KindAttachedZone_, list IndexList_KindAttachedZone). The
-    /// unheated cellar (2) goes with the ground calculation and the other attached zone (6) is
+    /// unheated cellar (2) goes with the ground calculation and the small unheated room (6) is
     /// interior: neither takes a temperature reduction factor (dPH_Zone.IsreductionFactorRelevantPH).
     /// </summary>
     public enum SetKindAttachedZone { Ohne_Berechnung = 1, Ground = 2, Interior_Other = 6 }
