@@ -16,7 +16,7 @@ namespace Building_3D
     public enum PH_BuildingType { Residential = 1, nonResidential }
     public enum enumPH_BuildingType { Residential = 1 }
     public enum PH_UtilizationResidential { Passive_house = 1 }
-    public enum PH_UtilizationNonResidential { Offices_Service_residential = 1 }
+    public enum PH_UtilizationNonResidential { Offices_Service_residential = 4 }
 
     /// <summary>
     /// Certificate criteria (CertificateCriteria_PH, list indexListPH_CertificationCriteria); 4 is the
@@ -33,11 +33,12 @@ namespace Building_3D
 
     /// <summary>
     /// Reference quantity of a home device (dPH_HomeDevice.ReferenceQuantity, list
-    /// indexListPH_ReferenceQuantity).
+    /// indexListPH_ReferenceQuantity), numbered as c_passive's e_ReferenceQuantityTypeChoice; 5 is the entered quantity.
     /// </summary>
     public enum PH_ZoneQuantityReference
     {
-        NoReference = 1, HeatedZonesNumberOfOccupants, HeatedZonesArea, NumberOfOccupants, area, NumberOfBedrooms, HeatedFloorAreaTimesUnits
+        NumberOfOccupants = 1, HeatedZonesNumberOfOccupants = 2, NumberOfBedrooms = 3, HeatedFloorAreaTimesUnits = 4,
+        HeatedZonesArea = 6, area = 7, NoReference = 8
     }
 
     /// <summary>
@@ -49,7 +50,7 @@ namespace Building_3D
 
     /// <summary>
     /// Type of attached zone (d_Zone.KindAttachedZone_, list IndexList_KindAttachedZone). The
-    /// unheated cellar (2) goes with the ground calculation and the other attached zone (6) is
+    /// unheated cellar (2) goes with the ground calculation and the small unheated room (6) is
     /// interior: neither takes a temperature reduction factor (dPH_Zone.IsreductionFactorRelevantPH).
     /// </summary>
     public enum SetKindAttachedZone { Ohne_Berechnung = 1, Ground = 2, Interior_Other = 6 }

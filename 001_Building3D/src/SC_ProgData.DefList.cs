@@ -50,8 +50,9 @@ public static partial class SC_ProgData
         indexList_SettingWay = SC_D.NewList_ListData();
         IndexList_ArtPartition = SC_D.NewList_ListData(2, 1, "Opaque", 2, "Transparent", 3, "Opening");
         IndexList_KindZone = SC_D.NewList_ListData(2, 1, "Heated zone", 2, "Attached zone");
-        IndexList_KindAttachedZone = SC_D.NewList_ListData(2, 1, "Without calculation", 2, "Unheated cellar", 3, "Unheated attic",
-            4, "Crawl space", 5, "Greenhouse", 6, "Other attached zone");
+        // as d_Zone's isUnheatedRoom/isCellar/isCrowlSpace/isWinterGarden/isUnheatedAttic/isSmallUnheatedRoom read them
+        IndexList_KindAttachedZone = SC_D.NewList_ListData(2, 1, "Unheated room", 2, "Unheated cellar", 3, "Crawl space",
+            4, "Winter garden", 5, "Unheated attic", 6, "Small unheated room");
 
         // orientation codes as SC_D.getOrientation and the orientation editor give them (8 is north), azimuth in column 2
         indexListOrientation = SC_D.NewList_ListData(3, 1, "South", 180.0, 2, "South-East", 135.0, 3, "South-West", 225.0, 4, "East", 90.0,
@@ -62,23 +63,30 @@ public static partial class SC_ProgData
             8, "N", 9, "H", 10, "I");
         IndexList_OrientationAzimuth = SC_D.NewList_ListData(2, (int)enumTypeOrientationAzimuth.enumOrient, "Orientation", 2, "Azimuth");
         IndexList_GenerSection_ = SC_D.NewList_ListData(2, 1, "Rectangle", 2, "L-shape", 3, "U-shape");
-        IndexList_Roof_ = SC_D.NewList_ListData(2, 1, "Flat roof", 2, "Pitched roof", 3, "Gabled roof", 4, "Hipped roof", 5, "Arched roof");
-        IndexList_GenerBottom = SC_D.NewList_ListData(2, 1, "Slab on grade", 2, "Unvented crawl space", 3, "Ventilated crawl space",
-            4, "Basement");
+        // roofs and bottoms as d_GenerateBuilding makes them: 1 a pitched roof over a heated attic (h1-h3), 2 one over an
+        // unheated attic, 3 a flat roof over a ventilated space (h1), 4 a flat roof, 5 an adiabatic ceiling; 1 an unheated,
+        // 2 a heated cellar, 3 a slab on the ground, 4 an adiabatic floor
+        IndexList_Roof_ = SC_D.NewList_ListData(2, 1, "Pitched roof, heated attic", 2, "Pitched roof, unheated attic",
+            3, "Flat roof, ventilated space", 4, "Flat roof", 5, "Adiabatic ceiling");
+        IndexList_GenerBottom = SC_D.NewList_ListData(2, 1, "Unheated cellar", 2, "Heated cellar", 3, "Slab on grade",
+            4, "Adiabatic floor");
         indexList_KindInnerFigure_ = SC_D.NewList_ListData(2, (int)KindInnerFigure.Rectangle, "Rectangle",
             (int)KindInnerFigure.Rectangle2, "Rectangle (2 sides)", (int)KindInnerFigure.Circle, "Circle",
             (int)KindInnerFigure.Rectangle4, "Rectangle (4 sides)");
         indexListGridKind = SC_D.NewList_ListData(2, 1, "Set by the volumes", 2, "Automatic");
         indexListExpandingContracting = SC_D.NewList_ListData(2, 1, "Expanding", 2, "Contracting");
 
-        indexListHygrothermalSources = SC_D.NewList_ListData(2, 1, "Heat source", 2, "Moisture source", 3, "Air change source",
-            4, "Heat source from file", 5, "Moisture source from file", 6, "Air change source from file");
-        indexListHygrothermalSourcesSpreadArea = SC_D.NewList_ListData(2, 1, "Whole building", 2, "Zone", 3, "Component to zone");
+        // a source's kind (d_CL_Source sends 1-3; a file is its source type 2), where in its layer it acts (1 at one depth,
+        // 2 between two depths, 3 the whole layer) and, for the air infiltration source, the air tightness class with its
+        // envelope infiltration q50 [m3/m2h] in column 2 (1: the user's own q50)
+        indexListHygrothermalSources = SC_D.NewList_ListData(2, 1, "Heat source", 2, "Moisture source", 3, "Air change source");
+        indexListHygrothermalSourcesSpreadArea = SC_D.NewList_ListData(2, 1, "At one depth", 2, "Between two depths", 3, "Whole layer");
         indexListHygrothermalSourcesSourceTypeHeat = SC_D.NewList_ListData(2, 1, "Constant", 2, "From file");
-        indexListHygrothermalSourcesSourceTypeMoisture = SC_D.NewList_ListData(2, 1, "Constant", 2, "From file", 3, "Driving rain");
+        indexListHygrothermalSourcesSourceTypeMoisture = SC_D.NewList_ListData(2, 1, "Constant", 2, "From file", 3, "Air infiltration");
         indexListHygrothermalSourcesSourceTypeAirChange = SC_D.NewList_ListData(2, 1, "Constant", 2, "From file");
         indexListHygrothermalSourcesSourceTermClipping = SC_D.NewList_ListData(2, 1, "None", 2, "Limit to saturation", 3, "Limit to 95 % RH");
-        indexListHygrothermalSourcesSourceAirTightness = SC_D.NewList_ListData(2, 1, "Shell only", 2, "Building", 3, "Zone");
+        indexListHygrothermalSourcesSourceAirTightness = SC_D.NewList_ListData(3, 1, "User defined", double.NaN, 2, "Class A", 1.0,
+            3, "Class B", 3.0, 4, "Class C", 5.0);
         indexListHygrothermalSourcesSourceMixWithAirFrom = SC_D.NewList_ListData(2, 1, "Outer air", 2, "Zone");
         indexListDataTypeFile = SC_D.NewList_ListData();
         indexListKindOptionalClimate = SC_D.NewList_ListData(2, 1, "File based", 2, "Sine curve", 3, "EN 13788", 4, "EN 15026",
@@ -125,12 +133,13 @@ public static partial class SC_ProgData
         indexList_CurveTimeSeriesMeanSum = SC_D.NewList_ListData(2, 1, "Time series", 2, "Mean layer temperature", 3, "Mean layer rel. humidity",
             4, "Weighted sum", 5, "Mean layer water content");
 
-        indexList_OuterClimateComponent = SC_D.NewList_ListData(2, 1, "Outer climate", 2, "Optional climate", 3, "Optional climate of zone",
-            4, "Zone");
+        // 3 is the adiabatic side (Form_ComponentWUFIplus_OptionalClimate sets it for -3), 4 a component's inner surface climate
+        indexList_OuterClimateComponent = SC_D.NewList_ListData(2, 1, "Outer climate", 2, "Optional climate", 3, "Adiabatic",
+            4, "Component inner surface");
         indexList_OptionalClimate_SineCurve = SC_D.NewList_ListData(2, 1, "Normal moisture load", 2, "High moisture load",
             3, "Low moisture load", 4, "Swimming pool", (int)WUFIplus_SineType.User_defined, "User defined");
         indexList_OptionalClimate_EN13788 = SC_D.NewList_ListData(2, 1, "Humidity class 1", 2, "Humidity class 2", 3, "Humidity class 3",
-            4, "Humidity class 4", 5, "Humidity class 5");
+            4, "Humidity class 4", 5, "User defined");
         indexList_OptionalClimate_EN15026 = SC_D.NewList_ListData(2, 1, "Normal moisture load", 2, "High moisture load");
         indexList_OptionalClimate_ASHRAE160P_ACType = SC_D.NewList_ListData(2, 1, "No air conditioning", 2, "Air conditioning",
             3, "Air conditioning with dehumidification");
@@ -139,7 +148,8 @@ public static partial class SC_ProgData
 
         indexList_VentilationControl = SC_D.NewList_ListData(2, 1, "Constant", 2, "Temperature difference", 3, "Outer temperature",
             4, "Humidity difference", 5, "CO2 difference", 6, "Mixed");
-        indexList_ZoneHeatingControl = SC_D.NewList_ListData(2, 1, "Ideal", 2, "Limited power", 3, "HVAC system");
+        // 2 the humidistat heating, 3 the thermostat of another zone (Form_ZoneConditions_HeatingControl)
+        indexList_ZoneHeatingControl = SC_D.NewList_ListData(2, 1, "Thermostat", 2, "Humidistat heating", 3, "Control according to zone");
         indexList_IfNegativeAirBalance = SC_D.NewList_ListData(2, 1, "Outer air", 2, "Ignore");
         indexList_ZoneHeatingControlParameter = SC_D.NewList_ListData(2, 1, "Air temperature", 2, "Operative temperature");
         indexList_OperationSolarProtection = SC_D.NewList_ListData(2, 1, "Always closed", 2, "Radiation limit", 3, "Periods");
@@ -191,10 +201,17 @@ public static partial class SC_ProgData
         Index_ShadingDirect = SC_D.NewList_ListData(2, 1, "Without direct shading", 2, "With direct shading");
         IndexList_YesNo = SC_D.NewList_ListData(2, 1, "Yes", 2, "No");
         IndexList_ReferenceUnitLoads = SC_D.NewList_ListData(2, 1, "Person", 2, "Area");
-        // Day profile types and reference units carry the unit of their values in column 2.
-        IndexListTypeDayProfile = SC_D.NewList_ListData(3, 1, "Temperature", UNITid.C__F, 2, "Relative humidity", UNITid.percent__percent,
-            3, "Air change rate", UNITid._1_h__1_h, 4, "Heat load", UNITid.W__Btu_h, 5, "Moisture load", UNITid.g_h__g_h,
-            6, "CO2 load", UNITid.g_h__g_h, 13, "Factor", UNITid.dash__dash);
+        // Day profile types and reference units carry the unit of their values in column 2; the types are the PeriodsNr
+        // kinds (d_Period.getName and getStandardUnit read them by kind), with the unit d_HourData gives their values
+        IndexListTypeDayProfile = SC_D.NewList_ListData(3, 1, "Minimum temperature", UNITid.Temperature__Degree,
+            2, "Maximum temperature", UNITid.Temperature__Degree, 3, "Minimum relative humidity", UNITid.RelHumidity__,
+            4, "Maximum relative humidity", UNITid.RelHumidity__, 5, "Maximum CO2 concentration", UNITid.Concentration__mg_m3,
+            6, "Ventilation", UNITid.MoistureAbsoluteChange__kg, 7, "Mechanical ventilation", UNITid.MoistureAbsoluteChange__kg,
+            8, "Max. heating power", UNITid.Power__W, 9, "Max. cooling power", UNITid.Power__W,
+            10, "Humidification capacity", UNITid.MoistureAbsoluteChange__kg, 11, "Dehumidification capacity", UNITid.MoistureAbsoluteChange__kg,
+            12, "Mechanical system capacity", UNITid.MoistureAbsoluteChange__kg, 13, "Loads", UNITid.not_defined,
+            14, "Interzonal ventilation", UNITid.VolumeFlow__m3_h, 15, "Solar protection reduction factor", UNITid.__,
+            16, "Opening factor", UNITid.__, 17, "Water uptake", UNITid.Volume_L, 18, "Cold water temperature", UNITid.Temperature__Degree);
         IndexList_ReferenceUnitDayProfile = SC_D.NewList_ListData(3, 1, "Person", UNITid.Person__Person, 2, "Area", UNITid.m2__ft2,
             5, "None", UNITid.not_defined);
 
@@ -222,7 +239,7 @@ public static partial class SC_ProgData
         indexListPH_CertificationCriteria = SC_D.NewList_ListData(2, 1, "Passive House", 2, "PHIUS+ 2015", 3, "PHIUS+ 2018",
             (int)PH_CertificateCriteria.verificationOfRegulatoryCompliance, "Verification of regulatory compliance",
             5, "PHIUS+ 2018 input, climate zone", 6, "PHIUS+ 2018 input", 7, "Phius 2021");
-        indexListPH_TargetData = SC_D.NewList_ListData(2, 1, "User defined", 2, "Calculated");
+        indexListPH_TargetData = SC_D.NewList_ListData(2, 1, "Calculated", 2, "User defined");
         indexListPH_ClimateRegional = SC_D.NewList_ListData();
         indexListPH_ClimateStandard = SC_D.NewList_ListData();
         // The DIN 4108-2 cases read their name again from column 1.
@@ -231,10 +248,12 @@ public static partial class SC_ProgData
         indexListPH_BStatus = SC_D.NewList_ListData(2, 1, "New construction", 2, "Retrofit", 3, "Mixed");
         indexListPH_Btype = SC_D.NewList_ListData(2, 1, "Single family house", 2, "Terraced house", 3, "Multi family house", 4, "Other");
         indexListPH_DefInfiltration = SC_D.NewList_ListData(2, 1, "ACH 50", 2, "Envelope airtightness at 50 Pa");
+        // occupancy types as c_passive's e_Choice_UtilisationPattern numbers them (residential 1-3, non-residential 4-7,
+        // 7 only for PHIUS+ 2018: dVariant_PH.AdjustToCertificateCriteria), named as its Choice_UtilisationPattern_Array
         indexListPH_UtilizationResidential = SC_D.NewList_ListData(2, (int)PH_UtilizationResidential.Passive_house, "Residential building",
-            2, "Residential building, not a passive house");
+            2, "Home for elderly/students", 3, "Other");
         indexListPH_UtilizationNonResidential = SC_D.NewList_ListData(2, (int)PH_UtilizationNonResidential.Offices_Service_residential,
-            "Office/administrative building", 2, "School", 3, "Other", 4, "User defined", 6, "Service", 7, "Assisted living");
+            "Office/administrative building", 5, "School", 6, "Other", 7, "Undefined/unfinished building");
         indexListPH_TypValuesUsed = SC_D.NewList_ListData(2, 1, "Standard values", 2, "User defined");
         indexListPH_TypNumberOccupants = SC_D.NewList_ListData(2, 1, "User defined", (int)PH_TypMethod.typical35_occupancy, "35 m² per person");
         indexListPH_CalcMethod = SC_D.NewList_ListData(2, 4, "Monthly method");
@@ -242,7 +261,7 @@ public static partial class SC_ProgData
         indexListPH_TypeEquipment = SC_D.NewList_ListData(2, (int)i_D.ventilator, "Ventilation unit", 2, "Direct electric",
             (int)i_D.heatGenerator, "Boiler", 4, "District heating", (int)i_D.heatPump, "Heat pump", (int)i_D.solarCollector, "Solar collector",
             (int)i_D.fictituousDevice, "Ideal plant", (int)i_D.waterstorage, "Water storage", 9, "CHP", 10, "Photovoltaics",
-            11, "Cooling unit", 12, "Split unit", (int)HVACdKind.DHW, "DHW heater");
+            11, "Cooling unit", 12, "Split unit", 13, "Drain water heat recovery");
         indexListPH_TypeEquipmentDB = SC_D.NewList_ListData(2, 1, "Ventilation unit", 2, "Direct electric", 3, "Boiler", 4, "District heating",
             5, "Heat pump", 6, "Solar collector", 8, "Water storage");
         indexListPH_EnergySourceType = SC_D.NewList_ListData(2, (int)i_Eny_HG.naturalGas, "Natural gas", 2, "Oil", 3, "Wood", 4, "Other");
@@ -255,39 +274,58 @@ public static partial class SC_ProgData
         indexListPH_TypeSetting = SC_D.NewList_ListData(2, (int)UseOfSetting.perimeterMethod, "User defined",
             (int)UseOfSetting.slabsOnGradeMethod, "Calculator");
         indexListPH_FloorSlabType = SC_D.NewList_ListData(2, 1, "Heated basement", 2, "Unheated basement", 3, "Slab on grade", 4, "Crawl space");
-        indexListPH_EnergyCarierDistrictHeating = SC_D.NewList_ListData(2, 1, "CHP, fossil", 2, "CHP, renewable", 3, "Heating plant, fossil",
-            4, "Heating plant, renewable");
+        // energy carriers as c_passive's e_HeatSourceType numbers them (the factors' carriers, named as dVariant_PH.PEname)
+        indexListPH_EnergyCarierDistrictHeating = SC_D.NewList_ListData(2, 2, "Oil", 3, "Natural Gas", 4, "LPG", 5, "Hard Coal",
+            6, "Wood", 9, "Hard Coal CGS 70% CHP", 10, "Hard Coal CGS 35% CHP", 11, "Hard Coal HS 0% CHP", 12, "Gas CGS 70% CHP",
+            13, "Gas CGS 35% CHP", 14, "Gas HS 0% CHP", 15, "Oil CGS 70% CHP", 16, "Oil CGS 35% CHP", 17, "Oil HS 0% CHP");
         indexListPH_HeatPumpType = SC_D.NewList_ListData(2, 1, "Air", 2, "Ground", 3, "Cooling only", 4, "Exhaust air", 5, "Water");
         indexListPH_HeatPumpPriority = SC_D.NewList_ListData(2, 1, "Space heating", 2, "DHW");
-        indexListPH_HomeDevice = SC_D.NewList_ListData(2, 1, "Dishwashing", 2, "Clothes washing", 3, "Clothes drying", 4, "Refrigerator",
-            5, "Freezer", 6, "Cooking", 7, "Lighting", 8, "Consumer electronics", 9, "Other");
+        // home devices as c_passive.getoutputstring(5) names the types add_ElectricityDemand takes; column 2 the reference
+        // of their energy demand (1 use or year, 2 day or year, 3 use, year or CEF; add_ElectricityDemand converts 1-6 by
+        // it), column 3 negative where no reference is chosen (dPH_HomeDevice.Relevant_EnergyDemandReference)
+        indexListPH_HomeDevice = SC_D.NewList_ListData(4, 1, "Kitchen dishwasher", 1, 0, 2, "Laundry - washer", 1, 0,
+            3, "Laundry - dryer", 3, 0, 4, "Kitchen refrigerator", 2, 0, 5, "Kitchen freezer", 2, 0,
+            6, "Kitchen fridge/freeze combo", 2, 0, 7, "Kitchen cooktop", 0, -1, 8, "Lighting", 0, -1, 9, "Plug loads", 0, -1,
+            10, "Small applications per person", 0, -1, 11, "User defined", 2, -1, 13, "PHIUS+ 2015 MELS", 2, -1,
+            14, "PHIUS+ 2015 Interior lighting", 2, -1, 15, "PHIUS+ 2015 Exterior lighting", 2, -1,
+            16, "PHIUS+ 2015 Garage lighting", 2, -1, 17, "User defined lighting", 2, -1, 18, "User defined MELs", 2, -1);
         indexListPH_HomeDevice_1_2 = SC_D.NewList_ListData(2, 1, "Cold water connection", 2, "Hot water connection", 3, "None");
         indexListPH_HomeDevice_3 = SC_D.NewList_ListData(2, 1, "Clothes line", 2, "Drying closet", 3, "Drying closet in the extract air",
             4, "Condensation dryer", 5, "Electric exhaust air dryer", 6, "Gas exhaust air dryer");
-        indexListPH_ReferenceQuantity = SC_D.NewList_ListData(2, (int)PH_ZoneQuantityReference.NoReference, "No reference",
+        // 5 is the quantity the user enters (dPH_HomeDevice.getObjectForCount)
+        indexListPH_ReferenceQuantity = SC_D.NewList_ListData(2, (int)PH_ZoneQuantityReference.NumberOfOccupants, "Occupants",
             (int)PH_ZoneQuantityReference.HeatedZonesNumberOfOccupants, "Occupants of heated zones",
-            (int)PH_ZoneQuantityReference.HeatedZonesArea, "Area of heated zones", (int)PH_ZoneQuantityReference.NumberOfOccupants, "Occupants",
-            (int)PH_ZoneQuantityReference.area, "Area", (int)PH_ZoneQuantityReference.NumberOfBedrooms, "Bedrooms",
-            (int)PH_ZoneQuantityReference.HeatedFloorAreaTimesUnits, "Units");
+            (int)PH_ZoneQuantityReference.NumberOfBedrooms, "Bedrooms", (int)PH_ZoneQuantityReference.HeatedFloorAreaTimesUnits, "Units",
+            5, "User defined", (int)PH_ZoneQuantityReference.HeatedZonesArea, "Area of heated zones",
+            (int)PH_ZoneQuantityReference.area, "Area", (int)PH_ZoneQuantityReference.NoReference, "No reference");
         indexListPH_HomeDevice_Reference_Use_Year = SC_D.NewList_ListData(2, 1, "kWh/use", 2, "kWh/a");
         indexListPH_HomeDevice_Reference_Day_Year = SC_D.NewList_ListData(2, 1, "kWh/d", 2, "kWh/a");
         indexListPH_HomeDevice_Reference_Use_CEF = SC_D.NewList_ListData(2, 1, "kWh/use", 2, "kWh/a", 3, "CEF");
         indexListPH_HomeDevice_7 = SC_D.NewList_ListData(2, 1, "Default", 2, "User defined");
-        indexListPH_Room = SC_D.NewList_ListData(2, 1, "Supply air", 2, "Extract air", 3, "Supply and extract air", 4, "Overflow");
+        // extract air rooms with the default flows dPH_Room.getDefaltVolumeVent gives them (60, 40, 20, 20 m3/h); 99 takes
+        // the user's own flows and an interzonal flow
+        indexListPH_Room = SC_D.NewList_ListData(2, 1, "Kitchen", 2, "Bathroom", 3, "Shower", 4, "WC", 99, "User defined");
         indexListPH_typeVentilation = SC_D.NewList_ListData(2, 1, "Balanced ventilation with heat recovery", 2, "Extract air only",
             3, "Window ventilation");
         // Wind exposure with the coefficients e, f and the wind shield factor (columns 2 to 4).
         indexListPH_ExpositionVentilation_ = SC_D.NewList_ListData(5, 1, "Several sides exposed", 0.07, 15.0, 0.05,
             2, "One side exposed", 0.02, 20.0, 0.05, (int)PH_ExpositionVentilation.Individual, "User defined", 0.0, 0.0, 0.0);
-        indexListPH_SupportiveDevice = SC_D.NewList_ListData(2, 1, "Circulation pump", 2, "Storage load pump", 3, "Boiler electricity", 4, "Other");
+        // auxiliary electricity as c_passive.getoutputstring(4) names the types add_ElectricAuxiliary takes (4 controlled, 10 with
+        // its period of operation)
+        indexListPH_SupportiveDevice = SC_D.NewList_ListData(2, 4, "Heating system circulation pump", 5, "Boiler heating auxiliary energy",
+            6, "DHW circulating pump", 7, "DHW storage load pump", 8, "Boiler DHW system auxiliary energy",
+            9, "Solarcollector auxiliary energy", 10, "Other");
         indexListPH_TypeSolarCollector = SC_D.NewList_ListData(2, 1, "Flat plate collector", 2, "Evacuated tube collector", 3, "User defined");
         indexListPH_SummerNightVent_NU = SC_D.NewList_ListData(2, 1, "None", 2, "Window", 3, "Mechanical");
-        indexListPH_PE_CO2 = SC_D.NewList_ListData(2, 1, "Germany", 2, "USA", 3, "Other", 6, "User defined");
+        // countries of c_passive's e_Choice_LocationCountry, whose factors get_PECO2factors gives (2 the default)
+        indexListPH_PE_CO2 = SC_D.NewList_ListData(2, 1, "USA", 2, "Germany", 3, "Italy", 4, "Canada", 5, "Japan", 6, "User defined");
         indexListPH_WaterStorageOptions = SC_D.NewList_ListData(2, 1, "Calculated", 2, "Measured", 3, "General");
         indexListPH_HeightUtilLevel = SC_D.NewList_ListData(2, 1, "Level 1", 2, "Level 2", 3, "Level 3");
         indexListPH_ActivityPersons = SC_D.NewList_ListData(2, 1, "Relaxed", 2, "Light activity", 3, "Office work", 4, "Moderate activity");
-        indexListPH_OfficeEquipment = SC_D.NewList_ListData(2, 1, "PC", 2, "Monitor", 3, "Printer", 4, "Copier", 5, "Server", 6, "Other");
-        indexListPH_AuxElectricity = SC_D.NewList_ListData(2, 1, "Kitchen", 2, "Elevator", 3, "Other");
+        // office and kitchen equipment as c_passive.getoutputstring(1) and (2) name the types it takes
+        indexListPH_OfficeEquipment = SC_D.NewList_ListData(2, 1, "PC", 2, "Monitor", 3, "Copier", 4, "Printer", 5, "Server",
+            6, "Telephone system", 7, "User defined");
+        indexListPH_AuxElectricity = SC_D.NewList_ListData(2, 1, "Cooktop", 2, "Dishwasher", 3, "Refrigerator", 4, "User defined");
         indexListPH_AuxElectricityCooking = SC_D.NewList_ListData(2, 1, "Electric", 2, "Gas");
         indexListPH_AuxElectricityConection = SC_D.NewList_ListData(2, 1, "Cold water connection", 2, "Hot water connection");
         // Light transmission of the glazing (dValue).
@@ -298,8 +336,11 @@ public static partial class SC_ProgData
         indexListPH_DuctShape = SC_D.NewList_ListData(2, 1, "Round", 2, "Rectangular");
         indexListPH_UtilisationPatternDynamic = SC_D.NewList_ListData();
         indexListPH_UtilisationPatternVentDynamic = SC_D.NewList_ListData();
-        indexListPH_SummerHRVHumidityRecovery = SC_D.NewList_ListData(2, 1, "None", 2, "HRV", 3, "ERV", 4, "Bypass");
-        indexListPH_AutomaticControlSystemVia = SC_D.NewList_ListData(2, 1, "None", 2, "Temperature", 3, "Humidity");
+        // summer heat recovery as c_passive controls it (1 never, 2 when it cools, 3 when it lowers the enthalpy, 4 always)
+        // and the additional summer ventilation's control (2 by humidity, otherwise by temperature)
+        indexListPH_SummerHRVHumidityRecovery = SC_D.NewList_ListData(2, 1, "None", 2, "Temperature controlled", 3, "Enthalpy controlled",
+            4, "Always");
+        indexListPH_AutomaticControlSystemVia = SC_D.NewList_ListData(2, 1, "Temperature", 2, "Humidity");
         indexListPH_ExhaustVent = SC_D.NewList_ListData(2, 1, "Kitchen", 2, "Bathroom", 3, "Other");
         indexListPH_InternalLoadsManualJ = SC_D.NewList_ListData(2, 1, "Default", 2, "User defined");
         indexListPH_ClimateZone = SC_D.NewList_ListData();
@@ -309,13 +350,17 @@ public static partial class SC_ProgData
         // the drain water heat recovery's fixture and location factors that dPH_HVACdevice.setDefaultVals takes
         indexListPH_DraiWaterFlowFixtureEffPreselection = SC_D.NewList_ListData(3, 1, "All showers", 1.0, 2, "Some showers", 0.5, 3, "User defined", 0.5);
         indexListPH_DraiWaterLocationPreselection = SC_D.NewList_ListData(3, 1, "Fixture and heater", 1.0, 2, "Fixture", 0.777, 3, "Heater", 0.777);
-        indexListPH_DishWasherCapacityPreselection = SC_D.NewList_ListData(2, 1, "Standard", 2, "Compact", 3, "User defined");
-        indexListPH_FieldUtilizationFactorPreselection = SC_D.NewList_ListData(2, 1, "Timer", 2, "Moisture sensing", 3, "User defined");
+        // the values dPH_HomeDevice takes from column 2: the dishwasher's place settings (3 the user's own), the dryer's field
+        // utilization factor (RESNET 301)
+        indexListPH_DishWasherCapacityPreselection = SC_D.NewList_ListData(3, 1, "Standard", 12.0, 2, "Compact", 8.0, 3, "User defined", double.NaN);
+        indexListPH_FieldUtilizationFactorPreselection = SC_D.NewList_ListData(3, 1, "Timer", 1.18, 2, "Moisture sensing", 1.04);
         indexListPH_CalcMethodDHWPiping = SC_D.NewList_ListData(2, 1, "Simplified", 2, "Individual pipes");
         indexListPH_DHWPipingMaterial = SC_D.NewList_ListData(2, 1, "Copper", 2, "CPVC", 3, "PEX");
         indexListPH_DHWPipingDiameter = SC_D.NewList_ListData(2, 1, "3/8 in", 2, "1/2 in", 3, "3/4 in", 4, "1 in");
         indexListPH_DHWDistributionUnitsOrFloorsSelection = SC_D.NewList_ListData(2, 1, "Units", 2, "Floors");
-        indexListPH_SelectionHotWaterFixtureEffectiveness = SC_D.NewList_ListData(2, 1, "Calculated", 2, "User defined");
+        // the hot water fixture effectiveness FormPH_Distribution_DHW_HotWaterPiping takes from column 2 (RESNET 301); 3 the user's own
+        indexListPH_SelectionHotWaterFixtureEffectiveness = SC_D.NewList_ListData(3, 1, "Standard", 1.0, 2, "Low flow", 0.95,
+            3, "User defined", double.NaN);
 
         // DIN 4108-2: the reports read the names from column 1, the climate regions also the
         // reference temperature (°C, column 2).

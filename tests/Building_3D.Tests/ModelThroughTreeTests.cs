@@ -408,6 +408,23 @@ namespace Building_3D.Tests
             Assert.Equal(new[] { 3.0, 2.5, 815.0 }, new[] { ph.Selection.Val, ph.TRM[0, 1].Val, ph.TRM[8, 15].Val });
             Assert.Equal(other, Case.PH_Variant.SelectionPECO2Factor.Val);
         }
+        // The PH climate's target data: "User defined" asks for the requirement values, "Calculated" for the degree-days.
+        [Fact]
+        public void Climate_PassiveHouseTargetData_UserDefinedAsksForTheRequirements_CalculatedForTheDegreeDays()
+        {
+            Start(PH);
+            Select(Case.Climate.TN);
+            var target = (ComboBox)Field(Page<Form_ClimateGenerall_PH>(), "linkedComboBox_TargetData");
+            foreach (var (choice, asked, notAsked) in new[] { ("User defined", "Annual heating demand", "Heating degree-days"),
+                ("Calculated", "Heating degree-days", "Annual heating demand") })
+            {
+                target.SelectedIndex = target.Items.Cast<ListData>().ToList().FindIndex(l => l.Name == choice);
+                Application.DoEvents();
+                string errors = string.Join("\n", SC_ProgData.errorList.Cast<string>());
+                Assert.Contains(asked, errors);
+                Assert.DoesNotContain(notAsked, errors);
+            }
+        }
             internal static void PressOK(Form f) => ((Button)Field(f, "button_OK")).PerformClick();
 
         [Fact]
@@ -445,6 +462,29 @@ namespace Building_3D.Tests
             Assert.Equal(new object[] { 15.0, orientation, b.ListComponent.Count },
                 new object[] { Case.Building.GenerateBuilding.d1_1.Val, Case.Building.GenerateBuilding.OrientationMainFacade_.Val, Case.Building.ListComponent.Count });
         }
+        // The wizard's roof and bottom choices make the zones and boundaries their names say.
+        [Fact]
+        public void Building_WizardMakesTheRoofAndBottomItsChoicesName()
+        {
+            Start(Hygro);
+            d_Building b = Case.Building;
+            Select(b.TN);
+            void Pick(ComboBox cb, string name) => cb.SelectedIndex = cb.Items.Cast<ListData>().ToList().FindIndex(l => l.Name == name);
+            foreach (var (roof, bottom, zones, ground) in new[] { ("Flat roof", "Slab on grade", "Simulated zone", true),
+                ("Pitched roof, unheated attic", "Unheated cellar", "Simulated zone, Unheated cellar, Unheated attic", true),
+                ("Flat roof, ventilated space", "Adiabatic floor", "Simulated zone, Flat roof ventilated space", false) })
+            {
+                WithDialogs(f =>
+                {
+                    Pick((ComboBox)Field(f, "linkedComboBox2"), roof);
+                    Pick((ComboBox)Field(f, "linkedComboBox3"), bottom);
+                    Click(f, "button1");
+                }, () => Click(Page<Form_BuildingGeneral>(SC_ProgData.ActForm), "button_Generate"), DialogResult.Yes);
+                Assert.Equal(zones, string.Join(", ", b.ListZones.Cast<d_Zone>().Select(z => z.Name.s)));
+                Assert.Equal(ground, b.ListComponent.Cast<d_Component>().Any(c => c.IdentNrZoneTo.Val == -2));
+            }
+        }
+
             static string Wps => Path.Combine(ProgramStart.Dir, "room.wps");
 
         /// <summary>
@@ -513,9 +553,15 @@ namespace Building_3D.Tests
             Assert.Contains(first, b.ListZones.Cast<d_Zone>());
 
             Select(b.AttachedZones_Node.TN);
-            Press((EditTable)Field(Page<Form_AttachedZones>(), "editTable_Zones"), "bNew");
+            EditTable attachedZones = (EditTable)Field(Page<Form_AttachedZones>(), "editTable_Zones");
+            Press(attachedZones, "bNew");
             d_Zone attached = b.ListZones.Cast<d_Zone>().Single(z => z.isAttachedZone());
             Assert.Contains(attached.TN, b.AttachedZones_Node.TN.Nodes.Cast<TreeNode>());
+            // its type chosen by name is the kind the zone's checks take (d_Zone.isCrowlSpace)
+            Edit(attachedZones, 1, 3, null);
+            var type = attachedZones.Controls.OfType<LinkedComboBox>().Single();
+            type.SelectedIndex = type.Items.Cast<ListData>().ToList().FindIndex(l => l.Name == "Crawl space");
+            Assert.True(attached.isCrowlSpace());
 
             SaveAndReload();
             Assert.Equal(new[] { true, true, false }, Case.Building.ListZones.Cast<d_Zone>().Select(z => z.isHeatedZone()).ToArray());
@@ -579,6 +625,45 @@ namespace Building_3D.Tests
             Assert.Equal(new object[] { 2, true, countRooms, 1 }, new object[] { bp.ListFoundationInterface.Count,
                 bp.ManualJ.IncludeIntoCalc.Val, zone.PH_Zone.ListRoom.Count, zone.PH_Zone.ListThermalBridges.Count });
         }
+        // The PH pages name their choices as the calculation takes their numbers: the non-residential occupancy type's
+        // default is the office building, the standard rooms are extract air rooms with their flows, the standard home
+        // devices with their reference quantities and preselected values, a country gives its factors.
+        [Fact]
+        public void PassiveHouseChoices_NamedAsTheCalculationTakesThem()
+        {
+            Start(PH);
+            Select(Case.Building.Zones_Node.TN);
+            Assert.Contains("Office/administrative building", Shown((EditTable)Field(Page<FormPH_MainAdditionalData>(), "editTable_Parameters")));
+
+            var zone = (d_Zone)Case.Building.ListZones[0];
+            Select(zone.Ventilation_Node.TN);
+            var rooms = OnTop(Page<FormPH_ZoneVentilation>());
+            Click(rooms, "button1");                                  // the standard rooms
+            string shown = string.Join("|", Shown((EditTable)Field(rooms, "editTable_ListRoom")));
+            Assert.Contains("|Kitchen|1||0|60|", shown);
+            Assert.Contains("|Bathroom|1||0|40|", shown);
+
+            Select(zone.Loads.TN);
+            var loads = OnTop(Page<FormPH_ZoneLoads>());
+            Click(loads, "button1");                                  // the standard home devices
+            var devices = (EditTable)Field(loads, "editTable_ListHomeDevice");
+            shown = string.Join("|", Shown(devices));
+            Assert.Contains("Kitchen dishwasher|Occupants|", shown);
+            Assert.Contains("Kitchen refrigerator|Units|1|", shown);
+            Assert.Contains("PHIUS+ 2015 MELS|Bedrooms|", shown);
+            ClickRow(devices, 1);                                     // the dishwasher's capacity from its preselection
+            Assert.Contains("Dishwasher capacity, in place settings  [-]|12|", string.Join("|", Shown((EditTable)Field(loads, "editTableAddData"))));
+
+            Select(Case.Climate.TN);
+            var factors = OnTop(Page<FormPH_PECO2Factor>());
+            var country = (ComboBox)Field(factors, "linkedComboBox1");
+            foreach (var (name, electricity) in new[] { ("Germany", "2.4"), ("USA", "2.8") })       // PHIUS+ 2018
+            {
+                country.SelectedIndex = country.Items.Cast<ListData>().ToList().FindIndex(l => l.Name == name);
+                Assert.Contains("Electricity Mix|" + electricity + "|", string.Join("|", Shown((EditTable)Field(factors, "editTable1"))));
+            }
+        }
+
             [Fact]
         public void Mistakes_AFileOfTheWrongKind_IsRefusedWithTheProgramsMessage_TheDataStayAsTheyWere()
         {
