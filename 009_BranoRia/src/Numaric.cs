@@ -92,11 +92,11 @@ public enum Num_GetObjects
 	Evaluation_MaterialComponent, checkDataConsitency, copyDBwindowType, calcReport_Frame_forWindowType,
 	sendDataToFormular, getID_forComboBox, cReportOverall, getWindowTypeData, cReportLayers, All, WriteToProject,
 	PH_ParamsOfSlabInterface, LinesOfSlabInterface, outside, outside2, NotAdjustableCircPipes, PH_AddInfoDevice, PH,
-	Value_UserData5, AllObjects, _25_dPH_EditZonePep_Object, _24_dPH_EditZoneVentilationSummer_Object, get3Dobject,
+	AllObjects, _25_dPH_EditZonePep_Object, _24_dPH_EditZoneVentilationSummer_Object, get3Dobject,
 	CHECKPW_Licence, CHECKPW_Settings, NumGetObjects_Data,
-	enum_PHiusSpaceCondTargetData, gob_Base_Attr, gob_Key_Diff, gob_Sub_Attr_2, gob_Sub_Attr_1, testID, testCalculated,
-	labelAllg, dD_CWindowLayerDataOnDocList, dDWindowLayerPane, frame_only, monitors, HeatSources,
-	getObjectsEnd, CalcResults, go_AirFlow_AllParameters, go_AirFlow_Basic,
+	gob_Base_Attr, gob_Key_Diff, gob_Sub_Attr_2, gob_Sub_Attr_1, testID, testCalculated,
+	dD_CWindowLayerDataOnDocList, dDWindowLayerPane, frame_only, monitors, HeatSources,
+	CalcResults, go_AirFlow_AllParameters, go_AirFlow_Basic,
 	go_AirFlow_FanPerformanceData, getAllNum, WITHOUT_CALLBACKS, forWriteFile,
 	forCycleCalcWithLegacyValues, forCycleCalcWithLegacyValues_humrec_droplet, UserInput, ForCopy,
 	AcceptAll, IDF_OUT, LineList, printMaterialAll, ObjListArray, IDtrans, Save, Details,
@@ -108,7 +108,7 @@ public enum Num_GetObjects
 	forChecking_VarTab, forChecking_OK_OKobj, forChecking_OkObj_OKobjAll, forChecking_VarTab_OKobjAll,
 	fromDB_getObjects, forXMLExport, forXML_AsIfOnlyForThisDevice, forOutput, forOutputExpanded, Create_f_Loc_N,
 	CreateCopy, HVAC_R, None, forEditTable, forCritCalcList, forCriterion, AllNotDefault,
-	ManualJradio_or_Airchange, g_ManualJ_if_Checkbox, g_ManualJ_IndoorTemp_extra, ShortOutput,
+	g_ManualJ_if_Checkbox, g_ManualJ_IndoorTemp_extra, ShortOutput,
 	getComments, Area, byEnvolope, getObject_to_CurList_4_SingleOrMultiEdit, OverView2_1,
 	PH_Table, PH_Check, getObjectsForSaving, DescriptionInEditTable, DescriptionSummerVeward1,
 	DescriptionSummerVeward2, SummaryOccupanyRelated, SummaryInnerLoads_or_Ventilation, OutputAdditionalNonResi,
@@ -118,7 +118,7 @@ public enum Num_GetObjects
 	panelPressureDifferenceNr, onlyData, CopyData_bearb, ShowData_visible, getObjectsXML_Reserve,
 	getObjects_Clipboard_CSV, XmlFile,
 	ChangeIndexTo, Paste_SelectableObject, Copy_SelectableObject, IO_ExportChange, IO_InputChange, OutPutAll, ShortInfo,
-	ShortInfo_teplarny_most, IO_MonitorPoints, Options_Grafik, RestWithChilds, getFromWinXMLnew,
+	IO_MonitorPoints, Options_Grafik, RestWithChilds, getFromWinXMLnew,
 	getNumericalQuality, getAirFlowSupply, getAirFlowExhaust, Database, Memory,
 	n23_Get_Parameter_Dialog, n18_new_Opening, n34_Control, n35_Control_Optional,
 	n3_DBF_CopyFrom, n12_Get_Indenture, Ges_003, Clone, Client, AfterRead_Import,
@@ -231,7 +231,16 @@ public enum Num_GetObjects
 	/// The HVAC device's three groups in the database editor (and its check before writing): the PH device
 	/// answers them in the order its XML export lists them.
 	/// </summary>
-	DBEdit1 = fromDB_GetValue, DBEdit2 = forChecking_ifOK, DBEdit3 = forChecking_VarTab
+	DBEdit1 = fromDB_GetValue, DBEdit2 = forChecking_ifOK, DBEdit3 = forChecking_VarTab,
+
+	/// <summary>
+	/// The PH case's tabs: General (getObjectsEnd: building category and occupancy type first, the user's internal
+	/// heat gains last), Additional data (Value_UserData5: the wind coefficients after the exposition); the PH
+	/// climate's space conditioning target data (the rows its check asks for); Manual J's climate/ventilation table
+	/// and its components table (its loads answer every field, their two columns); a window type's basic parameters.
+	/// </summary>
+	getObjectsEnd = MenuTab_PH_InputValues, Value_UserData5 = MenuTab_PH_Ventilation, enum_PHiusSpaceCondTargetData = OIVariant,
+	ManualJradio_or_Airchange = AllObjects, ShortInfo_teplarny_most = AllObjects, labelAllg = cReportOverall
 }
 
 /// <summary>

@@ -8,6 +8,7 @@ using BranoRia;
 using MelmeLio;
 using TallaNia;
 using Xunit;
+using static Building_3D.Tests.ModelThroughTreeTests;
 
 namespace Building_3D.Tests
 {
@@ -218,6 +219,44 @@ namespace Building_3D.Tests
                 Assert.True(after < before, after + " < " + before);
                 Assert.Equal(after, bp.Results.SpecificHeatingDemand_kWh_m2a.Value, 9);
                 Assert.Equal(after, ShownHeatingDemand(), 1);
+            });
+        }
+
+        [Fact]
+        public void PassiveHouse_InputEnteredThroughTheCaseTabsAndTheClimatesTargetData_MakesTheCaseValid_AndItsDemandShown()
+        {
+            Restoring(() =>
+            {
+                d_Variant v = PassiveHouse(Box(4));
+                dBuildingPart_PH bp = v.PH_Variant.getPH_BuildingType(0);
+                v.PH_Variant.CertificateCriteria_PH.Val = 2;             // PHIUS 2015: the climate's target data are asked for
+                bp.InternalHeatGainsUserDef.s = bp.EnvelopeAirtightnessCoefficient.s = "";
+                SC_ProgData.Data_Changed(null, v);
+                Assert.False(SC_ProgData.OKcalc);
+
+                // the PH case's tabs as the tree opens them
+                Select(v.Building.Zones_Node.TN);
+                var general = (EditTable)Field(OnTop(Page<Form_HeatedZones_>()), "editTable_Parameters");
+                List<string> rows = Shown(general);
+                Assert.Equal(new[] { "Building category", "Residential", "Occupancy type", "Residential building" }, rows.Take(4));
+                Assert.Equal("Internal heat gains  [W/m²]", rows[rows.Count - 2]);
+                Edit(general, rows.Count / 2, 2, "2.1");
+
+                var additional = (EditTable)Field(OnTop(Page<FormPH_MainAdditionalData>()), "editTable_Parameters");
+                rows = Shown(additional);
+                int exposition = rows.IndexOf("Building wind exposure");
+                Assert.Equal(new[] { "Wind screening coefficient (e)", "Wind exposure factor (f)", "Wind shield factor" },
+                    new[] { rows[exposition + 2], rows[exposition + 4], rows[exposition + 6] });
+                Edit(additional, rows.IndexOf("Envelope airtightness at 50 Pa  [m³/m²h]") / 2 + 1, 2, "0.5");
+
+                Select(v.Climate.TN);
+                var target = (EditTable)Field(OnTop(Page<Form_ClimateGenerall_PH>()), "editTableSpaceCondtargetData");
+                for (int row = 1; row <= 4; row++) Edit(target, row, 2, "10");
+
+                Assert.True(SC_ProgData.OKcalc, string.Join(" ", SC_ProgData.errorList.Cast<object>()));
+                Assert.Equal(new[] { 2.1, 0.5, 10 }, new[] { bp.InternalHeatGainsUserDef.Val, bp.EnvelopeAirtightnessCoefficient.Val, v.PH_Variant.PeakCoolingLoad.Val });
+                Assert.True(bp.phpp_case.SpecificHeatingDemand_kWh_m2a > 0);
+                Assert.Equal(bp.phpp_case.SpecificHeatingDemand_kWh_m2a, ShownHeatingDemand(), 1);
             });
         }
 
