@@ -90,13 +90,10 @@ public enum Num_GetObjects
 	ObjectAttach, ObjectCopy, ObjectMove, ObjectNew, ObjectDelete, ToSaveData, get_GetObjectsDeep,
 	set_Variables_of_ListWithResults, all, orientation, file_Material, file_all,
 	Evaluation_MaterialComponent, checkDataConsitency, copyDBwindowType, calcReport_Frame_forWindowType,
-	sendDataToFormular, getID_forComboBox, cReportOverall, getWindowTypeData, cReportLayers, All, WriteToProject,
-	PH_ParamsOfSlabInterface, LinesOfSlabInterface, outside, outside2, NotAdjustableCircPipes, PH_AddInfoDevice, PH,
-	AllObjects, _25_dPH_EditZonePep_Object, _24_dPH_EditZoneVentilationSummer_Object, get3Dobject,
-	CHECKPW_Licence, CHECKPW_Settings, NumGetObjects_Data,
+	sendDataToFormular, getID_forComboBox, cReportOverall, getWindowTypeData, All, WriteToProject,
+	PH_ParamsOfSlabInterface, LinesOfSlabInterface, PH, AllObjects, get3Dobject, NumGetObjects_Data,
 	gob_Base_Attr, gob_Key_Diff, gob_Sub_Attr_2, gob_Sub_Attr_1, testID, testCalculated,
-	dD_CWindowLayerDataOnDocList, dDWindowLayerPane, frame_only, monitors, HeatSources,
-	CalcResults, go_AirFlow_AllParameters, go_AirFlow_Basic,
+	frame_only, monitors, HeatSources, go_AirFlow_Basic,
 	go_AirFlow_FanPerformanceData, getAllNum, WITHOUT_CALLBACKS, forWriteFile,
 	forCycleCalcWithLegacyValues, forCycleCalcWithLegacyValues_humrec_droplet, UserInput, ForCopy,
 	AcceptAll, IDF_OUT, LineList, printMaterialAll, ObjListArray, IDtrans, Save, Details,
@@ -107,32 +104,31 @@ public enum Num_GetObjects
 	query, WriteBack, forXMLDBSaveOnly, fromDB_GetValue, forChecking_ifOK,
 	forChecking_VarTab, forChecking_OK_OKobj, forChecking_OkObj_OKobjAll, forChecking_VarTab_OKobjAll,
 	fromDB_getObjects, forXMLExport, forXML_AsIfOnlyForThisDevice, forOutput, forOutputExpanded, Create_f_Loc_N,
-	CreateCopy, HVAC_R, None, forEditTable, forCritCalcList, forCriterion, AllNotDefault,
+	CreateCopy, HVAC_R, forEditTable, forCritCalcList, forCriterion, AllNotDefault,
 	g_ManualJ_if_Checkbox, g_ManualJ_IndoorTemp_extra, ShortOutput,
-	getComments, Area, byEnvolope, getObject_to_CurList_4_SingleOrMultiEdit, OverView2_1,
+	getComments, getObject_to_CurList_4_SingleOrMultiEdit, OverView2_1,
 	PH_Table, PH_Check, getObjectsForSaving, DescriptionInEditTable, DescriptionSummerVeward1,
-	DescriptionSummerVeward2, SummaryOccupanyRelated, SummaryInnerLoads_or_Ventilation, OutputAdditionalNonResi,
+	DescriptionSummerVeward2, SummaryOccupanyRelated, SummaryInnerLoads_or_Ventilation,
 	Default, OIVariant, dialogVoll,
 	getResult, Load, AfterLoad, DifferentsVariants, ProjectGUS, ConvertArchives, save,
 	exactWF, getCopy, OnlyAirFlowModel, panelAirflowTypeNr, panelAirflowFramesNr,
 	panelPressureDifferenceNr, onlyData, CopyData_bearb, ShowData_visible, getObjectsXML_Reserve,
 	getObjects_Clipboard_CSV, XmlFile,
 	ChangeIndexTo, Paste_SelectableObject, Copy_SelectableObject, IO_ExportChange, IO_InputChange, OutPutAll, ShortInfo,
-	IO_MonitorPoints, Options_Grafik, RestWithChilds, getFromWinXMLnew,
-	getNumericalQuality, getAirFlowSupply, getAirFlowExhaust, Database, Memory,
+	IO_MonitorPoints, Options_Grafik, RestWithChilds, getFromWinXMLnew, Database, Memory,
 	n23_Get_Parameter_Dialog, n18_new_Opening, n34_Control, n35_Control_Optional,
 	n3_DBF_CopyFrom, n12_Get_Indenture, Ges_003, Clone, Client, AfterRead_Import,
 	AfterRead_ProjectNew, Dialog, Optimization, FromGui,
 	calc_getConstructionIdentNrName, undo_redo, resultLoad, forXMLexport,
 	Identifier, LD_EditForm, P_Load_before, GE3D_SQL,
-	PiB, DBEdit, DLL_in, DBRead1, DBRead2, DBRead3, DLLin,
+	PiB, DBEdit, DLL_in, DLLin,
 	ZwischenSpeichern, save_calc, objects, Excel_Output_Object, Excel_Output,
 	_2b_xml_getObjectsGebaeudeDaten, _23_Other, XML_loadNew, XML_update, OutputReport,
 	GetObjects, Readwrite_Values, dlg, kCalc_TopBottom_Results, kWriteHeatLoadResults,
 	kWriteHeatLoadResultsU, kWriteHeatLoadResultsH, Export_Import, standard, file, report,
-	coOXML, coXMLinput, coWUFIplus, coGEG, ToOutput, CheckStorage, ToTable, oldfile,
-	createProperty, GetFillGasProperties, Minimum, ExportToTxt, TestStationary, ReadInTempaleList, DreyTable,
-	cVariant, Calc, Documentation, copycreateAttVar, copyFilm, copyVariantInCreateAttVar, useLists, CalcPH,
+	coOXML, coXMLinput, coWUFIplus, coGEG, ToOutput, CheckStorage, oldfile,
+	createProperty, GetFillGasProperties, Minimum, ExportToTxt, DreyTable,
+	cVariant, Calc, Documentation, copycreateAttVar, copyFilm, copyVariantInCreateAttVar, useLists,
 	SetConfigData, GetUserLicenceOnly, GetDirectoriesFilesOnly, TextAdd, Non, writeOut_Display,
 	writeOut_refresh,
 
@@ -234,13 +230,49 @@ public enum Num_GetObjects
 	DBEdit1 = fromDB_GetValue, DBEdit2 = forChecking_ifOK, DBEdit3 = forChecking_VarTab,
 
 	/// <summary>
+	/// The device's page outside the database asks for its own values in three groups: the PH device answers them
+	/// as the checks of the project's device do.
+	/// </summary>
+	DBRead1 = forChecking_OK_OKobj, DBRead2 = forChecking_OkObj_OKobjAll, DBRead3 = forChecking_VarTab_OKobjAll,
+
+	/// <summary>
 	/// The PH case's tabs: General (getObjectsEnd: building category and occupancy type first, the user's internal
 	/// heat gains last), Additional data (Value_UserData5: the wind coefficients after the exposition); the PH
 	/// climate's space conditioning target data (the rows its check asks for); Manual J's climate/ventilation table
 	/// and its components table (its loads answer every field, their two columns); a window type's basic parameters.
 	/// </summary>
 	getObjectsEnd = MenuTab_PH_InputValues, Value_UserData5 = MenuTab_PH_Ventilation, enum_PHiusSpaceCondTargetData = OIVariant,
-	ManualJradio_or_Airchange = AllObjects, ShortInfo_teplarny_most = AllObjects, labelAllg = cReportOverall
+	ManualJradio_or_Airchange = AllObjects, ShortInfo_teplarny_most = AllObjects, labelAllg = cReportOverall,
+
+	/// <summary>
+	/// Pages of the PH data: the cooling distribution's switches (outside) and the values of the switched-on modes
+	/// (outside2), the DHW piping's main table, a supportive device's additional data, a zone's occupancy and
+	/// summer ventilation tables; the non-residential additional data in the zone's report, the supportive devices'
+	/// report table, the foundation interface's values and the components by envelope in the results report; the
+	/// check of a thermal bridge.
+	/// </summary>
+	outside = Excel_Output_Object, outside2 = Excel_Output, NotAdjustableCircPipes = _23_Other,
+	PH_AddInfoDevice = HandhabungLoeschen, _25_dPH_EditZonePep_Object = SummaryOccupanyRelated,
+	_24_dPH_EditZoneVentilationSummer_Object = DescriptionInEditTable, OutputAdditionalNonResi = getAllNum,
+	None = Input_XmlWrite, Area = LinesOfSlabInterface, byEnvolope = ShortInfo, CalcPH = PH_Check,
+
+	/// <summary>
+	/// A window type's panes: in the layer table, the report and the consistency check; a pane's own data on its
+	/// page, in the report (under the window type's frame values, getWindowTypeData) and when given to the panes
+	/// of its type.
+	/// </summary>
+	cReportLayers = ExportToTxt, dD_CWindowLayerDataOnDocList = Minimum, ReadInTempaleList = checkDataConsitency,
+	TestStationary = getWindowTypeData, dDWindowLayerPane = getWindowTypeData,
+
+	/// <summary>
+	/// The licence dialog's two tables, a case's main results (chosen for the main window, the calculation info
+	/// film and the results' scope), the air-flow parameters of a component's page, the component results'
+	/// numerical quality and supply/exhaust air tables, the case's materials by mass and volume.
+	/// </summary>
+	CHECKPW_Licence = GetUserLicenceOnly, CHECKPW_Settings = GetDirectoriesFilesOnly, CalcResults = ToOutput,
+	go_AirFlow_AllParameters = n23_Get_Parameter_Dialog, getNumericalQuality = kWriteHeatLoadResults,
+	getAirFlowSupply = kWriteHeatLoadResultsU, getAirFlowExhaust = kWriteHeatLoadResultsH,
+	ToTable = Evaluation_MaterialComponent
 }
 
 /// <summary>
