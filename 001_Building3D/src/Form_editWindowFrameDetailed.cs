@@ -40,7 +40,7 @@ namespace Building_3D
             this.dWT = dWT;
             // Recalculates before the basic table is filled, so it opens with current values.
             CalculateUdetailed();
-            editTableBasicData.setData_cBasic_getObjects ((C_Basic)dWT, (Num_GetObjects)ENUM_OBJ_TYPE._WINDOW_TYPE); 
+            editTableBasicData.setData_cBasic_getObjects ((C_Basic)dWT, Num_GetObjects.getWindowTypeData);
         }
 
         private
