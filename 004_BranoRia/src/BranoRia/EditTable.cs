@@ -1366,6 +1366,7 @@ namespace MelmeLio
                             if ((oData is C_Basic) && (NumGetObjects != Num_GetObjects.Non))
                             {
                                 C_Basic cb = ((C_Basic)oData);
+                                cb.objects_.Clear();
                                 cb.getObjects(NumGetObjects);
                                 // For example, with FirstColumnNumbers col 3 reads objects_[1],
                                 // without it objects_[2]. Fewer objects than columns leaves the
