@@ -144,7 +144,7 @@ namespace Building_3D
             {
                 base.getObjects(NrLayer.ToString(), typeLayer, Thickness);
             }
-            else if (NumGetObjects == Num_GetObjects.TestStationary || NumGetObjects == Num_GetObjects.checkDataConsitency)
+            else if (NumGetObjects == Num_GetObjects.TestStationary)
             {
                 // Gas fills report only gas properties; other layers report solid properties, with
                 // absorption only for type 1.
