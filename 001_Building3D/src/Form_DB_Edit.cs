@@ -33,6 +33,7 @@ namespace Building_3D
     Form_DB_EditCatalogues fdbCat = null;
     bool dataChanged_;
     Procedure_2int AfterWrittenDataBack;
+    Form fpDimensions = null;
     /// <summary>
     /// Constructor of this class.
     /// </summary>
@@ -385,7 +386,9 @@ namespace Building_3D
     }
     /// <summary>
     /// When maximized, the child fills the page. Otherwise the form grows by the child's size minus
-    /// the page's (child 1500 wide, page 1351 gives 149 more) and is clamped to the screen.
+    /// the page's (child 1500 wide, page 1351 gives 149 more) and is clamped to the screen. The
+    /// page has its size once the tabs have their window: until then (the constructor) the child
+    /// is kept and the form sized when it loads.
     /// </summary>
     public void setDimensions(Form fp)
     {
@@ -395,6 +398,7 @@ namespace Building_3D
         fp.Dock = DockStyle.Fill;
         MaximizeBox = true;
       }
+      else if (!tabControl1.IsHandleCreated) fpDimensions = fp;
       else
       {
         int dx = fp.Width - tabPage1.Width, dy = fp.Height - tabPage1.Height;
@@ -429,7 +433,7 @@ namespace Building_3D
 
     private void Form_DB_Edit_Load(object sender, EventArgs e)
     {
-
+      if (fpDimensions != null) setDimensions(fpDimensions);
     }
   }
 }
