@@ -80,9 +80,10 @@ INSERT INTO MaterialCatalogue_Language VALUES (1, 1, 'Masonry and concrete'), (2
 CREATE TABLE Material_MaterialCatalogue (Material_Nr INT, Catalogue_Nr INT);
 INSERT INTO Material_MaterialCatalogue VALUES (1, 1), (3, 1), (5, 1), (2, 2), (6, 2);
 
--- assemblies: RT_Value = R_T with Rsi and Rse; layers by Position_
+-- assemblies: RT_Value = R of the layers (without Rsi and Rse), as d_Construction writes it; layers by Position_
 CREATE TABLE Construction (Construction_Nr INT, RT_Value DOUBLE, Frame_Construction BOOLEAN, Datasource_Nr INT, Ver_2 BOOLEAN);
-INSERT INTO Construction VALUES (1, 4.601, 0, 1, 1), (2, 5.954, 0, 1, 1), (3, 1.808, 0, 1, 1);
+INSERT INTO Construction VALUES (1, 0.01 / 0.8 + 0.14 / 0.035 + 0.24 / 0.6 + 0.015 / 0.8, 0, 1, 1), (2, 0.2 / 2.0 + 0.2 / 0.035, 0, 1, 1),
+ (3, 0.0125 / 0.21 + 0.05 / 0.035 + 0.0125 / 0.21, 0, 1, 1);
 CREATE TABLE Construction_Language (Construction_Nr INT, Language_Nr INT, Name TEXT COLLATE NOCASE, Info_Text TEXT);
 INSERT INTO Construction_Language VALUES
  (1, 1, 'Brick wall with mineral wool', 'Plastered both sides'), (2, 1, 'Concrete roof slab with EPS', 'Flat roof'),
@@ -209,10 +210,11 @@ INSERT INTO WP_HVAC_Devicecatalogue_Language VALUES (1, 1, 'Heating and ventilat
 CREATE TABLE WP_HVAC_Device_Devicecatalogue (Device_Nr INT, Catalogue_Nr INT);
 INSERT INTO WP_HVAC_Device_Devicecatalogue VALUES (1, 1), (2, 1), (3, 1);
 
--- day profiles, Type_Nr as PeriodsNr (1 minimum, 2 maximum temperature), Reference_Unit 14 (C / F);
+-- day profiles, Type_Nr as PeriodsNr (1 minimum, 2 maximum temperature), Reference_Unit 5
+-- ("None" of IndexList_ReferenceUnitDayProfile: only loads are per person or area);
 -- data rows: hour of day and value from then on
 CREATE TABLE WP_DayProfile (Profile_Nr INT, Datasource_Nr INT, Type_Nr INT, Reference_Unit INT);
-INSERT INTO WP_DayProfile VALUES (1, 1, 1, 14), (2, 1, 2, 14), (3, 1, 1, 14);
+INSERT INTO WP_DayProfile VALUES (1, 1, 1, 5), (2, 1, 2, 5), (3, 1, 1, 5);
 CREATE TABLE WP_DayProfile_Language (Profile_Nr INT, Language_Nr INT, Name TEXT COLLATE NOCASE, Info_Text TEXT);
 INSERT INTO WP_DayProfile_Language VALUES
  (1, 1, 'Heating setpoint 20 C', ''), (2, 1, 'Cooling setpoint 25 C', ''), (3, 1, 'Night setback 16 C', '22:00 - 6:00'),

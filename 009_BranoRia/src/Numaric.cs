@@ -94,7 +94,7 @@ public enum Num_GetObjects
 	PH_ParamsOfSlabInterface, LinesOfSlabInterface, outside, outside2, NotAdjustableCircPipes, PH_AddInfoDevice, PH,
 	Value_UserData5, AllObjects, _25_dPH_EditZonePep_Object, _24_dPH_EditZoneVentilationSummer_Object, get3Dobject,
 	CHECKPW_Licence, CHECKPW_Settings, NumGetObjects_Data,
-	enum_PHiusSpaceCondTargetData, gob_Base_Attr, gob_Key_Diff, gob_Sub_Attr_2, gob_Sub_Attr_1, testID, testCalculated,
+	enum_PHiusSpaceCondTargetData, gob_Base_Attr, gob_Key_Diff, gob_Sub_Attr_2, gob_Sub_Attr_1,
 	labelAllg, dD_CWindowLayerDataOnDocList, dDWindowLayerPane, frame_only, monitors, HeatSources,
 	getObjectsEnd, CalcResults, go_AirFlow_AllParameters, go_AirFlow_Basic,
 	go_AirFlow_FanPerformanceData, getAllNum, WITHOUT_CALLBACKS, forWriteFile,
@@ -124,7 +124,7 @@ public enum Num_GetObjects
 	n3_DBF_CopyFrom, n12_Get_Indenture, Ges_003, Clone, Client, AfterRead_Import,
 	AfterRead_ProjectNew, Dialog, Optimization, FromGui,
 	graphWindow, calc_getConstructionIdentNrName, undo_redo, resultLoad, forXMLexport,
-	Identifier, LD_EditForm, P_Load_before, GE3D_SQL,
+	Identifier, P_Load_before, GE3D_SQL,
 	PiB, DBEdit, DLL_in, DBRead1, DBRead2, DBRead3, DLLin,
 	ZwischenSpeichern, save_calc, objects, Excel_Output_Object, Excel_Output,
 	_2b_xml_getObjectsGebaeudeDaten, _23_Other, XML_loadNew, XML_update, OutputReport,
@@ -220,6 +220,13 @@ public enum Num_GetObjects
 	/// component's data, and of its graph only the export settings, which the graph answers as ExportOptions.
 	/// </summary>
 	ChangeMakeChange = ExportOptions,
+
+	/// <summary>
+	/// The database editor (Form_DB_Edit) takes its snapshot of an entry with (Num_GetObjects)7 and compares the
+	/// entry with it as testID | testCalculated: the day profile answers both as its edit form's fields (LD_EditForm),
+	/// the other kinds with all their fields.
+	/// </summary>
+	LD_EditForm = Assign1, testID = LD_EditForm, testCalculated = LD_EditForm,
 
 	/// <summary>
 	/// The HVAC device's three groups in the database editor (and its check before writing): the PH device
