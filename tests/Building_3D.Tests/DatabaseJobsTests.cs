@@ -182,29 +182,54 @@ namespace Building_3D.Tests
       Assert.Equal(count, SC_ADO.getInt(SC_ADO.ExecuteScalar("SELECT COUNT(*) FROM Material")));
     }
 
-    // Each database of the Database menu: its list, an entry copied under a new name, edited, deleted.
+    // Each database of the Database menu: its list, an entry copied under a new name (its page shown whole in its
+    // dialog, a value of the source kept), renamed, deleted.
     [Theory]
-    [InlineData("materialsToolStripMenuItem", 0)]
-    [InlineData("constructionsToolStripMenuItem", 1)]
-    [InlineData("windowsToolStripMenuItem", 2)]
-    [InlineData("toolStripMenuItem8", 3)]
-    [InlineData("toolStripMenuItemEmissionSources", 4)]
-    [InlineData("HVACDeviceToolStripMenuItem", 5)]
-    [InlineData("toolStripMenuItem5", 6)]
-    public void Kinds_CopyEditDelete(string menu, int art)
+    [InlineData("materialsToolStripMenuItem", 0, "Color")]
+    [InlineData("constructionsToolStripMenuItem", 1, "RT_Value")]
+    [InlineData("windowsToolStripMenuItem", 2, "U")]
+    [InlineData("toolStripMenuItem8", 3, "Latitude")]
+    [InlineData("toolStripMenuItemEmissionSources", 4, "Moisture")]
+    [InlineData("HVACDeviceToolStripMenuItem", 5, "Type")]
+    [InlineData("toolStripMenuItem5", 6, "Reference_Unit")]
+    public void Kinds_CopyEditDelete(string menu, int art, string kept)
     {
       string table = SC_DBActParams.sTableData[art], idf = SC_DBActParams.sIDNr[art];
-      int rows = 0, rowsAfter = 0, copied = 0;
+      int rows = 0, rowsAfter = 0, copied = 0, source = 0;
+      var shown = new List<bool>();
+      string renamed = null;
+      string[] values = null;
+      Func<int, string> value = id => SC_ADO.ExecuteScalar("SELECT " + kept + " FROM " + table + " WHERE " + idf + " = " + id)?.ToString();
       Driving(() => Click(main, menu),
-        ("Form_DB_Universal", f => { if ((bool)Get(f, "starting")) return false; rows = Rows(f); return Post(f, () => Click(f, "copyToolStripButton")); }),
-        ("Form_DB_Edit", f => { ((TextBox)Get(f, "linkedTextBox_Name")).Text = "Test copy"; return OK(f); }),
-        ("Form_DB_Universal", f => { copied = (int)Get(f, "El_Nr"); rowsAfter = Rows(f); return Post(f, () => Click(f, "EdittoolStripButton")); }),
-        ("Form_DB_Edit", f => OK(f)),
-        ("Form_DB_Universal", f => Post(f, () => Click(f, "DeleteToolStripButton"))),
+        ("Form_DB_Universal", f => { if ((bool)Get(f, "starting")) return false; rows = Rows(f); source = (int)Get(f, "El_Nr"); return Post(f, () => Click(f, "copyToolStripButton")); }),
+        ("Form_DB_Edit", f =>
+        {
+          var page = (TabPage)Get(f, "tabPage1");
+          shown.Add(page.Controls[0].Width <= page.Width && page.Controls[0].Height <= page.Height);
+          shown.Add(f.ClientRectangle.Contains(f.RectangleToClient(((Button)Get(f, "button_OK")).RectangleToScreen(((Button)Get(f, "button_OK")).ClientRectangle))));
+          ((TextBox)Get(f, "linkedTextBox_Name")).Text = "Test copy";
+          return OK(f);
+        }),
+        ("Form_DB_Universal", f =>
+        {
+          copied = (int)Get(f, "El_Nr");
+          rowsAfter = Rows(f);
+          values = new[] { value(source), value(copied) };
+          return Post(f, () => Click(f, "EdittoolStripButton"));
+        }),
+        ("Form_DB_Edit", f => { ((TextBox)Get(f, "linkedTextBox_Name")).Text = "Test copy, renamed"; return OK(f); }),
+        ("Form_DB_Universal", f =>
+        {
+          renamed = SC_ADO.ExecuteScalar("SELECT Name FROM " + SC_DBActParams.sTableLanguage[art] + " WHERE " + idf + " = " + copied + " AND " + SC_DBActParams.Language_Nr(art) + " = 1")?.ToString();
+          return Post(f, () => Click(f, "DeleteToolStripButton"));
+        }),
         ("MessageBoxForm", f => Post(f, () => f.DialogResult = DialogResult.Yes)),
         ("Form_DB_Universal", f => Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick())));
       Assert.Equal(-1, copied);
       Assert.Equal(rows + 1, rowsAfter);
+      Assert.Equal(new[] { true, true }, shown);
+      Assert.Equal(values[0], values[1]);
+      Assert.Equal("Test copy, renamed", renamed);
       Assert.False(SC_ADO.HasRows("SELECT * FROM " + table + " WHERE " + idf + " < 0"));
     }
 
