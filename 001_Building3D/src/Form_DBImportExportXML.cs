@@ -30,7 +30,7 @@ namespace Building_3D
 				TreeNode tn = treeView1.Nodes.Add(SC_D.tr(d_DataExportImportDB.Names[i]));
 				tn.Tag = ArtDB;
 				if (dRead == null) fillFromDB(tn, ArtDB);
-				else foreach (d_DB db in dRead.Lists[i]) tn.Nodes.Add(db.dd.ToString()).Tag = db;
+				else foreach (d_DB db in dRead.Lists[i]) tn.Nodes.Add(db.getName()).Tag = db;
 			}
 		}
 
@@ -97,7 +97,8 @@ namespace Building_3D
 		}
 
 		/// <summary>
-		/// Each entry gets the next free negative number, the range of the user's own entries.
+		/// Each entry gets the next free negative number, the range of the user's own entries, in
+		/// its data as well (which its rows are written under), and a name not yet in use.
 		/// </summary>
 		private bool Import()
 		{
@@ -110,6 +111,8 @@ namespace Building_3D
 					if (!n.Checked) continue;
 					d_DB db = (d_DB)n.Tag;
 					db.IDNrDB = SC_ADO.getMinMaxNext_IDNr_(true, SC_DBActParams.sTableData[ArtDB], SC_DBActParams.sIDNr[ArtDB]);
+					db.SetIDnr();
+					db.ChangeNameIfExits();
 					db.WriteToDB();
 					count++;
 				}

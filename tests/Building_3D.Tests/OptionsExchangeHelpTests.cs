@@ -186,14 +186,14 @@ namespace Building_3D.Tests
 
         static IEnumerable<Control> AllControls(Control c) => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(AllControls));
 
-        // J35: entries ticked in the export dialog are written to XML; imported from it into their emptied tables (as
-        // user entries with new numbers) they give the same rows. On a copy of the database.
+        // J35: entries ticked in the export dialog are written to XML; the import lists them by name and writes each
+        // once, as a user entry (new number, its data source, a name not in use) with its values. On a copy of the database.
         [Fact]
-        public void DatabaseTable_ExportedToXml_ImportsIntoEmptiedTableWithSameRows()
+        public void DatabaseTable_ExportedToXml_ImportedOnceAsUserEntries()
         {
             Form_MainWindow w = ProgramStart.MainWindow();
             string dir = TempDir();
-            string mdb = SC_ProgData.CFG.FileMDB.s, mda = SC_ProgData.CFG.FileMDA.s, xml = Path.Combine(dir, "sources.xml");
+            string mdb = SC_ProgData.CFG.FileMDB.s, mda = SC_ProgData.CFG.FileMDA.s, xml = Path.Combine(dir, "materials.xml");
             File.Copy(mdb, Path.Combine(dir, "WPDB.mdb"));
             File.Copy(mda, Path.Combine(dir, "WPDB.mda"));
             SC_ProgData.CFG.FileMDB.s = Path.Combine(dir, "WPDB.mdb");
@@ -201,27 +201,29 @@ namespace Building_3D.Tests
             try
             {
                 Assert.True(SC_ProgData.ConnectLokalDatabase_(true));
-                const string rows = "SELECT b.Name, b.Info_Text, a.Moisture, a.Heat_convective, a.Heat_radiant, a.CO2, a.HumanActivity, a.Reference_Unit" +
-                    " FROM WP_EmissionSources a, WP_EmissionSources_Language b WHERE a.Source_Nr = b.Source_Nr AND b.Language_Nr = 1 ORDER BY b.Name";
-                var before = SC_ADO.getDataTable(rows).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToList();
+                Func<string, List<string>> rows = sign => SC_ADO.getDataTable("SELECT b.Name, c.Thermal_Conductivity_Dry, c.Bulk_Density, c.Specific_Heat_Capacity_Dry" +
+                    " FROM Material a, Material_Language b, Material_Quantity c, Material_Datasource d WHERE a.Material_Nr = b.Material_Nr" +
+                    " AND a.Material_Nr = c.Material_Nr AND a.Material_Nr = d.Material_Nr AND b.Language_Nr = 1 AND a.Material_Nr " + sign + " 0 ORDER BY b.Name")
+                    .Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToList();
+                var before = rows(">");
+                List<string> listed = null;
                 var boxes = ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () =>
                     Modal(() => Menu(w, "toolStripMenuItem9"), (Up<Form_DBImportExportXML>(), f =>
                     {
-                        foreach (TreeNode n in Find<TreeView>(f, "treeView1").Nodes[3].Nodes) n.Checked = true;
+                        foreach (TreeNode n in Find<TreeView>(f, "treeView1").Nodes[0].Nodes) n.Checked = true;
                         Find<Button>(f, "button_OK").PerformClick();
                     }), FileChosen(Up<Form_DBImportExportXML>(), "saveFileDialog1", xml)));
-                Assert.True(File.Exists(xml));
-                foreach (string t in new[] { "WP_EmissionSources", "WP_EmissionSources_Language", "WP_EmissionSources_EmissionSourcesCatalogue" })
-                    SC_ADO.ExecuteCommand("DELETE FROM " + t);
                 boxes.AddRange(ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () =>
                     Modal(() => Menu(w, "toolStripMenuItem10"), FileChosen(() => w, "openFileDialogImportDBXML", xml), (Up<Form_DBImportExportXML>(), f =>
                     {
+                        listed = Find<TreeView>(f, "treeView1").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t).ToList();
                         foreach (TreeNode n in Find<TreeView>(f, "treeView1").Nodes.Cast<TreeNode>().SelectMany(k => k.Nodes.Cast<TreeNode>())) n.Checked = true;
                         Find<Button>(f, "button_OK").PerformClick();
                     }))));
-                var after = SC_ADO.getDataTable(rows).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToList();
-                Assert.Equal(new[] { "3 entries have been imported." }, boxes.Select(b => b.Replace("OK", "").Trim()));
-                Assert.Equal(before, after);
+                Assert.Equal(new[] { "7 entries have been imported." }, boxes.Select(b => b.Replace("OK", "").Trim()));
+                Assert.Equal(before.Select(r => r.Split('|')[0]), listed);
+                Assert.Equal(before, rows(">"));
+                Assert.Equal(before.Select(r => r.Insert(r.IndexOf('|'), " (2)")), rows("<"));
             }
             finally
             {
