@@ -212,17 +212,18 @@ namespace Building_3D
         130,
         130,
         130,
+        130,
         80};
-			this.editTable_Materials.Count_Columns = 6;
+			this.editTable_Materials.Count_Columns = 7;
 			this.editTable_Materials.Count_Rows = 12;
 			this.editTable_Materials.FirstColumn_Numbers = true;
 			this.editTable_Materials.Location = new System.Drawing.Point(6, 6);
 			this.editTable_Materials.Notify_Changes = true;
-			this.editTable_Materials.Size = new System.Drawing.Size(870, 500);
+			this.editTable_Materials.Size = new System.Drawing.Size(880, 500);
 			this.editTable_Materials.Tool_Strip = true;
 			this.editTable_Materials.Translate_Caption = true;
 			this.editTable_Materials.Translate_ColumnTitles = false;
-			this.editTable_Materials.Width_Design = 870;
+			this.editTable_Materials.Width_Design = 880;
 			this.editTable_Materials.Name = "editTable_Materials";
 			this.editTable_Materials.onDataChanged += new MelmeLio.EditTable.DataChanged(this.editTable_Materials_onDataChanged);
 			this.editTable_Materials.OnAfterButtonNewClicked += new MelmeLio.EditTable.AfterButtonNewClicked(this.editTable_Materials_ListChanged);

@@ -19,7 +19,8 @@ namespace Building_3D
 	{
 		/// <summary>
 		/// The materials the cuboids refer to: the project's list, or for a frame assembly edited
-		/// apart from the tree a copy of it that the caller takes over.
+		/// apart from the tree a copy of it that the caller takes over; for a layered assembly the
+		/// materials of its layers.
 		/// </summary>
 		public List_3Dmaterial List3Dmaterial;
 
@@ -46,6 +47,7 @@ namespace Building_3D
 			else
 			{
 				List3Dmaterial = new List_3Dmaterial();
+				List3Dmaterial.SetMinUniqeIdentNr(1);
 				List3Dmaterial.Assign(SC_ProgData.d.List3Dmaterial);
 			}
 			addPage(tabPage_General, fSpecification);
@@ -66,7 +68,8 @@ namespace Building_3D
 		}
 
 		/// <summary>
-		/// A d_3Dobject, or a d_Construction whose frame is edited.
+		/// A d_3Dobject, or a d_Construction whose frame is edited: a frame assembly's own, a layered
+		/// assembly's made of its layers (see layersAsFrame).
 		/// </summary>
 		public override void setData(object o)
 		{
@@ -88,7 +91,7 @@ namespace Building_3D
 			{
 				dConstr = (d_Construction)o;
 				d3o = null;
-				O3DBasic = dConstr.ConstrFrame.O3DBasic;
+				O3DBasic = dConstr.IsFrameConstr.Val ? dConstr.ConstrFrame.O3DBasic : layersAsFrame(dConstr.ConstrLayers);
 				pVar = null;
 				tabControl1.TabPages.Remove(tabPage_General);
 				tabControl1.TabPages.Remove(tabPage_Monitors);
@@ -98,11 +101,53 @@ namespace Building_3D
 			editTable_X.setData_cBasicArrayList(O3DBasic.ListDivX, 1, 0, Num_GetObjects.Tree);
 			editTable_Y.setData_cBasicArrayList(O3DBasic.ListDivY, 1, 0, Num_GetObjects.Tree);
 			editTable_Z.setData_cBasicArrayList(O3DBasic.ListDivZ, 1, 0, Num_GetObjects.Tree);
-			editTable_Materials.setData_cBasicArrayList(List3Dmaterial, 0, 0, Num_GetObjects.LineList_form);
+			editTable_Materials.setData_cBasicArrayList(List3Dmaterial, 0, 0, Num_GetObjects.ObjListArray);
 			int axis = d3o != null ? d3o.indexViewAxis.Val : 2;
 			comboBox_Axis.SelectedIndex = axis >= 0 && axis <= 2 ? axis : 2;
 			coSetting = false;
 			Actualize();
+		}
+
+		/// <summary>
+		/// The frame of a layered assembly as d_Construction_Frame.changeFrom_ConstrLayers makes
+		/// it (one X division and one cuboid per layer, with its thickness and material), its
+		/// materials in this editor's list.
+		/// </summary>
+		private d_3DobjectBasic layersAsFrame(d_Construction_Layers cl)
+		{
+			d_3DobjectBasic b = new d_3DobjectBasic(true, null);
+			b.ListDivX.Clear();
+			b.List3DqauaderBasic.Clear();
+			List3Dmaterial.Clear();
+			foreach (d_ConstructionLayer l in cl.ListConstructionLayer)
+			{
+				d_3Ddivision d = new d_3Ddivision(true);
+				d.distance.Assign(l.Thickness);
+				b.ListDivX.Add(d);
+				d_3DqauaderBasic q = new d_3DqauaderBasic();
+				q.kind.Val = 1;
+				q.IdentNr_Object.Val = List3Dmaterial.Get_Add_3DMaterial(l.Material).IdentNr.Val;
+				b.List3DqauaderBasic.Add(q);
+			}
+			return b;
+		}
+
+		/// <summary>
+		/// A valid frame of a layered assembly goes back into its layers: per X division the
+		/// thickness and the material of its first cuboid.
+		/// </summary>
+		private void toLayers()
+		{
+			List_ConstructionLayer ll = dConstr.ConstrLayers.ListConstructionLayer;
+			while (ll.Count > O3DBasic.ListDivX.Count) ll.RemoveAt(ll.Count - 1);
+			for (int i = 0; i < O3DBasic.ListDivX.Count; i++)
+			{
+				if (i == ll.Count) ll.Add();
+				d_ConstructionLayer l = (d_ConstructionLayer)ll[i];
+				l.Thickness.Assign(((d_3Ddivision)O3DBasic.ListDivX[i]).distance);
+				if (O3DBasic.MatrixQauaderBasic[i, 0, 0].o is d_Material m) l.Material.Assign(m);
+			}
+			dConstr.setErgData();
 		}
 
 		/// <summary>
@@ -113,6 +158,7 @@ namespace Building_3D
 		{
 			O3DBasic.OK(true, d3o != null ? d3o.Monitors : null);
 			O3DBasic.AfterLoad(List3Dmaterial);
+			if (dConstr != null && !dConstr.IsFrameConstr.Val && O3DBasic.ok.Val) toLayers();
 			label_State.Text = O3DBasic.ok.Val ? SC_D.tr("Data OK") : O3DBasic.erText.s;
 			int ixg, iyg, izg;
 			O3DBasic.getUpperIndex(out ixg, out iyg, out izg);
@@ -330,8 +376,7 @@ namespace Building_3D
 
 		private void editTable_Materials_OnGetInfoCell_ReadOnly(int indexData, object oData, int row, int col, object o, ref bool ReadOnly)
 		{
-			d_3Dmaterial m = oData as d_3Dmaterial;
-			ReadOnly = m != null && (o == m.IdentNr || o is Color_N);
+			ReadOnly = o is Color_N;
 		}
 
 		private void editTable_Materials_OnButtonClicked(int indexData, object oData, int row, int col, object o)

@@ -92,7 +92,7 @@ public enum Num_GetObjects
 	Evaluation_MaterialComponent, checkDataConsitency, copyDBwindowType, calcReport_Frame_forWindowType,
 	sendDataToFormular, getID_forComboBox, cReportOverall, getWindowTypeData, cReportLayers, All, WriteToProject,
 	PH_ParamsOfSlabInterface, LinesOfSlabInterface, outside, outside2, NotAdjustableCircPipes, PH_AddInfoDevice, PH,
-	Value_UserData5, AllObjects, _25_dPH_EditZonePep_Object, _24_dPH_EditZoneVentilationSummer_Object, get3Dobject,
+	Value_UserData5, AllObjects, _25_dPH_EditZonePep_Object, _24_dPH_EditZoneVentilationSummer_Object,
 	CHECKPW_Licence, CHECKPW_Settings, NumGetObjects_Data,
 	enum_PHiusSpaceCondTargetData, gob_Base_Attr, gob_Key_Diff, gob_Sub_Attr_2, gob_Sub_Attr_1,
 	labelAllg, dD_CWindowLayerDataOnDocList, dDWindowLayerPane, frame_only, monitors, HeatSources,
@@ -227,6 +227,12 @@ public enum Num_GetObjects
 	/// the other kinds with all their fields.
 	/// </summary>
 	LD_EditForm = Assign1, testID = LD_EditForm, testCalculated = LD_EditForm,
+
+	/// <summary>
+	/// The general values of a 3D object (calculation mode, dimension, method, initial temperature and humidity):
+	/// its page asks for them as get3Dobject, d_3Dobject answers them as ProjectGUS.
+	/// </summary>
+	get3Dobject = ProjectGUS,
 
 	/// <summary>
 	/// The HVAC device's three groups in the database editor (and its check before writing): the PH device

@@ -233,6 +233,41 @@ namespace Building_3D.Tests
       Assert.False(SC_ADO.HasRows("SELECT * FROM " + table + " WHERE " + idf + " < 0"));
     }
 
+    // In passive-house scope an assembly is edited as a frame: a copy shows its four layers, takes a new material and
+    // keeps its R.
+    [Fact]
+    public void AssemblyInPassiveHouseScope_CopyShowsItsLayersTakesANewMaterialKeepsItsR()
+    {
+      int scope = SC_ProgData.Options.CalculationScope.Val, source = 0, copied = 0;
+      var shown = new List<string>();
+      int[] materials = new int[2];
+      try
+      {
+        SC_ProgData.Options.CalculationScope.Val = 4;
+        Driving(() => Click(main, "constructionsToolStripMenuItem"),
+          ("Form_DB_Universal", f => !(bool)Get(f, "starting") && (source = (int)Get(f, "El_Nr")) != 0 && Post(f, () => Click(f, "copyToolStripButton"))),
+          ("Form_DB_Edit", f =>
+          {
+            var fo = ModelThroughTreeTests.All(f).OfType<Form_3Dobject>().Single();
+            shown.AddRange(ModelThroughTreeTests.Shown((MelmeLio.EditTable)Get(fo, "editTable_X")));
+            shown.Add(((Label)Get(fo, "label_State")).Text);
+            var assign = (ComboBox)Get(fo, "comboBox_Assign");
+            materials[0] = assign.Items.Count;
+            try { ModelThroughTreeTests.Press((MelmeLio.EditTable)Get(fo, "editTable_Materials"), "bNew"); }
+            catch (Exception e) { shown.Add(e.GetType().Name); }
+            materials[1] = assign.Items.Count;
+            ((TextBox)Get(f, "linkedTextBox_Name")).Text = "PH copy";
+            return OK(f);
+          }),
+          ("Form_DB_Universal", f => { copied = (int)Get(f, "El_Nr"); return Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick()); }));
+      }
+      finally { SC_ProgData.Options.CalculationScope.Val = scope; }
+      Assert.Equal(new[] { "1", "0.01", "2", "0.14", "3", "0.24", "4", "0.015", "Data OK" }, shown);
+      Assert.Equal(new[] { 3, 4 }, materials);
+      Func<int, object> r = id => SC_ADO.ExecuteScalar("SELECT RT_Value FROM Construction WHERE Construction_Nr = " + id);
+      Assert.Equal((-1, r(source)), (copied, r(copied)));
+    }
+
     // The PH climate of a case chosen from the climate database: location and monthly data come into the case.
     [Fact]
     public void ClimateChosenFromDatabase_IntoTheCase()

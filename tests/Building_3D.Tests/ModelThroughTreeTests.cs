@@ -176,7 +176,7 @@ namespace Building_3D.Tests
             Assert.Same(im, ((PictureBox)Field(page, "pictureBox1")).Image);
             Assert.True(SC_D.DataChanged);
         }
-            static void Press(EditTable et, string button)
+            internal static void Press(EditTable et, string button)
         {
             Shown(et);
             et.Controls.OfType<ToolStrip>().Single().Items[button].PerformClick();

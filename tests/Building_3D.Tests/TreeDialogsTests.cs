@@ -411,6 +411,9 @@ namespace Building_3D.Tests
             Assert.EndsWith("Column", o3.TN.Text);
 
             Form f = Assert.IsType<Form_3Dobject>(Select(o3.TN));
+            // its general values, each labelled
+            Assert.Equal("Calculation mode|Thermal|Dimension|3D|Calculation method|Explicit|Initial temperature  [°C]|12|Initial relative humidity  [-]|0.5",
+                string.Join("|", ModelThroughTreeTests.Shown(Field<EditTable>(Page<Form_3Dobject_Specification>(f), "editTable_BasicValues"))));
             Label state = Field<Label>(f, "label_State");
             // a new object's middle X division has no width yet: the program says so
             Assert.Equal("X-division, division 1, Not valid data: Distance", state.Text);
