@@ -402,6 +402,12 @@ namespace Building_3D
 			{
 				components.Dispose();
 			}
+			// The pages an assembly removes (with their forms) are no longer among its controls.
+			if (disposing)
+			{
+				tabPage_General.Dispose();
+				tabPage_Monitors.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 	}

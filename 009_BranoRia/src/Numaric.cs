@@ -92,7 +92,7 @@ public enum Num_GetObjects
 	Evaluation_MaterialComponent, checkDataConsitency, copyDBwindowType, calcReport_Frame_forWindowType,
 	sendDataToFormular, getID_forComboBox, cReportOverall, getWindowTypeData, cReportLayers, All, WriteToProject,
 	PH_ParamsOfSlabInterface, LinesOfSlabInterface, outside, outside2, NotAdjustableCircPipes, PH_AddInfoDevice, PH,
-	Value_UserData5, AllObjects, _25_dPH_EditZonePep_Object, _24_dPH_EditZoneVentilationSummer_Object,
+	Value_UserData5, AllObjects, _25_dPH_EditZonePep_Object, _24_dPH_EditZoneVentilationSummer_Object, ProjectGUS,
 	CHECKPW_Licence, CHECKPW_Settings, NumGetObjects_Data,
 	enum_PHiusSpaceCondTargetData, gob_Base_Attr, gob_Key_Diff, gob_Sub_Attr_2, gob_Sub_Attr_1,
 	labelAllg, dD_CWindowLayerDataOnDocList, dDWindowLayerPane, frame_only, monitors, HeatSources,
@@ -113,7 +113,7 @@ public enum Num_GetObjects
 	PH_Table, PH_Check, getObjectsForSaving, DescriptionInEditTable, DescriptionSummerVeward1,
 	DescriptionSummerVeward2, SummaryOccupanyRelated, SummaryInnerLoads_or_Ventilation, OutputAdditionalNonResi,
 	Default, OIVariant, dialogVoll,
-	getResult, Load, AfterLoad, DifferentsVariants, ProjectGUS, ConvertArchives, save,
+	getResult, Load, AfterLoad, DifferentsVariants, ConvertArchives, save,
 	exactWF, getCopy, OnlyAirFlowModel, panelAirflowTypeNr, panelAirflowFramesNr,
 	panelPressureDifferenceNr, onlyData, CopyData_bearb, ShowData_visible, getObjectsXML_Reserve,
 	getObjects_Clipboard_CSV, XmlFile,
@@ -230,7 +230,8 @@ public enum Num_GetObjects
 
 	/// <summary>
 	/// The general values of a 3D object (calculation mode, dimension, method, initial temperature and humidity):
-	/// its page asks for them as get3Dobject, d_3Dobject answers them as ProjectGUS.
+	/// its page asks for them as get3Dobject, d_3Dobject answers them as ProjectGUS (which takes get3Dobject's place
+	/// above, so that the members before gob_Sub_Attr_1 keep their values: Form_ComponentKind combines gob_* by |).
 	/// </summary>
 	get3Dobject = ProjectGUS,
 
