@@ -91,8 +91,8 @@ public enum Num_GetObjects
 	set_Variables_of_ListWithResults, all, orientation, file_Material, file_all,
 	Evaluation_MaterialComponent, checkDataConsitency, copyDBwindowType, calcReport_Frame_forWindowType,
 	sendDataToFormular, getID_forComboBox, cReportOverall, getWindowTypeData, All, WriteToProject,
-	PH_ParamsOfSlabInterface, LinesOfSlabInterface, PH, AllObjects, get3Dobject, NumGetObjects_Data,
-	gob_Base_Attr, gob_Key_Diff, gob_Sub_Attr_2, gob_Sub_Attr_1, testID, testCalculated,
+	PH_ParamsOfSlabInterface, LinesOfSlabInterface, PH, AllObjects, ProjectGUS, NumGetObjects_Data,
+	gob_Base_Attr, gob_Key_Diff, gob_Sub_Attr_2, gob_Sub_Attr_1,
 	frame_only, monitors, HeatSources, go_AirFlow_Basic,
 	go_AirFlow_FanPerformanceData, getAllNum, WITHOUT_CALLBACKS, forWriteFile,
 	forCycleCalcWithLegacyValues, forCycleCalcWithLegacyValues_humrec_droplet, UserInput, ForCopy,
@@ -110,7 +110,7 @@ public enum Num_GetObjects
 	PH_Table, PH_Check, getObjectsForSaving, DescriptionInEditTable, DescriptionSummerVeward1,
 	DescriptionSummerVeward2, SummaryOccupanyRelated, SummaryInnerLoads_or_Ventilation,
 	Default, OIVariant, dialogVoll,
-	getResult, Load, AfterLoad, DifferentsVariants, ProjectGUS, ConvertArchives, save,
+	getResult, Load, AfterLoad, DifferentsVariants, ConvertArchives, save,
 	exactWF, getCopy, OnlyAirFlowModel, panelAirflowTypeNr, panelAirflowFramesNr,
 	panelPressureDifferenceNr, onlyData, CopyData_bearb, ShowData_visible, getObjectsXML_Reserve,
 	getObjects_Clipboard_CSV, XmlFile,
@@ -120,7 +120,7 @@ public enum Num_GetObjects
 	n3_DBF_CopyFrom, n12_Get_Indenture, Ges_003, Clone, Client, AfterRead_Import,
 	AfterRead_ProjectNew, Dialog, Optimization, FromGui,
 	calc_getConstructionIdentNrName, undo_redo, resultLoad, forXMLexport,
-	Identifier, LD_EditForm, P_Load_before, GE3D_SQL,
+	Identifier, P_Load_before, GE3D_SQL,
 	PiB, DBEdit, DLL_in, DLLin,
 	ZwischenSpeichern, save_calc, objects, Excel_Output_Object, Excel_Output,
 	_2b_xml_getObjectsGebaeudeDaten, _23_Other, XML_loadNew, XML_update, OutputReport,
@@ -222,6 +222,20 @@ public enum Num_GetObjects
 	/// component's data, and of its graph only the export settings, which the graph answers as ExportOptions.
 	/// </summary>
 	ChangeMakeChange = ExportOptions,
+
+	/// <summary>
+	/// The database editor (Form_DB_Edit) takes its snapshot of an entry with (Num_GetObjects)7 and compares the
+	/// entry with it as testID | testCalculated: the day profile answers both as its edit form's fields (LD_EditForm),
+	/// the other kinds with all their fields.
+	/// </summary>
+	LD_EditForm = Assign1, testID = LD_EditForm, testCalculated = LD_EditForm,
+
+	/// <summary>
+	/// The general values of a 3D object (calculation mode, dimension, method, initial temperature and humidity):
+	/// its page asks for them as get3Dobject, d_3Dobject answers them as ProjectGUS (which takes get3Dobject's place
+	/// above, so that the members before gob_Sub_Attr_1 keep their values: Form_ComponentKind combines gob_* by |).
+	/// </summary>
+	get3Dobject = ProjectGUS,
 
 	/// <summary>
 	/// The HVAC device's three groups in the database editor (and its check before writing): the PH device

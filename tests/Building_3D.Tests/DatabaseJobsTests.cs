@@ -182,30 +182,90 @@ namespace Building_3D.Tests
       Assert.Equal(count, SC_ADO.getInt(SC_ADO.ExecuteScalar("SELECT COUNT(*) FROM Material")));
     }
 
-    // Each database of the Database menu: its list, an entry copied under a new name, edited, deleted.
+    // Each database of the Database menu: its list, an entry copied under a new name (its page shown whole in its
+    // dialog, a value of the source kept), renamed, deleted.
     [Theory]
-    [InlineData("materialsToolStripMenuItem", 0)]
-    [InlineData("constructionsToolStripMenuItem", 1)]
-    [InlineData("windowsToolStripMenuItem", 2)]
-    [InlineData("toolStripMenuItem8", 3)]
-    [InlineData("toolStripMenuItemEmissionSources", 4)]
-    [InlineData("HVACDeviceToolStripMenuItem", 5)]
-    [InlineData("toolStripMenuItem5", 6)]
-    public void Kinds_CopyEditDelete(string menu, int art)
+    [InlineData("materialsToolStripMenuItem", 0, "Color")]
+    [InlineData("constructionsToolStripMenuItem", 1, "RT_Value")]
+    [InlineData("windowsToolStripMenuItem", 2, "U")]
+    [InlineData("toolStripMenuItem8", 3, "Latitude")]
+    [InlineData("toolStripMenuItemEmissionSources", 4, "Moisture")]
+    [InlineData("HVACDeviceToolStripMenuItem", 5, "Type")]
+    [InlineData("toolStripMenuItem5", 6, "Reference_Unit")]
+    public void Kinds_CopyEditDelete(string menu, int art, string kept)
     {
       string table = SC_DBActParams.sTableData[art], idf = SC_DBActParams.sIDNr[art];
-      int rows = 0, rowsAfter = 0, copied = 0;
+      int rows = 0, rowsAfter = 0, copied = 0, source = 0;
+      var shown = new List<bool>();
+      string renamed = null;
+      string[] values = null;
+      Func<int, string> value = id => SC_ADO.ExecuteScalar("SELECT " + kept + " FROM " + table + " WHERE " + idf + " = " + id)?.ToString();
       Driving(() => Click(main, menu),
-        ("Form_DB_Universal", f => { if ((bool)Get(f, "starting")) return false; rows = Rows(f); return Post(f, () => Click(f, "copyToolStripButton")); }),
-        ("Form_DB_Edit", f => { ((TextBox)Get(f, "linkedTextBox_Name")).Text = "Test copy"; return OK(f); }),
-        ("Form_DB_Universal", f => { copied = (int)Get(f, "El_Nr"); rowsAfter = Rows(f); return Post(f, () => Click(f, "EdittoolStripButton")); }),
-        ("Form_DB_Edit", f => OK(f)),
-        ("Form_DB_Universal", f => Post(f, () => Click(f, "DeleteToolStripButton"))),
+        ("Form_DB_Universal", f => { if ((bool)Get(f, "starting")) return false; rows = Rows(f); source = (int)Get(f, "El_Nr"); return Post(f, () => Click(f, "copyToolStripButton")); }),
+        ("Form_DB_Edit", f =>
+        {
+          var page = (TabPage)Get(f, "tabPage1");
+          shown.Add(page.Controls[0].Width <= page.Width && page.Controls[0].Height <= page.Height);
+          shown.Add(f.ClientRectangle.Contains(f.RectangleToClient(((Button)Get(f, "button_OK")).RectangleToScreen(((Button)Get(f, "button_OK")).ClientRectangle))));
+          ((TextBox)Get(f, "linkedTextBox_Name")).Text = "Test copy";
+          return OK(f);
+        }),
+        ("Form_DB_Universal", f =>
+        {
+          copied = (int)Get(f, "El_Nr");
+          rowsAfter = Rows(f);
+          values = new[] { value(source), value(copied) };
+          return Post(f, () => Click(f, "EdittoolStripButton"));
+        }),
+        ("Form_DB_Edit", f => { ((TextBox)Get(f, "linkedTextBox_Name")).Text = "Test copy, renamed"; return OK(f); }),
+        ("Form_DB_Universal", f =>
+        {
+          renamed = SC_ADO.ExecuteScalar("SELECT Name FROM " + SC_DBActParams.sTableLanguage[art] + " WHERE " + idf + " = " + copied + " AND " + SC_DBActParams.Language_Nr(art) + " = 1")?.ToString();
+          return Post(f, () => Click(f, "DeleteToolStripButton"));
+        }),
         ("MessageBoxForm", f => Post(f, () => f.DialogResult = DialogResult.Yes)),
         ("Form_DB_Universal", f => Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick())));
       Assert.Equal(-1, copied);
       Assert.Equal(rows + 1, rowsAfter);
+      Assert.Equal(new[] { true, true }, shown);
+      Assert.Equal(values[0], values[1]);
+      Assert.Equal("Test copy, renamed", renamed);
       Assert.False(SC_ADO.HasRows("SELECT * FROM " + table + " WHERE " + idf + " < 0"));
+    }
+
+    // In passive-house scope an assembly is edited as a frame: a copy shows its four layers, takes a new material and
+    // keeps its R.
+    [Fact]
+    public void AssemblyInPassiveHouseScope_CopyShowsItsLayersTakesANewMaterialKeepsItsR()
+    {
+      int scope = SC_ProgData.Options.CalculationScope.Val, source = 0, copied = 0;
+      var shown = new List<string>();
+      int[] materials = new int[2];
+      try
+      {
+        SC_ProgData.Options.CalculationScope.Val = 4;
+        Driving(() => Click(main, "constructionsToolStripMenuItem"),
+          ("Form_DB_Universal", f => !(bool)Get(f, "starting") && (source = (int)Get(f, "El_Nr")) != 0 && Post(f, () => Click(f, "copyToolStripButton"))),
+          ("Form_DB_Edit", f =>
+          {
+            var fo = ModelThroughTreeTests.All(f).OfType<Form_3Dobject>().Single();
+            shown.AddRange(ModelThroughTreeTests.Shown((MelmeLio.EditTable)Get(fo, "editTable_X")));
+            shown.Add(((Label)Get(fo, "label_State")).Text);
+            var assign = (ComboBox)Get(fo, "comboBox_Assign");
+            materials[0] = assign.Items.Count;
+            try { ModelThroughTreeTests.Press((MelmeLio.EditTable)Get(fo, "editTable_Materials"), "bNew"); }
+            catch (Exception e) { shown.Add(e.GetType().Name); }
+            materials[1] = assign.Items.Count;
+            ((TextBox)Get(f, "linkedTextBox_Name")).Text = "PH copy";
+            return OK(f);
+          }),
+          ("Form_DB_Universal", f => { copied = (int)Get(f, "El_Nr"); return Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick()); }));
+      }
+      finally { SC_ProgData.Options.CalculationScope.Val = scope; }
+      Assert.Equal(new[] { "1", "0.01", "2", "0.14", "3", "0.24", "4", "0.015", "Data OK" }, shown);
+      Assert.Equal(new[] { 3, 4 }, materials);
+      Func<int, object> r = id => SC_ADO.ExecuteScalar("SELECT RT_Value FROM Construction WHERE Construction_Nr = " + id);
+      Assert.Equal((-1, r(source)), (copied, r(copied)));
     }
 
     // The PH climate of a case chosen from the climate database: location and monthly data come into the case.
