@@ -626,14 +626,17 @@ namespace Building_3D.Tests
                 bp.ManualJ.IncludeIntoCalc.Val, zone.PH_Zone.ListRoom.Count, zone.PH_Zone.ListThermalBridges.Count });
         }
         // The PH pages name their choices as the calculation takes their numbers: the non-residential occupancy type's
-        // default is the office building, the standard rooms are extract air rooms with their flows, the standard home
-        // devices with their reference quantities and preselected values, a country gives its factors.
+        // default (General tab, category chosen) is the office building, the standard rooms are extract air rooms with
+        // their flows, the standard home devices with their reference quantities and preselected values, a country gives
+        // its factors.
         [Fact]
         public void PassiveHouseChoices_NamedAsTheCalculationTakesThem()
         {
             Start(PH);
             Select(Case.Building.Zones_Node.TN);
-            Assert.Contains("Office/administrative building", Shown((EditTable)Field(Page<FormPH_MainAdditionalData>(), "editTable_Parameters")));
+            var general = (EditTable)Field(OnTop(Page<Form_HeatedZones_>()), "editTable_Parameters");
+            EditChoice(general, 1, 2, (int)PH_BuildingType.nonResidential);
+            Assert.Contains("Office/administrative building", Shown(general));
 
             var zone = (d_Zone)Case.Building.ListZones[0];
             Select(zone.Ventilation_Node.TN);
