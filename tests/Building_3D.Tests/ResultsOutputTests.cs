@@ -223,6 +223,7 @@ namespace Building_3D.Tests
         static Output_Component Report(d_Variant v)
         {
             Output_Component oc = OpenTab<Output_Component>(v.TN, "Report: Data & Results");
+            oc.Refresh();                   // the scope list is filled as the report paints (late on a slow X server)
             ToolStripComboBox[] combos = Items(oc).OfType<ToolStripComboBox>().ToArray();
             combos.First(c => c.Items.Contains("Print Layout")).SelectedItem = "Print Layout";
             ToolStripComboBox scope = combos.First(c => c.Items.Contains("User defined"));
