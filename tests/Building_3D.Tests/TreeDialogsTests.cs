@@ -19,8 +19,13 @@ namespace Building_3D.Tests
     /// </summary>
     public class TreeDialogsTests : IDisposable
     {
+        // the scope the scope box shows, given back with a new project (NewProject sets it in the options only)
+        readonly int scopeBefore = ProgramStart.MainWindow() == null ? 0 : SC_ProgData.Options.CalculationScope.Val;
+
         public void Dispose()
         {
+            SC_ProgData.Options.CalculationScope.Val = scopeBefore;
+            SC_ProgData.New_Data(scopeBefore);
             foreach (Form f in SC_ProgData.parentControlForms.Controls.OfType<Form>().Where(f => f != SC_ProgData.ActForm).ToList()) f.Dispose();
             GC.Collect();
             GC.WaitForPendingFinalizers();
