@@ -115,21 +115,8 @@ namespace Building_3D
 		/// </summary>
 		private d_3DobjectBasic layersAsFrame(d_Construction_Layers cl)
 		{
-			d_3DobjectBasic b = new d_3DobjectBasic(true, null);
-			b.ListDivX.Clear();
-			b.List3DqauaderBasic.Clear();
 			List3Dmaterial.Clear();
-			foreach (d_ConstructionLayer l in cl.ListConstructionLayer)
-			{
-				d_3Ddivision d = new d_3Ddivision(true);
-				d.distance.Assign(l.Thickness);
-				b.ListDivX.Add(d);
-				d_3DqauaderBasic q = new d_3DqauaderBasic();
-				q.kind.Val = 1;
-				q.IdentNr_Object.Val = List3Dmaterial.Get_Add_3DMaterial(l.Material).IdentNr.Val;
-				b.List3DqauaderBasic.Add(q);
-			}
-			return b;
+			return d_Construction_Frame.FrameOfLayers(cl, List3Dmaterial);
 		}
 
 		/// <summary>

@@ -100,7 +100,16 @@ namespace Building_3D
         public void changeFrom_ConstrLayers(d_Construction_Layers cl)
         {
             // The former geometry is discarded, so the frame is rebuilt from the layers alone.
-            O3DBasic = new d_3DobjectBasic(true, null);
+            O3DBasic = FrameOfLayers(cl, SC_ProgData.d.List3Dmaterial);
+        }
+
+        /// <summary>
+        /// The frame of the layers, its materials looked up in or added to list3Dmaterial (the
+        /// project's, or the 3D object editor's own for a layered assembly).
+        /// </summary>
+        public static d_3DobjectBasic FrameOfLayers(d_Construction_Layers cl, List_3Dmaterial list3Dmaterial)
+        {
+            d_3DobjectBasic O3DBasic = new d_3DobjectBasic(true, null);
             O3DBasic.ListDivX.Clear();
             O3DBasic.List3DqauaderBasic.Clear();
             d_3Ddivision division;
@@ -114,9 +123,9 @@ namespace Building_3D
                 division.distance.Assign(constructionLayer.Thickness);
                 O3DBasic.ListDivX.Add(division);
 
-                // The material is looked up in the shared list or added there, so the blocks refer
+                // The material is looked up in the list or added there, so the blocks refer
                 // to list entries.
-                dm3D = SC_ProgData.d.List3Dmaterial.Get_Add_3DMaterial(constructionLayer.Material);
+                dm3D = list3Dmaterial.Get_Add_3DMaterial(constructionLayer.Material);
                 o3DqauaderBasic = new d_3DqauaderBasic();
                 o3DqauaderBasic.kind.Val = 1;
                 o3DqauaderBasic.IdentNr_Object.Val = dm3D.IdentNr.Val;
@@ -127,7 +136,8 @@ namespace Building_3D
 
             // Runs only after all divisions and blocks have been added, so that the object is
             // finished against the material list.
-            O3DBasic.AfterLoad(SC_ProgData.d.List3Dmaterial);
+            O3DBasic.AfterLoad(list3Dmaterial);
+            return O3DBasic;
         }
 
 
