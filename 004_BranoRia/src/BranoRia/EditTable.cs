@@ -1366,14 +1366,13 @@ namespace MelmeLio
                             if ((oData is C_Basic) && (NumGetObjects != Num_GetObjects.Non))
                             {
                                 C_Basic cb = ((C_Basic)oData);
-                                cb.objects_.Clear();
-                                cb.getObjects(NumGetObjects);
+                                object[] cells = cb.getObjectsArray(NumGetObjects);
                                 // For example, with FirstColumnNumbers col 3 reads objects_[1],
                                 // without it objects_[2]. Fewer objects than columns leaves the
                                 // cell empty.
-                                if (cb.objects_.Count > col - 1 - inc)
+                                if (cells.Length > col - 1 - inc)
                                 {
-                                    o = cb.objects_[col - 1 - inc];
+                                    o = cells[col - 1 - inc];
                                 }
                             }
                         }
