@@ -14,9 +14,6 @@ namespace Building_3D.Tests
     /// </summary>
     public class CrashTests : IDisposable
     {
-        const int Hygro = 3, PH = 4;
-        static Form_MainWindow W => ProgramStart.MainWindow();
-        static d_Variant Case => SC_ProgData.VariantAct;
         readonly int scopeBefore = W == null ? 0 : SC_ProgData.Options.CalculationScope.Val;
         public void Dispose() => ChooseScope(scopeBefore);
 

@@ -19,11 +19,11 @@ namespace Building_3D.Tests
     /// </summary>
     public class ModelThroughTreeTests : IDisposable
     {
-        const int Hygro = 3, PH = 4, DIN = 5;
+        internal const int Hygro = 3, PH = 4, DIN = 5;
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
-        static Form_MainWindow W => ProgramStart.MainWindow();
-        static d_Variant Case => SC_ProgData.VariantAct;
+        internal static Form_MainWindow W => ProgramStart.MainWindow();
+        internal static d_Variant Case => SC_ProgData.VariantAct;
 
         internal static object Field(object o, string name)
         {
