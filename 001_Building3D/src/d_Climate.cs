@@ -126,6 +126,18 @@ namespace Building_3D
             return "";
         }
 
+        public override bool ValidateData(Num_Validation NumValidation, out string ertext)
+        {
+            ertext = "";
+            bool ok = true;
+            if (NumValidation == Num_Validation.express)
+            {
+                ok = SC_D.isValid_Name(ref ertext, WUFI_DB.Name, "ClimateLocation_Lan", "Name", IDNr_DB.Val, "Loc_Nr", "Lan_Nr");
+                if (ok) ok = SC_D.isOK(out ertext, WUFI_DB.Latitude, WUFI_DB.Longitude, WUFI_DB.HeightNN, WUFI_DB.dUTC);
+            }
+            return ok;
+        }
+
         public override void getObjectsDB_Read(int Nr, out object[] oo, out string[] FieldNames)
         {
             if (Nr == 1)

@@ -313,5 +313,34 @@ namespace Building_3D.Tests
       Assert.False(connected);
       Assert.False(SC_ADO.Connected);
     }
+
+    // Issue 38: a copied climate's location is checked at OK: latitude 95 is refused with the program's message (the
+    // entry is not written and the list stays whole), 50.5 is written.
+    [Fact]
+    public void Climates_CopyWithLatitudeOutOfRange_RefusedAtOK_WithinRange_Written()
+    {
+      int rows = 0, rowsAfter = 0, copied = 0;
+      MelmeLio.EditTable location = null;
+      var boxes = Driving(() => Click(main, "toolStripMenuItem8"),
+        ("Form_DB_Universal", f => !(bool)Get(f, "starting") && (rows = Rows(f)) > 0 && Post(f, () => Click(f, "copyToolStripButton"))),
+        ("Form_DB_Edit", f =>
+        {
+          ((TextBox)Get(f, "linkedTextBox_Name")).Text = "Holzkirchen north";
+          location = (MelmeLio.EditTable)Get(ModelThroughTreeTests.All(f).OfType<Form_ClimateEditGeneralDB>().Single(), "editTable_Localization");
+          ModelThroughTreeTests.Edit(location, 1, 2, "95");
+          return OK(f);
+        }),
+        ("MessageBoxForm", f => Post(f, () => f.DialogResult = DialogResult.OK)),
+        ("Form_DB_Edit", f => { ModelThroughTreeTests.Edit(location, 1, 2, "50.5"); return OK(f); }),
+        ("Form_DB_Universal", f =>
+        {
+          copied = (int)Get(f, "El_Nr");
+          rowsAfter = Rows(f);
+          return Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick());
+        }));
+      Assert.Equal("Not valid data: Latitude", boxes.Single());
+      Assert.Equal((-1, rows + 1), (copied, rowsAfter));
+      Assert.Equal(50.5, Convert.ToDouble(SC_ADO.ExecuteScalar("SELECT Latitude FROM ClimateLocation WHERE Loc_Nr = " + copied)));
+    }
   }
 }
