@@ -231,7 +231,8 @@ public static class SCunits
     {"ppb/h","ppb/h" ,1.0, 1.0    } ,
     {"Wh/K","Btu/°F"  ,  0.527527926 , 1.0 } ,
     {"MJ","kBtu"  ,  1.05505585 , 1.0 },
-    {"kg/kWh","kg/kBtu"  ,  3.4118048447628793 , 1.0 }
+    {"kg/kWh","kg/kBtu"  ,  3.4118048447628793 , 1.0 },
+    {"kg/s Person","g/hr Person"  ,  2.7777777777777776e-7 , 1.0 }
 
     };
 

@@ -199,6 +199,7 @@ public enum UNITid
 	Wh_K__Btu_F,
 	MJ__kBtu,
 	kg_kWh__kg_kBtu,
+	kg_sPerson__g_hrPerson,
 
 	/// <summary>
 	/// Its value equals the number of units before it, so it can size arrays indexed by UNITid.
@@ -329,8 +330,9 @@ public enum UNITid
 	Moisture_mass_flow = kg_h__lb_h, volumeflow = kg_h__lb_h, virtV = kg_h__lb_h,
 	MoistureAbsoluteChange__kg = kg_h__lb_h, kg_per_h = kg_h__lb_h, kgh = kg_h__lb_h,
 	evaporatorDehumidification = kg_h__lb_h, count = kg_h__lb_h, MoistureGenerationRate = kg_h__lb_h,
-	Unit_Mass_Moisture = g_h__g_h, g_per_h = g_h__g_h,
-	Unit_MET = met, W_m2_Activity = met, MET = met, Activity__Degree = met,
+	g_per_h = g_h__g_h,
+	MET = met, Activity__Degree = met,
+	Unit_MET = W_m2__W_m2, W_m2_Activity = W_m2__W_m2, W_m2_person = W_m2__W_m2, Unit_MET_Person = W_m2__W_m2,
 	Clothing__Degree = clo,
 	m_s = m_s__ft_s, strgeschwindigkeit = m_s__ft_s, m_per_s = m_s__ft_s, mPERs = m_s__ft_s, iSpeedWind = m_s__ft_s,
 	Speed__m_s = m_s__ft_s,
@@ -386,10 +388,10 @@ public enum UNITid
 	del = m3_hPa__cfm_Pa,
 	W_person = W_Person__Btu_hrPerson, Unit_Heat_flux_Person = W_Person__Btu_hrPerson,
 	specificPower_WPerM2 = W_Person__Btu_hrPerson, LoadHeatPerson = W_Person__Btu_hrPerson,
-	kg_s_person = g_hPerson__g_hrPerson, Unit_Specific_Mass_Person = g_hPerson__g_hrPerson,
+	kg_s_person = kg_sPerson__g_hrPerson, Unit_Specific_Mass_Person = kg_sPerson__g_hrPerson,
+	Unit_Mass_Moisture = kg_sPerson__g_hrPerson,
 	LoadMoisturePerson = g_hPerson__g_hrPerson, LoadCO2Person = g_hPerson__g_hrPerson,
 	kg_s_m2 = g_m2h__g_ft2hr, Unit_Specific_Mass_Area = g_m2h__g_ft2hr, moistureSource = g_m2h__g_ft2hr,
-	W_m2_person = met_Person__met_Person, Unit_MET_Person = met_Person__met_Person,
 	W_per_p = met_m2__met_ft2, Unit_MET_Area = met_m2__met_ft2,
 	Voltage = V__V,
 	percentPerK = Percent_K,

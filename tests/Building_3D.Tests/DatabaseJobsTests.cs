@@ -342,5 +342,50 @@ namespace Building_3D.Tests
       Assert.Equal((-1, rows + 1), (copied, rowsAfter));
       Assert.Equal(50.5, Convert.ToDouble(SC_ADO.ExecuteScalar("SELECT Latitude FROM ClimateLocation WHERE Loc_Nr = " + copied)));
     }
+
+    // Issue 38: the emission sources' page shows each value under the unit it is in, in SI and in IP: a person seated
+    // at office work gives off 1.39E-5 kg/s (50 g/h) of moisture and 8.9E-6 kg/s (32 g/h) of CO2 and is active at
+    // 70 W/m² (1.2 met); the list and the copy's page show them alike. The unit system is given back.
+    [Fact]
+    public void EmissionSources_ValuesShownUnderTheirUnits_InSIAndIP()
+    {
+      int system = SC_ProgData.Options.UnitSystem.Val;
+      Func<TUnitSystem, List<string>> shown = us =>
+      {
+        var texts = new List<string>();
+        SC_ProgData.Options.UnitSystem.Val = (int)us;
+        SC_ProgData.CheckLanUnitsChanged();
+        Driving(() => Click(main, "toolStripMenuItemEmissionSources"),
+          ("Form_DB_Universal", f =>
+          {
+            if ((bool)Get(f, "starting")) return false;
+            var g = (DataGridView)Get(f, "dataGridView1");
+            texts.Add(g.Rows[0].Cells[1].Value.ToString());
+            foreach (int c in new[] { 3, 6, 7 }) texts.Add(g.Columns[c].HeaderText.Replace("\n", " ") + " " + g.Rows[0].Cells[c].FormattedValue);
+            return Post(f, () => Click(f, "copyToolStripButton"));
+          }),
+          ("Form_DB_Edit", f =>
+          {
+            texts.AddRange(ModelThroughTreeTests.Shown(ModelThroughTreeTests.All(f).OfType<MelmeLio.EditTable>().Single()));
+            return Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick());
+          }),
+          ("Form_DB_Universal", f => Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick())));
+        return texts;
+      };
+      try
+      {
+        Assert.Equal(new[] { "Person, seated (office work)", "Moisture [kg/s Person] 1.39E-05", "CO2 kg/s Person 8.9E-06", "Human activity [W/m²] 70",
+          "Moisture  [kg/s Person]", "1.39E-5", "Heat convective  [W/Person]", "45", "Heat radiant  [W/Person]", "30",
+          "CO2  [kg/s Person]", "8.9E-6", "Human activity  [W/m²]", "70" }, shown(TUnitSystem.usSI));
+        Assert.Equal(new[] { "Person, seated (office work)", "Moisture [g/hr Person] 50.04", "CO2 g/hr Person 32.04", "Human activity [W/m²] 70",
+          "Moisture  [g/hr Person]", "50.04", "Heat convective  [Btu/hr Person]", "153.5463", "Heat radiant  [Btu/hr Person]", "102.3642",
+          "CO2  [g/hr Person]", "32.04", "Human activity  [W/m²]", "70" }, shown(TUnitSystem.usIP));
+      }
+      finally
+      {
+        SC_ProgData.Options.UnitSystem.Val = system;
+        SC_ProgData.CheckLanUnitsChanged();
+      }
+    }
   }
 }
