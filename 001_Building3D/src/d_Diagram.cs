@@ -497,8 +497,10 @@ namespace Building_3D
         /// </summary>
         public d_CurveDraw AddCurvedrawHistogramm(string Name, Color col, Color fillCol, int Index_Curve)
         {
-            // The single index becomes the X curve, and no Y curves are passed.
-            return AddCurvedraw(5, Name, "", col, fillCol, 0.08, 0.05, Index_Curve);
+            // The params list becomes {Index_Curve, Index_Curve}: the X curve, whose values the
+            // frequency counts, and the same curve as the one Y curve, which adds the draw and
+            // gives it its graph.
+            return AddCurvedraw(5, Name, "", col, fillCol, 0.08, 0.05, Index_Curve, Index_Curve);
         }
         /// <summary>
         /// setDescription

@@ -449,6 +449,29 @@ namespace Building_3D.Tests
         }
 
         [Fact]
+        public void Graphs_TheFrequencyPage_DrawsItsHistogram_AndThePagesAroundItPaint()
+        {
+            InScope(3, () =>
+            {
+                d_Variant v = CalculatedCase();
+                Form_GraphResults graphs = OpenTab<Form_GraphResults>(v.TN, "Report: Data & Results", "Graphs");
+                Output_Component oc = Find<Output_Component>(graphs).Single();
+                ToolStripComboBox pages = Items(graphs).OfType<ToolStripComboBox>().First(c => c.Name == "toolStripComboBox_Page");
+                int frequency = pages.Items.Cast<d_Page>().ToList().FindIndex(p => p.Name.s.EndsWith("(frequency)"));
+                foreach (int page in new[] { frequency, frequency + 1, frequency, frequency - 1 })
+                {
+                    pages.SelectedIndex = page;
+                    oc.Refresh();
+                    Output_Diagram[] diagrams = oc.OutputPredefined.listPages.Cast<TOutputPage>().SelectMany(p => p.listDraw.OfType<Output_Diagram>()).ToArray();
+                    Assert.Equal(((d_Page)pages.SelectedItem).ListDiagram.Count, diagrams.Length);
+                    // the stand-in engine's zeros all fall in one class around 0: 100 %
+                    if (page == frequency)
+                        Assert.All(diagrams, d => Assert.Equal(new[] { 0.0, 100.0 }, d.ListCurves.Cast<CurveDiagram>().Single().y));
+                }
+            });
+        }
+
+        [Fact]
         public void Film_OfACalculatedComponent_StepsThroughItsFrames_AndTheExtendedAnimationWritesTheFilmFile()
         {
             InScope(3, () =>
