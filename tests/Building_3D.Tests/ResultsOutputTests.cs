@@ -449,7 +449,7 @@ namespace Building_3D.Tests
         }
 
         [Fact]
-        public void Film_OfACalculatedComponent_StepsThroughItsFrames_AndTheExtendedAnimationWritesTheFilmFile()
+        public void Film_OfACalculatedComponent_StepsThroughItsFrames_AndTheExtendedAnimationStartsThePlayerWithTheFilmFile()
         {
             InScope(3, () =>
             {
@@ -476,17 +476,33 @@ namespace Building_3D.Tests
                 Assert.False(forward.Enabled);
                 Assert.Equal(100, Field<double>(progress, "ProgressPercent"), 9);
 
-                // the film file for the animation program; the program itself is not here
+                // the film file for the animation program, which is started with it: the player (its stand-in) is found
+                // by its command line (mono, the player, the film file; the page's backslashes read as slashes) and
+                // ended. StartupPath is the test host's folder here: the player is put there for the click.
                 string fid = Path.Combine(Application.StartupPath, "WUFIplusFEX_1.fid");
+                string[] command = { Path.Combine(Application.StartupPath, "Animation1D.exe"), fid };
+                bool copied = !File.Exists(command[0]);
+                if (copied) File.Copy(Path.Combine(ProgramStart.Dir, "Animation1D.exe"), command[0]);
+                Func<string, string[]> commandLine = d => { try { return File.ReadAllText(d + "/cmdline").Replace('\\', '/').Split('\0'); } catch (IOException) { return new string[0]; } };
+                string player = null;
                 try
                 {
-                    Assert.Throws<System.ComponentModel.Win32Exception>(() => Items(film).First(b => b.Name == "toolStripButton_ExportFilm").PerformClick());
+                    Items(film).First(b => b.Name == "toolStripButton_ExportFilm").PerformClick();
+                    for (int k = 0; k < 100 && player == null; k++, System.Threading.Thread.Sleep(50))
+                        player = Directory.GetDirectories("/proc").FirstOrDefault(d => commandLine(d).Skip(1).Take(2).SequenceEqual(command));
+                    Assert.NotNull(player);
                     string[] records = File.ReadAllLines(fid);
                     Assert.Contains(records, r => r.Contains("Outer walls"));
                     Assert.Contains(records, r => r.StartsWith("Layer 0 Mineral wool"));
                     Assert.Equal(walls.Results.Graph.CountStepsCalc.Val + 1, records.Count(r => r == "Write 1"));
                 }
-                finally { File.Delete(fid); }
+                finally
+                {
+                    if (player != null)
+                        using (var p = System.Diagnostics.Process.GetProcessById(int.Parse(Path.GetFileName(player)))) { p.Kill(); p.WaitForExit(); }
+                    if (copied) File.Delete(command[0]);
+                    File.Delete(fid);
+                }
             });
         }
     }
