@@ -48,9 +48,10 @@ public enum kindSimpleArrayList
 	/// <summary>
 	/// The results' lists: kFloat lists are filled with doubles from the engine and read by dVal, so
 	/// they are double_ lists like the others; DoubleArray holds the (gain, loss) pairs dVal(j, 0/1) reads.
+	/// kDouble lists hold the polygon numbers of the last calculation, copied from tInt lists: integer_.
 	/// </summary>
 	String = string_, Int = integer_, Double_Native = double_, arrayDouble = double_, List_Double_ListDataMonth = double_,
-	kDouble = double_, kFloat = double_, DoubleArray = double_2,
+	kDouble = integer_, kFloat = double_, DoubleArray = double_2,
 
 	/// <summary>
 	/// The HRV/ERV calculator's String_NV list shown in two columns.

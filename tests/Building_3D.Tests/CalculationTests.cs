@@ -261,6 +261,35 @@ namespace Building_3D.Tests
         }
 
         [Fact]
+        public void PassiveHouse_CalculateWUFIShading_RunsToItsEnd_AndTheHeatingDemandIsShown()
+        {
+            Restoring(() =>
+            {
+                d_Variant v = PassiveHouse(Box(4));
+                v.PH_Variant.UseWUFIShadingMeanMonth.Val = true;
+                SC_ProgData.Data_Changed(null, v);
+                Application.DoEvents();
+                const string needed = "Shading factors are not consistent with building geometry, calculation of WUFI shading is necessary";
+                ToolStripItem start = Button("toolStripButton_StartCalc");
+                Assert.True(start.Visible, string.Join(" ", SC_ProgData.errorList.Cast<object>()));
+                Assert.Equal("Calculate WUFI shading", start.Text);
+                Assert.Contains(needed, string.Join(" ", SC_ProgData.Warnings));
+
+                List<string> boxes = ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () => { start.PerformClick(); Application.DoEvents(); });
+
+                // the engine's monthly shading factors are taken: the case is consistent, the button offers a control run
+                Assert.Empty(boxes);
+                Assert.True(SC_ProgData.OKcalc, string.Join(" ", SC_ProgData.errorList.Cast<object>()));
+                Assert.DoesNotContain(needed, string.Join(" ", SC_ProgData.Warnings));
+                Assert.Equal(v.sControlSumShading, v.PH_Variant.ControlSumShadingPH.s);
+                Assert.Equal("Calculate WUFI shading (control)", start.Text);
+                double demand = v.PH_Variant.getPH_BuildingType(0).phpp_case.SpecificHeatingDemand_kWh_m2a;
+                Assert.True(demand > 0);
+                Assert.Equal(demand, ShownHeatingDemand(), 1);
+            });
+        }
+
+        [Fact]
         public void HygrothermalRun_FromStart_ThroughTheProgressForm_ToItsEnd_LeavesTheResultsFile()
         {
             Restoring(() =>
