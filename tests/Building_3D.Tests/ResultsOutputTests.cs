@@ -392,8 +392,8 @@ namespace Building_3D.Tests
             });
         }
 
-        [Fact]
-        public void WordExport_WritesTheReportIntoADocx()
+        /// <summary>The small passive house's report exported with its "Export in Word" button; check reads the .docx.</summary>
+        static void ExportedToWord(Action<d_Variant, W.Body> check)
         {
             InScope(4, () =>
             {
@@ -409,17 +409,36 @@ namespace Building_3D.Tests
                     Output_Component oc = Report(v);
                     Answering(Items(oc).First(b => b.ToolTipText == "Export in Word").PerformClick, ("Save As", f => Click(f, "Save")));
                     using (var doc = WordprocessingDocument.Open(docx, false))
-                    {
-                        string all = string.Join("|", doc.MainDocumentPart.Document.Body.Descendants<W.Text>().Select(t => t.Text));
-                        Assert.Contains("Specific space heating demand  [kWh/m²a]|" + v.PH_Variant.get_phpp_case(0).SpecificHeatingDemand_kWh_m2a.ToString("#0.#"), all);
-                        foreach (string name in new[] { "Ground slab", "Flat roof", "Outer walls" }) Assert.Contains(name, all);
-                    }
+                        check(v, doc.MainDocumentPart.Document.Body);
                 }
                 finally
                 {
                     SC_ProgData.Options.FileNameWordExport.s = before;
                     SC_ProgData.Options.StartWordAfterExport.Val = startWord;
                 }
+            });
+        }
+
+        [Fact]
+        public void WordExport_WritesTheReportIntoADocx()
+        {
+            ExportedToWord((v, body) =>
+            {
+                string all = string.Join("|", body.Descendants<W.Text>().Select(t => t.Text));
+                Assert.Contains("Specific space heating demand  [kWh/m²a]|" + v.PH_Variant.get_phpp_case(0).SpecificHeatingDemand_kWh_m2a.ToString("#0.#"), all);
+                foreach (string name in new[] { "Ground slab", "Flat roof", "Outer walls" }) Assert.Contains(name, all);
+            });
+        }
+
+        [Fact]
+        public void WordExport_AHeadingHasItsFontsHeight()
+        {
+            ExportedToWord((v, body) =>
+            {
+                // a run's size in half points; named fonts are written at 0.96 of their height (f40AB: 0.384 cm)
+                Func<string, string> size = text => ((W.Run)body.Descendants<W.Text>().First(t => t.Text == text).Parent).RunProperties.FontSize.Val;
+                Assert.Equal(Math.Round(2 * 0.40 * 0.96 / 2.54 * 72).ToString(), size("BUILDING INFORMATION"));
+                Assert.Equal(Math.Round(2 * 0.30 * 0.96 / 2.54 * 72).ToString(), size("Category:"));
             });
         }
 

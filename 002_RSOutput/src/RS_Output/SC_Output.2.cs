@@ -33,12 +33,12 @@ namespace RS_Output
 
         /// <summary>
         /// The font's own name (f, height in 1/100 cm, A/B/G), whichever of the callers' names
-        /// for the same value the font was given under.
+        /// for the same value the font was given under (the aliases f14B, f12B, f16B have a B after the digits).
         /// </summary>
         private static string nameOfFont(enumFont ee)
         {
             foreach (string n in Enum.GetNames(typeof(enumFont)))
-                if (n.Length > 3 && n[0] == 'f' && char.IsDigit(n[1]) && char.IsDigit(n[2]) && (enumFont)Enum.Parse(typeof(enumFont), n) == ee)
+                if (n.Length > 3 && n[0] == 'f' && char.IsDigit(n[1]) && char.IsDigit(n[2]) && n[3] != 'B' && (enumFont)Enum.Parse(typeof(enumFont), n) == ee)
                     return n;
             return ee.ToString();
         }
