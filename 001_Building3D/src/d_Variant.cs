@@ -221,7 +221,7 @@ namespace Building_3D
         #region After copy and load
         /// <summary>
         /// A copied or new case gets its own objects: no temporary results of the original, the
-        /// graphics bound to its own objects.
+        /// graphics bound to its own objects, the analysis of its weather file (not copied, not saved).
         /// </summary>
         public void AfterAssigned()
         {
@@ -232,6 +232,7 @@ namespace Building_3D
             SetObjectsToGraphics();
             setTreeNode();
             TN.ExpandAll();
+            Climate.LoadFromFile();
         }
 
         public void AfterLoad()
@@ -242,6 +243,7 @@ namespace Building_3D
             Graph.supplenent_d_Curve_IdentificationAfterLoad(IdentNr.Val);
             SetObjectsToGraphics();
             HVAC.AssignZones(false);
+            Climate.LoadFromFile();
         }
 
         public void SetObjectsToGraphics()

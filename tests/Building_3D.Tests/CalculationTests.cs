@@ -396,6 +396,36 @@ namespace Building_3D.Tests
             });
         }
 
+        [Fact]
+        public void HygrothermalRun_OfACopiedPassiveHouse_StartsWithoutAVisitToItsClimatePage()
+        {
+            Restoring(() =>
+            {
+                d_Variant v = Hygrothermal(PassiveHouse(Box(3)), TempDir());
+                v.CalcThermalHygrothermal.Val = 2;
+                // PHIUS+ 2018, user target data: the requirements are set by the weather file's degree days
+                v.PH_Variant.CertificateCriteria_PH.Val = 3;
+                var con = (d_Construction)SC_ProgData.d.ListConstruction[0];
+                ((d_ConstructionLayer)con.ConstrLayers.ListConstructionLayer[1]).Thickness.s = "0.3";
+                con.setErgData();
+                v.PH_Variant.AnnualHeatingDemand.s = "60";
+                v.PH_Variant.AnnualCoolingDemand.s = v.PH_Variant.PeakCoolingLoad.s = "15";
+                v.PH_Variant.PeakHeatingLoad.s = "20";
+                Select(v.Climate.TN);                           // the original's Climate page analyses its weather file
+                Select(v.TN);
+                ((ToolStripButton)Field(W, "toolStripButton_NewCopy")).PerformClick();
+                var copy = (d_Variant)SC_ProgData.d.ListVariant[1];
+                Assert.Same(copy, SC_ProgData.VariantAct);
+                ToolStripItem start = Button("toolStripButton_StartCalc");
+                Assert.True(start.Visible, string.Join(" ", SC_ProgData.errorList));
+
+                List<string> boxes = ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () => { start.PerformClick(); Application.DoEvents(); });
+
+                Assert.DoesNotContain(boxes, b => b.Contains("passive house requirements"));
+                Assert.Equal(72, copy.CountStepsEffectivCalc.Val);
+            });
+        }
+
         static string Saved(d_Variant v, string file)
         {
             SC_ProgData.Data_Changed(null, v);
