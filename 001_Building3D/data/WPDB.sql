@@ -192,7 +192,11 @@ INSERT INTO WP_EmissionSources_EmissionSourcesCatalogue VALUES (1, 1), (2, 1), (
 -- HVAC devices, Type 1 ventilation, 3 boiler, 5 heat pump; WP_HVAC_Device_Data (Device_Nr, data number, value):
 -- 22 humidity recovery, 23 electric efficiency [Wh/m3], 44 heat recovery, 1 max. power [kW], 2/3 efficiency at
 -- 30 %/nominal load, 4 standby loss, 5 return temperature [C], 46 condensing, 47-49 average boiler temperature at
--- design 70/55, 55/45, 35/28 [C], 14/15 annual COP heating/cooling
+-- design 70/55, 55/45, 35/28 [C], 41 heat pump type (2, the one the database takes), 16 specific heat loss
+-- storage [W/K], 17 storage temperature in standby [C], 45 added exhaust air [m3/h], 20 heat recovery,
+-- 19 electric efficiency [Wh/m3], 50 frost protection hydronic, 21 SHX efficiency, 10001-10032 test data
+-- (10001 + 4 * row + test point - 1; rows: ambient temperature [C], thermal power [kW], COP for heating, then
+-- ambient temperature, thermal power heating-up and reload [kW], COP heating-up and reload for DHW)
 CREATE TABLE WP_HVAC_Device (Device_Nr INT, Datasource_Nr INT, Type INT, SI_IP INT);
 INSERT INTO WP_HVAC_Device VALUES (1, 1, 1, 1), (2, 1, 3, 1), (3, 1, 5, 1);
 CREATE TABLE WP_HVAC_Device_Language (Device_Nr INT, Language_Nr INT, Name TEXT COLLATE NOCASE, Info_Text TEXT);
@@ -202,7 +206,12 @@ INSERT INTO WP_HVAC_Device_Language VALUES
 CREATE TABLE WP_HVAC_Device_Data (Device_Nr INT, Data_Nr INT, Value_ DOUBLE);
 INSERT INTO WP_HVAC_Device_Data VALUES (1, 22, 0), (1, 23, 0.45), (1, 44, 0.84),
  (2, 1, 20), (2, 2, 1.06), (2, 3, 0.98), (2, 4, 0.008), (2, 5, 30), (2, 46, 1), (2, 47, 60), (2, 48, 47), (2, 49, 30),
- (3, 14, 3.2), (3, 15, 3.5);
+ (3, 41, 2), (3, 16, 2.1), (3, 17, 50), (3, 45, 0), (3, 20, 0), (3, 19, 0), (3, 50, 1), (3, 21, 0), (3, 10001, 7),
+ (3, 10002, 2), (3, 10003, -7), (3, 10004, -15), (3, 10005, 8.2), (3, 10006, 6.9), (3, 10007, 5.7), (3, 10008, 4.6),
+ (3, 10009, 4.4), (3, 10010, 3.6), (3, 10011, 2.8), (3, 10012, 2.2), (3, 10013, 7), (3, 10014, 2), (3, 10015, -7),
+ (3, 10016, -15), (3, 10017, 7.6), (3, 10018, 6.5), (3, 10019, 5.3), (3, 10020, 4.3), (3, 10021, 7.2),
+ (3, 10022, 6.1), (3, 10023, 5), (3, 10024, 4.1), (3, 10025, 3.1), (3, 10026, 2.7), (3, 10027, 2.2), (3, 10028, 1.8),
+ (3, 10029, 2.8), (3, 10030, 2.4), (3, 10031, 2), (3, 10032, 1.6);
 CREATE TABLE WP_HVAC_Devicecatalogue (Catalogue_Nr INT, Catalogue_Nr_Parent INT, Datasource_Nr INT);
 INSERT INTO WP_HVAC_Devicecatalogue VALUES (1, 0, 1);
 CREATE TABLE WP_HVAC_Devicecatalogue_Language (Catalogue_Nr INT, Language_Nr INT, Name TEXT COLLATE NOCASE);

@@ -748,8 +748,7 @@ namespace Building_3D
 				// in variables with multiple tabs sequence is important. Tab is included already in this functions
 				int HeatPumpType = 0;
 
-				// the values of the device's kind (kindDB), as its data table of the database keeps them
-				if (NumGetObjects == Num_GetObjects.fromDB_GetValue || NumGetObjects == Num_GetObjects.LoadDB || NumGetObjects == Num_GetObjects.SaveDB)
+				if (NumGetObjects == Num_GetObjects.fromDB_GetValue)
 				{
 					if (parentDevice.kindDB.Val == 1)
 					{

@@ -103,7 +103,7 @@ public enum Num_GetObjects
 	CalcModelInfoObjects, ResultValue, getDataPHPP, ExportDataFlags, DataBases,
 	query, WriteBack, forXMLDBSaveOnly, fromDB_GetValue, forChecking_ifOK,
 	forChecking_VarTab, forChecking_OK_OKobj, forChecking_OkObj_OKobjAll, forChecking_VarTab_OKobjAll,
-	fromDB_getObjects, forXMLExport, forXML_AsIfOnlyForThisDevice, forOutput, forOutputExpanded, Create_f_Loc_N,
+	fromDB_getObjects, forOutput, forOutputExpanded, Create_f_Loc_N,
 	CreateCopy, HVAC_R, forEditTable, forCritCalcList, forCriterion, AllNotDefault,
 	g_ManualJ_if_Checkbox, g_ManualJ_IndoorTemp_extra, ShortOutput,
 	getComments, getObject_to_CurList_4_SingleOrMultiEdit, OverView2_1,
@@ -242,6 +242,12 @@ public enum Num_GetObjects
 	/// answers them in the order its XML export lists them.
 	/// </summary>
 	DBEdit1 = fromDB_GetValue, DBEdit2 = forChecking_ifOK, DBEdit3 = forChecking_VarTab,
+
+	/// <summary>
+	/// The PH device's rows of the database's data table: written (SaveDB) as its export lists them, the three groups
+	/// above with the type and a heat pump's test data; read (LoadDB) as every value of its kind, whatever its type.
+	/// </summary>
+	forXMLExport = SaveDB, forXML_AsIfOnlyForThisDevice = LoadDB,
 
 	/// <summary>
 	/// The device's page outside the database asks for its own values in three groups: the PH device answers them

@@ -233,6 +233,50 @@ namespace Building_3D.Tests
       Assert.False(SC_ADO.HasRows("SELECT * FROM " + table + " WHERE " + idf + " < 0"));
     }
 
+    // A heat pump made with New (the values and test data typed into its page) is written with its type and test
+    // data and opens again with them.
+    [Fact]
+    public void HeatPump_NewWithTestData_WrittenAndOpensAgainWithThem()
+    {
+      string[] values = { "2.1", "50", "0", "0.8", "0.45" };
+      Func<int, int, string> test = (r, c) => (r * 4 + c + 1).ToString();
+      int added = 0;
+      List<string> typed = null, parameters = null, testData = null;
+      Func<Form, Form_HVACsysDevice_Generall> page = f => ModelThroughTreeTests.All(f).OfType<Form_HVACsysDevice_Generall>().Single();
+      Func<Form, string, List<string>> shown = (f, table) => ModelThroughTreeTests.Shown((MelmeLio.EditTable)Get(page(f), table));
+      var boxes = Driving(() => Click(main, "HVACDeviceToolStripMenuItem"),
+        ("Form_DB_Universal", f => !(bool)Get(f, "starting") && Post(f, () => Click(f, "newToolStripButton"))),
+        ("Form_DB_Edit", f =>
+        {
+          var kind = (ComboBox)Get(page(f), "linkedComboBox1");
+          kind.SelectedIndex = kind.Items.Cast<BranoRia.ListData>().ToList().FindIndex(l => l.Nr == 5);
+          ((TextBox)Get(f, "linkedTextBox_Name")).Text = "Brine heat pump";
+          var et = (MelmeLio.EditTable)Get(page(f), "editTable_Parameters");
+          for (int i = 0; i < values.Length; i++) ModelThroughTreeTests.Edit(et, i + 2, 2, values[i]);
+          ModelThroughTreeTests.Edit(et, 9, 2, "0.3");
+          et = (MelmeLio.EditTable)Get(page(f), "editTable_TestHP");
+          for (int r = 0; r < 11; r++)
+            for (int c = 0; c < 4; c++) ModelThroughTreeTests.Edit(et, r + (r > 7 ? 4 : r > 2 ? 3 : 2), c + 2, test(r, c));
+          typed = shown(f, "editTable_TestHP");
+          return OK(f);
+        }),
+        ("Form_DB_Universal", f => (added = (int)Get(f, "El_Nr")) != 0 && Post(f, () => Click(f, "EdittoolStripButton"))),
+        ("Form_DB_Edit", f =>
+        {
+          parameters = shown(f, "editTable_Parameters");
+          testData = shown(f, "editTable_TestHP");
+          return Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick());
+        }),
+        ("Form_DB_Universal", f => Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick())));
+      Assert.Empty(boxes);
+      Assert.Equal(-1, added);
+      Assert.Equal(5, SC_ADO.getInt(SC_ADO.ExecuteScalar("SELECT Type FROM WP_HVAC_Device WHERE Device_Nr = -1")));
+      Assert.Equal(2.0, Convert.ToDouble(SC_ADO.ExecuteScalar("SELECT Value_ FROM WP_HVAC_Device_Data WHERE Device_Nr = -1 AND Data_Nr = 41")));
+      Assert.Equal(values.Concat(new[] { "0.3" }), parameters.Where(t => t != "" && char.IsDigit(t[0])));
+      Assert.Contains("44", testData);
+      Assert.Equal(typed, testData);
+    }
+
     // In passive-house scope an assembly is edited as a frame: a copy shows its four layers, takes a new material and
     // keeps its R.
     [Fact]
