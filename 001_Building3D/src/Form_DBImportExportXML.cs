@@ -113,6 +113,8 @@ namespace Building_3D
 					db.IDNrDB = SC_ADO.getMinMaxNext_IDNr_(true, SC_DBActParams.sTableData[ArtDB], SC_DBActParams.sIDNr[ArtDB]);
 					db.SetIDnr();
 					db.ChangeNameIfExits();
+					// an assembly's R, which loading leaves uncalculated, as the database dialog has it before it writes
+					if (db.dd is d_Construction) ((d_Construction)db.dd).setErgData();
 					db.WriteToDB();
 					count++;
 				}

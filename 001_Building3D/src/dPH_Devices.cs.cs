@@ -437,6 +437,16 @@ namespace Building_3D
 			return effec;
 		}
 
+		/// <summary>
+		/// Loading reads the device twice: which values getObjectsXML lists depends on its type (heat pump type,
+		/// boiler energy source), which the file gives before them, so the second reading takes the type's values.
+		/// </summary>
+		public override void LoadSave_XML(System.Xml.XmlElement root, int index_)
+		{
+			base.LoadSave_XML(root, index_);
+			if (SC_LS.coLoad) base.LoadSave_XML(root, index_);
+		}
+
 		#region get objects
 		/// <summary>
 		/// Registers fields together with their XML element names, depending on the device kind and

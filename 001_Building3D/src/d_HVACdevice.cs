@@ -948,8 +948,8 @@ namespace Building_3D
 
         public override void getObjectsDB_Read(int Nr, out object[] oo, out string[] FieldNames)
         {
-            oo = new object[] { IDNr_DB, this.Name };
-            FieldNames = new string[] { "a.Device_Nr", "Name" };
+            oo = new object[] { IDNr_DB, this.Name, kindDB, kind };
+            FieldNames = new string[] { "a.Device_Nr", "Name", "Type", "Type" };
         }
         //-----------------------
 

@@ -249,14 +249,13 @@ namespace Building_3D.Tests
 
         static IEnumerable<Control> AllControls(Control c) => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(AllControls));
 
-        // J35: entries ticked in the export dialog are written to XML; the import lists them by name and writes each
-        // once, as a user entry (new number, its data source, a name not in use) with its values. On a copy of the database.
-        [Fact]
-        public void DatabaseTable_ExportedToXml_ImportedOnceAsUserEntries()
+        // Runs body on a copy of the database, connected as the program's database, with a folder for files; the
+        // database of the options is connected again afterwards.
+        static void OnACopyOfTheDatabase(Action<string> body)
         {
-            Form_MainWindow w = ProgramStart.MainWindow();
+            ProgramStart.MainWindow();
             string dir = TempDir();
-            string mdb = SC_ProgData.CFG.FileMDB.s, mda = SC_ProgData.CFG.FileMDA.s, xml = Path.Combine(dir, "materials.xml");
+            string mdb = SC_ProgData.CFG.FileMDB.s, mda = SC_ProgData.CFG.FileMDA.s;
             File.Copy(mdb, Path.Combine(dir, "WPDB.mdb"));
             File.Copy(mda, Path.Combine(dir, "WPDB.mda"));
             SC_ProgData.CFG.FileMDB.s = Path.Combine(dir, "WPDB.mdb");
@@ -264,29 +263,7 @@ namespace Building_3D.Tests
             try
             {
                 Assert.True(SC_ProgData.ConnectLokalDatabase_(true));
-                Func<string, List<string>> rows = sign => SC_ADO.getDataTable("SELECT b.Name, c.Thermal_Conductivity_Dry, c.Bulk_Density, c.Specific_Heat_Capacity_Dry" +
-                    " FROM Material a, Material_Language b, Material_Quantity c, Material_Datasource d WHERE a.Material_Nr = b.Material_Nr" +
-                    " AND a.Material_Nr = c.Material_Nr AND a.Material_Nr = d.Material_Nr AND b.Language_Nr = 1 AND a.Material_Nr " + sign + " 0 ORDER BY b.Name")
-                    .Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToList();
-                var before = rows(">");
-                List<string> listed = null;
-                var boxes = ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () =>
-                    Modal(() => Menu(w, "toolStripMenuItem9"), (Up<Form_DBImportExportXML>(), f =>
-                    {
-                        foreach (TreeNode n in Find<TreeView>(f, "treeView1").Nodes[0].Nodes) n.Checked = true;
-                        Find<Button>(f, "button_OK").PerformClick();
-                    }), FileChosen(Up<Form_DBImportExportXML>(), "saveFileDialog1", xml)));
-                boxes.AddRange(ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () =>
-                    Modal(() => Menu(w, "toolStripMenuItem10"), FileChosen(() => w, "openFileDialogImportDBXML", xml), (Up<Form_DBImportExportXML>(), f =>
-                    {
-                        listed = Find<TreeView>(f, "treeView1").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t).ToList();
-                        foreach (TreeNode n in Find<TreeView>(f, "treeView1").Nodes.Cast<TreeNode>().SelectMany(k => k.Nodes.Cast<TreeNode>())) n.Checked = true;
-                        Find<Button>(f, "button_OK").PerformClick();
-                    }))));
-                Assert.Equal(new[] { "7 entries have been imported." }, boxes.Select(b => b.Replace("OK", "").Trim()));
-                Assert.Equal(before.Select(r => r.Split('|')[0]), listed);
-                Assert.Equal(before, rows(">"));
-                Assert.Equal(before.Select(r => r.Insert(r.IndexOf('|'), " (2)")), rows("<"));
+                body(dir);
             }
             finally
             {
@@ -295,6 +272,70 @@ namespace Building_3D.Tests
                 SC_ProgData.ConnectLokalDatabase_(true);
                 Directory.Delete(dir, true);
             }
+        }
+
+        // Database > Export into XML-file of the entries ticked (by the kinds' nodes), then Database > Import from
+        // XML-file of every entry of the file; listed gets the import dialog's tree. Returns the message boxes.
+        static List<string> ExportedAndImported(string xml, Func<TreeView, IEnumerable<TreeNode>> ticked, Action<TreeView> listed = null)
+        {
+            Form_MainWindow w = ProgramStart.MainWindow();
+            var boxes = ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () =>
+                Modal(() => Menu(w, "toolStripMenuItem9"), (Up<Form_DBImportExportXML>(), f =>
+                {
+                    foreach (TreeNode n in ticked(Find<TreeView>(f, "treeView1"))) n.Checked = true;
+                    Find<Button>(f, "button_OK").PerformClick();
+                }), FileChosen(Up<Form_DBImportExportXML>(), "saveFileDialog1", xml)));
+            boxes.AddRange(ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () =>
+                Modal(() => Menu(w, "toolStripMenuItem10"), FileChosen(() => w, "openFileDialogImportDBXML", xml), (Up<Form_DBImportExportXML>(), f =>
+                {
+                    listed?.Invoke(Find<TreeView>(f, "treeView1"));
+                    foreach (TreeNode n in Find<TreeView>(f, "treeView1").Nodes.Cast<TreeNode>().SelectMany(k => k.Nodes.Cast<TreeNode>())) n.Checked = true;
+                    Find<Button>(f, "button_OK").PerformClick();
+                }))));
+            return boxes.Select(b => b.Replace("OK", "").Trim()).ToList();
+        }
+
+        static List<string> Rows(string sql) =>
+            SC_ADO.getDataTable(sql).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToList();
+
+        // J35: entries ticked in the export dialog are written to XML; the import lists them by name and writes each
+        // once, as a user entry (new number, its data source, a name not in use) with its values. On a copy of the database.
+        [Fact]
+        public void DatabaseTable_ExportedToXml_ImportedOnceAsUserEntries()
+        {
+            OnACopyOfTheDatabase(dir =>
+            {
+                Func<string, List<string>> rows = sign => Rows("SELECT b.Name, c.Thermal_Conductivity_Dry, c.Bulk_Density, c.Specific_Heat_Capacity_Dry" +
+                    " FROM Material a, Material_Language b, Material_Quantity c, Material_Datasource d WHERE a.Material_Nr = b.Material_Nr" +
+                    " AND a.Material_Nr = c.Material_Nr AND a.Material_Nr = d.Material_Nr AND b.Language_Nr = 1 AND a.Material_Nr " + sign + " 0 ORDER BY b.Name");
+                var before = rows(">");
+                List<string> listed = null;
+                var boxes = ExportedAndImported(Path.Combine(dir, "materials.xml"), tv => tv.Nodes[0].Nodes.Cast<TreeNode>(),
+                    tv => listed = tv.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t).ToList());
+                Assert.Equal(new[] { "7 entries have been imported." }, boxes);
+                Assert.Equal(before.Select(r => r.Split('|')[0]), listed);
+                Assert.Equal(before, rows(">"));
+                Assert.Equal(before.Select(r => r.Insert(r.IndexOf('|'), " (2)")), rows("<"));
+            });
+        }
+
+        // J35: the HVAC devices (ventilation unit, boiler, heat pump) come back from the exchange with their type and
+        // data, the assemblies with their R. On a copy of the database.
+        [Fact]
+        public void DatabaseExchange_HVACDevicesAndAssemblies_KeepTypeAndValues()
+        {
+            OnACopyOfTheDatabase(dir =>
+            {
+                Func<string, List<string>> devices = sign => Rows("SELECT b.Name, a.Type, c.Data_Nr, c.Value_ FROM WP_HVAC_Device a," +
+                    " WP_HVAC_Device_Language b, WP_HVAC_Device_Data c WHERE a.Device_Nr = b.Device_Nr AND a.Device_Nr = c.Device_Nr" +
+                    " AND b.Language_Nr = 1 AND a.Device_Nr " + sign + " 0 ORDER BY b.Name, c.Data_Nr");
+                Func<string, List<string>> assemblies = sign => Rows("SELECT b.Name, a.RT_Value FROM Construction a, Construction_Language b" +
+                    " WHERE a.Construction_Nr = b.Construction_Nr AND b.Language_Nr = 1 AND a.Construction_Nr " + sign + " 0 ORDER BY b.Name");
+                var boxes = ExportedAndImported(Path.Combine(dir, "devices.xml"), tv => tv.Nodes[1].Nodes.Cast<TreeNode>().Concat(tv.Nodes[4].Nodes.Cast<TreeNode>()));
+                Assert.Equal(new[] { "6 entries have been imported." }, boxes);
+                Assert.Subset(new HashSet<string>(devices("<").Select(r => r.Replace(" (2)", ""))), new HashSet<string>(devices(">")));
+                Assert.Equal(assemblies(">"), assemblies("<").Select(r => r.Replace(" (2)", "")));
+            });
         }
 
         // J37: About is the splash form without its start-up procedure: the program's texts, the licence data, and OK.
