@@ -83,9 +83,9 @@ namespace Building_3D
     }
     public override void getObjects(Num_GetObjects NumGetObjects)
     {
-      // Compare and report cover only dd and the description, so the thickness list never affects
-      // them. The object operations below contribute nothing.
-      if (NumGetObjects == Num_GetObjects.doCompare || NumGetObjects == Num_GetObjects.doReport) { getObjects(dd,""); getObjects(descr,"InfoText"); return; }
+      // Compare and report (the exchange file's XML) cover dd, the description and a material's
+      // typical thicknesses. The object operations below contribute nothing.
+      if (NumGetObjects == Num_GetObjects.doCompare || NumGetObjects == Num_GetObjects.doReport) { getObjects(dd,""); getObjects(descr,"InfoText"); if (ArtDB == 0) getObjects(ListThickness, "TypicalThicknesses", "TypicalThickness"); return; }
       if (NumGetObjects == Num_GetObjects.doWriteTree || NumGetObjects == Num_GetObjects.doWriteTreeBrief) { getObjects(dd, descr); if (ArtDB == 0) getObjects(ListThickness); return; }
       if (NumGetObjects == Num_GetObjects.ObjectAttach || NumGetObjects == Num_GetObjects.ObjectCopy || NumGetObjects == Num_GetObjects.ObjectMove || NumGetObjects == Num_GetObjects.ObjectNew || NumGetObjects == Num_GetObjects.ObjectDelete) return;
 

@@ -730,8 +730,7 @@ namespace Building_3D
 				if (GlazingFrameDetailed.Val || SC_LS.coLoad)
 					base.getObjects(new object[] { sSHGChemisphericalWithShading, "sSHG_HemisphericalWithShading", AbsorptivityFrame_extern, "AbsorptivityFrameExtern", EmissivityFrame_extern, "EmissivityFrameExtern", EmissivityFrame_inner, "EmissivityFrameInner", listWindowLayers, "WindowLayers", "WindowLayer" });
 
-				if (SC_LS.coLoad)
-					base.getObjects(new object[] { SHGCaverage_NUc,"SHGC_Average", RadiationAngleDependentData_NUc, "SHGC_Detailed" });
+				base.getObjects(new object[] { SHGCaverage_NUc,"SHGC_Average", RadiationAngleDependentData_NUc, "SHGC_Detailed" });
 
 			} // copyDBwindowType || oGetObjects
 			else if (NumGetObjects == Num_GetObjects.LoadDB || NumGetObjects == Num_GetObjects.SaveDB)

@@ -9,7 +9,7 @@ namespace Building_3D
     public class d_Thickness : BranoRia.C_Basic
     {
         public BranoRia.String_NV d = new BranoRia.String_NV("Thickness", UNITid.length_mm, "", 6, 0.0000000001, 1000);
-        public override void getObjects(BranoRia.Num_GetObjects NumGetObjects) { base.getObjects(d); }
+        public override void getObjects(BranoRia.Num_GetObjects NumGetObjects) { if (NumGetObjects == BranoRia.Num_GetObjects.ImportExportDBXML) base.getObjects(d, "Thickness"); else base.getObjects(d); }
         public override void getObjectsDB_Read(int Nr, out object[] oo, out string[] FieldNames)
         {
             oo = new object[1] { d };

@@ -320,21 +320,24 @@ namespace Building_3D.Tests
         }
 
         // J35: the HVAC devices (ventilation unit, boiler, heat pump) come back from the exchange with their type and
-        // data, the assemblies with their R. On a copy of the database.
+        // data, the assemblies with their R, the materials with their typical thicknesses, the window types with their
+        // SHGC. On a copy of the database.
         [Fact]
         public void DatabaseExchange_HVACDevicesAndAssemblies_KeepTypeAndValues()
         {
             OnACopyOfTheDatabase(dir =>
             {
-                Func<string, List<string>> devices = sign => Rows("SELECT b.Name, a.Type, c.Data_Nr, c.Value_ FROM WP_HVAC_Device a," +
-                    " WP_HVAC_Device_Language b, WP_HVAC_Device_Data c WHERE a.Device_Nr = b.Device_Nr AND a.Device_Nr = c.Device_Nr" +
-                    " AND b.Language_Nr = 1 AND a.Device_Nr " + sign + " 0 ORDER BY b.Name, c.Data_Nr");
-                Func<string, List<string>> assemblies = sign => Rows("SELECT b.Name, a.RT_Value FROM Construction a, Construction_Language b" +
-                    " WHERE a.Construction_Nr = b.Construction_Nr AND b.Language_Nr = 1 AND a.Construction_Nr " + sign + " 0 ORDER BY b.Name");
-                var boxes = ExportedAndImported(Path.Combine(dir, "devices.xml"), tv => tv.Nodes[1].Nodes.Cast<TreeNode>().Concat(tv.Nodes[4].Nodes.Cast<TreeNode>()));
-                Assert.Equal(new[] { "6 entries have been imported." }, boxes);
-                Assert.Subset(new HashSet<string>(devices("<").Select(r => r.Replace(" (2)", ""))), new HashSet<string>(devices(">")));
-                Assert.Equal(assemblies(">"), assemblies("<").Select(r => r.Replace(" (2)", "")));
+                Func<string, bool, List<string>> rows = (sql, imported) => Rows(sql + " AND b.Language_Nr = 1 AND b.Name " +
+                    (imported ? "" : "NOT ") + "LIKE '% (2)' ORDER BY 1, 2").Select(r => r.Replace(" (2)", "")).ToList();
+                string devices = "SELECT b.Name, a.Type, c.Data_Nr, c.Value_ FROM WP_HVAC_Device a, WP_HVAC_Device_Language b," +
+                    " WP_HVAC_Device_Data c WHERE a.Device_Nr = b.Device_Nr AND a.Device_Nr = c.Device_Nr";
+                string[] others = { "SELECT b.Name, a.RT_Value FROM Construction a, Construction_Language b WHERE a.Construction_Nr = b.Construction_Nr",
+                    "SELECT b.Name, a.Thickness FROM Material_Thickness a, Material_Language b WHERE a.Material_Nr = b.Material_Nr",
+                    "SELECT b.Name, a.SHGC_Simple, a.SHGC_detailled FROM WP_Window a, WP_Window_Language b WHERE a.Window_Nr = b.Window_Nr" };
+                var boxes = ExportedAndImported(Path.Combine(dir, "entries.xml"), tv => new[] { 0, 1, 2, 4 }.SelectMany(k => tv.Nodes[k].Nodes.Cast<TreeNode>()));
+                Assert.Equal(new[] { "15 entries have been imported." }, boxes);
+                Assert.Subset(new HashSet<string>(rows(devices, true)), new HashSet<string>(rows(devices, false)));
+                foreach (string sql in others) Assert.Equal(rows(sql, false), rows(sql, true));
             });
         }
 
