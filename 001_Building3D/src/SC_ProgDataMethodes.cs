@@ -1278,6 +1278,7 @@ namespace Building_3D
 						formDall.nrstatus = 2;
 						coDBediting = true;
 						formDall.ShowDialog();
+						formDall.Dispose();
 					}
 					else
 					{

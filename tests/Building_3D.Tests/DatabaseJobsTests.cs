@@ -182,6 +182,22 @@ namespace Building_3D.Tests
       Assert.Equal(count, SC_ADO.getInt(SC_ADO.ExecuteScalar("SELECT COUNT(*) FROM Material")));
     }
 
+    // A database window closed at once after a search reads nothing more: the database can be closed after it.
+    [Fact]
+    public void Window_ClosedAtOnceAfterASearch_ReadsNoMoreFromTheDatabase()
+    {
+      Driving(() => Click(main, "materialsToolStripMenuItem"),
+        ("Form_DB_Universal", f =>
+        {
+          if ((bool)Get(f, "starting")) return false;
+          ((ToolStripTextBox)Get(f, "toolStripTextBox1")).Text = "Mineral";
+          Click(f, "FindtoolStripButton");
+          return Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick());
+        }));
+      SC_ProgData.CloseDatabase_();
+      for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); } // the window's 200 ms
+    }
+
     // Each database of the Database menu: its list, an entry copied under a new name (its page shown whole in its
     // dialog, a value of the source kept), renamed, deleted.
     [Theory]
