@@ -11,8 +11,11 @@ using TallaNia;
 using Xunit;
 
 // MelmeLio.EditTable of 004 bound to a list, as the dialogs bind it (here to the calculator's rows).
-public class EditTableTests
+public class EditTableTests : IDisposable
 {
+    Form f;
+    public void Dispose() => f?.Dispose();
+
     static readonly List<object> notified = new List<object>();
     static EditTableTests() { SC_D.setNotifyChange_((sender, o) => notified.Add(sender)); }
 
@@ -48,9 +51,9 @@ public class EditTableTests
         return d;
     }
 
-    static EditTable Table(List_CalculatorData list, int min)
+    EditTable Table(List_CalculatorData list, int min)
     {
-        var f = new Form();
+        f = new Form();
         var et = new EditTable
         {
             Count_Columns = 2, Count_Rows = 8, Column_Width = new[] { 80, 80, 70 }, Tool_Strip = true,

@@ -10,15 +10,19 @@ using TallaNia;
 using Xunit;
 
 // The linked controls of 006 and the point editor of 005, bound as the dialogs bind them.
-public class LinkedControlsTests
+public class LinkedControlsTests : IDisposable
 {
-    static T OnForm<T>(T c) where T : Control
+    Form f;
+
+    T OnForm<T>(T c) where T : Control
     {
-        var f = new Form();
+        f = new Form();
         f.Controls.Add(c);
         f.Show();
         return c;
     }
+
+    public void Dispose() => f?.Dispose();
 
     [Fact]
     public void TextBox_ShowsActiveUnits_WritesSI_RefusesNonNumbers()

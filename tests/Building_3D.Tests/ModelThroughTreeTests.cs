@@ -337,6 +337,7 @@ namespace Building_3D.Tests
                 for (int i = 0; i < 500 && (bool)Field(db, "starting"); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
                 Call(db, "button_Apply_Click", null, EventArgs.Empty);     // the window hides as it loses the focus
             });
+            SC_ProgData.listFormDBU[3].Close();
             Assert.StartsWith("Holzkirchen", c.WUFI_DB.Name.s);
             Assert.Equal(47.88, c.WUFI_DB.Latitude.Val, 6);
             // no weather file of the location is chosen (or installed): the program says so

@@ -327,6 +327,7 @@ namespace Building_3D.Tests
                         () => Field<ToolStripButton>(SC_ProgData.formOGL, "toolStripButton_BigSmall").PerformClick());
                     Assert.Same(Assert.Single(ext), held);
                     Assert.Same(panel, SC_ProgData.formOGL.Parent);
+                    held.Dispose(); // closed, the dialog still holds its timer
                     return;
                 default: throw new ArgumentException(name);
             }
