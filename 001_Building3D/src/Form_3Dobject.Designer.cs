@@ -209,10 +209,10 @@ namespace Building_3D
 			this.editTable_Materials.Column_Width = new int[] {
         60,
         220,
-        130,
-        130,
-        130,
-        130,
+        100,
+        100,
+        100,
+        100,
         80};
 			this.editTable_Materials.Count_Columns = 7;
 			this.editTable_Materials.Count_Rows = 12;

@@ -268,6 +268,55 @@ namespace Building_3D.Tests
       Assert.Equal((-1, r(source)), (copied, r(copied)));
     }
 
+    // In passive-house scope a new assembly is made in the assembly editor: an X division, a material added by the New
+    // button of the Materials table (on screen, right of its columns), the cuboid given that material; it is written
+    // and listed with its R.
+    [Fact]
+    public void AssemblyInPassiveHouseScope_NewWithAMaterialAddedInItsTable_WrittenAndListedWithItsR()
+    {
+      int scope = SC_ProgData.Options.CalculationScope.Val, added = 0;
+      var shown = new List<string>();
+      object listed = null;
+      try
+      {
+        SC_ProgData.Options.CalculationScope.Val = 4;
+        Driving(() => Click(main, "constructionsToolStripMenuItem"),
+          ("Form_DB_Universal", f => !(bool)Get(f, "starting") && Post(f, () => Click(f, "newToolStripButton"))),
+          ("Form_DB_Edit", f =>
+          {
+            var fo = ModelThroughTreeTests.All(f).OfType<Form_3Dobject>().Single();
+            var x = ModelThroughTreeTests.OnTop((MelmeLio.EditTable)Get(fo, "editTable_X"));
+            ModelThroughTreeTests.Press(x, "bNew");
+            ModelThroughTreeTests.Edit(x, 1, 2, "0.2");
+            var m = ModelThroughTreeTests.OnTop((MelmeLio.EditTable)Get(fo, "editTable_Materials"));
+            ModelThroughTreeTests.Shown(m);
+            var b = m.Controls.OfType<ToolStrip>().Single().Items["bNew"];
+            shown.Add(m.ClientRectangle.Contains(m.RectangleToClient(b.Owner.RectangleToScreen(b.Bounds))).ToString());
+            ModelThroughTreeTests.Press(m, "bNew");
+            ModelThroughTreeTests.Edit(m, 1, 2, "Wood fibre");
+            ModelThroughTreeTests.Edit(m, 1, 5, "0.04");
+            var assign = ModelThroughTreeTests.OnTop((ComboBox)Get(fo, "comboBox_Assign"));
+            assign.SelectedIndex = assign.Items.Count - 1;
+            Click(fo, "button_SelectAll");
+            Click(fo, "button_Assign");
+            shown.Add(((Label)Get(fo, "label_State")).Text);
+            ((TextBox)Get(f, "linkedTextBox_Name")).Text = "PH new";
+            return OK(f);
+          }),
+          ("Form_DB_Universal", f =>
+          {
+            added = (int)Get(f, "El_Nr");
+            listed = ((DataGridView)Get(f, "dataGridView1")).Rows.Cast<DataGridViewRow>().Where(r => SC_ADO.getInt(r.Cells[0].Value) == added).Select(r => r.Cells[2].Value).SingleOrDefault();
+            return Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick());
+          }));
+      }
+      finally { SC_ProgData.Options.CalculationScope.Val = scope; }
+      Assert.Equal(new[] { "True", "Data OK" }, shown);
+      Assert.Equal(-1, added);
+      Assert.Equal(SC_ADO.ExecuteScalar("SELECT RT_Value FROM Construction WHERE Construction_Nr = -1"), listed);
+      Assert.Equal(5.0, Convert.ToDouble(listed), 3);
+    }
+
     // The PH climate of a case chosen from the climate database: location and monthly data come into the case.
     [Fact]
     public void ClimateChosenFromDatabase_IntoTheCase()
