@@ -120,8 +120,9 @@ namespace Building_3D
 		}
 
 		/// <summary>
-		/// A valid frame of a layered assembly goes back into its layers: per X division the
-		/// thickness and the material of its first cuboid.
+		/// The frame of a layered assembly goes back into its layers, an invalid one too (the
+		/// assembly's check at OK then refuses it): per X division the thickness and the material
+		/// of its first cuboid (none without Y or Z divisions).
 		/// </summary>
 		private void toLayers()
 		{
@@ -132,7 +133,7 @@ namespace Building_3D
 				if (i == ll.Count) ll.Add();
 				d_ConstructionLayer l = (d_ConstructionLayer)ll[i];
 				l.Thickness.Assign(((d_3Ddivision)O3DBasic.ListDivX[i]).distance);
-				if (O3DBasic.MatrixQauaderBasic[i, 0, 0].o is d_Material m) l.Material.Assign(m);
+				if (O3DBasic.MatrixQauaderBasic.Length > 0 && O3DBasic.MatrixQauaderBasic[i, 0, 0].o is d_Material m) l.Material.Assign(m);
 			}
 			dConstr.setErgData();
 		}
@@ -145,7 +146,7 @@ namespace Building_3D
 		{
 			O3DBasic.OK(true, d3o != null ? d3o.Monitors : null);
 			O3DBasic.AfterLoad(List3Dmaterial);
-			if (dConstr != null && !dConstr.IsFrameConstr.Val && O3DBasic.ok.Val) toLayers();
+			if (dConstr != null && !dConstr.IsFrameConstr.Val) toLayers();
 			label_State.Text = O3DBasic.ok.Val ? SC_D.tr("Data OK") : O3DBasic.erText.s;
 			int ixg, iyg, izg;
 			O3DBasic.getUpperIndex(out ixg, out iyg, out izg);

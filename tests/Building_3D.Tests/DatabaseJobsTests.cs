@@ -317,6 +317,38 @@ namespace Building_3D.Tests
       Assert.Equal(5.0, Convert.ToDouble(listed), 3);
     }
 
+    // In passive-house scope an assembly's X division made invalid in its editor is refused at OK with the program's
+    // message; the assembly is not written.
+    [Fact]
+    public void AssemblyInPassiveHouseScope_InvalidDivisionRefusedAtOK()
+    {
+      int scope = SC_ProgData.Options.CalculationScope.Val;
+      string state = null;
+      List<string> boxes;
+      try
+      {
+        SC_ProgData.Options.CalculationScope.Val = 4;
+        boxes = Driving(() => Click(main, "constructionsToolStripMenuItem"),
+          ("Form_DB_Universal", f => !(bool)Get(f, "starting") && Post(f, () => Click(f, "copyToolStripButton"))),
+          ("Form_DB_Edit", f =>
+          {
+            var fo = ModelThroughTreeTests.All(f).OfType<Form_3Dobject>().Single();
+            ModelThroughTreeTests.Edit(ModelThroughTreeTests.OnTop((MelmeLio.EditTable)Get(fo, "editTable_X")), 2, 2, "-0.1");
+            state = ((Label)Get(fo, "label_State")).Text;
+            ((TextBox)Get(f, "linkedTextBox_Name")).Text = "PH copy";
+            return OK(f);
+          }),
+          ("MessageBoxForm", f => Post(f, () => f.DialogResult = DialogResult.OK)),
+          ("Form_DB_Edit", f => Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick())),
+          ("MessageBoxForm", f => Post(f, () => f.DialogResult = DialogResult.Yes)),
+          ("Form_DB_Universal", f => Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick())));
+      }
+      finally { SC_ProgData.Options.CalculationScope.Val = scope; }
+      Assert.Equal("X-division, division 2, Not valid data: Thickness", state);
+      Assert.Equal("Layer 2: Not valid data: Thickness", boxes[0]);
+      Assert.False(SC_ADO.HasRows("SELECT * FROM Construction WHERE Construction_Nr < 0"));
+    }
+
     // The PH climate of a case chosen from the climate database: location and monthly data come into the case.
     [Fact]
     public void ClimateChosenFromDatabase_IntoTheCase()
