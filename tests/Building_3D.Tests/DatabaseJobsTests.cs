@@ -305,6 +305,7 @@ namespace Building_3D.Tests
           }),
           ("Form_DB_Universal", f =>
           {
+            if (((Timer)Get(f, "timer1")).Enabled) return false; // its list's selection settled
             added = (int)Get(f, "El_Nr");
             listed = ((DataGridView)Get(f, "dataGridView1")).Rows.Cast<DataGridViewRow>().Where(r => SC_ADO.getInt(r.Cells[0].Value) == added).Select(r => r.Cells[2].Value).SingleOrDefault();
             return Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick());
@@ -341,7 +342,7 @@ namespace Building_3D.Tests
           ("MessageBoxForm", f => Post(f, () => f.DialogResult = DialogResult.OK)),
           ("Form_DB_Edit", f => Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick())),
           ("MessageBoxForm", f => Post(f, () => f.DialogResult = DialogResult.Yes)),
-          ("Form_DB_Universal", f => Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick())));
+          ("Form_DB_Universal", f => !((Timer)Get(f, "timer1")).Enabled && Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick())));
       }
       finally { SC_ProgData.Options.CalculationScope.Val = scope; }
       Assert.Equal("X-division, division 2, Not valid data: Thickness", state);
