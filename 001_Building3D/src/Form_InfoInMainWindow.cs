@@ -244,10 +244,7 @@ namespace Building_3D
 		// info panel is reestablished (toolStripButton_HideShowInfoWindow).
 		protected override void OnVisibleChanged(EventArgs e)
 		{
-			if (coVisibleChanging) return;
-			coVisibleChanging = true;
-			try { base.OnVisibleChanged(e); }
-			finally { coVisibleChanging = false; }
+			RS_Forms.Form_BaseIntDialog.NestedVisibleChanged(ref coVisibleChanging, () => base.OnVisibleChanged(e));
 		}
 
 		protected override void Dispose( bool disposing )

@@ -415,11 +415,21 @@ namespace RS_Forms
 		/// </summary>
 		protected override void OnVisibleChanged(EventArgs e)
 		{
-			if (coVisibleChanging) return;
-			coVisibleChanging = true;
-			try { base.OnVisibleChanged(e); }
-			finally { coVisibleChanging = false; }
+			if (NestedVisibleChanged(ref coVisibleChanging, () => base.OnVisibleChanged(e))) return;
 			if (Visible) notifyFormOnTopOrObjectChanged();
+		}
+
+		/// <summary>
+		/// A form's base OnVisibleChanged, run unless it is running already (changing): true for that nested
+		/// call, which is left out. Form_InfoInMainWindow leaves it out the same way.
+		/// </summary>
+		internal static bool NestedVisibleChanged(ref bool changing, Action baseOnVisibleChanged)
+		{
+			if (changing) return true;
+			changing = true;
+			try { baseOnVisibleChanged(); }
+			finally { changing = false; }
+			return false;
 		}
 
 		protected override void OnPaint(PaintEventArgs e)
