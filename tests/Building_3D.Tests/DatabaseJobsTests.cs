@@ -293,17 +293,23 @@ namespace Building_3D.Tests
       Assert.Equal(typed, testData);
     }
 
+    // The job in passive-house scope (where an assembly is edited as a frame); the scope before is given back.
+    static void InPassiveHouseScope(Action job)
+    {
+      int scope = SC_ProgData.Options.CalculationScope.Val;
+      try { SC_ProgData.Options.CalculationScope.Val = 4; job(); }
+      finally { SC_ProgData.Options.CalculationScope.Val = scope; }
+    }
+
     // In passive-house scope an assembly is edited as a frame: a copy shows its four layers, takes a new material and
     // keeps its R.
     [Fact]
     public void AssemblyInPassiveHouseScope_CopyShowsItsLayersTakesANewMaterialKeepsItsR()
     {
-      int scope = SC_ProgData.Options.CalculationScope.Val, source = 0, copied = 0;
+      int source = 0, copied = 0;
       var shown = new List<string>();
       int[] materials = new int[2];
-      try
-      {
-        SC_ProgData.Options.CalculationScope.Val = 4;
+      InPassiveHouseScope(() =>
         Driving(() => Click(main, "constructionsToolStripMenuItem"),
           ("Form_DB_Universal", f => !(bool)Get(f, "starting") && (source = (int)Get(f, "El_Nr")) != 0 && Post(f, () => Click(f, "copyToolStripButton"))),
           ("Form_DB_Edit", f =>
@@ -319,9 +325,7 @@ namespace Building_3D.Tests
             ((TextBox)Get(f, "linkedTextBox_Name")).Text = "PH copy";
             return OK(f);
           }),
-          ("Form_DB_Universal", f => { copied = (int)Get(f, "El_Nr"); return Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick()); }));
-      }
-      finally { SC_ProgData.Options.CalculationScope.Val = scope; }
+          ("Form_DB_Universal", f => { copied = (int)Get(f, "El_Nr"); return Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick()); })));
       Assert.Equal(new[] { "1", "0.01", "2", "0.14", "3", "0.24", "4", "0.015", "Data OK" }, shown);
       Assert.Equal(new[] { 3, 4 }, materials);
       Func<int, object> r = id => SC_ADO.ExecuteScalar("SELECT RT_Value FROM Construction WHERE Construction_Nr = " + id);
@@ -334,12 +338,10 @@ namespace Building_3D.Tests
     [Fact]
     public void AssemblyInPassiveHouseScope_NewWithAMaterialAddedInItsTable_WrittenAndListedWithItsR()
     {
-      int scope = SC_ProgData.Options.CalculationScope.Val, added = 0;
+      int added = 0;
       var shown = new List<string>();
       object listed = null;
-      try
-      {
-        SC_ProgData.Options.CalculationScope.Val = 4;
+      InPassiveHouseScope(() =>
         Driving(() => Click(main, "constructionsToolStripMenuItem"),
           ("Form_DB_Universal", f => !(bool)Get(f, "starting") && Post(f, () => Click(f, "newToolStripButton"))),
           ("Form_DB_Edit", f =>
@@ -369,9 +371,7 @@ namespace Building_3D.Tests
             added = (int)Get(f, "El_Nr");
             listed = ((DataGridView)Get(f, "dataGridView1")).Rows.Cast<DataGridViewRow>().Where(r => SC_ADO.getInt(r.Cells[0].Value) == added).Select(r => r.Cells[2].Value).SingleOrDefault();
             return Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick());
-          }));
-      }
-      finally { SC_ProgData.Options.CalculationScope.Val = scope; }
+          })));
       Assert.Equal(new[] { "True", "Data OK" }, shown);
       Assert.Equal(-1, added);
       Assert.Equal(SC_ADO.ExecuteScalar("SELECT RT_Value FROM Construction WHERE Construction_Nr = -1"), listed);
@@ -383,12 +383,9 @@ namespace Building_3D.Tests
     [Fact]
     public void AssemblyInPassiveHouseScope_InvalidDivisionRefusedAtOK()
     {
-      int scope = SC_ProgData.Options.CalculationScope.Val;
       string state = null;
-      List<string> boxes;
-      try
-      {
-        SC_ProgData.Options.CalculationScope.Val = 4;
+      List<string> boxes = null;
+      InPassiveHouseScope(() =>
         boxes = Driving(() => Click(main, "constructionsToolStripMenuItem"),
           ("Form_DB_Universal", f => !(bool)Get(f, "starting") && Post(f, () => Click(f, "copyToolStripButton"))),
           ("Form_DB_Edit", f =>
@@ -402,9 +399,7 @@ namespace Building_3D.Tests
           ("MessageBoxForm", f => Post(f, () => f.DialogResult = DialogResult.OK)),
           ("Form_DB_Edit", f => Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick())),
           ("MessageBoxForm", f => Post(f, () => f.DialogResult = DialogResult.Yes)),
-          ("Form_DB_Universal", f => !((Timer)Get(f, "timer1")).Enabled && Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick())));
-      }
-      finally { SC_ProgData.Options.CalculationScope.Val = scope; }
+          ("Form_DB_Universal", f => !((Timer)Get(f, "timer1")).Enabled && Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick()))));
       Assert.Equal("X-division, division 2, Not valid data: Thickness", state);
       Assert.Equal("Layer 2: Not valid data: Thickness", boxes[0]);
       Assert.False(SC_ADO.HasRows("SELECT * FROM Construction WHERE Construction_Nr < 0"));
