@@ -25,6 +25,7 @@ namespace Building_3D
 			this.editTable_Y = new MelmeLio.EditTable();
 			this.editTable_Z = new MelmeLio.EditTable();
 			this.editTable_Materials = new MelmeLio.EditTable();
+			this.button_DBMat = new System.Windows.Forms.Button();
 			this.label_Axis = new System.Windows.Forms.Label();
 			this.comboBox_Axis = new System.Windows.Forms.ComboBox();
 			this.label_Layer = new System.Windows.Forms.Label();
@@ -79,6 +80,7 @@ namespace Building_3D
 			// tabPage_Materials
 			// 
 			this.tabPage_Materials.Controls.Add(this.editTable_Materials);
+			this.tabPage_Materials.Controls.Add(this.button_DBMat);
 			this.tabPage_Materials.Location = new System.Drawing.Point(4, 24);
 			this.tabPage_Materials.Size = new System.Drawing.Size(892, 520);
 			this.tabPage_Materials.Text = "Materials";
@@ -219,7 +221,7 @@ namespace Building_3D
 			this.editTable_Materials.FirstColumn_Numbers = true;
 			this.editTable_Materials.Location = new System.Drawing.Point(6, 6);
 			this.editTable_Materials.Notify_Changes = true;
-			this.editTable_Materials.Size = new System.Drawing.Size(880, 500);
+			this.editTable_Materials.Size = new System.Drawing.Size(880, 460);
 			this.editTable_Materials.Tool_Strip = true;
 			this.editTable_Materials.Translate_Caption = true;
 			this.editTable_Materials.Translate_ColumnTitles = false;
@@ -232,6 +234,16 @@ namespace Building_3D
 			this.editTable_Materials.OnGetInfoButton += new MelmeLio.EditTable.GetInfoButton(this.editTable_Materials_OnGetInfoButton);
 			this.editTable_Materials.OnGetInfoCell_ReadOnly += new MelmeLio.EditTable.GetInfoCellReadOnly(this.editTable_Materials_OnGetInfoCell_ReadOnly);
 			this.editTable_Materials.OnButtonClicked += new MelmeLio.EditTable.ButtonClicked(this.editTable_Materials_OnButtonClicked);
+			// 
+			// button_DBMat
+			// 
+			this.button_DBMat.Location = new System.Drawing.Point(6, 472);
+			this.button_DBMat.Size = new System.Drawing.Size(202, 30);
+			this.button_DBMat.Text = "Material database";
+			this.button_DBMat.UseMnemonic = false;
+			this.button_DBMat.UseVisualStyleBackColor = true;
+			this.button_DBMat.Name = "button_DBMat";
+			this.button_DBMat.Click += new System.EventHandler(this.button_DBMat_Click);
 			// 
 			// label_Axis
 			// 
@@ -352,6 +364,7 @@ namespace Building_3D
 		private MelmeLio.EditTable editTable_Y;
 		private MelmeLio.EditTable editTable_Z;
 		private MelmeLio.EditTable editTable_Materials;
+		private System.Windows.Forms.Button button_DBMat;
 		private System.Windows.Forms.Label label_Axis;
 		private System.Windows.Forms.ComboBox comboBox_Axis;
 		private System.Windows.Forms.Label label_Layer;

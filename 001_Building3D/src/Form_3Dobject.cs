@@ -43,6 +43,7 @@ namespace Building_3D
 			HelpID = (int)HelpNr.Form_3Dobject;
 			this.coTree = coTree;
 			this.coDataBase = coDataBase;
+			button_DBMat.Visible = coDataBase;
 			if (coTree) List3Dmaterial = SC_ProgData.d.List3Dmaterial;
 			else
 			{
@@ -377,6 +378,26 @@ namespace Building_3D
 				Actualize();
 				editTable_Materials.Invalidate();
 			}
+		}
+
+		private void button_DBMat_Click(object sender, EventArgs e)
+		{
+			SC_ProgData.start_DB_Universal(0, false, MaterialSelected);
+		}
+
+		/// <summary>
+		/// The material chosen in the Materials database goes into the list with its database
+		/// number, so the layers refer to it; 0 means none was chosen.
+		/// </summary>
+		private void MaterialSelected(int IDNrMaterial, double Thickness)
+		{
+			if (IDNrMaterial == 0) return;
+			d_Material m = new d_Material();
+			m.IDNr_DB.Val = IDNrMaterial;
+			m.ReadFromDB();
+			List3Dmaterial.Get_Add_3DMaterial(m);
+			editTable_Materials.setData_Again();
+			Actualize();
 		}
 
 		public override void DoDefault(Num_BaseDialogDefault BaseDialogDefault)

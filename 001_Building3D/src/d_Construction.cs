@@ -242,9 +242,10 @@ namespace Building_3D
           }
 
           /// <summary>
-          /// Clone copies identity, name and layer data under explicit tag names. Client mode
-          /// leaves out all calculated results. Every other mode also carries the results and check
-          /// state.
+          /// Clone copies identity, name and layer data under explicit tag names. Client mode, and
+          /// the database editor's compare (testCalculated: its snapshot holds no results, C_Erg
+          /// has no Assign), leave out all calculated results. Every other mode also carries the
+          /// results and check state.
           /// </summary>
           public override void getObjects(Num_GetObjects NumGetObjects)
           {
@@ -258,7 +259,7 @@ namespace Building_3D
                                    ConstrLayers.List3Dmaterial, "ExchangeMaterials", "ExchangeMaterial",
                                    ConstrLayers.ListConstructionLayer, "Layers", "Layer");
                }
-               else if (NumGetObjects == Num_GetObjects.Client)  // für Scope_Passive
+               else if (NumGetObjects == Num_GetObjects.Client || NumGetObjects == Num_GetObjects.testCalculated)  // für Scope_Passive
                     base.getObjects(IdentNr, IDNr_DB, Name,
                                    IsFrameConstr, ConstrLayers,
                                    ConstrFrame);

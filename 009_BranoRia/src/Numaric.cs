@@ -227,7 +227,7 @@ public enum Num_GetObjects
 	/// <summary>
 	/// The database editor (Form_DB_Edit) takes its snapshot of an entry with (Num_GetObjects)7 and compares the
 	/// entry with it as testID | testCalculated: the day profile answers both as its edit form's fields (LD_EditForm),
-	/// the other kinds with all their fields.
+	/// the assembly without its results, the other kinds with all their fields.
 	/// </summary>
 	LD_EditForm = Assign1, testID = LD_EditForm, testCalculated = LD_EditForm,
 

@@ -378,6 +378,63 @@ namespace Building_3D.Tests
       Assert.Equal(5.0, Convert.ToDouble(listed), 3);
     }
 
+    // Issue 44: in passive-house scope a new assembly's material is taken from the Materials database (the Materials
+    // page's "Material database" button); the assembly is written with it on its layer, Edit shows it in the table and
+    // on the cuboid, and Cancel of that Edit asks nothing.
+    [Fact]
+    public void AssemblyInPassiveHouseScope_NewWithAMaterialFromTheDatabase_WrittenWithItShownOnEdit()
+    {
+      int chosen = 0;
+      var shown = new List<string>();
+      List<string> boxes = null;
+      Func<Form, Form_3Dobject> editor = f => ModelThroughTreeTests.All(f).OfType<Form_3Dobject>().Single();
+      InPassiveHouseScope(() =>
+      {
+        try
+        {
+          boxes = Driving(() => Click(main, "constructionsToolStripMenuItem"),
+            ("Form_DB_Universal", f => !(bool)Get(f, "starting") && Post(f, () => Click(f, "newToolStripButton"))),
+            ("Form_DB_Edit", f =>
+            {
+              var x = ModelThroughTreeTests.OnTop((MelmeLio.EditTable)Get(editor(f), "editTable_X"));
+              ModelThroughTreeTests.Press(x, "bNew");
+              ModelThroughTreeTests.Edit(x, 1, 2, "0.2");
+              return Post(f, () => ModelThroughTreeTests.OnTop((Button)Get(editor(f), "button_DBMat")).PerformClick());
+            }),
+            ("Form_DB_Universal", f =>
+            {
+              if ((bool)Get(f, "starting")) return false;
+              ((ToolStripTextBox)Get(f, "toolStripTextBox1")).Text = "Mineral";
+              Click(f, "FindtoolStripButton");
+              return Rows(f) == 1 && (chosen = (int)Get(f, "El_Nr")) != 0 && Post(f, () => ((Button)Get(f, "button_Apply")).PerformClick());
+            }),
+            ("Form_DB_Edit", f =>
+            {
+              var assign = ModelThroughTreeTests.OnTop((ComboBox)Get(editor(f), "comboBox_Assign"));
+              assign.SelectedIndex = assign.Items.Count - 1;
+              Click(editor(f), "button_SelectAll");
+              Click(editor(f), "button_Assign");
+              ((TextBox)Get(f, "linkedTextBox_Name")).Text = "PH new";
+              return OK(f);
+            }),
+            ("Form_DB_Universal", f => !((Timer)Get(f, "timer1")).Enabled && Post(f, () => Click(f, "EdittoolStripButton"))),
+            ("Form_DB_Edit", f =>
+            {
+              shown.AddRange(ModelThroughTreeTests.Shown(ModelThroughTreeTests.OnTop((MelmeLio.EditTable)Get(editor(f), "editTable_Materials"))).Take(2));
+              var pb = ModelThroughTreeTests.OnTop((PictureBox)Get(editor(f), "pictureBox1"));
+              Call(editor(f), "pictureBox1_MouseClick", pb, new MouseEventArgs(MouseButtons.Left, 1, pb.Width / 2, pb.Height / 2, 0));
+              shown.Add(((Label)Get(editor(f), "label_Cuboid")).Text);
+              return Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick());
+            }),
+            ("Form_DB_Universal", f => !((Timer)Get(f, "timer1")).Enabled && Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick())));
+        }
+        finally { SC_ProgData.listFormDBU.ElementAtOrDefault(0)?.Close(); }
+      });
+      Assert.Empty(boxes);
+      Assert.Equal(chosen, SC_ADO.getInt(SC_ADO.ExecuteScalar("SELECT Material_Nr FROM Construction_Material WHERE Construction_Nr = -1")));
+      Assert.Equal(new[] { "1", "Mineral wool", "Mineral wool" }, shown);
+    }
+
     // In passive-house scope an assembly's X division made invalid in its editor is refused at OK with the program's
     // message; the assembly is not written.
     [Fact]
