@@ -120,13 +120,6 @@ namespace Building_3D.Tests
             return v;
         }
 
-        static string TempDir()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "calc_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         /// <summary>Runs a test and leaves the calculation scope as it was, with a new project.</summary>
         static void Restoring(Action test)
         {
@@ -294,7 +287,7 @@ namespace Building_3D.Tests
         {
             Restoring(() =>
             {
-                d_Variant v = Hygrothermal(Box(3), TempDir());
+                d_Variant v = Hygrothermal(Box(3), ProgramStart.TempDir());
                 SC_ProgData.Data_Changed(null, v);
                 ToolStripItem start = Button("toolStripButton_StartCalc");
                 Assert.True(start.Visible, string.Join(" ", SC_ProgData.errorList));
@@ -320,7 +313,7 @@ namespace Building_3D.Tests
         {
             Restoring(() =>
             {
-                d_Variant v = Hygrothermal(Box(3), TempDir());
+                d_Variant v = Hygrothermal(Box(3), ProgramStart.TempDir());
                 v.CalcEnd.Val = v.CalcStart.Val.AddYears(10);
                 SC_ProgData.Data_Changed(null, v);
                 ToolStripItem start = Button("toolStripButton_StartCalc"), cancel = Button("toolStripButton_AbortCalc"),
@@ -375,7 +368,7 @@ namespace Building_3D.Tests
         {
             Restoring(() =>
             {
-                d_Variant first = Hygrothermal(Box(3), TempDir());
+                d_Variant first = Hygrothermal(Box(3), ProgramStart.TempDir());
                 SC_ProgData.d.ListVariant.Add();
                 var second = (d_Variant)SC_ProgData.d.ListVariant[1];
                 SC_ProgData.setTreeView(false);
@@ -400,7 +393,7 @@ namespace Building_3D.Tests
         {
             Restoring(() =>
             {
-                string dir = TempDir();
+                string dir = ProgramStart.TempDir();
                 foreach (bool phInput in new[] { false, true })
                 {
                     d_Variant v = Box(3);
@@ -430,7 +423,7 @@ namespace Building_3D.Tests
         {
             Restoring(() =>
             {
-                d_Variant v = Hygrothermal(PassiveHouse(Box(3)), TempDir());
+                d_Variant v = Hygrothermal(PassiveHouse(Box(3)), ProgramStart.TempDir());
                 v.CalcThermalHygrothermal.Val = 2;
                 // PHIUS+ 2018, user target data: the requirements are set by the weather file's degree days
                 v.PH_Variant.CertificateCriteria_PH.Val = 3;
@@ -469,7 +462,7 @@ namespace Building_3D.Tests
         {
             Restoring(() =>
             {
-                string dir = TempDir();
+                string dir = ProgramStart.TempDir();
                 string hygrothermal = Saved(Hygrothermal(Box(3), dir), Path.Combine(dir, "box.mwp"));
                 string passive = Saved(PassiveHouse(Box(4)), Path.Combine(dir, "passive.mwp"));
                 string missing = Path.Combine(dir, "missing.mwp");

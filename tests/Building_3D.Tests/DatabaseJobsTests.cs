@@ -15,7 +15,7 @@ namespace Building_3D.Tests
   public class DatabaseJobsTests : IDisposable
   {
     static readonly string Dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DB");
-    readonly string mdb = Path.Combine(Path.GetTempPath(), "WPDB_" + Guid.NewGuid().ToString("N") + ".mdb");
+    readonly string mdb = Path.Combine(ProgramStart.TempFolder, "WPDB_" + Guid.NewGuid().ToString("N") + ".mdb");
     readonly Form_MainWindow main;
 
     public DatabaseJobsTests()
@@ -442,7 +442,7 @@ namespace Building_3D.Tests
       bool connected = true;
       try
       {
-        SC_ProgData.CFG.FileMDB.s = Path.Combine(Path.GetTempPath(), "NoSuch.mdb");
+        SC_ProgData.CFG.FileMDB.s = Path.Combine(ProgramStart.TempFolder, "NoSuch.mdb");
         var boxes = ProgramStart.AnsweringMessageBoxes(DialogResult.OK, () => connected = SC_ProgData.ConnectLokalDatabase_(true));
         Assert.Contains(boxes, b => b.Contains("Database cannot be connected."));
       }

@@ -94,7 +94,7 @@ namespace Building_3D.Tests
     [Fact]
     public void Writes_InsertSupplementAndDelete()
     {
-      string mdb = Path.Combine(Path.GetTempPath(), "WPDB_" + Guid.NewGuid().ToString("N") + ".mdb");
+      string mdb = Path.Combine(ProgramStart.TempFolder, "WPDB_" + Guid.NewGuid().ToString("N") + ".mdb");
       File.Copy(Path.Combine(Dir, "WPDB.mdb"), mdb);
       File.Copy(Path.Combine(Dir, "WPDB.mda"), Path.ChangeExtension(mdb, ".mda"));
       try

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BranoRia;
+using Building_3D.Tests;
 using EvreNia;
 using TallaNia;
 using Xunit;
@@ -70,7 +71,7 @@ public class LinkedControlsTests : IDisposable
 
     static string HintFile(string marker, params string[] ss)
     {
-        string fn = Path.GetTempFileName();
+        string fn = Path.Combine(ProgramStart.TempDir(), "L1.lah");
         using (var w = new BinaryWriter(File.Create(fn)))
         {
             w.Write(1); w.Write(marker); w.Write(1); w.Write(ss.Length);

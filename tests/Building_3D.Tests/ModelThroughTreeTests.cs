@@ -108,7 +108,7 @@ namespace Building_3D.Tests
         /// <summary>Saves the project to a new XML file as File > Save does and opens it again.</summary>
         internal static void SaveAndReload()
         {
-            SC_ProgData.fileName = Path.Combine(Path.GetTempPath(), "j16a_" + Guid.NewGuid().ToString("N") + ".xml");
+            SC_ProgData.fileName = Path.Combine(ProgramStart.TempDir(), "project.xml");
             Assert.True(SC_ProgData.SaveData(false, null), SC_LS.ErText);
             Assert.True(SC_ProgData.LoadData(null), SC_LS.ErText);
         }
@@ -297,9 +297,7 @@ namespace Building_3D.Tests
         }
             internal static string TempFile(string name, params string[] lines)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "j16a_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string fn = Path.Combine(dir, name);
+            string fn = Path.Combine(ProgramStart.TempDir(), name);
             File.WriteAllLines(fn, lines);
             return fn;
         }

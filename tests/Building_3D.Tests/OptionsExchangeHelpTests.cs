@@ -74,8 +74,6 @@ namespace Building_3D.Tests
         static T Find<T>(Control c, string name) where T : Control =>
             (T)c.Controls.Find(name, true).Single();
 
-        static string TempDir() => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "j19_" + Guid.NewGuid().ToString("N"))).FullName;
-
         static void Menu(Form_MainWindow w, string item) => ((ToolStripMenuItem)Field(w, item)).PerformClick();
 
         // J36: IP chosen on the General page applies at OK (the windows database shows its Uw in IP units), the options
@@ -86,7 +84,7 @@ namespace Building_3D.Tests
             Form_MainWindow w = ProgramStart.MainWindow();
             SC_ProgData.New_Data(SC_ProgData.Options.CalculationScope.Val);
             d_Options options = SC_ProgData.Options;
-            string cfgDir = SC_ProgData.CFG.DirProgDataCFG.s, dir = TempDir();
+            string cfgDir = SC_ProgData.CFG.DirProgDataCFG.s, dir = ProgramStart.TempDir();
             try
             {
                 string header = null;
@@ -254,7 +252,7 @@ namespace Building_3D.Tests
         static void OnACopyOfTheDatabase(Action<string> body)
         {
             ProgramStart.MainWindow();
-            string dir = TempDir();
+            string dir = ProgramStart.TempDir();
             string mdb = SC_ProgData.CFG.FileMDB.s, mda = SC_ProgData.CFG.FileMDA.s;
             File.Copy(mdb, Path.Combine(dir, "WPDB.mdb"));
             File.Copy(mda, Path.Combine(dir, "WPDB.mda"));
@@ -403,7 +401,7 @@ namespace Building_3D.Tests
         [Fact]
         public void LanguageFile_MissingOrBad_GivesTheReadersMessage()
         {
-            string dir = TempDir(), lan = Path.Combine(dir, "L3.lan"), msg;
+            string dir = ProgramStart.TempDir(), lan = Path.Combine(dir, "L3.lan"), msg;
             try
             {
                 Assert.False(SC_D.setTranslation(3, true, false, lan, "xx", out msg));

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BranoRia;
+using Building_3D.Tests;
 using DocumentFormat.OpenXml.Packaging;
 using RS_Output;
 using Xunit;
@@ -95,7 +96,7 @@ public class OutputTests
     [Fact]
     public void WordExport_WritesTextAndTableCellsOfTheReport()
     {
-        string path = Path.Combine(Path.GetTempPath(), "OutputTests_report.docx");
+        string path = Path.Combine(ProgramStart.TempFolder, "OutputTests_report.docx");
         using (var bmp = new Bitmap(10, 10))
         using (var g = Graphics.FromImage(bmp))
         {

@@ -17,12 +17,7 @@ namespace Building_3D.Tests
     {
         static Form_MainWindow Main => ProgramStart.MainWindow();
 
-        static string TempFile(string name)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "j15_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return Path.Combine(dir, name);
-        }
+        static string TempFile(string name) => Path.Combine(ProgramStart.TempDir(), name);
 
         static ToolStripMenuItem FileMenu(string item = null)
         {

@@ -19,7 +19,7 @@ namespace Building_3D.Tests
             }
         }
 
-        static string TempFile() => Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        static string TempFile() => Path.Combine(ProgramStart.TempFolder, Guid.NewGuid().ToString("N"));
 
         [Theory]
         [InlineData(true)]

@@ -28,7 +28,7 @@ namespace Building_3D.Tests
         static T Field<T>(object o, string name) =>
             (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
-        static string Temp(string name) => Path.Combine(Path.GetTempPath(), "ResultsOutputTests_" + name);
+        static string Temp(string name) => Path.Combine(ProgramStart.TempFolder, "ResultsOutputTests_" + name);
 
         /// <summary>Runs a job in the scope it needs, chosen in the main window's scope box, and puts the scope back.</summary>
         static void InScope(int scope, Action job)

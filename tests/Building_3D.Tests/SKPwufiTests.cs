@@ -18,8 +18,7 @@ namespace Building_3D.Tests
         [Fact]
         public void StartsTheProgramWithSKPAndTheFile_WhenItDoesNotRun()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "skp_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
+            string dir = ProgramStart.TempDir();
             string received = Path.Combine(dir, "received.txt");
             string program = Path.Combine(dir, "Prog" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".sh");
             File.WriteAllText(program, "#!/bin/sh\nfor a in \"$@\"; do echo \"$a\" >> '" + received + "'; done\n");
@@ -36,8 +35,7 @@ namespace Building_3D.Tests
         [Fact]
         public void StartsNothing_WhenTheProgramPathDoesNotExist()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "skp_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
+            string dir = ProgramStart.TempDir();
             RunRelay(Path.Combine(dir, "a.wps"), Path.Combine(dir, "missing.exe"));
             Assert.Empty(Directory.GetFiles(dir));
         }

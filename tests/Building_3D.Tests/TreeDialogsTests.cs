@@ -156,13 +156,6 @@ namespace Building_3D.Tests
             return texts;
         }
 
-        static string TempDir()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "trd_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         /// <summary>A not visualized component made in its zone's table, as the table's New button makes it.</summary>
         static d_Component NewComponent()
         {
@@ -176,7 +169,7 @@ namespace Building_3D.Tests
         /// <summary>The project saved as XML and opened again, as File > Save and File > Open do.</summary>
         static void SaveAndOpen()
         {
-            string fn = Path.Combine(TempDir(), "p.xml");
+            string fn = Path.Combine(ProgramStart.TempDir(), "p.xml");
             SC_ProgData.fileName = fn;
             Assert.True(SC_ProgData.SaveData(false, null));
             SC_ProgData.New_Data(SC_ProgData.Options.CalculationScope.Val);
@@ -203,7 +196,7 @@ namespace Building_3D.Tests
             name.Text = "North wall";
             Assert.EndsWith("North wall", dc.TN.Text);
 
-            string xml = Path.Combine(TempDir(), "brick.xml");
+            string xml = Path.Combine(ProgramStart.TempDir(), "brick.xml");
             Dialogs(() => Click(Page<Form_ComponentAssembly>(f), "button_Edit"), DialogResult.OK,
                 ("Form_Edit_NameAndData", e =>
                 {
@@ -256,7 +249,7 @@ namespace Building_3D.Tests
             d_Component dc = NewWindow();
             Form f = Select(dc.TN);
             TypeIn(Field<EditTable>(Page<Form_Component_Generall>(f), "editTable_Data"), 1, 2, "2");   // its area: the check goes on to its window type
-            string txt = Path.Combine(TempDir(), "glazing.txt");
+            string txt = Path.Combine(ProgramStart.TempDir(), "glazing.txt");
             File.WriteAllText(txt, Glazing);
             Dialogs(() => Click(Page<Form_ComponentAssembly>(f), "button_Edit"), DialogResult.OK,
                 ("Form_Edit_NameAndData", e =>
@@ -294,7 +287,7 @@ namespace Building_3D.Tests
         {
             NewProject(3);
             d_Component dc = NewWindow();
-            string notGlazing = Path.Combine(TempDir(), "notes.txt");
+            string notGlazing = Path.Combine(ProgramStart.TempDir(), "notes.txt");
             File.WriteAllText(notGlazing, "Angle 0 90 Hemis\n");
             List<string> boxes = Dialogs(() => Click(Page<Form_ComponentAssembly>(Select(dc.TN)), "button_Edit"), DialogResult.OK,
                 ("Form_Edit_NameAndData", e =>
@@ -445,7 +438,7 @@ namespace Building_3D.Tests
         public void J21_MeasuredDataFile_LoadedCheckedSavedInItsDialog_ARowInErrorGetsTheProgramsMessage()
         {
             NewProject(3);
-            string data = Path.Combine(TempDir(), "measured.txt");
+            string data = Path.Combine(ProgramStart.TempDir(), "measured.txt");
             File.WriteAllText(data, "20.5\n");   // the smallest file d_File.CheckData takes: one column, one value
             Form f = Assert.IsType<Form_Files>(Select(Node("Project", "Files")));
             Dialogs(() => PressTable(Field<EditTable>(f, "editTable_Files"), "bNew"), DialogResult.OK,
