@@ -133,15 +133,21 @@ namespace Building_3D.Tests
             return boxes;
         }
 
-        /// <summary>Runs action while the file dialog that opens is given path and confirmed.</summary>
-        internal static List<string> AnsweringFileDialog(string path, Action action) => WithDialogs(f =>
+        /// <summary>
+        /// Runs action while the file dialog that opens is given path and confirmed; a dialog that does not take it fails
+        /// the test once action is over.
+        /// </summary>
+        internal static List<string> AnsweringFileDialog(string path, Action action)
         {
-            var fd = Field(f, "owner") as FileDialog;
-            if (fd == null) return;
-            ProgramStart.FolderRead(f);
-            ((ComboBox)Field(fd, "fileNameComboBox")).Text = path;
-            ((Button)Field(fd, "openSaveButton")).PerformClick();
-        }, action);
+            TimeoutException unanswered = null;
+            List<string> boxes = WithDialogs(f =>
+            {
+                if (Field(f, "owner") is FileDialog)
+                    try { ProgramStart.AnswerFileDialog(f, path); } catch (TimeoutException ex) { unanswered = ex; }
+            }, action);
+            if (unanswered != null) throw unanswered;
+            return boxes;
+        }
 
         [Fact]
         public void ProjectData_NodeShowsTheProjectsData_EditIsInTheSavedProject()

@@ -60,16 +60,9 @@ namespace Building_3D.Tests
             (t ?? o.GetType()).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
         // Mono's file dialog of owner's field: up while its form shows; the step types the path and presses Open/Save.
-        static (Func<Form>, Action<Form>) FileChosen(Func<object> owner, string dialog, string path)
-        {
-            FileDialog fd = null;
-            return (() => (fd = owner() is object o ? (FileDialog)Field(o, dialog) : null) != null && Field(fd, "form", typeof(FileDialog)) is Form f && f.Visible ? f : null, f =>
-            {
-                ProgramStart.FolderRead(f);
-                ((ComboBox)Field(fd, "fileNameComboBox", typeof(FileDialog))).Text = path;
-                ((Button)Field(fd, "openSaveButton", typeof(FileDialog))).PerformClick();
-            });
-        }
+        static (Func<Form>, Action<Form>) FileChosen(Func<object> owner, string dialog, string path) =>
+            (() => owner() is object o && Field(o, dialog) is FileDialog fd && Field(fd, "form", typeof(FileDialog)) is Form f && f.Visible ? f : null,
+             f => ProgramStart.AnswerFileDialog(f, path));
 
         static T Find<T>(Control c, string name) where T : Control =>
             (T)c.Controls.Find(name, true).Single();

@@ -44,21 +44,24 @@ namespace Building_3D.Tests
 
         /// <summary>
         /// Runs action while the dialogs it opens are answered: a form whose type name or title is a key gets
-        /// its answer (once per form).
+        /// its answer (once per form). A file dialog that does not take its answer fails the test once action is over.
         /// </summary>
         static void Answering(Action action, params (string form, Action<Form> answer)[] answers)
         {
             var done = new HashSet<Form>();
+            TimeoutException unanswered = null;
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                     foreach (var a in answers)
-                        if ((f.GetType().Name == a.form || f.Text == a.form) && done.Add(f)) { ProgramStart.FolderRead(f); a.answer(f); }
+                        if ((f.GetType().Name == a.form || f.Text == a.form) && done.Add(f))
+                            try { a.answer(f); } catch (TimeoutException ex) { unanswered = ex; }
             };
             timer.Start();
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
+            if (unanswered != null) throw unanswered;
         }
 
         static void Click(Form f, string button) => Find<Button>(f).First(b => b.Text == button).PerformClick();
@@ -407,7 +410,7 @@ namespace Building_3D.Tests
                     SC_ProgData.Options.StartWordAfterExport.Val = false;
                     d_Variant v = SmallPassiveHouse();
                     Output_Component oc = Report(v);
-                    Answering(Items(oc).First(b => b.ToolTipText == "Export in Word").PerformClick, ("Save As", f => Click(f, "Save")));
+                    Answering(Items(oc).First(b => b.ToolTipText == "Export in Word").PerformClick, ("Save As", f => ProgramStart.AnswerFileDialog(f, docx)));
                     using (var doc = WordprocessingDocument.Open(docx, false))
                         check(v, doc.MainDocumentPart.Document.Body);
                 }

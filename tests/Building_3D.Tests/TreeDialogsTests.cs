@@ -105,12 +105,7 @@ namespace Building_3D.Tests
         }
 
         /// <summary>A file dialog answered with the file name typed into it.</summary>
-        static (string, Action<Form>) FileDialogStep(string fileName) => ("DialogForm", f =>
-        {
-            ProgramStart.FolderRead(f);
-            All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
-            f.AcceptButton.PerformClick();
-        });
+        static (string, Action<Form>) FileDialogStep(string fileName) => ("DialogForm", f => ProgramStart.AnswerFileDialog(f, fileName));
 
         static void PressTable(EditTable et, string button) =>
             et.Controls.OfType<ToolStrip>().Single().Items[button].PerformClick();
