@@ -610,10 +610,10 @@ namespace Building_3D
                     {
                         int ii;
                         // Wrap-around. With nact = 100 and indexPlusMinus = 2, point 0 reads
-                        // indices 98, 99, 0, 1, 2. If the window is wider than the range, i - nact
-                        // or nact + i can still fall outside it.
-                        if (i < 0) ii = nact + i;
-                        else if (i >= nact) ii = i - nact;
+                        // indices 98, 99, 0, 1, 2. If the window is wider than the range, it
+                        // wraps around more than once.
+                        if (i < 0) ii = ((i % nact) + nact) % nact;
+                        else if (i >= nact) ii = i % nact;
                         else ii = i;
                         sum += Yact[ii];
                     }
@@ -630,7 +630,8 @@ namespace Building_3D
 
         /// <summary>
         /// Frequency distribution of a curve over integer classes from (int)(MinVal - 3) to
-        /// (int)(MaxVal + 4), weighted by time step hours. In accumulated mode each value also adds
+        /// (int)(MaxVal + 4), with both extremes scaled by multiplication, weighted by time step
+        /// hours. In accumulated mode each value also adds
         /// to every lower class, so Y[k] is the time spent at or above class k.
         /// </summary>
         public void Frequency(bool coAccumulated, d_Curve dcVal, double multiplication, int indexStart, int indexEnd, out double[] X, out double[] Y)
@@ -642,8 +643,8 @@ namespace Building_3D
             // Three classes of margin below and four above the stored extremes. With MinVal 18.4
             // and MaxVal 26.7 the classes run from 15 to 30, giving 16 entries. The cast truncates
             // toward zero, so for negative values the bound moves up instead of down.
-            int indexMinusMinVal = (int)(dcVal.MinVal.Val - 3);
-            int imax = (int)(dcVal.MaxVal.Val + 4);
+            int indexMinusMinVal = (int)(Math.Min(dcVal.MinVal.Val * multiplication, dcVal.MaxVal.Val * multiplication) - 3);
+            int imax = (int)(Math.Max(dcVal.MinVal.Val * multiplication, dcVal.MaxVal.Val * multiplication) + 4);
             int n = imax - indexMinusMinVal + 1;
             int nAccu = 0;
             X = new double[n];
@@ -656,9 +657,8 @@ namespace Building_3D
                 if (j >= indexStart && j <= indexEnd)
                 {
                     valAct = (double)dcVal.Values_fVal(j, multiplication);
-                    // A value is placed by truncation. A value below MinVal - 3 or above MaxVal +
-                    // 4 (for example when multiplication is not 1 while MinVal and MaxVal are
-                    // unscaled) gives an index outside Y.
+                    // A value is placed by truncation. A value below the lowest class or above
+                    // the highest class gives an index outside Y.
                     indexAct = (int)valAct - indexMinusMinVal;
                     if (coAccumulated)
                     {
