@@ -87,8 +87,8 @@ namespace Building_3D
 				{
 					if (ScaleLogarithmic)
 					{
-						if (Math.Abs(Math.Log10(valMax)) > 1e-10)
-							wdraw = Math.Log10(drawVal) * width / Math.Log10(valMax);
+						if (Math.Abs(Math.Log10(1 + valMax)) > 1e-10)
+							wdraw = Math.Log10(1 + drawVal) * width / Math.Log10(1 + valMax);
 						else wdraw = 0;
 					}
 					else wdraw = drawVal * width / valMax;
