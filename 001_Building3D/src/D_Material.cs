@@ -154,8 +154,8 @@ namespace Building_3D
             // this id, not by IDNr_DB, so both must refer to the same material.
             SC_DBActParams.IDNrDB = IDNr_DB.Val;
             base.ReadFromDB();
-            // Kind is forced to 1 after every database read, whatever value was stored.
-            KindMat.Val = 1;
+            // A negative kind read from the database is replaced by 1.
+            if (KindMat.Val < 0) KindMat.Val = 1;
             ReadFromDB_MaterialFunctions();
             // The order matters: the edited functions must be loaded before they are completed,
             // the approximations are rebuilt from the new scalars, and only then is everything
