@@ -45,9 +45,9 @@ namespace Building_3D
 			Tmin = 0;
 			if (SC_D.SIunits()){ Tmax = 500;e = 100;}
 			else { Tmax = 30; e = 6;}
-			AxisWCmin = new String_NV("Minimal value",UNITid.Temperature, Tmin, 6, 0.0, 1000);
-			AxisWCmax = new String_NV("Maximal value",UNITid.Temperature, Tmax, 6, 1.0, 1000);
-			AxisdWC = new String_NV("Increment",UNITid.Temperature, e, 6, 0.1, 500);
+			AxisWCmin = new String_NV("Minimal value",UNITid.Vapour_content, Tmin, 6, 0.0, 1000);
+			AxisWCmax = new String_NV("Maximal value",UNITid.Vapour_content, Tmax, 6, 1.0, 1000);
+			AxisdWC = new String_NV("Increment",UNITid.Vapour_content, e, 6, 0.1, 500);
 			dXA = new String_NV("Increment thickness",UNITid.Thickness, 10, 6, 1, 50000);
 			
 		} //constructor
