@@ -68,6 +68,7 @@ namespace Building_3D
     return;
    }
    labelInfo.Visible = false;
+   editTableMain.Visible = true;
 
    // objects_ is shared scratch for the main table only; it is cleared before filling and again on
    // every exit path past this point, so it holds rows only while the table is being loaded.
