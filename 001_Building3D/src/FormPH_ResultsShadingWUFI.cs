@@ -45,9 +45,9 @@ namespace Building_3D
 
         private void editTable1_OnGetInfoCell_Object(int indexData, object oData, int row, int col, ref object o)
         {
-            // Cells outside both lists get null; the row guard is checked before indexData is used
+            // Cells outside either list get null; the index guard is checked before indexData is used
             // on either list.
-            if (row <= dc.Results.ListPartOrientationLastCalc.Count && row <= dc.listPHShadingMonthMean.Count)
+            if (indexData >= 0 && indexData < dc.Results.ListPartOrientationLastCalc.Count && indexData < dc.listPHShadingMonthMean.Count)
             {
                 d_PartOrientationLastCalc d1 = (d_PartOrientationLastCalc)dc.Results.ListPartOrientationLastCalc[indexData];
                 d_PHShadingMonthMean d2 = (d_PHShadingMonthMean)dc.listPHShadingMonthMean[indexData];
