@@ -204,7 +204,7 @@ namespace Building_3D
 
             if (Zone.isHeatedZone())
             {
-                if (VariantData == Zone.NetVolume) Zone.Calculator_ReferenceVolume.Execute(Zone.NetVolume, afterGrossVolumeCalculated);
+                if (VariantData == Zone.NetVolume) Zone.Calculator_NetVolume.Execute(Zone.NetVolume, afterGrossVolumeCalculated);
                 else if (VariantData == Zone.GrossVolume) Zone.Calculator_GrossVolume.Execute(Zone.GrossVolume, afterGrossVolumeCalculated);
                 else if (VariantData == Zone.FloorArea) Zone.Calculator_FloorArea.Execute(Zone.FloorArea, afterGrossVolumeCalculated);
                 else if (VariantData == Zone.PH_Zone.SpecificCapacity)
