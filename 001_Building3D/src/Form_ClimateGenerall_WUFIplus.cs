@@ -186,6 +186,7 @@ namespace Building_3D
 			else
 			{
 				editTable_Localization.setData_ArraycBasic_AddFirstColumn( new object[] { dC.Latitude, dC.Longitude, dC.HeightNN, dC.dUTC }, 1 ) ;
+				groupBox1.Visible = true ;
 				linkedTextBox1.setData(dC.Comment) ;
 				linkedTextBox1.ReadOnly = false ;
 			}
