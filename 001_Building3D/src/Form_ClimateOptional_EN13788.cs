@@ -164,6 +164,7 @@ namespace Building_3D
             }
 
             // Diagramme erneuern
+            output_Component1.StartNew();
             output_Component2.StartNew();
             output_Component3.StartNew();
         }
