@@ -204,7 +204,7 @@ namespace Building_3D
 	/// </summary>
 	public override void AfterClosed(bool OKpressed)
       {
-         if (!optWork.IdenticalAs(SC_ProgData.Options.OptionsView)) SC_ProgData.Options.OptionsView.Assign(optWork);
+         if (OKpressed && !optWork.IdenticalAs(SC_ProgData.Options.OptionsView)) SC_ProgData.Options.OptionsView.Assign(optWork);
          dcOrig.pVar.Building.ListComponent.setColors();
          if (SC_ProgData.formOGL.OGL != null) SC_ProgData.formOGL.Refresh();
       }
