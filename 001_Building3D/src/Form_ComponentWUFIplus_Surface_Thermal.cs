@@ -899,7 +899,7 @@ namespace Building_3D
             groupBox_Solar.Top = groupBox2.Top + groupBox2.Height + hoehe;
 
             // With distribution kind 1 the share is the area-proportional value, shown read-only.
-            if (dc.dZ.CalcParams.KindSolarDistribution.Val == 1)
+            if (dc.dZ != null && dc.dZ.CalcParams.KindSolarDistribution.Val == 1)
             {
                 linkedTextBox1.setData(dc.SurfaceIntern.SolarPercent_PropotialToArea);
                 linkedTextBox1.ReadOnly = true;
@@ -965,7 +965,7 @@ namespace Building_3D
             }
 
             // *** Solar distribution ******
-            if (dc.dZ.CalcParams.KindSolarDistribution.Val == 1)
+            if (dc.dZ != null && dc.dZ.CalcParams.KindSolarDistribution.Val == 1)
             {
                 listObjectsAssignData.add(dc_.SurfaceIntern.SolarPercent_PropotialToArea);
             }
