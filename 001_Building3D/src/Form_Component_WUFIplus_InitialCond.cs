@@ -209,7 +209,8 @@ public class Form_Component_WUFIplus_InitialCond : Form_BaseIntDialog
     }
     else if(BaseDialogDefault == Num_BaseDialogDefault.IsNew)
     {
-      editTableIC.setData_cBasicArrayList(dC.Construction.ConstrLayers.ListConstructionLayer, 0, 0); // Refresh reicht nicht
+      if (dC.Construction == null) editTableIC.setData_cBasicArrayList(null, 0, 0);
+      else editTableIC.setData_cBasicArrayList(dC.Construction.ConstrLayers.ListConstructionLayer, 0, 0); // Refresh reicht nicht
     }
     
 
