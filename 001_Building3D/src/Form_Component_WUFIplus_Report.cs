@@ -44,6 +44,10 @@ namespace Building_3D
                 linkedCheckBox_Save.setData(dC.Results.SaveResults);
                 linkedCheckBox_Save.Enabled = true;
             }
+            else
+            {
+                linkedCheckBox_Save.Enabled = false;
+            }
         }
 
         public void setReports()
