@@ -227,7 +227,7 @@ namespace Building_3D
                     dc.getConstructionWindowType_(false);
                     dc.SetUvalueName();
                 }
-                if (col == 3 || col == 7)
+                if (col == 3 || col == (coVisual ? 7 : 8))
                 {
                     dc.setDefaultColors_(dc.Inclination());
                 }
