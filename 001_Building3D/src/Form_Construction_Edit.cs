@@ -685,6 +685,8 @@ namespace Building_3D
                         // exactly where it was dropped. Example: dragging index 0 onto index 2 in
                         // [A,B,C,D] gives [B,C,D] and then [B,C,A,D].
                         d_CL.ListConstructionLayer.Insert(IndexLayerFound, dCL_);
+                        MonPosLayerMoved(IndexLayerFoundMouseDown, IndexLayerFound);
+                        d_CL.ListConstructionLayer.SetLayersNumbers();
 
                         editTable_Layers.setData_cBasicArrayList(d_CL.ListConstructionLayer, 0, 0);
                         editTable_Layers.setIndex(IndexLayerFound, 0);
@@ -695,6 +697,18 @@ namespace Building_3D
             MousDownMoving = false;
             mouserect.MouseUp(e);
 
+        }
+
+        private void MonPosLayerMoved(int indexFrom, int indexTo)
+        {
+            if (ListMonPos == null) return;
+            foreach (d_Component_MonPos dCMP in ListMonPos)
+            {
+                int i = dCMP.IndexLayer.Val;
+                if (i == indexFrom) dCMP.IndexLayer.Assign(indexTo);
+                else if (indexFrom < indexTo && i > indexFrom && i <= indexTo) dCMP.IndexLayer.Assign(i - 1);
+                else if (indexFrom > indexTo && i >= indexTo && i < indexFrom) dCMP.IndexLayer.Assign(i + 1);
+            }
         }
 
         private void editTable_Layers_OnChangeObjectSelected(object oData)
@@ -985,11 +999,8 @@ namespace Building_3D
 
         private void editTable_Layers_OnRowMoved(int indexDataPrev, int indexDataAct)
         {
-            // Moving a row by button only triggers a recalculation when the WUFI panel is shown.
-            if (panelWUFIVisible)
-            {
-                CalcGraphic();   
-            }
+            // Moving a row by button always triggers a recalculation of the layer graphics.
+            CalcGraphic();   
         }
 
         protected override void Dispose(bool disposing)
