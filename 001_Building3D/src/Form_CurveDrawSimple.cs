@@ -465,7 +465,7 @@ namespace Building_3D
          if (CountCurvesOrig > 1) pqnr = pqnrStart;
          else
          {
-            switch (dCurveDraw.kind.Val)
+            switch (dCurveDraw.kindCurves.Val)
             {
                case 1: pqnr = pqnrStart;
                   break;
