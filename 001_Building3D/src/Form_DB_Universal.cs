@@ -575,7 +575,7 @@ namespace Building_3D
                     for (int i = 0; i < iCount; i++)
                     {
                         // Reference unit 1 means per person; any other value means per area.
-                        if ((int)dt.Rows[i][iiCol] == 1)
+                        if (Convert.ToInt32(dt.Rows[i][iiCol]) == 1)
                         {
                             a1 = UNITid.Unit_Specific_Mass_Person;
                             a2 = UNITid.Unit_Heat_flux_Person;
@@ -669,7 +669,7 @@ namespace Building_3D
                 if (DB_Connected)
                 {
                     string SqlString1 = BaseSQL;
-                    if (coHidematThermal.Val)
+                    if (ArtDB == 0 && coHidematThermal.Val)
                     {
                         SqlString1 += " AND a.Wufi_Mat";
                     }
