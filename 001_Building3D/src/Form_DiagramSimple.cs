@@ -271,7 +271,7 @@ namespace Building_3D
 		}
 
 		private void editTable_Params_OnGetInfoCell_ReadOnly(int indexData, object oData, int row, int col, object o, ref bool ReadOnly) {
-			ReadOnly = indexData == 8 && this.coXTime;
+			ReadOnly = indexData == (this.coSetsettingsXYToOtherDiagramms ? 8 : 7) && this.coXTime;
 		}
 
 		private void editTable_AdditionalText_OnGetInfoCell_Object(int indexData, object oData, int row, int col, ref object o) {
@@ -299,8 +299,9 @@ namespace Building_3D
 		private void editTable_Params_onDataChanged(int indexData, object oData, int col) {
 			if (this.coXTime)
 			{
-				// Row 7 is the only parameter row that forces a time recalculation.
-				if (indexData == 7) {
+				// The time-unit row (7, or 6 without the copy row) is the only parameter row that
+				// forces a time recalculation.
+				if (indexData == (this.coSetsettingsXYToOtherDiagramms ? 7 : 6)) {
 					dd.Actualize_Time(false);
 					this.editTable_Params.Invalidate();
 					this.editTable_Text.Invalidate();
