@@ -321,15 +321,16 @@ namespace Building_3D {
 
         private void editTable_ValueDef_onDataChanged(int indexData, object oData, int col)
         {
-            if (col == 2) {
+            if (col == 2 || col == 4) {
                 if (oData == null) return;
                 d_File_FileColumn dFFC = (d_File_FileColumn)oData;
-                // A change in column 2 resets the chosen file column to -1, the same "none" value
-                // the dummy uses, and then re-derives the load units from the rows.
-                dFFC.IdentNrFileColumn.Val = -1;
+                // A change of the file in column 4 resets the chosen file column to -1, the same
+                // "none" value the dummy uses; a change of the unit in column 2 re-derives the load
+                // units from the rows.
+                if (col == 4) dFFC.IdentNrFileColumn.Val = -1;
                 this.editTable_ValueDef.Refresh();
 
-                this.dZL.setUnitsTo_dLoad_HeatMoistureCO2();
+                if (col == 2 && !this.coPeriodsProfilesUniversal) this.dZL.setUnitsTo_dLoad_HeatMoistureCO2();
             } else if (col == 3 || col == 6)
                 this.editTable_ValueDef.Invalidate();
         }
