@@ -752,7 +752,7 @@ namespace Building_3D
        else if(ArtEdit==ArtEdit_3Dobject_monitors)IdenticalAs=d3DobjectOrig.IdenticalAs(d3DobjectCopy,BranoRia.Num_GetObjects.monitors);
        else if(ArtEdit==ArtEdit_BuildingEdge)IdenticalAs=dGenerateBuildingOrig.IdenticalAs(dGenerateBuildingCopy,BranoRia.Num_GetObjects.orientation);
        else if(ArtEdit==ArtEdit_WindowOverhang)IdenticalAs=dWindowOverhangOrig.IdenticalAs(dWindowOverhangCopy);
-       else if(ArtEdit==ArtEdit_MatFrame)IdenticalAs=dMaterialOrig.IdenticalAs(dMaterialCopy,BranoRia.Num_GetObjects.monitors);
+       else if(ArtEdit==ArtEdit_MatFrame)IdenticalAs=dMaterialOrig.IdenticalAs(dMaterialCopy,BranoRia.Num_GetObjects.frame_only);
        else if(ArtEdit==ArtEdit_BoundaryConditionTo3DObjects)IdenticalAs=dBCOrig.IdenticalAs(dBCCopy);
        else if(ArtEdit==ArtEdit_TempratureScaleTo3DObjects)IdenticalAs=dTS3DOrig.IdenticalAs(dTS3DCopy);
        else if(ArtEdit==ArtEdit_Options)IdenticalAs=!((Form_Options)IntForm).dataChanged(OKpressed);
@@ -907,7 +907,7 @@ namespace Building_3D
         }
        else if(ArtEdit==ArtEdit_MatFrame)
         {
-         dMaterialOrig.Assign(dMaterialCopy,BranoRia.Num_GetObjects.orientation);
+         dMaterialOrig.Assign(dMaterialCopy,BranoRia.Num_GetObjects.frame_only);
         }
        else if(ArtEdit==ArtEdit_BoundaryConditionTo3DObjects)
         {
