@@ -99,9 +99,8 @@ namespace Building_3D
             }
             else
             {
-                // In batch mode the Date and Time columns are always counted and captioned, but
-                // ExportPartData writes them only when AttachDate or AttachTime is set, so the
-                // count and the data can differ when those flags are off.
+                // In batch mode the Date and Time columns are always counted and captioned, and
+                // ExportPartData writes them in batch mode as well, so the count and the data agree.
                 if (g.AttachDate.Val || SC_ProgData.coBatchModeR)
                     g.CountElExport++;
                 if (g.AttachTime.Val || SC_ProgData.coBatchModeR)
@@ -292,7 +291,7 @@ namespace Building_3D
                             int el = 0;
 
                             //--- Date / Time / Profiles and x
-                            if (g.AttachDate.Val)
+                            if (g.AttachDate.Val || SC_ProgData.coBatchModeR)
                             {
                                 if (SC_ProgData.Options.DateTime_System.Val)
                                     st = SC_WUFIplus.WJD_DateTime(Act_WJD, true).ToString();
@@ -309,7 +308,7 @@ namespace Building_3D
                                 }
                                 el++;
                             }
-                            if (g.AttachTime.Val)
+                            if (g.AttachTime.Val || SC_ProgData.coBatchModeR)
                             {
                                 // dHour holds the time of the last step before the export window,
                                 // so the time column starts near zero at the export start rather
@@ -423,12 +422,12 @@ namespace Building_3D
             Heading_(Name, false);
         }
         /// <summary>
-        /// Status lines are written only when coAlsoBatchMode is true; calls that pass false write
-        /// nothing, in either mode.
+        /// Status lines are always written in interactive mode; in batch mode they are written only
+        /// when coAlsoBatchMode is true.
         /// </summary>
         private void AddInfo(string s, bool coNewLine, bool coAlsoBatchMode)
         {
-            if (coAlsoBatchMode)
+            if (!SC_ProgData.coBatchModeR || coAlsoBatchMode)
             {
                 textBoxStatus.AppendText(s);
                 if (coNewLine)
