@@ -370,9 +370,12 @@ namespace Building_3D
         private bool dataChanged()
         {
             // The file name is copied first so that a rename alone does not count as a data
-            // change; note this writes into the caller's object even on Cancel.
+            // change; the caller's file name is restored after the comparison.
+            string fn05 = df_Oryg.FileName.s;
             df_Oryg.FileName.s = df.FileName.s;
-            return !df.IdenticalAs(df_Oryg);
+            bool changed05 = !df.IdenticalAs(df_Oryg);
+            df_Oryg.FileName.s = fn05;
+            return changed05;
         }
 
         // Form closing, need to save changes or Cancel
@@ -401,6 +404,7 @@ namespace Building_3D
                     }
                 }
 
+                df_Oryg.FileName.s = df.FileName.s;
                 if (dataChanged())
                 {
                     df_Oryg.Assign(df);     // Assign actual values
