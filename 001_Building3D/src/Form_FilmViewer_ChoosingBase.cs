@@ -109,7 +109,7 @@ namespace Building_3D
             else
                 setNewForm(null);
             setButtonsAtStart();
-            if (!SC_ProgData.isWUFIplusCalculating)
+            if (!SC_ProgData.isWUFIplusCalculating && ffv != null && (object)ffv == (object)ActForm)
                 ffv.TakeDataAndDisplayFilm(0, ActWJD, ActDayWeek, ProgressPercent);
         }
 
@@ -216,6 +216,7 @@ namespace Building_3D
             {
                 ActForm.Visible = false;
                 ActForm.Dispose();
+                ActForm = null;
             }
             if (ff != null)
             {
@@ -407,7 +408,7 @@ namespace Building_3D
                 setButtonImageHint(toolStripButton_ToEnd, "Scroll to end", 8);
                 setButtonImageHint(toolStripButton_ToStart, "Scroll to start", 7);
                 setButtonsEnabled(0, false);
-                if (o is d_HVACsys)
+                if (!(o is d_Component))
                     toolStripButton_ExportFilm.Visible = false;
                 else
                     toolStripButton_ExportFilm.Visible = true;
