@@ -92,6 +92,7 @@ namespace Building_3D
       DHW = null;
       klimabrunnen = null;
       heatpump = null;
+      solarColPosition = null;
       linkedComboBoxRadiator.Items.Clear();
       
       coExit = true;
