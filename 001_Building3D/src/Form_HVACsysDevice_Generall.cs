@@ -774,7 +774,7 @@ namespace Building_3D
                             else if (row == 3)
                             {
                                 if (col == 1) o = BranoRia.SC_D.tr("Specific hot water demand") + " " + SC_D.sUnit(UNITid.KWhPerMeterSquaredAnnum, true);
-                                else o = cp.get_SimpleHeatPump_HotWaterDemand(dhd.IdentNr.Val)[col - 2];
+                                else o = SC_D.ConvertToIPifNecessary(cp.get_SimpleHeatPump_HotWaterDemand(dhd.IdentNr.Val)[col - 2], UNITid.KWhPerMeterSquaredAnnum);
                             }
                             else if (row == 4)
                             {
