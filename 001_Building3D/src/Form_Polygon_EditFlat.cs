@@ -887,6 +887,9 @@ namespace Building_3D {
                         MessageBox.Show(SC_D.tr("Polygon(s) are not totally included in extern polygon or interfere with other polygon(s)"), SC_D.tr("Error"), MessageBoxButtons.OK);
                         // Polygone löschen
                         for(int i = n2; i < ListPolygonAct.Count; i++)
+                            foreach(d_Polygon pp2 in ListPolygonAct)
+                                pp2.ListPolygonNrInside.Remove_ObjectNr(((d_Polygon)ListPolygonAct[i]).IdentNr.Val);
+                        for(int i = n2; i < ListPolygonAct.Count; i++)
                             ListPolygonAct[i] = null;
                         ListPolygonAct.RemoveNullObjects();
                         BreakIntoTriangles();
@@ -1092,6 +1095,7 @@ namespace Building_3D {
 
             aborted = false;
             ListPolygonAct = lpne;
+            polyAct = pole;
             for(int i = 0; i < lpol.Count; i++) {
                 if(again) {
                     coCreate = true;
@@ -1115,7 +1119,7 @@ namespace Building_3D {
                             double xx, zz, factorX;
                             factorX = 1.0;
                             factorZ = 1.0;
-                            xx = val(dd.X, dd.newX) + minX;
+                            xx = FromInside ? val(dd.X, dd.newX) + minX : xVal(val(dd.X, dd.newX) + minX) - val(dd.Width, dd.newWidth);
                             zz = val(dd.Y, dd.newY) + minZ;
                             // A free form is scaled about its bounding box's lower left. Example:
                             // width 1.2 and new width 1.5 give factorX 1.25.
@@ -1125,7 +1129,7 @@ namespace Building_3D {
                                 factorZ = dd.newHeight.Val / dd.Height.Val;
                             lp1 = new List_Point();
                             for(int ii = 0; ii < dd.poly.ListPointNr.Count; ii++)
-                                lp1.Add(ListPointAct.AddPoint(xVal(xx + (dd.poly.ListPointNr.Point(ii).X.Val - dd.xxmin) * factorX), 0, zz + (dd.poly.ListPointNr.Point(ii).Z.Val - dd.zzmin) * factorZ));
+                                lp1.Add(ListPointAct.AddPoint(xx + (dd.poly.ListPointNr.Point(ii).X.Val - dd.xxmin) * factorX, 0, zz + (dd.poly.ListPointNr.Point(ii).Z.Val - dd.zzmin) * factorZ));
                             ok = TryInsertNewPolygon(null, lp1, ref error, val(dd.Width, dd.newWidth));
                         }
                         else {
@@ -1161,6 +1165,7 @@ namespace Building_3D {
                             aborted = true;
                             again = false;
                             ListPolygonAct = lpne2;
+                            polyAct = (d_Polygon)lpne2[0];
                         }
                     }
                     ListpolyCandidate.Clear();
