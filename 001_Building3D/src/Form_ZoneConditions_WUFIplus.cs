@@ -58,7 +58,7 @@ namespace Building_3D
             else
             {
                 if (dataApply) base.setDataTabs(o, tabIndex, new int[] { 0, 1 });
-
+                else
                 base.setDataTabs(o, tabIndex, new int[] { 0, 1,2 });
             }
 
