@@ -214,7 +214,7 @@ namespace Building_3D
             if (indexData == 0)
                 Zone.Calculator_ReferenceVolume.Execute(Zone.ReferenceVolume, this.AfterGrossVolumeCalculated);  
 
-            if (indexData == 1)
+            if ((indexData == 1) & !Scope_PassiveHouse)
                 Zone.Calculator_GrossVolume.Execute(Zone.GrossVolume, this.AfterGrossVolumeCalculated);
 
             if ((indexData == 2) & Scope_WUFIplus)
