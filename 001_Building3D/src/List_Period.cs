@@ -497,6 +497,7 @@ namespace Building_3D
                     // target 9 with profile index 1.
                     target = 9;
                     indexPeriods = 1;
+                    j = indexPeriods;
                 }
             } //for (int p=0;
         }
