@@ -294,19 +294,19 @@ namespace Building_3D
                 {
                     double n = yy[indexFirst] - m * xx[indexFirst];
                     // The function computes both crossings, with the Y limit (x_) and with the X
-                    // limit (y_). If the Y-limit crossing lies beyond the X limit on that side, y
-                    // is clamped to the Y limit. x is not clamped.
+                    // limit (y_). If the Y-limit crossing lies within the X limit on that side, the
+                    // point is that crossing; otherwise it is the X-limit crossing.
                     double x_ = (Yminmax - n) / m;
                     double y_ = m * Xminmax + n;
                     y = y_;
-                    x = x_;
+                    x = Xminmax;
                     if (coFirst)
                     {
-                        if (x_ > Xminmax) y = Yminmax;
+                        if (x_ > Xminmax) { y = Yminmax; x = x_; }
                     }
                     else
                     {
-                        if (x_ < Xminmax) y = Yminmax;
+                        if (x_ < Xminmax) { y = Yminmax; x = x_; }
                     }
                 }
                 else
