@@ -201,7 +201,7 @@ namespace Building_3D
            AbsMatrix *= OGL_Matrix.XRotationMatrix( 0.25);
            AbsInverseMatrix = OGL_Matrix.XRotationMatrix(-0.25) * AbsInverseMatrix;
            AbsMatrix *= OGL_Matrix.ZRotationMatrix(-0.25);
-           AbsInverseMatrix = OGL_Matrix.ZRotationMatrix(0.15) * AbsInverseMatrix;
+           AbsInverseMatrix = OGL_Matrix.ZRotationMatrix(0.25) * AbsInverseMatrix;
           
            
            CentrX = 0;
@@ -601,7 +601,6 @@ namespace Building_3D
               }
              }
 
-           GL.Enable(EnableCap.Lighting);
 //оринтиры
            if (DrawOrientations)
             {
@@ -611,6 +610,7 @@ namespace Building_3D
            // End closes a Lines batch that DrawOrientationsLetters also writes into, so the
            // letters must be drawn before it.
            GL.End();
+           GL.Enable(EnableCap.Lighting);
            GL.LineWidth(1.0f);
          }
 
