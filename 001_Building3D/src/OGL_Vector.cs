@@ -207,7 +207,7 @@ namespace Building_3D
         /// </summary>
         public static  double AngleRadian (OGL_Vector a, OGL_Vector b)
 		{
-			return Math.Acos ( DotProduct(a.Normalized(),b.Normalized()));
+			return Math.Acos ( Math.Max(-1.0, Math.Min(1.0, DotProduct(a.Normalized(),b.Normalized()))));
         }
         #endregion
         #region PararellVectors
