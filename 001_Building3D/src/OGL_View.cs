@@ -1574,6 +1574,7 @@ namespace Building_3D
             if (P.drawKind == 5) newComponent = dc; else P.drawKind = 3;
             singleComponents.Add(dc);
           }
+          if (newComponent == null) newComponent = dc;
         }
         else
         {
