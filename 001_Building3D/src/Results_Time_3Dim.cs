@@ -535,7 +535,7 @@ namespace Building_3D
                 // holds CountCurvesTmpFileResult floats of 4 bytes, and this part's grid values
                 // start at indexStartCurvesGridGlobal. Example: start 120, 500 curves per step, zi
                 // 2 gives (120 + 2*500)*4 = 4480.
-                looph = (long)((indexStartCurvesGridGlobal.Val + zi * SC_ProgData.VariantAct.CountCurvesTmpFileResult.Val) * intSizeFloat);
+                looph = (long)(((long)indexStartCurvesGridGlobal.Val + (long)zi * SC_ProgData.VariantAct.CountCurvesTmpFileResult.Val) * intSizeFloat);
                 SC_WUFIplus.TmpResultsFileStream.Seek(looph, System.IO.SeekOrigin.Begin);
                 // Values are read in file order: for each cell, temperature, rel. humidity and
                 // water content follow one another, so the loops must stay cell-outer and
