@@ -1127,10 +1127,12 @@ namespace Building_3D
             FillErrorResults_Form_InfoInMainWindow();
             if (ActForm != null)
             {
-                // Cross-thread checks are turned off for the whole process, because AfterCheckData
-                // can run outside the UI thread while a calculation is going on.
-                Control.CheckForIllegalCrossThreadCalls = false;
-                ActForm.DoDefault(Num_BaseDialogDefault.GrafikDataError);
+                // AfterCheckData can run outside the UI thread while a calculation is going on,
+                // so in that case the form update is passed to the UI thread.
+                if (FormMainWindow.InvokeRequired)
+                    FormMainWindow.Invoke((MethodInvoker)(() => ActForm.DoDefault(Num_BaseDialogDefault.GrafikDataError)));
+                else
+                    ActForm.DoDefault(Num_BaseDialogDefault.GrafikDataError);
             }
             setViewStateResults();
         }
