@@ -754,6 +754,7 @@ namespace Building_3D
 			{
 				foreach ( dBuildingPart_PH bp in VariantAct.PH_Variant.ListBuildingTypePH )
 				{
+					bp.Results.objects_.Clear();
 					bp.Results.getObjects( Num_GetObjects.used_and_filled );
 
 					foreach ( C_MainResult cMR in bp.Results.objects_ )
@@ -857,7 +858,7 @@ namespace Building_3D
 
 		public static void setNumbersTo( object o )
 		{
-			enObjectTypeNr T = ( enObjectTypeNr ) Enum.Parse( typeof( enObjectTypeNr ), o.GetType().ToString() );
+			enObjectTypeNr T = ( enObjectTypeNr ) Enum.Parse( typeof( enObjectTypeNr ), o.GetType().Name );
 		}
 
 		public static void InitData()
@@ -1166,7 +1167,7 @@ namespace Building_3D
           {
             // When the node is already selected during a jump to an error, selecting it again
             // would not fire the event, so the data is refreshed directly.
-            if ( Form_BaseIntDialog.isGoingToErrorObject && ( object ) TN.TreeView.SelectedNode == TN )
+            if ( Form_BaseIntDialog.isGoingToErrorObject && TN.TreeView != null && ( object ) TN.TreeView.SelectedNode == TN )
             {
               ( ( C_Basic ) TN.pData ).doDefault( Num_doDefault.InputChanged );
             }
