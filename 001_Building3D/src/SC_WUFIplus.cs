@@ -543,7 +543,7 @@ namespace Building_3D
             {
                 // Switching to another variant's curve reopens the reader on that variant's file.
                 if (lastVariantIdNrRead != dc.graph.pVar.IdentNr.Val) setReaderTmpFileResults(dc.graph.pVar, true);
-                if (FileResOK)
+                if (FileResOK && (TmpResultsBReader != null))
                 {
                     long pos1 = indexVal * dc.graph.pVar.CountCurvesTmpFileResult.Val;
                     // Each step occupies CountCurvesTmpFileResult consecutive 4-byte floats, so a
