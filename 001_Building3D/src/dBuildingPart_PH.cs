@@ -881,7 +881,12 @@ namespace Building_3D
             SC_ProgData.ActForm_DoDefault(Num_BaseDialogDefault.CHART);
             // A text report of the case is written to a fixed file name relative to the working
             // directory, and is overwritten on each calculation.
-            File.WriteAllText("DralevelTEST.txt",phpp_case.reportToString((int)c_passive.Reportversion.resultsTreatedFloorArea));
+            try
+            {
+                File.WriteAllText("DralevelTEST.txt",phpp_case.reportToString((int)c_passive.Reportversion.resultsTreatedFloorArea));
+            }
+            catch (IOException) { }
+            catch (UnauthorizedAccessException) { }
         }
         #endregion
 
