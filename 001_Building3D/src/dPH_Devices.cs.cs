@@ -1265,8 +1265,8 @@ namespace Building_3D
 				{	// add values for HP,  cop 1 and 2, Tj 1 and 2
 					setCoverage(out double d1, out double d2);
 					phpp_case.add_SimpleHeatPump(parentDevice.IdentNr.Val, d1, d2, double.NaN, double.NaN, AmbientTemperature1.Val, AmbientTemperature2.Val, RatedCOP1.Val, RatedCOP2.Val, double.NaN);
-					// Type 4 passes the literal 3 as the cooling COP.
-					if (parentDevice.Usage[2].UsedFor.Val) phpp_case.add_CoolingUnit(parentDevice.Usage[2].Coverage_.Val, 3);
+					// Type 4 passes the entered cooling COP, or 3 when none is entered.
+					if (parentDevice.Usage[2].UsedFor.Val) phpp_case.add_CoolingUnit(parentDevice.Usage[2].Coverage_.Val, AnnualCoolingCOP.isOK() ? AnnualCoolingCOP.Val : 3);
 				}
 				else if (hpType == 5)
 				{
