@@ -22,7 +22,7 @@ namespace Building_3D
         /// <summary>
         /// Run time per year is bounded by 525600 minutes, which is 365 days × 1440 minutes.
         /// </summary>
-        public String_NV RunTimePerYear_min = new String_NV("Run time per use", "min", "", 6, 0, 525600);
+        public String_NV RunTimePerYear_min = new String_NV("Run time per year", "min", "", 6, 0, 525600);
 
         public double OutRunTimePerUse;
         public double OutRunTimePerYear;
