@@ -47,13 +47,16 @@ namespace Building_3D
         }
 
         /// <summary>
-        /// Only quantity and total energy use are required; power rating and use hours stay
-        /// optional.
+        /// Quantity is required, plus either total energy use or both power rating and
+        /// annual use hours.
         /// </summary>
         public void CheckData_PH(object CalcObject, int nr)
         {
 
-            SC_ProgData.CheckObject_Calc(new object[] { Quantity, TotalEnergyUse },CalcObject, To_String(nr) + ",", 5);
+            if (!TotalEnergyUse.isOK() && PowerRatingOpt.isOK() && AnnualUseHoursOpt.isOK())
+                SC_ProgData.CheckObject_Calc(new object[] { Quantity, PowerRatingOpt, AnnualUseHoursOpt }, CalcObject, To_String(nr) + ",", 5);
+            else
+                SC_ProgData.CheckObject_Calc(new object[] { Quantity, TotalEnergyUse },CalcObject, To_String(nr) + ",", 5);
         }
 
         /// <summary>
