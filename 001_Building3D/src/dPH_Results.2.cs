@@ -1762,7 +1762,7 @@ namespace Building_3D {
                     smallTable0.AddRow(w1, enumFont.eFnt_text, SC_D.ColumnHeader(new object[] {"Name","Area of~solar thermal~array",UNITid.A,
                         "Solar~thermal yield",UNITid.W_a_m2,"Useful~storage~capacity",UNITid.l,"Optimal~storage~capacity",
                         UNITid.l,"Reduction~factor~shading",UNITid.Cop,"Estimated~solar fraction~of DHW",UNITid.Cop,
-                        "Contribution~to useful~heat",UNITid.W_a_m2}), dd11_0, new int[] { 1, 1, 1, 1, 1, 1, 1, 1 }, new int[] { 0, 1, 2, 3, 4, 5, 6, 7 });
+                        "Contribution~to useful~heat",UNITid.kWh_a}), dd11_0, new int[] { 1, 1, 1, 1, 1, 1, 1, 1 }, new int[] { 0, 1, 2, 3, 4, 5, 6, 7 });
 
                     for (int k0 = 0; k0 < nItems; k0++)
                     {
@@ -1774,11 +1774,11 @@ namespace Building_3D {
                         object[] o21 = new object[] { ss1,
                             SC_D.ConvertToIPifNecessary(PHP.Solarcollectors[k0].SolarCollectorArea_m2, UNITid.A),
                             SC_D.ConvertToIPifNecessary(PHP.Solarcollectors[k0].Output_kWh_m2a, UNITid.W_a_m2),
-                            PHP.Solarcollectors[k0].actual_StorageVolume_Bottom_litre,
-                            PHP.Solarcollectors[k0].optimal_StorageVolume_Bottom_litre,
+                            SC_D.ConvertToIPifNecessary(PHP.Solarcollectors[k0].actual_StorageVolume_Bottom_litre, UNITid.l),
+                            SC_D.ConvertToIPifNecessary(PHP.Solarcollectors[k0].optimal_StorageVolume_Bottom_litre, UNITid.l),
                             PHP.Solarcollectors[k0].ReductionFactorShading,
                             PHP.Solarcollectors[k0].EstimatedSolarFractionOfDHWProduction,
-                            SC_D.ConvertToIPifNecessary(PHP.Solarcollectors[k0].SolarContributionToUsefullHeat_kWh_a, UNITid.W_a_m2) };
+                            SC_D.ConvertToIPifNecessary(PHP.Solarcollectors[k0].SolarContributionToUsefullHeat_kWh_a, UNITid.kWh_a) };
                         // Every numeric column is summed before columns 5-7 become formatted text;
                         // the shading, fraction and contribution sums are then replaced below.
                         for (int count = 1; count < o9.Length; count++) o9[count] = (double)o9[count] + (double)o21[count];
