@@ -148,13 +148,13 @@ public partial class dPH_Results : C_Basic
 
 					if (coStacked) {
 						// The first row of the last source is stored negated as renewable
-						// production. Every other row, including HVAC rows with their blank name,
-						// is labelled in the main series.
+						// production. Every row of the other sources, including HVAC rows with their
+						// blank name, is labelled in the main series.
 						if (n == lastIndex && row == 0) {
 							renewableValue = -value;
 							chartValuesRenewable.Add(renewableValue);
 							chartNamesRenewable.Add(SC_D.tr(name));
-						} else chartNames.Add(SC_D.tr(name));
+						} else if (n < lastIndex) chartNames.Add(SC_D.tr(name));
 						if (n < lastIndex) chartValues.Add(value);
 					} else chartValues.Add(value);
 
