@@ -315,7 +315,7 @@ namespace Building_3D
 			}
 			else if (sType == 1) // moisture source
 			{
-				if (KindMoistureSource.Val == 2) { indexVariabeT = 0; FactorUnitsMoistAirChange = 1.0 / 3600; }
+				if (KindMoistureSource.Val == 2) { indexVariabeT = 0; FactorUnitsMoistAirChange = 1.0 / 3600; FactorUnits = FactorUnitsMoistAirChange; }
 				Fraction = FractionMoisture.Val;
 				isSimlife1200 = KindMoistureSource.Val;
 				if (KindMoistureSource.Val == 3)
