@@ -1848,9 +1848,9 @@ namespace Building_3D
                     }
                     if (SC_ProgData.isWUFIplusCalculating)
                     {
-                        // This reads ParentComponent without a null check, unlike the check
+                        // This reads ParentComponent with a null check, like the check
                         // earlier in this loop.
-                        if (!pol.ParentComponent.isRelevantCalcWUFIplus()) pol.drawKind = 1;
+                        if (pol.ParentComponent != null && !pol.ParentComponent.isRelevantCalcWUFIplus()) pol.drawKind = 1;
                     }
                 }
                 // First every polygon is marked by zone relation, then this component's polygons
