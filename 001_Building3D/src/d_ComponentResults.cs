@@ -226,7 +226,7 @@ namespace Building_3D
 						if (CountGridData > 0)
 						{
 							int ic;
-							if (SaveResults.Val)
+							if (SaveResults.Val && dpo != null)
 							{
 								// These four curves use dpo, the first orientation, and are
 								// created first, so they sit at curve indices 0 to 3. ExportFilm
