@@ -356,10 +356,11 @@ namespace Building_3D
                 // duct data is now part of shared distribution system
 
                 int nr = 0;
-                // nr counts across all variants, so pattern names and device IdentNrs run 1, 2, 3
-                // without restarting per system.
+                // nr counts across all variants, so pattern names run 1, 2, 3 without restarting
+                // per system. Device IdentNrs restart at 1 in each variant.
                 foreach (d_Variant variant in ListVariant)
                 {
+                    int devNr = 0;
                     foreach (d_HVACsys system in variant.HVAC.ListHVACsys)
                     {
                         // change of nr pattern before deicde how many ductsystems
@@ -376,9 +377,9 @@ namespace Building_3D
                                     pat.ACRcalculation[i, 1].Assign(dev.PH_device.ACRcalculation[i, 1]);
                                 }
                                 ListUtilisationPatternVentilation.Add(pat);
-                                // The device IdentNr is set to the number of the pattern made from
-                                // it.
-                                dev.IdentNr.Val = nr;
+                                // The device IdentNr counts the ventilation devices of the variant.
+                                devNr++;
+                                dev.IdentNr.Val = devNr;
                             }
                         }
                         d_HVACsysDistribution_Vent distri;
@@ -488,8 +489,8 @@ namespace Building_3D
                         {
                             // ADD NEW device if used and no other storage exist
                             d_HVACdevice dd = null;
-                            // An existing storage is both changed in place and added to
-                            // ListHVACdevice again below, so it can appear in that list twice.
+                            // An existing storage is changed in place; only a new device is
+                            // added to ListHVACdevice below.
                             if (DHWStorages.Count > 0)
                                 dd = DHWStorages[0];
                             else
@@ -520,7 +521,8 @@ namespace Building_3D
                                     dd.PH_device.TankAmbientTemperature.Assign(system.PH_HVACsys.PH_DistributionDHW.dataTable[2, 2]);
                             }
 
-                            system.ListHVACdevice.Add(dd);
+                            if (DHWStorages.Count == 0)
+                                system.ListHVACdevice.Add(dd);
                         }
                     }
                 }
