@@ -48,6 +48,8 @@ namespace Building_3D
 
 		Bitmap bm=null;
 
+		Control srcControl=null;
+
 		Rectangle RectfilmClock;
 		Rectangle RectfilmDate;
 		public override void getObjects (BranoRia.Num_GetObjects NumGetObjects)
@@ -97,7 +99,8 @@ namespace Building_3D
 						filmClock.DrawToBitmap(AVIbmp,RectfilmClock);
 						filmDate.DrawToBitmap(AVIbmp,RectfilmDate);
 					}
-					g.DrawImage(bm,0,0);
+					if(srcControl!=null)srcControl.DrawToBitmap(AVIbmp,new Rectangle(0,0,last_Width,last_Height));
+					else g.DrawImage(bm,0,0);
 					g.Dispose();
 					// The bitmap is rotated by 180 degrees and flipped on X, which leaves it
 					// mirrored vertically so that its rows match the upside-down order that
@@ -120,6 +123,7 @@ namespace Building_3D
 			coBMP=false;
 			coOpenGL=false;
 			coClockDate=false;
+			srcControl=null;
 			if(!coStarted)
 			{
 				// Any writer left from an earlier run is closed before a new one is opened.
@@ -129,6 +133,7 @@ namespace Building_3D
 					if(o is Control)
 					{
 						coOpenGL=(o is OpenTK.GLControl);
+						if(!coOpenGL)srcControl=(Control)o;
 						last_Width=contr.Width;
 						last_Height=contr.Height;
 					}
