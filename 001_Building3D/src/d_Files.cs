@@ -130,7 +130,7 @@ namespace Building_3D
                                              double[] d2 = new double[D1.Values.Length];
                                              for (int ii = 0; ii < d2.Length; ii++)
                                              {
-                                                  if (coSI)
+                                                  if (!coSI)
                                                        d2[ii] = SC_D.convert((UNITid)D1.Unit.Val, D1.Values[ii], TUnitSystem.IP);
                                                   else
                                                        d2[ii] = D1.Values[ii];
