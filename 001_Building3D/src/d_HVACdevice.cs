@@ -669,6 +669,17 @@ namespace Building_3D
                                             KindDirectElectricHeating,
                                             IdNr_OptionalClimte,
                                             UseOptionalClimate);
+                // The split unit data are copied and compared too, but stay out of the binary
+                // project and results files (undo_redo, resultLoad), whose field order is stored.
+                if (NumGetObjects != Num_GetObjects.undo_redo && NumGetObjects != Num_GetObjects.resultLoad)
+                {
+                    getObjects(OutdoorAirFanPowerSplit);
+                    for (int i = 0; i < 4; i++)
+                    {
+                        for (int k = 0; k < 3; k++) getObjects(TestDataTemperaturesSplit[i, k]);
+                        for (int m = 0; m < 9; m++) getObjects(TestDataPowersSplit[i, m]);
+                    }
+                }
             }
         }
         //-------------------------------------------------------------
