@@ -49,10 +49,10 @@ namespace Building_3D
 
 				for (int i = 0; i < 4; i++)
 				for (int j = 0; j < 2; j++)
-					getObjects(dataTable[i, j], getRowTextXML(i + 1) + getColumnText(j + 1));    // i+1, j+1
+					getObjects(dataTable[i, j], getRowTextXML(i + 1) + (j == 0 ? "Supply" : "Exhaust"));    // i+1, j+1
 
 				for (int j=0; j<2; j++)
-					getObjects(isReflective [j], "IsReflective" + getColumnText (j+1));
+					getObjects(isReflective [j], "IsReflective" + (j == 0 ? "Supply" : "Exhaust"));
 			}
 			else
 				getObjects(dataTable, isReflective);
