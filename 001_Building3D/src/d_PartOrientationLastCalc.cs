@@ -346,7 +346,7 @@ namespace Building_3D
                 // CountCurvesTmpFileResult floats per step, and this orientation's block starts at
                 // indexStartCurvesGridGlobal. Example: global start 100, 500 curves per step, step
                 // 2 gives (100 + 2*500) * 4 = 4400.
-                ipos = (indexStartCurvesGridGlobal.Val + icurve * SC_ProgData.VariantAct.CountCurvesTmpFileResult.Val) * ib;
+                ipos = (indexStartCurvesGridGlobal.Val + (long)icurve * SC_ProgData.VariantAct.CountCurvesTmpFileResult.Val) * ib;
                 SC_WUFIplus.TmpResultsFileStream.Seek(ipos, System.IO.SeekOrigin.Begin);
                 // Each cell is stored as three consecutive floats (T, RH, WC), so the read order
                 // must be cell outer and quantity inner.
