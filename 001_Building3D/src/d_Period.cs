@@ -279,7 +279,7 @@ namespace Building_3D
                 // Each row after the first adds two points (old value at the new hour, then the
                 // new value), the first row adds one and the closing point at 24 h adds one. For 3
                 // rows that is 1+2+2+1 = 6 = 2*3.
-                int index2 = 2 * ListHourData.Count + 0;
+                int index2 = Math.Max(1, 2 * ListHourData.Count + 0);
                 int index2_ = -1;
                 double[] curve = new double[index2];
                 double[] curve2 = new double[index2];
