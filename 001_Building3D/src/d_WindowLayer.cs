@@ -56,6 +56,7 @@ namespace Building_3D
             // present are dropped.
             List_SHGC_XY ListAbsorption_old = ListAbsorptionAngleDependent;
             ListAbsorptionAngleDependent = new List_SHGC_XY();
+            ListAbsorptionAngleDependent.coWindowLayerAbsorption = true;
 
             int iAngOld;
             d_SHGC_XY _SHGC_XY;
