@@ -27,14 +27,14 @@ namespace BranoRia
 		}
 
 		/// <summary>
-		/// Children are placed relative to the group: x from the group's X, and y from YGlob plus
+		/// Children are placed relative to the group: x from XGlob plus the child's X, and y from YGlob plus
 		/// the child's own Y and dYTop. Nested groups then recurse.
 		/// </summary>
 		public void setChildrenXY(bool paginated, C_OutputPredefined OutputPredefined)
 		{
 			foreach (Output_Base o in ListEl)
 			{
-				o.XGlob = X + o.X;
+				o.XGlob = XGlob + o.X;
 				o.YGlob = YGlob + o.Y + o.dYTop;
 				if (o is Output_Group) (o as Output_Group).setChildrenXY(paginated, OutputPredefined);
 				if (o is Output_Table)
