@@ -677,8 +677,8 @@ namespace RS_Output {
 				int n=((CurveDiagram)ListCurves[0]).x.Length;
 				double x_, x0=0;
 				double cY1, cY0;
-				// Bars grow from YAmin, not from 0.
-				cY0=fy(YAmin);
+				// Bars grow from the axis minimum, not from 0.
+				cY0=fy(YAmin_SI);
 				foreach (CurveDiagram cd in ListCurves) {
 					if (cd.kind==5) {
 						SolidBrush br=new SolidBrush(cd.colorFill);
