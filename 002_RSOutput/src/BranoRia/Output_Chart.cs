@@ -175,9 +175,9 @@ namespace BranoRia
                     else
                     {
                         last++;
-                        // The scan runs up to countStrings rather than countVals, so labels are
-                        // only spread among slices that have a text.
-                        cond = last < countStrings;
+                        // The scan runs up to the smaller of countStrings and countVals, so labels
+                        // are only spread among slices that have a text.
+                        cond = last < countStrings && last < countVals;
                     }
                     start += d;
                 }
@@ -475,11 +475,11 @@ namespace BranoRia
                 if (n < countColors)
                 {
                     lastColor = n;
-                    // When a row has fewer colours than sub-bars, colours are graded between that
-                    // row's first and last colour instead of indexed.
-                    cols = colors[n].Length < last;
-                    if (cols) prepareScaledColor(colors[n][0], colors[n][colors[n].Length - 1], maxCountSubVals);
                 }
+                // When a row has fewer colours than sub-bars, colours are graded between that
+                // row's first and last colour instead of indexed.
+                cols = colors[lastColor].Length < last;
+                if (cols) prepareScaledColor(colors[lastColor][0], colors[lastColor][colors[lastColor].Length - 1], maxCountSubVals);
 
                 for (int m = 0; m < last; m++)
                 {
