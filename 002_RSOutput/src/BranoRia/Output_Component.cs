@@ -520,15 +520,17 @@ namespace RS_Output
     // Wird von Onpaint aufgerufen
     private void pictureBox1_Paint(object sender, PaintEventArgs e)
     {
+      bool painting = false;
       try
       {
         e.Graphics.Clear(BackColor);
         if (coPaint)
         {
           // coPaint is cleared while painting so a nested paint or a geometry call does not
-          // re-enter. Any exception ends the paint with coPaint still false, and then nothing is
-          // drawn until something sets it true again.
+          // re-enter. Any exception ends the paint and sets coPaint true again, so the next paint
+          // can draw.
           coPaint = false;
+          painting = true;
           if (setGeometry) CalcGeometry();
           if (coAreaNotToSmall)
           {
@@ -624,6 +626,7 @@ namespace RS_Output
         }
       } catch (Exception)
       {
+        if (painting) coPaint = true;
         return;
       }
     }
