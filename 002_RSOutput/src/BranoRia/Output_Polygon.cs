@@ -112,10 +112,10 @@ namespace BranoRia
                     num4 = tf.X;
                 }
             }
-            // Height and Width subtract the position from the largest offsets. Example: Y 2 with
-            // offset Y values 0..5 gives Height 3. The smallest offsets go unused.
-            this.Height = height - this.Y;
-            this.Width = num4 - this.X;
+            // Height and Width run from the position to the largest offsets, as the drawer's box
+            // starts at the position. Example: offset Y values 0..5 give Height 5 at any position.
+            this.Height = height;
+            this.Width = num4;
         }
     }
 }
