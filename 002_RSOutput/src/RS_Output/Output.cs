@@ -549,8 +549,8 @@ namespace RS_Output
             }
             // Height and Width run from the origin to the largest point coordinate, not from the
             // smallest. For example, with Y 0 and point y values 1 to 3, Height is 3.
-            Height = max - Y;
-            Width = maxx - X;
+            Height = max;
+            Width = maxx;
         }
 
 
