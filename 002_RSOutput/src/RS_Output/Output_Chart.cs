@@ -922,10 +922,9 @@ namespace RS_Output
                 var dxDistAbsText = 0.17;
                 for (int j = 0; j < countVals; j++)
                 {
-                    // The +1 in the numerator widens each slice's label angle by 1/Amax degree
-                    // more than the slice drawn in DrawPieChart, so labels drift ahead of their
-                    // slices as j grows; with Amax = 100 each label moves 0.01 degree further.
-                    deltaAngle = ((vals[0][j] * 360) + 1) / (Amax);
+                    // Each label angle uses the same slice width as DrawPieChart, so labels
+                    // stay at the mid-angles of their slices.
+                    deltaAngle = vals[0][j] * 360 / (Amax);
                     gradAngle = a + 0.5 * deltaAngle;
                     a += deltaAngle;
                     gradAngle = gradAngle * Math.PI / 180;
