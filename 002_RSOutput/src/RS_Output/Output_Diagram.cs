@@ -810,7 +810,7 @@ namespace RS_Output
                 double xPrev=0;//координата для предыдущего столбца
                 double xx;
                 // Every bar is filled from the bottom of the value range up to its own value.
-                double yBase=fy(YAmin); 
+                double yBase=fy(YAmin_SI); 
                 Brush brushFill;
                 Pen pen=null;
                 foreach (CurveDiagram cd in ListCurves)
