@@ -166,9 +166,9 @@ namespace RS_Output {
 					}
 				}
 				else {
-					// k + i maps the object index to the column index, so NrColumnWrapText counts
-					// the row-number column too.
-					if (k + i == NrColumnWrapText)
+					// j is the column index, so NrColumnWrapText counts the row-number column
+					// too.
+					if (j == NrColumnWrapText)
 						outT = new Output_Text(x, Y, 0, oo[k], ColWidth[j], Height, true);
 					else {
 						if (enfont != enumFont.fNoFont)
