@@ -1725,6 +1725,7 @@ namespace RS_Output
                     row.RowFormat.HeightRule = HeightRule.Exactly;
                     foreach (Output_Base mo in tr.listRowObjects)
                     {
+                        cell = null;
                         if (mo is Output_Text)
                         {
                             ot = (Output_Text)mo;
@@ -1734,9 +1735,9 @@ namespace RS_Output
                         {
                             cell = newCell_ASPOSE(mo, mo.HorAlign, mo.colorBKG, mo.Width, C_OutputPredefined.FontTable, Color.Empty);
                         }
-                        // Row objects other than text or image reuse the previous cell, which may
-                        // already be in a row or be null.
-                        row.AppendChild(cell);
+                        // Row objects other than text or image add no cell.
+                        if (cell != null)
+                            row.AppendChild(cell);
                     }
                     ret.AppendChild(row);
                 }
