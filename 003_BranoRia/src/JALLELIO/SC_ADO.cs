@@ -380,13 +380,12 @@ namespace JALLELIO
       cmdOleDb = new OleDbCommand(sSQL, OleDbConnection_);
       aReaderOleDb = cmdOleDb.ExecuteReader();
 
-      // Read's result is ignored: when no row has the id, IsDBNull throws
-      // InvalidOperationException and the reader is left open.
-      aReaderOleDb.Read();
+      // When no row has the id, the outputs fall back as for a NULL date.
+      bool hasRow = aReaderOleDb.Read();
 
       // Only Created is tested for NULL; when Created holds a date and Updated is NULL,
       // GetDateTime(1) throws.
-      if (!aReaderOleDb.IsDBNull(0))
+      if (hasRow && !aReaderOleDb.IsDBNull(0))
       {
         created = aReaderOleDb.GetDateTime(0);
         updated = aReaderOleDb.GetDateTime(1);
