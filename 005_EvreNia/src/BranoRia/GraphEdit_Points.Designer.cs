@@ -651,6 +651,8 @@ namespace BranoRia
         public void draw()
         {
             //Make whole thing a bit faster
+            if (panel1.Width <= 0 || panel1.Height <= 0)
+                return;
             if (bm == null)
                 bm = new Bitmap(panel1.Width, panel1.Height);
             else if (bm.Height != panel1.Height || bm.Width != panel1.Width)
