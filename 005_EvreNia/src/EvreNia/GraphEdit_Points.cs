@@ -136,6 +136,12 @@ namespace EvreNia
 				{
 					Clear_List(); 
 					image_ = null;
+					if (bm != null)
+					{
+						bm.Dispose();
+						bm = null;
+					}
+					panel1.Invalidate();
 				}
 			}
 		}
