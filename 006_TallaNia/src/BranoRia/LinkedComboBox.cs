@@ -127,7 +127,7 @@ namespace BranoRia
               {
                 int nr = nd.ValidNumbers[i];
                 ListData ld = SC_D.getListDatafromNr(nr);
-                if (ld.Nr != 0) Items.Add(ld);
+                if (ld != null && ld.Nr != 0) Items.Add(ld);
               }
             }
           }
@@ -326,8 +326,11 @@ namespace BranoRia
             }
             else
             {
-              ListData ld = SC_D.getListDatafromNr(nd.IndexList, nd.ValidNumbers[indexSelected]);
-              if (ld.Nr != 0) nrSelected = ld.Nr;
+              if (indexSelected >= 0)
+              {
+                ListData ld = (ListData)this.Items[indexSelected];
+                nrSelected = ld.Nr;
+              }
             }
 
           }
