@@ -50,6 +50,8 @@ namespace BranoRia
             {
                 NamedData N     = null;
                 object p        = null;
+                this.Enabled    = true;
+                this.BackColor  = System.Drawing.SystemColors.Window;
                 if (o is C_BaseData)
                     (o as C_BaseData).EditedObject(true, ref p);
                 else if (o is C_BaseData_N)
@@ -59,6 +61,8 @@ namespace BranoRia
                 }
                 if (p is System.DateTime)
                 {
+                    MinDate     = DateTimePicker.MinimumDateTime;
+                    MaxDate     = DateTimePicker.MaximumDateTime;
                     // Value is set before MinDate and MaxDate, so the new limits can move it and
                     // raise ValueChanged while pData is still null.
                     Value       = (System.DateTime)p;
