@@ -44,8 +44,8 @@ namespace TallaNia
     Procedure_NoParams OnSelectedData = null;
     Procedure_1refbool_2object OnChoosingData = null;
     /// <summary>
-    /// Plain-number variant: NrList is set before Init, but Init only assigns Nr_DB when the object
-    /// is an Int_NV, so a bare Int_N still keeps its NrList.
+    /// Plain-number variant: NrList is set before Init, and Init assigns Nr_DB for any Int_N
+    /// without changing NrList, so the number keeps its NrList.
     /// </summary>
     public Form_DB_ChooseItem(string title,
       string stable,
@@ -96,7 +96,7 @@ namespace TallaNia
       // Only one of Nr_DB, dbc1 or dbcd is set here; setDataExit checks them in the order dbc1,
       // dbcd, Nr_DB. An object of any other type leaves all three null and NrInDB at -1, so no row
       // is preselected and nothing is written back.
-      if (pData is Int_NV)
+      if (pData is Int_N)
       {
         Nr_DB = (Int_N)pData;
         NrInDB = Nr_DB.Val;
