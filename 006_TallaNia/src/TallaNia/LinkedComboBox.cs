@@ -152,8 +152,8 @@ namespace TallaNia
               foreach (int nr in nd.ValidNumbers)
               {
                 lil = SC_D.getListDatafromNr(nr);
-                // Unlike the int branch below, there is no null check on the lookup result here.
-                if (lil.Nr != 0)
+                // Numbers without a list entry are left out, as in the int branch below.
+                if (lil != null && lil.Nr != 0)
                   Items.Add(lil);
               }
             }
@@ -344,10 +344,9 @@ namespace TallaNia
             }
             else
             {
-              // Index is used as a position in ValidNumbers, so it must stay in step with Items
-              // and must not be -1 here.
-              ListData lil = SC_D.getListDatafromNr(nd.IndexList, nd.ValidNumbers[Index]);
-              if (lil.Nr != 0)
+              // Index is a position in Items; -1 means nothing is selected.
+              ListData lil = Index >= 0 ? (ListData)Items[Index] : null;
+              if (lil != null && lil.Nr != 0)
                 cor_nr = lil.Nr;
             }
           }
