@@ -57,6 +57,8 @@ namespace TallaNia
 			// Detach first so the ValueChanged raised by setting Value below is not written back
 			// into any data object; pData is set again at the end.
 			pData=null;
+			MinDate=DateTimePicker.MinimumDateTime;
+			MaxDate=DateTimePicker.MaximumDateTime;
 			// A bare DateTime is shown only, so the picker is disabled.
 			if (o is DateTime)
             {
@@ -66,6 +68,8 @@ namespace TallaNia
 			}
 			else
 			{
+				this.Enabled=true;
+				this.BackColor=System.Drawing.SystemColors.Window;
 				NamedData nd=null;
 				object v=null;
 				if (o is C_BaseData_N)
