@@ -143,6 +143,7 @@ namespace TallaNia
 			coNotify = false;
 			// Buttons get a null pData below, so clearing and checking them writes nothing back.
 			pData=null;
+			if (RadioButtons != null) foreach(Linked_RadioButton rb in RadioButtons) rb.pData=null;
 			object v=null;
 			NamedData ndum = null;
 			if (o is C_BaseData_N)
