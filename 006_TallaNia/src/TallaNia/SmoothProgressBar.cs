@@ -39,6 +39,7 @@ namespace TallaNia
 		/// </summary>
 		protected override void OnResize(EventArgs e)
 		{			
+			base.OnResize(e);
 			this.Invalidate();
 		}
 
@@ -50,7 +51,7 @@ namespace TallaNia
 		protected override void OnPaint(PaintEventArgs e)
 		{			
 			Graphics g = e.Graphics;
-			LinearGradientBrush brush = new LinearGradientBrush(e.ClipRectangle, BarColor1, BarColor2, LinearGradientMode.Vertical);
+			LinearGradientBrush brush = new LinearGradientBrush(this.ClientRectangle, BarColor1, BarColor2, LinearGradientMode.Vertical);
 			// Fraction of the range. Min 0, max 200 and val 50 give 0.25, which fills 50 px of a
 			// 200 px bar.
 			float scaleFactor = (float)(val - min) / (float)(max - min);
@@ -61,7 +62,7 @@ namespace TallaNia
 			rectClient.Width = (int)((float)rectClient.Width * scaleFactor);
 			g.FillRectangle(brush, rectClient);
 			g.DrawString(sText,this.Font, Brushes.Black,
-				e.ClipRectangle.Width / 2, (e.ClipRectangle.Height / 2) +1, sf);
+				this.ClientRectangle.Width / 2, (this.ClientRectangle.Height / 2) +1, sf);
 			Draw3DBorder(g);			
 			brush.Dispose();
 			sf.Dispose();
