@@ -41,7 +41,7 @@ namespace passive
 
             else if (id == UNIT_id.W_m2__Btu_hft2) { fact = 3.154591; }
 
-            else if (id == UNIT_id.g_kg__grain_lb) { fact = 6.999999999999994; }
+            else if (id == UNIT_id.g_kg__grain_lb) { fact = 1.0 / 6.999999999999994; }
 
             else if (id == UNIT_id.g_kg__lbw_lba) { fact = 1000.000000; }
 
