@@ -112,9 +112,8 @@ namespace passive
                                 electricityDemand[index].ReferenceQuantity = (electricityDemand[index].ZoneOccupancyQuantity - NumberOfHouseholds) / NumberOfHouseholds;
                             }
                         }
-                        // This compares the computed quantity, not the type choice, with 5, so it
-                        // fires only when the per-household value happens to equal 5.
-                        if (electricityDemand[index].ReferenceQuantity == 5) { electricityDemand[index].ReferenceQuantity = electricityDemand[index].Check_Used; } //sollte auch mit Personendaten funktionieren
+                        // Type choice 5 restores the personalised quantity entered by the user.
+                        if (electricityDemand[index].ReferenceQuantityTypeChoice == 5) { electricityDemand[index].ReferenceQuantity = electricityDemand[index].Check_Used; } //sollte auch mit Personendaten funktionieren
                         // A non-positive result (e.g. one occupant per household gives 0) is
                         // raised to 1 so the yearly cycle formula stays positive.
                         if (electricityDemand[index].ReferenceQuantity <= 0) { electricityDemand[index].ReferenceQuantity = 1; }
@@ -236,8 +235,7 @@ namespace passive
                                 electricityDemand[index].ReferenceQuantity = (electricityDemand[index].ZoneOccupancyQuantity - NumberOfHouseholds) / NumberOfHouseholds;
                             }
                         }
-                        // As for the dishwasher, this tests the quantity value, not the type
-                        // choice.
+                        // This tests the quantity value, not the type choice.
                         if (electricityDemand[index].ReferenceQuantity == 5) { electricityDemand[index].ReferenceQuantity = electricityDemand[index].Check_Used; }
                         if (electricityDemand[index].ReferenceQuantity <= 0) { electricityDemand[index].ReferenceQuantity = 1; }
 
@@ -596,9 +594,9 @@ namespace passive
                     electricityDemand[index].PrimaryEnergyDemand2_kWh_a = electricityDemand[index].NonElectricDemand_kWh_a * this.PrimaryEnergyFactor_kWh_kWh.NaturalGas;
                     electricityDemand[index].PriamryEnergyFactor2_kWh_kWh = this.PrimaryEnergyFactor_kWh_kWh.NaturalGas;
                     electricityDemand[index].SourceEnergy_Name2 = "Natural Gas";
-                    // Assigned, not added, so with several dryer rows only the last one remains.
+                    // Added up over all dryer rows.
                     // Despite the kg in the name it is multiplied by the g/kWh factor.
-                    this.CO2_Equivalent_ClothesDrying_kg_kWh = electricityDemand[index].NonElectricDemand_kWh_a * this.CO2EmissionsFactor_g_kWh.NaturalGas;
+                    this.CO2_Equivalent_ClothesDrying_kg_kWh += electricityDemand[index].NonElectricDemand_kWh_a * this.CO2EmissionsFactor_g_kWh.NaturalGas;
 
 
 
