@@ -29,6 +29,7 @@ namespace passive
                     }
                 }
 
+                if (utilisationPattern.Count == 0) continue;
                 if (!Double.IsNaN(persons[i].NumberOfOccupants))
                 {
                     persons[i].UtilisationHoursPerYear_h_a = utilisationPattern[i_ID_RC].AnnualUtilizationHours_h_a;
