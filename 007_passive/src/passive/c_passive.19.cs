@@ -50,7 +50,7 @@ namespace passive
                 {
                     //Calculate specific Demand
                     ElectricHeating[i].DirectElectricHeating_kWh_m2a =  ElectricHeating[i].CoveredFractionHeating * (SpaceHeatingDemandInclusiveDistribution_kWh_m2a - SpecificSolarContributionToUsefullHeatHeating_kWh_m2a);
-                    ElectricHeating[i].ElectricPostheatingDHWLaundryandDish_kWh_m2a = ElectricHeating[i].CoveredFractionDHW * NonRenewableNonElectricDHW_LaundryAndDish * ElectricHeating[i].CoveredFractionDHW;
+                    ElectricHeating[i].ElectricPostheatingDHWLaundryandDish_kWh_m2a = ElectricHeating[i].CoveredFractionDHW * NonRenewableNonElectricDHW_LaundryAndDish;
                     ElectricHeating[i].DirectElectric_DHWProduction_WithoutLaundryandDish_kWh_m2a = (TotalSpecificHeatDemandOfDHWSystem_kWh_m2a - SpecificSolarContributionToUsefullHeat_kWh_m2a) * ElectricHeating[i].CoveredFractionDHW - ElectricHeating[i].ElectricPostheatingDHWLaundryandDish_kWh_m2a;
 
                     //Calculate Primary Energy Demand and CO2 equivalents
@@ -199,10 +199,9 @@ namespace passive
                     // because it is added on its own in the device total. This keeps it from being
                     // counted twice.
                     UserDefinedDevice[i].PE_AnnualEnergyDemand_DHW_WithoutLD_Other_kWh_m2a = UserDefinedDevice[i].AnnualEnergyDemand_DHW_kWh_m2a * UserDefinedDevice[i].PrimaryEnergyFactor_Other_kWh_kWh - UserDefinedDevice[i].PE_NonElectricDemand_DHWLaundryDish_Other_kWh_m2a;
-                    // Cooking, drying and hood primary energy is not scaled by any device share.
-                    // Each device gets the whole per-m² value, and the community total adds it
-                    // once per device.
-                    UserDefinedDevice[i].PE_NonElecticDemand_CookingDrying_Gas_Other_kWh_m2a = (PrimPE_NonElectricDemand_CookDryHood + PrimPE_NonElectricDemand_HoodPump) / TreatedFloorArea_m2;
+                    // Cooking, drying and hood primary energy is scaled by the same device share as
+                    // the final energy, so the community total adds up to the whole per-m² value.
+                    UserDefinedDevice[i].PE_NonElecticDemand_CookingDrying_Gas_Other_kWh_m2a = (PrimPE_NonElectricDemand_CookDryHood + PrimPE_NonElectricDemand_HoodPump) / TreatedFloorArea_m2 * (UserDefinedDevice[i].CoveredFractionDHW + UserDefinedDevice[i].CoveredFractionHeating) / SumCoverdedFraction;
                     UserDefinedDevice[i].PE_Other_kWh_m2a = UserDefinedDevice[i].PE_AnnualEnergyDemand_SpaceHeating_Other_kWh_m2a + UserDefinedDevice[i].PE_AnnualEnergyDemand_DHW_WithoutLD_Other_kWh_m2a + UserDefinedDevice[i].PE_NonElectricDemand_DHWLaundryDish_Other_kWh_m2a + UserDefinedDevice[i].PE_NonElecticDemand_CookingDrying_Gas_Other_kWh_m2a;
 
                     UserDefinedDevice[i].CO2_AnnualEnergyDemand_SpaceHeating_Other_kg_m2a = UserDefinedDevice[i].AnnualEnergyDemand_SpaceHeating_Other_kWh_m2a * UserDefinedDevice[i].CO2_Emissionsfactor_Other_g_kWh / 1000;
@@ -210,7 +209,7 @@ namespace passive
                     // Same split as the primary energy above. Grams are converted to kilograms by
                     // dividing by 1000.
                     UserDefinedDevice[i].CO2_AnnualEnergyDemand_DHW_WithoutLD_Other_kg_m2a = UserDefinedDevice[i].AnnualEnergyDemand_DHW_kWh_m2a * UserDefinedDevice[i].CO2_Emissionsfactor_Other_g_kWh / 1000 - UserDefinedDevice[i].CO2_NonElectricDemand_DHWLaundryDish_Other_kg_m2a;
-                    UserDefinedDevice[i].CO2_NonElecticDemand_CookingDrying_Gas_Other_kg_m2a = (CO2_Equivalent_ClothesDrying_kg_kWh + CO2_Equivalent_Cooking_kg_kWh) / TreatedFloorArea_m2;
+                    UserDefinedDevice[i].CO2_NonElecticDemand_CookingDrying_Gas_Other_kg_m2a = (CO2_Equivalent_ClothesDrying_kg_kWh + CO2_Equivalent_Cooking_kg_kWh) / TreatedFloorArea_m2 * (UserDefinedDevice[i].CoveredFractionDHW + UserDefinedDevice[i].CoveredFractionHeating) / SumCoverdedFraction;
                     UserDefinedDevice[i].CO2_Equivalent_Other_kg_m2a = UserDefinedDevice[i].CO2_AnnualEnergyDemand_SpaceHeating_Other_kg_m2a + UserDefinedDevice[i].CO2_AnnualEnergyDemand_DHW_WithoutLD_Other_kg_m2a + UserDefinedDevice[i].CO2_NonElectricDemand_DHWLaundryDish_Other_kg_m2a + UserDefinedDevice[i].CO2_NonElecticDemand_CookingDrying_Gas_Other_kg_m2a;
 
 
