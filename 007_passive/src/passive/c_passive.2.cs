@@ -23,7 +23,7 @@ namespace passive
 
         public double Convert_R_in_To_BTU_hrftF(double Value_in_R_per_inch)
         {
-            return Value_in_R_per_inch/0;
+            return 1/(12*Value_in_R_per_inch);
         }
 
 
