@@ -209,9 +209,9 @@ namespace passive
                 MonthlyRatedHeatPumpCOP[i] = 0;
 
                 // This is the default monthly share: an even twelfth of the annual value. It is
-                // not divided by floor area, while the branch below is, so the two paths give
-                // results in different units.
-                SpecificHotWaterDemand_Monhtly_kWh_m2[i] = FinalEnergyDemandDHW_kWh_a / 12;
+                // divided by floor area, like the branch below, so both paths give per-m²
+                // results.
+                SpecificHotWaterDemand_Monhtly_kWh_m2[i] = FinalEnergyDemandDHW_kWh_a / 12 / this.TreatedFloorArea_m2;
 
                 if (hotWaterPipingDesign.Count > 0)
                 {
