@@ -124,10 +124,10 @@ namespace passive
             AmbientTemperature = new double[] { AmbientTemperature_Cooling[0], AmbientTemperature_Cooling[1], AmbientTemperature_Cooling[2], AmbientTemperature_Cooling[3], AmbientTemperature_Cooling[4], AmbientTemperature_Cooling[5], AmbientTemperature_Cooling[15], AmbientTemperature_Cooling[14], AmbientTemperature_Cooling[13], AmbientTemperature_Cooling[12], AmbientTemperature_Cooling[7], AmbientTemperature_Cooling[8], AmbientTemperature_Cooling[9], AmbientTemperature_Cooling[10], AmbientTemperature_Cooling[11] };
 			if (Choice_2015_CoolingCalc == true)
 			{
-                // In the 2015 branch the dew-point series repeats slot 6 twice and then takes
-                // ambient temperatures for four entries; DewPointTemperature is only read in that
+                // In the 2015 branch the dew-point series repeats slot 6 for the four sub-periods,
+                // like the ground and sky series; DewPointTemperature is only read in that
                 // branch, and without this assignment the array stays all zeros.
-                DewPointTemperature = new double[] { DewPointTemperatureCooling_degreeC[0], DewPointTemperatureCooling_degreeC[1], DewPointTemperatureCooling_degreeC[2], DewPointTemperatureCooling_degreeC[3], DewPointTemperatureCooling_degreeC[4], DewPointTemperatureCooling_degreeC[5], DewPointTemperatureCooling_degreeC[6], DewPointTemperatureCooling_degreeC[6], AmbientTemperature_Cooling[6], AmbientTemperature_Cooling[6], AmbientTemperature_Cooling[7], AmbientTemperature_Cooling[8], AmbientTemperature_Cooling[9], AmbientTemperature_Cooling[10], AmbientTemperature_Cooling[11] };
+                DewPointTemperature = new double[] { DewPointTemperatureCooling_degreeC[0], DewPointTemperatureCooling_degreeC[1], DewPointTemperatureCooling_degreeC[2], DewPointTemperatureCooling_degreeC[3], DewPointTemperatureCooling_degreeC[4], DewPointTemperatureCooling_degreeC[5], DewPointTemperatureCooling_degreeC[6], DewPointTemperatureCooling_degreeC[6], DewPointTemperatureCooling_degreeC[6], DewPointTemperatureCooling_degreeC[6], DewPointTemperatureCooling_degreeC[7], DewPointTemperatureCooling_degreeC[8], DewPointTemperatureCooling_degreeC[9], DewPointTemperatureCooling_degreeC[10], DewPointTemperatureCooling_degreeC[11] };
 			}
             
             GroundTemperature = new double[] { GroundTemperature_degreeC[0], GroundTemperature_degreeC[1], GroundTemperature_degreeC[2], GroundTemperature_degreeC[3], GroundTemperature_degreeC[4], GroundTemperature_degreeC[5], GroundTemperature_degreeC[6], GroundTemperature_degreeC[6], GroundTemperature_degreeC[6], GroundTemperature_degreeC[6], GroundTemperature_degreeC[7], GroundTemperature_degreeC[8], GroundTemperature_degreeC[9], GroundTemperature_degreeC[10], GroundTemperature_degreeC[11] };
@@ -515,7 +515,7 @@ namespace passive
                     {
                         t_i1_CS[k] = AmbientTemperature[k] - DailyTemperatureSwingSummer_K / 2;
                     }
-					if (til_CS[k] > 0)
+					if (til_CS[k] > -6)
 					{
 						alpha_cont_CS[k] = 1 / (1 / (c_Wert_Luft * DesignAdditionalMechanicalACHSummer_1_h * RoomVentilationVolume_m3) + 1 / (6.75 * TreatedFloorArea_m2)) * (til_CS[k] + 6) / 12;
 					}
