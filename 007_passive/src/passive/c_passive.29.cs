@@ -1023,7 +1023,7 @@ namespace passive
             AnnualCO2EquivalentEmissions_CompactUnit_withWashAndDish_kg_a = FinalEnergyDemandHeatGeneration_CompactUnit_withWashAndDish_kWh_a * CO2_Emissionsfactor_CompactUnit_g_kWh / 1000;
             PerformanceRatioOfHeatGenerator_DHW_Heating_CompactUnit_withWashAndDish = FinalEnergyDemandHeatGeneration_CompactUnit_withWashAndDish_kWh_a / (EffectiveAnnualHeatingDemand_CompactUnit_kWh + EffectiveDHWDemand_CompactUnit_WD_kWh);
 
-            AnnualCoefficientOfPerformance_CompactUnit_withWashAndDish = (HeatSupplyByDirectElectricity_CompactUnit_WD_kWh_a + SpaceHeatSupplyByHP_CompactUnit_WD_kWh_a + WinterDHWSuppliedByHP_CompactUnit_WD_kWh_a + SummerDHWSuppliedByHP_CompactUnit_WD_kWh_a) / (AnnualPrimaryEnergyDemand_CompactUnit_kWh_a / PrimaryEnergyFactor_CompactUnit_kWh_kWh);
+            AnnualCoefficientOfPerformance_CompactUnit_withWashAndDish = (HeatSupplyByDirectElectricity_CompactUnit_WD_kWh_a + SpaceHeatSupplyByHP_CompactUnit_WD_kWh_a + WinterDHWSuppliedByHP_CompactUnit_WD_kWh_a + SummerDHWSuppliedByHP_CompactUnit_WD_kWh_a) / (AnnualPrimaryEnergyDemand_CompactUnit_withWashAndDish_kWh_a / PrimaryEnergyFactor_CompactUnit_kWh_kWh);
 
         }
     }
