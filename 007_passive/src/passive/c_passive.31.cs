@@ -304,8 +304,8 @@ namespace passive
             // temperature, odd slots the coldest-day temperature. All the arrays below keep this
             // slot order.
             double[] hs = new double[6] { afterCompactUnitTDesign, afterCompactUnitCT1, afterCompactUnitTDesign, afterCompactUnitCT1, afterCompactUnitTDesign, afterCompactUnitCT1 };
-            double[] coef1 = new double[6] { hpheatingCoeff1, hpheatingCoeff1, dhwCoeff1, dhwCoeff1, hpheatingCoeff1, hpheatingCoeff1 };
-            double[] coef2 = new double[6] { hpheatingCoeff2, hpheatingCoeff2, dhwCoeff2, dhwCoeff2, hpheatingCoeff2, hpheatingCoeff2 };
+            double[] coef1 = new double[6] { hpheatingCoeff1, hpheatingCoeff1, dhwCoeff1, dhwCoeff1, standbyCoeff1, standbyCoeff1 };
+            double[] coef2 = new double[6] { hpheatingCoeff2, hpheatingCoeff2, dhwCoeff2, dhwCoeff2, standbyCoeff2, standbyCoeff2 };
             double[] specCoef1 = new double[6] { specificThermalPowerHeatPumpHeatingCoefs[0], specificThermalPowerHeatPumpHeatingCoefs[0], specificStorageReloadAndHeatingupTHPHeatingPowerCoefs[0], specificStorageReloadAndHeatingupTHPHeatingPowerCoefs[0], specificStandbyPowerCoefs[0], specificStandbyPowerCoefs[0] };
             double[] specCoef2 = new double[6] { productSpecificThermalPowerHeatPumpHeatingTemperatureCoefs[0], productSpecificThermalPowerHeatPumpHeatingTemperatureCoefs[0], productSpecificStorageReloadAndHeatingUpTHPHeatingPowerTemperatureCoefs[0], productSpecificStorageReloadAndHeatingUpTHPHeatingPowerTemperatureCoefs[0], productSpecificStandbyPowerTemperatureCoefs[0], productSpecificStandbyPowerTemperatureCoefs[0] };
             double[] specCoef3 = new double[6] { specificThermalPowerHeatPumpHeatingCoefs[1], specificThermalPowerHeatPumpHeatingCoefs[1], specificStorageReloadAndHeatingupTHPHeatingPowerCoefs[1], specificStorageReloadAndHeatingupTHPHeatingPowerCoefs[1], specificStandbyPowerCoefs[1], specificStandbyPowerCoefs[1] };
@@ -547,9 +547,9 @@ namespace passive
             // 0.06 / 1.2 = 1.2 h.
             double Vt_SH_Hot = 24 * specificHeatLossInclConnections / t_SH_Hot;
             double Vt_SH_Cold = 24 * spaceHeatingDuration / t_SH_Cold;
-            double Vt_Half_Day = 24 * Vt_SH_Hot - Vt_SH_Cold;
+            double Vt_Half_Day = 24 - Vt_SH_Hot - Vt_SH_Cold;
             // Capped at the combined heating and DHW demand.
-            double Q_SH_mix = Math.Min(heatingAndWaterDuration, ((t_SH_Hot * Vt_SH_Hot + t_SH_Cold * Vt_Half_Day + t_Half_Day * Vt_SH_Cold) / 24));         //Mittlere Heizkreisleistung Volllastbetrieb
+            double Q_SH_mix = Math.Min(heatingAndWaterDuration, ((t_SH_Hot * Vt_SH_Hot + t_SH_Cold * Vt_SH_Cold + t_Half_Day * Vt_Half_Day) / 24));         //Mittlere Heizkreisleistung Volllastbetrieb
 
             double t_Restnorm_Mix1 = temp_hp_heating_power[5];
             double t_Restnorm_Mix2 = temp_hp_heating_power[3];
