@@ -46,9 +46,9 @@ namespace passive
                         // albedo 0.2 gives 120.
                         RAD4_tag[i] = (RadiationGlobal[i] + (RadiationGlobal[i] * Groundalbedo));
                         RAD3_tag[i] = ((RAD4_tag[i] / 4) + ((RadiationWest[i] + RadiationEast[i]) / 4));
-                        RAD2_tag[i] = ((RadiationGlobal[i] + (RadiationGlobal[i] * Groundalbedo)) / 2);
+                        RAD2_tag[i] = ((RadiationGlobal[i] - (RadiationGlobal[i] * Groundalbedo)) / 2);
                         RAD1_tag[i] = ((RAD4_tag[i] / 4) - ((RadiationWest[i] + RadiationEast[i]) / 4));
-                        RAD0_tag[i] = ((RadiationGlobal[i] - (RadiationEast[i])) / 2);
+                        RAD0_tag[i] = ((RadiationWest[i] - (RadiationEast[i])) / 2);
 
 
                         RAD_E[i] =  0.25 * (RadiationNorth[i] + RadiationSouth[i] + RadiationGlobal[i] + (RadiationGlobal[i] * Groundalbedo));
@@ -163,8 +163,7 @@ namespace passive
                 else
                 {
                     // Zeroed so the non-full branches start from a clean sum;
-                    // Annual_Gains_Inverter is not reset here, so in type 2 it adds to the value
-                    // from the previous run.
+                    // Annual_Gains_Inverter is reset in the type 2 branch before it is summed.
                     PhotovoltaicModules[c_PV].Nominal_Power_W = 0.0;
                     PhotovoltaicModules[c_PV].Photovoltaik_PE_Factor = 0.0;
                     PhotovoltaicModules[c_PV].Photovoltaik_CO2_Factor = 0.0;
@@ -173,6 +172,7 @@ namespace passive
 
                     if (PhotovoltaicModules[c_PV].CalculationType == 2)
                     {
+                        PhotovoltaicModules[c_PV].Annual_Gains_Inverter = 0.0;
                         for (int i = 0; i < 12; i++)
                         {
                             // This field collects the same monthly used energy as the annual gain
