@@ -87,6 +87,8 @@ namespace passive
             {
                 Check_MinimalAirFlowPerPerson = 0;
                 Check_MinimalAirFlowVolume = 0;
+                Count_SupplyVolumeFlowZero = 0;
+                Count_SupplyVolumeFlowNotZero = 0;
                 for (int i = 0; i < VentilationRoom.Count; i++)
                 {
                     if (VentilationRoom[i].VolumeFlowRateSupplyAir_m3_h <= 0.00000001)
