@@ -1423,8 +1423,8 @@ namespace passive
                 //fall back to the CDD10 value when the cooling degree days are missing
                 if (double.IsNaN(HourlyClimate_CDD18_33_degreeC_days) || (HourlyClimate_CDD18_33_degreeC_days == 0))
                 {
-                    // Only the zero case gets this far, because NaN fails "<= 0".
-                    if (HourlyClimate_CDD18_33_degreeC_days <= 0)
+                    // Both the NaN case and the zero case take the fallback.
+                    if (double.IsNaN(HourlyClimate_CDD18_33_degreeC_days) || (HourlyClimate_CDD18_33_degreeC_days <= 0))
                     {
                         //  make a backup to avoid issue
                         double HourlyClimate_CDD10_degreeC_days_deg;
