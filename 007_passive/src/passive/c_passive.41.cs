@@ -27,9 +27,8 @@ namespace passive
 
             
             File.WriteAllText(filename, this.reportToString(4));    ///  write the txt file report
-            // Replace swaps every ".txt" in the path, not just the extension; a name without
-            // ".txt" yields the same path, so the JSON write below overwrites the text report.
-            this.PassiveReportJSONFileName = filename.Replace(".txt", ".json"); ///  give the "PassiveReportJSONFileName" similar name (json)
+            // The JSON report takes the text report's path with its extension changed to ".json".
+            this.PassiveReportJSONFileName = Path.ChangeExtension(filename, ".json"); ///  give the "PassiveReportJSONFileName" similar name (json)
 
             // serialize this report to the JSON file
 
