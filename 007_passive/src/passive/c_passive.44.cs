@@ -374,7 +374,7 @@ namespace passive
                     // when the electricity and gas prices cancel, yields infinity or NaN rather
                     // than an exception.
                     site_kWh_yr = ((LER_kWh_yr / 392.0) - (LER_kWh_yr * DolarPerkWh_dolar - AGC_dolar) / (21.9825 * DolarPerkWh_dolar - DolarPerTherm_dolar) / 392.0 * 21.9825) * (ACY);
-                    PortionOfGasEnergy_therms_yr = (DolarPerTherm_dolar / 392.0 * 21.9825) * (ACY);
+                    PortionOfGasEnergy_therms_yr = ((LER_kWh_yr * DolarPerkWh_dolar - AGC_dolar) / (21.9825 * DolarPerkWh_dolar - DolarPerTherm_dolar) / 392.0) * (ACY);
                     // Daily washer hot water in gallons, derived from the same price-weighted term
                     // as site_kWh_yr, spread over 365 days.
                     CWgpd = 60.0 * ((LER_kWh_yr * DolarPerkWh_dolar - AGC_dolar) / (21.9825 * DolarPerkWh_dolar - DolarPerTherm_dolar) / 392.0) * ACY / 365.0;
@@ -518,10 +518,10 @@ namespace passive
             //Ounces of water
             public static double OuncesOfWaterPerFootOfHotWaterTubing(c_passive.e_Choice_PipeMaterial mat, c_passive.e_Choice_PipeNominalDiameter diam)
             {
-                // Returns 0.0 only when both material and diameter are userDefined. Otherwise each
+                // Returns 0.0 when material or diameter is userDefined. Otherwise each
                 // enum value minus one is used as the row (diameter) and column (material) index
                 // into the table.
-                if ((mat != c_passive.e_Choice_PipeMaterial.userDefined) || (diam != c_passive.e_Choice_PipeNominalDiameter.userDefined))
+                if ((mat != c_passive.e_Choice_PipeMaterial.userDefined) && (diam != c_passive.e_Choice_PipeNominalDiameter.userDefined))
                 {
                     int id1 = (int)diam - 1;
                     int id2 = (int)mat - 1;
@@ -534,7 +534,7 @@ namespace passive
 
             public static double OutsideDiameter_in(c_passive.e_Choice_PipeMaterial mat, c_passive.e_Choice_PipeNominalDiameter diam)
             {
-                if ((mat != c_passive.e_Choice_PipeMaterial.userDefined) || (diam != c_passive.e_Choice_PipeNominalDiameter.userDefined))
+                if ((mat != c_passive.e_Choice_PipeMaterial.userDefined) && (diam != c_passive.e_Choice_PipeNominalDiameter.userDefined))
                 {
                     int id1 = (int)diam - 1;
                     int id2 = (int)mat - 1;
@@ -545,7 +545,7 @@ namespace passive
 
             public static double InsideDiameter_in(c_passive.e_Choice_PipeMaterial mat, c_passive.e_Choice_PipeNominalDiameter diam)
             {
-                if ((mat != c_passive.e_Choice_PipeMaterial.userDefined) || (diam != c_passive.e_Choice_PipeNominalDiameter.userDefined))
+                if ((mat != c_passive.e_Choice_PipeMaterial.userDefined) && (diam != c_passive.e_Choice_PipeNominalDiameter.userDefined))
                 {
                     int id1 = (int)diam - 1;
                     int id2 = (int)mat - 1;
@@ -556,7 +556,7 @@ namespace passive
 
             public static double WeightEmpty_lb_ft(c_passive.e_Choice_PipeMaterial mat, c_passive.e_Choice_PipeNominalDiameter diam)
             {
-                if ((mat != c_passive.e_Choice_PipeMaterial.userDefined) || (diam != c_passive.e_Choice_PipeNominalDiameter.userDefined))
+                if ((mat != c_passive.e_Choice_PipeMaterial.userDefined) && (diam != c_passive.e_Choice_PipeNominalDiameter.userDefined))
                 {
                     int id1 = (int)diam - 1;
                     int id2 = (int)mat - 1;
@@ -567,7 +567,7 @@ namespace passive
 
             public static double EmptyPipeHeatCapacity_Btu_ftF(c_passive.e_Choice_PipeMaterial mat, c_passive.e_Choice_PipeNominalDiameter diam)
             {
-                if ((mat != c_passive.e_Choice_PipeMaterial.userDefined) || (diam != c_passive.e_Choice_PipeNominalDiameter.userDefined))
+                if ((mat != c_passive.e_Choice_PipeMaterial.userDefined) && (diam != c_passive.e_Choice_PipeNominalDiameter.userDefined))
                 {
                     int id1 = (int)diam - 1;
                     int id2 = (int)mat - 1;
@@ -582,7 +582,7 @@ namespace passive
             /// </summary>
             public static double PipeAndWaterHeatCapacity_Btu_ftF(c_passive.e_Choice_PipeMaterial mat, c_passive.e_Choice_PipeNominalDiameter diam)
             {
-                if ((mat != c_passive.e_Choice_PipeMaterial.userDefined) || (diam != c_passive.e_Choice_PipeNominalDiameter.userDefined))
+                if ((mat != c_passive.e_Choice_PipeMaterial.userDefined) && (diam != c_passive.e_Choice_PipeNominalDiameter.userDefined))
                 {
                     // Adds the empty pipe's heat capacity to that of the water in one foot of
                     // pipe. Cross-section in in² times 12 in gives in³ per foot, and 62.14546
