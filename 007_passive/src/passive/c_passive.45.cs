@@ -9,8 +9,8 @@ namespace passive
         public class c_Lighting_Zone
         {
             /// <summary>
-            /// This is the default sill height. The constructor does not assign ParapetHeight_m, so
-            /// this value stays in place even though a ParapetHeight_m_ argument is passed in.
+            /// This is the default sill height. The constructor replaces it with the
+            /// ParapetHeight_m_ argument that is passed in.
             /// </summary>
             public double ParapetHeight_m = 0.8;
 
@@ -110,6 +110,7 @@ namespace passive
                 RoomHeight_m = RoomHeight_m_;
                 LintelHeight_m = LintelHeight_m_;
                 WindowWidth_m = WindowWidth_m_;
+                ParapetHeight_m = ParapetHeight_m_;
                 LightingControl_Choice = LightingControl_Choice_;
                 MonitorDetector_With_Without_Check = MonitorDetector_With_Without_;
                 InstalledLightningPower_UserInput_W_m2 = InstalledLightningPower_UserInput_W_m2_;
