@@ -528,11 +528,11 @@ namespace passive
                 West_k2 = -0.0135047348509267 * Latitude_degree - 0.097018948046723;
                 East_k2 = 0.00277041874537668 * Latitude_degree + 0.837446196222235;
                 North_k2 = 0.00061611999516219 * Latitude_degree + 0.818195664644265;
-                // At or below 15 degrees latitude, South_k3 follows a quadratic. Above 15 it is
-                // linear. Both branches are part of the overhang curve fit.
+                // At or below 15 degrees latitude, South_k3 follows its own linear fit. Above 15 it
+                // uses a second linear fit. Both branches are part of the overhang curve fit.
                 if (Latitude_degree <= 15)
                 {
-                    South_k3 = -0.0103544584915146 * Math.Pow(Latitude_degree, 2) + 0.728350162102311;
+                    South_k3 = -0.0103544584915146 * Latitude_degree + 0.728350162102311;
                 }
                 else
                 {
