@@ -161,7 +161,7 @@ namespace passive {
                                                                                                 //um diesen Betrag in Ruheverlust-Kennwerte in kWh/d umrechnen."
                 this.LossesStandbyPartOnly_W_K = LossesStandbyPartOnly_W_K_;
                 this.TotalLosses_W_K = TotalLosses_W_K_;
-                this.Vsaux_Vtotal = (Double)this.VolumeStandbyPartTop_ltr / (Double)this.TotalLosses_W_K;
+                this.Vsaux_Vtotal = (Double)this.VolumeStandbyPartTop_ltr / (Double)this.TotalStorageVolume_litre;
             }
             public c_Solarstorage(int ID_, int InThermalEnvelope_, int UsedForDHW_, int UsedForHeating_, int AnnualLossesOnlyFromStandby_,
                 double TotalStorageVolume_ltr_, double LossesStandbyPartOnly_W_K_, double TotalLosses_W_K_, double AverageHeatReleaseFromStorage_W_, double RoomTemperature_degreeC_, double TypicalStorageWaterTemperature_degreeC_, int Quantity_) {
@@ -179,7 +179,7 @@ namespace passive {
                 this.TotalLosses_W_K = TotalLosses_W_K_;
                 // VolumeStandbyPartTop_ltr is not set anywhere in this constructor or the earlier
                 // steps, so it holds its default value at this point.
-                this.Vsaux_Vtotal = (Double)this.VolumeStandbyPartTop_ltr / (Double)this.TotalLosses_W_K;
+                this.Vsaux_Vtotal = (Double)this.VolumeStandbyPartTop_ltr / (Double)this.TotalStorageVolume_litre;
                 this.AverageHeatReleaseFromStorage_W = AverageHeatReleaseFromStorage_W_;
                 this.RoomTemperatureSolarStorage_degreeC = RoomTemperature_degreeC_;
                 this.TypicalStorageWaterTemperature_degreeC = TypicalStorageWaterTemperature_degreeC_;
