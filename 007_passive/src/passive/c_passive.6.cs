@@ -122,7 +122,7 @@ namespace passive
             HeatingLoad_AmbientTemperatureCalculated_degreeC[1] = Math.Pow(Math.Pow(sinSum, 2) + Math.Pow(cosSum, 2), 0.5) * Math.Exp(GroundTemperature_Damping);
             CoolingLoad_AmbientTemperatureCalculated_degreeC = (Math.Atan(-sinSum / cosSum) + Math.PI) * 6.0 / Math.PI - PhaseShiftMonthsKonstant;
 
-            for (int k = 1; k <= 12; k++) GroundTemperatureCalculated[k - 1] = HeatingLoad_AmbientTemperatureCalculated_degreeC[0] + HeatingLoad_AmbientTemperatureCalculated_degreeC[1] * Math.Cos((k + CoolingLoad_AmbientTemperatureCalculated_degreeC) * Math.PI / 6.0) - TemperatureHeightCorrection;
+            for (int k = 1; k <= 12; k++) GroundTemperatureCalculated[k - 1] = HeatingLoad_AmbientTemperatureCalculated_degreeC[0] + HeatingLoad_AmbientTemperatureCalculated_degreeC[1] * Math.Cos((k + CoolingLoad_AmbientTemperatureCalculated_degreeC) * Math.PI / 6.0);
 
             HeatingLoad_GroundTemperatureCalculated = GroundTemperatureCalculated[0];
             CoolingLoad_GroundTemperatureCalculated = GroundTemperatureCalculated[0];
@@ -231,14 +231,14 @@ namespace passive
             
 
 
-            // Index 1 is the month fed into the regressions below that fill missing heating design
+            // Index 0 (January) is the month fed into the regressions below that fill missing heating design
             // conditions.
-            MonthlyMeanTemperatureJanuary = AmbientTemperature_degreeC[1];
-            MonthlyMeanRadiationNorth = RadiationNorth[1];
-            MonthlyMeanRadiationEast = RadiationEast[1];
-            MonthlyMeanRadiationSouth = RadiationSouth[1];
-            MonthlyMeanRadiationWest = RadiationWest[1];
-            MonthlyMeanRadiationGlobal = RadiationGlobal[1];
+            MonthlyMeanTemperatureJanuary = AmbientTemperature_degreeC[0];
+            MonthlyMeanRadiationNorth = RadiationNorth[0];
+            MonthlyMeanRadiationEast = RadiationEast[0];
+            MonthlyMeanRadiationSouth = RadiationSouth[0];
+            MonthlyMeanRadiationWest = RadiationWest[0];
+            MonthlyMeanRadiationGlobal = RadiationGlobal[0];
 
             // Both heating-load temperatures are replaced from the regression when the second
             // input is missing, even if the first was given.
@@ -508,9 +508,9 @@ namespace passive
 
             if (double.IsNaN(CoolingLoad_SkyTemperature[1]))
             {
-                // Condition 1 clamps its dew-point value directly between ambient − 25 K and
-                // ambient, without the conversion used for condition 0.
-                CoolingLoad_SkyTemperature[1] = Math.Min(Math.Max(CoolingLoad2_DrewPoint[1], CoolingLoad_AmbientTemperature_degreeC[1] - 25.0), CoolingLoad_AmbientTemperature_degreeC[1]);
+                // Condition 1 converts its dew point as for condition 0 and clamps it between
+                // ambient − 25 K and ambient.
+                CoolingLoad_SkyTemperature[1] = Math.Min(Math.Max(-9.16 + 358.82 * CoolingLoad2_DrewPoint[1] / (241.2 + CoolingLoad2_DrewPoint[1]), CoolingLoad_AmbientTemperature_degreeC[1] - 25.0), CoolingLoad_AmbientTemperature_degreeC[1]);
             }
             
         
