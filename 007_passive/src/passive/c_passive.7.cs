@@ -396,14 +396,14 @@ namespace passive
 
             // The arrays are cleared after the July averages are built, so the averages for the
             // cleared array are discarded as well.
-            if (Choice_WindowNightVentilation == 2 || Choice_WindowNightVentilation == 4)
+            if (Choice_WindowNightVentilation == 2)
             {
                 AirChangeRateConstantNight_Cooling = new double[CountCoolingConditions];
             }
 
             AirChangeRateWindow_Cooling[6] = SumAirChangeRateWindow / SumDayCooling;
 
-            if (Choice_WindowNightVentilation == 3 || Choice_WindowNightVentilation == 4)
+            if (Choice_WindowNightVentilation == 3)
             {
                 AirChangeRateWindow_Cooling = new double[CountCoolingConditions];
             }
