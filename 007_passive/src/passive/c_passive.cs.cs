@@ -218,7 +218,7 @@ namespace passive
                     if (Choice_2015_SmallChanges)
                     {
                         electricAuxiliary[i].UtilizationFactor = OutdoorAirSupplyVolumeFlowRate_SummerVentilation_const_Total * 8.76 /
-                                        electricAuxiliary[i].PeriodOfOperation_kh_a / RoomVentilationVolume_m3;
+                                        OperationVentilationSystemSummer_kh_a / RoomVentilationVolume_m3;
                         electricAuxiliary[i].NormDemand = SpecificPowerConsumptionAdditionalMechanicalSummer_Wh_m3;
 
                     }
