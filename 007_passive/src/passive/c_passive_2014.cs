@@ -136,15 +136,15 @@ namespace passive
                     ground[i].U_Value_Basement_FloorSlab_i_W_m2K = 0;
                 }
 
-                // The factor used in the formulas comes from the building-wide input, or from 0.05
-                // if that is NaN. The per-entry value set above is not used here.
-                if (Double.IsNaN(WindShieldFactor_Input))
+                // The factor used in the formulas comes from the per-entry value set above, or from
+                // 0.05 if that is NaN.
+                if (Double.IsNaN(ground[i].WindShieldFactor_thisfloorslab))
                 {
                     ground[i].WindShieldFactor_factor = 0.05;
                 }
                 else
                 {
-                    ground[i].WindShieldFactor_factor = WindShieldFactor_Input;
+                    ground[i].WindShieldFactor_factor = ground[i].WindShieldFactor_thisfloorslab;
                 }
 
                 // Periodic penetration depth of the annual temperature wave in the soil. 3.1536e7
@@ -300,7 +300,7 @@ namespace passive
                     if (ground[i].BasementDepth_m > 0.0f) // partial basement
                     {
                         ground[i].AverageU_Value_BasementWall_Calc_W_m2K = 2.0f * ground[i].ThermalConductivity_W_mK / (Math.PI * ground[i].BasementDepth_m) *
-                            (1 + 0.5 * Math.Min(ground[i].EqualThicknessFloor_m, ground[i].EqualThicknessBasementWall_m) / (Math.Min(ground[i].EqualThicknessFloor_m, ground[i].EqualThicknessBasementWall_m) + ground[i].BasementDepth_m)) * Math.Log(ground[i].BasementDepth_m / ground[i].EqualThicknessBasementWall_m + 1);
+                            (1 + 0.5 * Math.Min(ground[i].EqualThicknessFloorSlab_m, ground[i].EqualThicknessBasementWall_m) / (Math.Min(ground[i].EqualThicknessFloorSlab_m, ground[i].EqualThicknessBasementWall_m) + ground[i].BasementDepth_m)) * Math.Log(ground[i].BasementDepth_m / ground[i].EqualThicknessBasementWall_m + 1);
                     }
                     else
                     {
@@ -349,9 +349,9 @@ namespace passive
 
                     if (Choice_Version_FoundationChanges)
                     {
-                        // Perimeter insulation width or depth damped by exp(-w/B'). Example: w = 1
-                        // m and B' = 5 m give 5 * e^-0.2, about 4.09 m.
-                        ground[i].PerimeterInsulationWidthDepth_limited_m = ground[i].CharactDimensionOfFloorSlab_m * (1.0f * Math.Exp(-1.0f * ground[i].PerimeterInsulationWidthDepth_m / ground[i].CharactDimensionOfFloorSlab_m));
+                        // Perimeter insulation width or depth limited by B' * (1 - exp(-w/B')). Example:
+                        // w = 1 m and B' = 5 m give 5 * (1 - e^-0.2), about 0.91 m.
+                        ground[i].PerimeterInsulationWidthDepth_limited_m = ground[i].CharactDimensionOfFloorSlab_m * (1.0f - Math.Exp(-1.0f * ground[i].PerimeterInsulationWidthDepth_m / ground[i].CharactDimensionOfFloorSlab_m));
 
                         // Extra equivalent soil thickness added by the perimeter insulation:
                         // thickness * (soil conductivity / insulation conductivity - 1). Example:
@@ -366,8 +366,9 @@ namespace passive
                         // Negative linear correction for horizontal insulation. It is the
                         // difference between the edge loss without the insulation and the edge
                         // loss with it. Type 3 doubles the width for combined horizontal and
-                        // vertical insulation. Any other position leaves the previous value, and
-                        // NaN becomes 0.
+                        // vertical insulation. Any other position gives no correction, and NaN
+                        // becomes 0.
+                        ground[i].PerimeterInsulationCorrection_W_mK = 0;
                         if (ground[i].Choice_PositionOfThePerimeterInsulation == 2) // horizontal perimeter insulation
                         {
                             ground[i].PerimeterInsulationCorrection_W_mK = -1.0f * ground[i].ThermalConductivity_W_mK / Math.PI * (Math.Log(ground[i].PerimeterInsulationWidthDepth_limited_m / ground[i].EqualThicknessFloor_m + 1.0f) -
@@ -414,6 +415,7 @@ namespace passive
                             ground[i].EqInsulationThicknessPerimeterInsulation_m = 0;
                         }
 
+                        ground[i].PerimeterInsulationCorrection_W_mK = 0;
                         if (ground[i].Choice_PositionOfThePerimeterInsulation == 2) // horizontal perimeter insulation
                         {
                             ground[i].PerimeterInsulationCorrection_W_mK = -1.0f * ground[i].ThermalConductivity_W_mK / Math.PI * (Math.Log(ground[i].PerimeterInsulationWidthDepth_m / ground[i].EqualThicknessFloor_m + 1) -
