@@ -460,6 +460,8 @@ namespace passive {
                             IDNr_Trunk && IndividualPipe[j].FedByBranchIdentNr == IDNr_Branch) {
                             IndividualPipe[j].Count_Del++;
                             this.IndividualPipe.RemoveAt(j);
+                            if (j < i) i--;
+                            j--;
                         }
                     }
                     IndividualPipe[i].Count_Del += 1;
@@ -471,6 +473,8 @@ namespace passive {
                         if (IndividualPipe[j].FedByTrunkIdentNr == IDNr_Trunk) {
                             IndividualPipe[j].Count_Del++;
                             this.IndividualPipe.RemoveAt(j);
+                            if (j < i) i--;
+                            j--;
                         }
                     }
                     IndividualPipe[i].Count_Del += 1;
@@ -498,6 +502,8 @@ namespace passive {
                 if (this.IndividualPipe[i].FedByTrunkIdentNr == this.IndividualPipe[Index_].IdentNrSegment) {
                     this.IndividualPipe[i].Count_Del++;
                     this.IndividualPipe.RemoveAt(i);
+                    if (i < Index_) Index_--;
+                    i--;
                 }
             }
             this.IndividualPipe[Index_].Count_Del++;
