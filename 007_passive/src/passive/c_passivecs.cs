@@ -248,9 +248,9 @@ namespace passive
                 // 1 /h × 0.33 Wh/m³K × 300 m³ = 594 W.
                 CoolingLoad_SupplyAir_transportable_W[a] = (SupplyAirTemperatureWithoutCooling_degreeC[a] - MinSupplyAirTemperature_degreeC) * DesignSupplyVentilationACHSummer_1_h * c_Wert_Luft * RoomVentilationVolume_m3;
                 SpecificCoolingLoad_SupplyAir_transportable_W_m2[a] = (CoolingLoad_SupplyAir_transportable_W[a]) / (TreatedFloorArea_m2);
-                // Compares against the field value as it stands when this loop runs. That field is
-                // assigned from the chosen condition only after the loop.
-                if (SpecificCoolingLoad_SupplyAir_transportable_W_m2[a] < SpecificMaximumCoolingLoad_W_m2)
+                // Compares against this condition's own specific cooling load, computed above in
+                // this loop.
+                if (SpecificCoolingLoad_SupplyAir_transportable_W_m2[a] < SpecificMaximumCoolingLoad2_W_m2[a])
                 {
                     AirConditioningViaSupplyAirIsPossible = false;
                 }
