@@ -446,7 +446,7 @@ namespace phpp
 
             // When the choice excludes mechanical night ventilation, the whole array becomes
             // zeros. This happens after July has been written, so the zeroing wins.
-            if (Choice_WindowNightVentilation == 2 || Choice_WindowNightVentilation == 4)
+            if (Choice_WindowNightVentilation != 3 && Choice_WindowNightVentilation != 4)
             {
                 AirChangeRateConstantNight_Cooling = new double[16];
             }
@@ -454,7 +454,7 @@ namespace phpp
 
             AirChangeRateWindow_Cooling[6] = dTemp28_2 / dTemp28_1;
             // Same zeroing for window ventilation when the choice excludes it.
-            if (Choice_WindowNightVentilation == 3 || Choice_WindowNightVentilation == 4)
+            if (Choice_WindowNightVentilation != 2 && Choice_WindowNightVentilation != 4)
             {
                 AirChangeRateWindow_Cooling = new double[16];
             }
