@@ -262,7 +262,7 @@ namespace phpp
                     }
 
                       electricityDemand[i].PrimaryEnergyDemand1_kWh_a = (electricityDemand[i].ElectricityDemand_kWh_a * PrimaryEnergyFactor_kWh_kWh.Electric_Mix);
-                      electricityDemand[i].PrimaryEnergyDemand2_kWh_a = (electricityDemand[i].NonElectricDemand_kWh_a * CO2EmissionsFactor_g_kWh.NaturalGas);
+                      electricityDemand[i].PrimaryEnergyDemand2_kWh_a = (electricityDemand[i].NonElectricDemand_kWh_a * PrimaryEnergyFactor_kWh_kWh.NaturalGas);
 
                       CO2_Equivalent_ClothesDrying_kg_kWh = electricityDemand[i].NonElectricDemand_kWh_a * CO2EmissionsFactor_g_kWh.NaturalGas;
 
@@ -563,7 +563,7 @@ namespace phpp
 
                 #region Other
                 //Other Appliances
-                if (electricityDemand[i].ApplicationType == 11 && electricityDemand[i].Check_Used == 1)
+                if (electricityDemand[i].ApplicationType == 11 && electricityDemand[i].Check_Used >= 1)
                 {
                     // NormDemand is taken as the annual kWh directly, with no frequency,
                     // utilization or reference quantity.
