@@ -372,7 +372,6 @@ namespace phpp
             }
             HeatAvailableFromInternalSources_kWh_m2a = ((HeatingPeriod_d *
                                                          SpecificPowerInternal_W_m2) * 0.024);
-            HeatAvailableFromInternalSources_kWh_m2a = 1d;
         }
 
         public void add_heatingDistribution(int Region_, double LenghtOfDistributionPipes_m_,
