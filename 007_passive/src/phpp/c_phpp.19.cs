@@ -291,8 +291,8 @@ public partial class c_phpp
 			RoomHeight_m = RoomHeight_m_;
 			LintelHeight_m = LintelHeight_m_;
 			WindowWidth_m = WindowWidth_m_;
-			// ParapetHeight_m_ is accepted but never assigned, so ParapetHeight_m always keeps its
-			// default of 0.8.
+			// ParapetHeight_m_ replaces the default of 0.8.
+			ParapetHeight_m = ParapetHeight_m_;
 			LightingControl_Choice = LightingControl_Choice_;
 			MonitorDetector_With_Without_Check = MonitorDetector_With_Without_;
 			InstalledLightningPower_UserInput_W_m2 = InstalledLightningPower_UserInput_W_m2_;
