@@ -26,18 +26,14 @@ namespace phpp
                 IHG_Total_W = IHG_Electricity_Total_W + IHG_AuxElectricity_Total_W + IHG_Persons_W + IHG_ColdWater_W + IHG_EvaporationPersons_W;
 
                 if (Choice_TypeOfValuesUsed == 2) SpecificPowerInternal_W_m2 = IHG_Total_W / TreatedFloorArea_m2;
-
-                // Days times 24 h divided by 1000 is 0.024. For example, 200 d at 2.1 W/m² gives
-                // 10.08 kWh/(m²a).
-                HeatAvailableFromInternalSources_kWh_m2a = HeatingPeriod_d * SpecificPowerInternal_W_m2 * 0.024;
             }
             else
             {
                 calc_IHG_nondom();
             }
 
-            // Fixed per-pattern values overwrite the specific power after the domestic block has
-            // already used it. Patterns not listed keep their existing value.
+            // Fixed per-pattern values overwrite the specific power before the domestic heat
+            // availability below uses it. Patterns not listed keep their existing value.
             if (Choice_TypeOfValuesUsed == 1)
             {
                 if (Choice_UtilisationPattern == 1) SpecificPowerInternal_W_m2 = 2.1;
@@ -45,6 +41,10 @@ namespace phpp
                 else if (Choice_UtilisationPattern == 2) SpecificPowerInternal_W_m2 = 4.1;
                 else if (Choice_UtilisationPattern == 5) SpecificPowerInternal_W_m2 = 2.8;
             }
+
+            // Days times 24 h divided by 1000 is 0.024. For example, 200 d at 2.1 W/m² gives
+            // 10.08 kWh/(m²a).
+            if (Choice_BuildingType == 1) HeatAvailableFromInternalSources_kWh_m2a = HeatingPeriod_d * SpecificPowerInternal_W_m2 * 0.024;
         }
 
         public void add_ElectricAuxiliary(int ApplicationType_, int Count_, int Check_InThermalEnvelope_, double NormDemand_)
