@@ -129,9 +129,10 @@ namespace phpp
 					Volumenstrom_einseitige_Lüftung_2 = Gesamt_Volumenstrom_Dreh_2;
 				}
 
-				// This sums the two single-sided flows; the cross-flow value computed above is not
-				// used here.
+				// The larger of the summed single-sided flows and the cross flow computed above is
+				// used, as in calc_SummerVentilation. A NaN cross flow keeps the sum.
 				Volumenstrom_Querlüftung = Volumenstrom_einseitige_Lüftung_1 + Volumenstrom_einseitige_Lüftung_2;
+				if (Gesamt_Volumenstrom_Quer > Volumenstrom_Querlüftung) { Volumenstrom_Querlüftung = Gesamt_Volumenstrom_Quer; }
                 // Air change share per hour: flow divided by building volume, weighted by the
                 // opening duration fraction. A zero volume gives infinity.
                 Anteil_Luftwechsel = Volumenstrom_Querlüftung / BuildingVolume_m3 * FractionOfOpeningDuration;
