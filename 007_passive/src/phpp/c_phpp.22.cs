@@ -661,8 +661,8 @@ namespace phpp
                 this.LossesStandbyPartOnly_W_K = LossesStandbyPartOnly_W_K_;
                 this.TotalLosses_W_K = TotalLosses_W_K_;
                 // VolumeStandbyPartTop_ltr has not been assigned at this point, so its value here
-                // is 0. With TotalLosses_W_K at 0, the result is NaN.
-                this.Vsaux_Vtotal = VolumeStandbyPartTop_ltr / TotalLosses_W_K;
+                // is 0. With TotalStorageVolume_litre at 0, the result is NaN.
+                this.Vsaux_Vtotal = VolumeStandbyPartTop_ltr / TotalStorageVolume_litre;
                 this.AverageHeatReleaseFromStorage_W = AverageHeatReleaseFromStorage_W_;
                 this.RoomTemperatureSolarStorage_degreeC = RoomTemperature_degreeC_;
                 this.TypicalStorageWaterTemperature_degreeC = TypicalStorageWaterTemperature_degreeC_;
@@ -710,7 +710,7 @@ namespace phpp
             }
             /// <summary>
             /// Recomputes the loss values and the ratio in the same order as the constructor, so
-            /// TotalLosses_W_K must be set before the division.
+            /// TotalStorageVolume_litre must be set before the division.
             /// </summary>
             public void set_Parameters(double TotalStorageVolume_ltr_, double LossesStandbyPartOnly_W_K_, double TotalLosses_W_K_)
             {
@@ -718,7 +718,7 @@ namespace phpp
                 this.LossesStandbyPartOnly_kWh_d = LossesStandbyPartOnly_W_K_ * 24d * 50d / 1000d;
                 this.LossesStandbyPartOnly_W_K = LossesStandbyPartOnly_W_K_;
                 this.TotalLosses_W_K = TotalLosses_W_K_;
-                this.Vsaux_Vtotal = VolumeStandbyPartTop_ltr / TotalLosses_W_K;
+                this.Vsaux_Vtotal = VolumeStandbyPartTop_ltr / TotalStorageVolume_litre;
             }
         }
 
