@@ -109,7 +109,7 @@ namespace phpp
 			for (int iteration = 1; iteration <= 12; iteration++)
 			{
 				// Mean plus damped, shifted cosine, evaluated for months 1 to 12.
-				GroundTemperatureCalculated[iteration - 1] = HeatingLoad_AmbientTemperatureCalculated_degreeC[0] + HeatingLoad_AmbientTemperatureCalculated_degreeC[1] * Math.Cos((iteration + CoolingLoad_AmbientTemperatureCalculated_degreeC) * Math.PI / 6) - TemperatureHeightCorrection;
+				GroundTemperatureCalculated[iteration - 1] = HeatingLoad_AmbientTemperatureCalculated_degreeC[0] + HeatingLoad_AmbientTemperatureCalculated_degreeC[1] * Math.Cos((iteration + CoolingLoad_AmbientTemperatureCalculated_degreeC) * Math.PI / 6);
 			}
 
 			// Provisional minimum and maximum. Both are recomputed further down from the final
