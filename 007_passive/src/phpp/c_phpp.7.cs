@@ -540,14 +540,14 @@ namespace phpp
 
                     if (nonDomAuxElectricity[i].Choice_Connection == (int)c_nonDomAuxElectricity.CONNECTION.CONNECT_COLD_WATER)//Cold water connection
                     {
-                        // A cold-water dishwasher heats 55 % of its energy electrically. A
-                        // hot-water connection is counted as fully electric here. Its non-electric
+                        // A cold-water dishwasher is counted as fully electric here. A hot-water
+                        // connection heats 55 % of its energy electrically. Its non-electric
                         // share is priced later, after the DHW calculation.
-                        nonDomAuxElectricity[i].ElectricFraction = 0.55;
+                        nonDomAuxElectricity[i].ElectricFraction = 1.0;
                     }
                     else//Hot Water connection
                     {
-                        nonDomAuxElectricity[i].ElectricFraction = 1.0;//Hot Water
+                        nonDomAuxElectricity[i].ElectricFraction = 0.55;//Hot Water
                     }
 
                     nonDomAuxElectricity[i].NonElectricFraction = 1 - nonDomAuxElectricity[i].ElectricFraction;
