@@ -263,7 +263,7 @@ namespace phpp
             // loss at 2 kW gives 1.2 h.
             double HoursStorageDesign = 24d * StorageLoss_kW / PowerStandbyDesign_kW;
             double HoursLoadDesign = 24d * HeatingLoad_kW / PowerDHWDesign_kW;
-            double HoursRemainingDesign = 24d * HoursStorageDesign - HoursLoadDesign;
+            double HoursRemainingDesign = 24d - HoursStorageDesign - HoursLoadDesign;
             // Time-weighted mix of standby, DHW and heating power. It is capped at the design
             // capacity, so the heat pump is never credited with more than the load.
             double MaximumPowerDesign_kW = Math.Min(DesignHeatingCapacity, (PowerStandbyDesign_kW * HoursStorageDesign + PowerDHWDesign_kW * HoursRemainingDesign + PowerHeatingDesign_kW * HoursLoadDesign) / 24d);
