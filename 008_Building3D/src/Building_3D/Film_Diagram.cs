@@ -385,10 +385,10 @@ namespace RS_Film
 			{
 				if(r.ScaleRelative)
 				{
-					r.ix = (int)(r.x/this.Width);
-					r.iy = (int)(r.y/this.Height);
-					r.iWidth = (int)(r.Width/this.Width);
-					r.iHeight = (int)(r.Height/this.Height);
+					r.ix = (int)(r.x*this.Width);
+					r.iy = (int)(r.y*this.Height);
+					r.iWidth = (int)(r.Width*this.Width);
+					r.iHeight = (int)(r.Height*this.Height);
 				}
 				else
 				{
@@ -412,7 +412,7 @@ namespace RS_Film
 					else
 					{
 						r.iy = Height-(int)((r.y-YAmin_SI)*scaleY);
-						r.iHeight = (int)(r.Height/(YAmax_SI-YAmin_SI)*scaleY);
+						r.iHeight = (int)(r.Height*scaleY);
 					}
 				}
 			}
