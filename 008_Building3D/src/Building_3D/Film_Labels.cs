@@ -48,7 +48,7 @@ namespace Building_3D
             this.dA = dA;
 			// Tick count includes both ends, e.g. Amin 0, Amax 1, dA 0.25 gives 5 ticks; the
 			// arrays are resized only when this count changes.
-			int n = (int)Math.Floor((Amax - Amin) / dA) + 1;
+			int n = (int)Math.Floor((Amax - Amin) / dA + 1e-9) + 1;
 			if (iGridXY == null) iGridXY = new int[n];
 			if ( iGridXY.Length != n ) iGridXY = new int[n];
             CalcGeometryBeforeDraw = true;
