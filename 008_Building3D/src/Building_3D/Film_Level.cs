@@ -296,11 +296,13 @@ namespace Building_3D
 				{
 				if (kind == 0 || kind == 2)
 					{
-					if (Value_SI <= Amax_SI && Value_SI >= Amin_SI)
+					double dVal = Value_SI;
+					if (ScaleLogarithmic) dVal = Math.Log10(Value_SI);
+					if (dVal <= Amax_SI && dVal >= Amin_SI)
 						{
 						int iy;
-						if (Vertical) iy = ClientRectangle.Height - offset0 - (int)((Value_SI-Amin_SI)*scaleXY); 
-						else          iy = offset0 + (int)((Value_SI-Amin_SI)*scaleXY); 
+						if (Vertical) iy = ClientRectangle.Height - offset0 - (int)((dVal-Amin_SI)*scaleXY); 
+						else          iy = offset0 + (int)((dVal-Amin_SI)*scaleXY); 
 						if (kind == 0)
 							{
 							SolidBrush brushTrangle = new SolidBrush(colorFill);
@@ -325,6 +327,7 @@ namespace Building_3D
 							{
 							Pen penVelocity = new Pen(colorFill, 3);
 							if (Vertical) g.DrawLine(penVelocity, 0, iy, this.Width, iy);
+							else          g.DrawLine(penVelocity, iy, 0, iy, this.Height);
 							drawBackGround(g);
 							}
 						}
