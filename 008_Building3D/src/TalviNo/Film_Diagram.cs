@@ -585,14 +585,14 @@ namespace RS_Film
             {
                 if (kind == 0 || kind == 2)
                 {
-                    // Unlike drawActual, this compares the raw value with the limits, with no
-                    // log10.
-                    if (Value_SI <= Amax_SI && Value_SI >= Amin_SI)
+                    // As in drawActual, a log scale compares log10 of the value with the limits.
+                    double vy = ScaleLogarithmic ? Math.Log10(Value_SI) : Value_SI;
+                    if (vy <= Amax_SI && vy >= Amin_SI)
                     {
                         int indX;
                         if (Vertical)    indX = ClientRectangle.Height - offset0
-                                                - (int)((Value_SI - Amin_SI) * scaleXY);
-                        else             indX = offset0 + (int)((Value_SI - Amin_SI) * scaleXY);
+                                                - (int)((vy - Amin_SI) * scaleXY);
+                        else             indX = offset0 + (int)((vy - Amin_SI) * scaleXY);
 
                         if (kind == 0)
                         {
@@ -608,6 +608,7 @@ namespace RS_Film
                         {
                             Pen pen = new Pen(colorFill, 3);
                             if (Vertical) g.DrawLine(pen, 0, indX, Width, indX);
+                            else          g.DrawLine(pen, indX, 0, indX, Height);
                             drawBackGround(g);
                         }
                     }
