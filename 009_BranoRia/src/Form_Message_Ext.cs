@@ -65,6 +65,26 @@ namespace BranoRia
                     indexButton++;
                 }
             }
+            if (indexButton == 0)
+            {
+                if (mButtons == MessageBoxButtons.OKCancel || mButtons == MessageBoxButtons.RetryCancel || mButtons == MessageBoxButtons.YesNoCancel)
+                    createButton(indexButton++, enDialoResultEx.Cancel, "");
+                if (mButtons == MessageBoxButtons.RetryCancel)
+                    createButton(indexButton++, enDialoResultEx.Retry, "Retry");
+                if (mButtons == MessageBoxButtons.YesNo || mButtons == MessageBoxButtons.YesNoCancel)
+                {
+                    createButton(indexButton++, enDialoResultEx.No, "");
+                    createButton(indexButton++, enDialoResultEx.Yes, "");
+                }
+                if (mButtons == MessageBoxButtons.AbortRetryIgnore)
+                {
+                    createButton(indexButton++, enDialoResultEx.Ignore, "");
+                    createButton(indexButton++, enDialoResultEx.Retry, "Retry");
+                    createButton(indexButton++, enDialoResultEx.Abort, "");
+                }
+                if (indexButton == 0 || mButtons == MessageBoxButtons.OKCancel)
+                    createButton(indexButton++, enDialoResultEx.OK, "");
+            }
 
             if (bTrans)
             {
