@@ -52,7 +52,6 @@ namespace BranoRia
 			// Image.FromStream expects its stream to stay open for the image's lifetime, so
 			// disposing it right away can break later use of the image.
 			image = Image.FromStream( memStream );
-            memStream.Dispose();
         }
         public override void ReadFromDB( string FieldName )
         {
