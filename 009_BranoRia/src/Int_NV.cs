@@ -57,12 +57,12 @@ namespace BranoRia
         }
 		public Int_NV( string name, string unit, int value, int MinVal, int MaxVal, int NrData_DB )
 		{
-            Index_NamedData = SC_D.Check_evInsert_NamedData(name, UNITid.not_defined, unit, MinVal, MaxVal, true, 0, null, NrData_DB );
+            Index_NamedData = SC_D.Check_evInsert_NamedData(name, UNITid.not_defined, unit, MinVal, MaxVal, true, -1, null, NrData_DB );
             Val = value;
         }
 		public Int_NV( string name, UNITid Nrunit, int value, int MinVal, int MaxVal, int NrData_DB )
 		{
-            Index_NamedData = SC_D.Check_evInsert_NamedData(name, Nrunit, "", MinVal, MaxVal, true, 0, null, NrData_DB );
+            Index_NamedData = SC_D.Check_evInsert_NamedData(name, Nrunit, "", MinVal, MaxVal, true, -1, null, NrData_DB );
             Val = value;
         }
 		public Int_NV( Int_NV inv )
