@@ -609,7 +609,7 @@ namespace BranoRia
             if (IDM == 0)   // insert
                 {
                 // The new element is built for position index + 1, not index.
-                o = create_object(index + 1);
+                o = createObject(index + 1);
                 if (index >= 0 && index <= c) List.Insert(index, o);
                 else Add(o);
                 }
