@@ -277,12 +277,15 @@ namespace BranoRia
             {
                 SC_ADO.CreateCommandReader(sSQL);
                 Clear();
+                bool uni = AllElements_UniqueIdentNr;
+                AllElements_UniqueIdentNr = false;
                 while (SC_ADO.Read())
                 {
                     C_Basic ob = (C_Basic)createObject();
                     ob.ReadFromDB(1);
                     Add(ob);
                 }
+                AllElements_UniqueIdentNr = uni;
                 SC_ADO.DisposeCommandReader();
             }
         }
