@@ -267,7 +267,7 @@ namespace BranoRia
         public override string ToString()
         {
             if (SC_LS.coSavingXML)
-                return Val.ToString("yyyy-MM-dd hh:mm:ss");
+                return Val.ToString("yyyy-MM-dd HH:mm:ss");
             else
                 return Val.ToString("d.M.yyyy");
         }
@@ -324,7 +324,7 @@ namespace BranoRia
         public override string ToString()
         {
             if (SC_LS.coSavingXML)
-                return Val.ToString("yyyy-MM-dd hh:mm:ss");
+                return Val.ToString("yyyy-MM-dd HH:mm:ss");
             else
                 return Val.ToString("d.M.yyyy");
         }
