@@ -555,7 +555,11 @@ namespace BranoRia
 				int rank = ((Array)oTarget).Rank;
 				if (rank == 1) {
 					int n = (oTarget as Array).GetLength(0);
-					for (int i = 0; i < n; i++) AssignObjects((oTarget as Array).GetValue(i), (oSource as Array).GetValue(i), Assign_);
+					for (int i = 0; i < n; i++) {
+						object oValue = (oSource as Array).GetValue(i);
+						if (oValue is double && (oTarget as Array).GetValue(i) is double) (oTarget as Array).SetValue(oValue, i);
+						else AssignObjects((oTarget as Array).GetValue(i), oValue, Assign_);
+					}
 				}
 				else if (rank == 2) {
 					int n = (oTarget as Array).GetLength(0);
@@ -577,6 +581,7 @@ namespace BranoRia
 		public static bool IdenticalObjects(object o1, object o2, Num_GetObjects Compare_) {
 			bool identical = true;
 			if (o1 is C_BaseData_N) identical = (o1 as C_BaseData_N).Identical(o2);
+			else if (o1 is double) identical = o1.Equals(o2);
 			else if (o1 is C_Basic) {
 				C_Basic cb1 = (C_Basic)o1;
 				cb1.objects_.Clear();
@@ -1685,7 +1690,7 @@ namespace BranoRia
 				{
 					for (int j = 0; j < i2; j++)
 					{
-						if (i == 0 && j == 0)
+						if (j == 0)
 						{
 							Wmin[i] = vals[i, j];
 							Wmax[i] = vals[i, j];
@@ -1742,7 +1747,7 @@ namespace BranoRia
 				{
 					for (int j = 0; j < i1; j++)
 					{
-						if (i == 0 && j == 0)
+						if (j == 0)
 						{
 							Wmin[i] = vals[j, i];
 							Wmax[i] = vals[j, i];
