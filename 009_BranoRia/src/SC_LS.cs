@@ -96,7 +96,8 @@ namespace BranoRia
 			coLoadingReading = false;
 			CloseStream();
 			Smode_ = Smode; Saccess_ = Saccess;
-			ActStream = new FileStream(FileName, Smode, Saccess);
+			try { ActStream = new FileStream(FileName, Smode, Saccess); }
+			catch { ActStream = null; }
 			coOK = ActStream != null;
 			coXML = coXML_;
 			if (coOK)
