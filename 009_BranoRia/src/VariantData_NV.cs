@@ -159,7 +159,7 @@ namespace BranoRia
             int i = Array.IndexOf(nd.ValidNumbers, nr);
             if (i >= 0)
             {
-                ss[i] = SC_D.sConvertToIPifNecessary(s, nd);
+                ss[i] = SC_D.sConvertToIPifNecessary(s, getNamedData());
                 OK[i] = SC_D.Validate_Object(ss[i], getNamedData(), out Val[i]);
             }
         }
