@@ -249,6 +249,37 @@ namespace Building_3D.Tests
       Assert.False(SC_ADO.HasRows("SELECT * FROM " + table + " WHERE " + idf + " < 0"));
     }
 
+    // The materials list's "Hide materials for exclusive thermal calculation", ticked, filters the materials only:
+    // the assemblies list opened next lists what it listed before. The box is given back.
+    [Fact]
+    public void Materials_HideThermalOnlyTicked_TheAssembliesListStaysWhole()
+    {
+      bool hide = Form_DB_Universal.coHidematThermal.Val;
+      Func<int> assemblies = () =>
+      {
+        int rows = -1;
+        Driving(() => Click(main, "constructionsToolStripMenuItem"),
+          ("Form_DB_Universal", f => !(bool)Get(f, "starting") && (rows = Rows(f)) >= 0 && Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick())));
+        return rows;
+      };
+      try
+      {
+        Form_DB_Universal.coHidematThermal.Val = false;
+        int before = assemblies();
+        Driving(() => Click(main, "materialsToolStripMenuItem"),
+          ("Form_DB_Universal", f =>
+          {
+            if ((bool)Get(f, "starting")) return false;
+            ((CheckBox)Get(f, "linkedCheckBox1")).Checked = true;
+            return Post(f, () => ((Button)Get(f, "button_Cancel")).PerformClick());
+          }));
+        Assert.True(Form_DB_Universal.coHidematThermal.Val);
+        Assert.True(before > 0);
+        Assert.Equal(before, assemblies());
+      }
+      finally { Form_DB_Universal.coHidematThermal.Val = hide; }
+    }
+
     // A heat pump made with New (the values and test data typed into its page) is written with its type and test
     // data and opens again with them.
     [Fact]
