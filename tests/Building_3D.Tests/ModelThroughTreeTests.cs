@@ -630,6 +630,29 @@ namespace Building_3D.Tests
             Assert.Equal(new object[] { 2, true, countRooms, 1 }, new object[] { bp.ListFoundationInterface.Count,
                 bp.ManualJ.IncludeIntoCalc.Val, zone.PH_Zone.ListRoom.Count, zone.PH_Zone.ListThermalBridges.Count });
         }
+        // The button of the PH zone page's net volume opens the calculator of the net volume: what is typed there gives
+        // the value and stays in the saved project with it.
+        [Fact]
+        public void Zones_PassiveHouseNetVolumeCalculator_GivesTheValue_AndIsKeptInTheSavedProject()
+        {
+            Start(PH);
+            var zone = (d_Zone)Case.Building.ListZones[0];
+            Select(zone.TN);
+            var geometry = (EditTable)Field(Page<FormPH_Zone>(), "editTableGeometry");
+            Assert.Contains(SC_D.Name_Unit(zone.NetVolume), Shown(geometry));
+            Edit(geometry, 3, 3, null);                               // the net volume's value cell, then its button
+            WithDialogs(f =>
+            {
+                Edit((EditTable)Field(f, "editTable1"), 1, 2, "10*25");
+                PressOK(f);
+            }, () => ((Button)Field(geometry, "button1")).PerformClick());
+            Assert.Equal(250.0, zone.NetVolume.ActValue(), 6);
+
+            SaveAndReload();
+            zone = (d_Zone)Case.Building.ListZones[0];
+            Assert.Equal(250.0, zone.NetVolume.ActValue(), 6);
+            Assert.Equal("10*25", ((RS_Calculator.d_CalculatorData)zone.Calculator_NetVolume.listCD[0]).expression.s);
+        }
         // The PH pages name their choices as the calculation takes their numbers: the non-residential occupancy type's
         // default (General tab, category chosen) is the office building, the standard rooms are extract air rooms with
         // their flows, the standard home devices with their reference quantities and preselected values, a country gives
