@@ -545,7 +545,7 @@ namespace Building_3D
                 if (lastVariantIdNrRead != dc.graph.pVar.IdentNr.Val) setReaderTmpFileResults(dc.graph.pVar, true);
                 if (FileResOK && (TmpResultsBReader != null))
                 {
-                    long pos1 = indexVal * dc.graph.pVar.CountCurvesTmpFileResult.Val;
+                    long pos1 = (long)indexVal * dc.graph.pVar.CountCurvesTmpFileResult.Val;
                     // Each step occupies CountCurvesTmpFileResult consecutive 4-byte floats, so a
                     // curve's value sits at (step * curves + curve index) * 4. With 10 curves,
                     // step 3 and curve index 2 that is (3 * 10 + 2) * 4 = 128.
