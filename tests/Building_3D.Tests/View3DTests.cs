@@ -194,6 +194,41 @@ namespace Building_3D.Tests
         }
 
         [Fact]
+        public void FreeFormOpening_ChangedInTheOpeningsList_SeenFromOutside_KeepsItsShapeAndPlace()
+        {
+            NewProjectWithGeneratedBuilding();
+            FrontSurface(out PointF at);
+            Mouse("OnMouseDown", MouseButtons.Left, at);
+            Func<d_Polygon, string> corners = p => string.Join(" ", p.getListPoint().Cast<d_Point>()
+                .Select(q => Math.Round(q.X.Val, 4) + ";" + Math.Round(q.Z.Val, 4)).OrderBy(c => c));
+            string before = null, after = null;
+            int view = 0;
+            ProgramStart.AnsweringMessageBoxes(DialogResult.Yes, () =>
+                Answering<Form_Polygon_EditFlat>(f =>
+                {
+                    view = SC_ProgData.Options.OptionsView.ViewInsideOutsideEditOpenings.Val;
+                    // a triangle with its apex off its middle: a free form
+                    var lp = new List_Point();
+                    foreach (var (x, z) in new[] { (0.5, 0.5), (1.5, 0.5), (0.6, 1.5) })
+                        lp.Add(f.ListPointAct.AddPoint(f.minX + x, 0, f.minZ + z));
+                    string er = "";
+                    if (f.TryInsertNewPolygon(null, lp, ref er, 0)) before = corners((d_Polygon)f.ListPolygonAct.last());
+                    // the list: the triangle's x entered again, OK
+                    Answering<Form_EditOpenings>(o =>
+                    {
+                        dPoly d = Field<List_Poly>(f, "lpol").Cast<dPoly>().Single(p => p.Shape.Val == -1);
+                        d.newX.s = d.X.s;
+                        Field<Button>(o, "button_OK").PerformClick();
+                    }, () => Field<ToolStripButton>(f, "toolStripButtonList").PerformClick());
+                    after = string.Join("|", f.ListPolygonAct.Cast<d_Polygon>().Where(p => p.ListPointNr.Count == 3).Select(corners));
+                    f.Close();
+                }, () => Raise(Field<ToolStripButton>(SC_ProgData.formOGL, "toolStripButton_WindowsOpenings"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0))));
+            Assert.Equal(1, view);   // seen from outside
+            Assert.NotNull(before);
+            Assert.Equal(before, after);
+        }
+
+        [Fact]
         public void GeneratingOverABuildingAsksFirst_NoLeavesItAsItWas()
         {
             d_Building b = NewProjectWithGeneratedBuilding();
