@@ -465,6 +465,19 @@ namespace Building_3D.Tests
             Assert.Contains("File content has been changed", Assert.Single(boxes));
             Assert.Equal("20.5\n21.0\n", File.ReadAllText(data));
 
+            // another file loaded, then Exit: the file stays the one it was
+            string other = Path.Combine(Path.GetDirectoryName(data), "other.txt");
+            File.WriteAllText(other, "19.5\n");
+            Dialogs(() => Click(f, "buttonEdit"), DialogResult.OK,
+                ("Form_File_Edit", e =>
+                {
+                    Click(e, "button_Load");
+                    Assert.Equal("19.5\n", Field<TextBox>(e, "textBox1").Text.Replace("\r", ""));
+                    Click(e, "button_Exit");
+                }),
+                FileDialogStep(other));
+            Assert.Equal(data, file.FileName.s);
+
             SaveAndOpen();
             Assert.Equal(data, ((d_File)SC_ProgData.d.FilesData.ListFiles[0]).FileName.s);
         }
