@@ -363,6 +363,24 @@ namespace Building_3D.Tests
             Assert.Equal((120.0, 0.05), (load.sumListHeatConvective.Val, load.sumListMoisture.Val));
         }
 
+        // Issue 48 (d_Period): a day profile whose hours are all deleted still gets its diagram beside the table
+        [Fact]
+        public void J18_DayProfileWithAllItsHoursDeleted_ItsDiagramIsStillDrawn()
+        {
+            NewProject(3);
+            var minimal = Page<Form_EditPeriods_WUFIplus>(Assert.IsType<Form_ZoneConditions_WUFIplus>(Select(Node(ZoneNode().Nodes, "Design conditions"))));
+            EditTable profile = Field<EditTable>(minimal, "editTable_DayProfile");
+            TypeIn(profile, 1, 2, "20");                              // the only hour row chosen, the focus in the table
+            Call(profile, "OnEnter", EventArgs.Empty);
+            PressTable(profile, "bDelete");
+            d_Zone z = (d_Zone)SC_ProgData.VariantAct.Building.ListZones[0];
+            Assert.Empty(((d_Period)z.Conditions.MinTemperature[0]).ListHourData);
+            var diagram = Field<RS_Output.Output_Component>(minimal, "output_Component1");
+            using (var b = new System.Drawing.Bitmap(Math.Max(1, diagram.Width), Math.Max(1, diagram.Height)))
+            using (var g = System.Drawing.Graphics.FromImage(b)) Call(diagram, "OnPaint", new PaintEventArgs(g, diagram.ClientRectangle));
+            Assert.Single(diagram.OutputPredefined.listT.OfType<RS_Output.Output_Diagram>());
+        }
+
         [Fact]
         public void J19_HvacSystemAndDevice_MadeAndEditedThroughTheirDialogs()
         {
