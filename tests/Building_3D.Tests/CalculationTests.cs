@@ -215,6 +215,36 @@ namespace Building_3D.Tests
             });
         }
 
+        // Issue 48 (dPH_Devices): a heat pump of type 4 that also cools is calculated with the annual cooling COP entered for it
+        [Fact]
+        public void PassiveHouse_HeatPumpOfType4ThatAlsoCools_IsCalculatedWithItsEnteredCoolingCOP()
+        {
+            Restoring(() =>
+            {
+                d_Variant v = PassiveHouse(Box(4));
+                var sys = (d_HVACsys)v.HVAC.ListHVACsys.last();
+                sys.ListHVACdevice.Add();
+                var hp = (d_HVACdevice)sys.ListHVACdevice.last();
+                hp.kind.Val = 5;
+                hp.PH_device.HeatPumpType_.Val = 4;
+                foreach (int use in new[] { 0, 2 })                   // heating and cooling, all of each
+                {
+                    hp.Usage[use].UsedFor.Val = true;
+                    hp.Usage[use].Coverage_.s = "1";
+                }
+                hp.PH_device.RatedCOP1.s = "3";
+                hp.PH_device.AmbientTemperature1.s = "-7";
+                hp.PH_device.RatedCOP2.s = "4";
+                hp.PH_device.AmbientTemperature2.s = "7";
+                hp.PH_device.AnnualCoolingCOP.s = "4.5";
+                SC_ProgData.Data_Changed(null, v);
+                Application.DoEvents();
+                Assert.True(SC_ProgData.OKcalc, string.Join(" ", SC_ProgData.errorList.Cast<object>()));
+                var cooling = Assert.Single(v.PH_Variant.getPH_BuildingType(0).phpp_case.CoolingUnits);
+                Assert.Equal(4.5, cooling.AnnualCoolingCOP, 9);
+            });
+        }
+
         [Fact]
         public void PassiveHouse_InputEnteredThroughTheCaseTabsAndTheClimatesTargetData_MakesTheCaseValid_AndItsDemandShown()
         {
