@@ -436,17 +436,17 @@ namespace RS_Output
                 {
                     xo += 0.5 * barThickness * (maxCountSubVals - ix);
                 }
-                // Rows beyond the colour list reuse the last row's colours and its colour ramp.
+                // Rows beyond the colour list reuse the last row's colours.
                 if (ix1 < countColors)
                 {
                     indexC = ix1;
-                    ix2 = colors[ix1].Length;
-                    // A row with fewer colours than values uses a ramp from its first to its last
-                    // colour, spread over maxCountSubVals steps.
-                    coPreScale = ix2 < ix;
-                    if (coPreScale)
-                        prepareScaledColor(colors[ix1][0], colors[ix1][ix2 - 1], maxCountSubVals);
                 }
+                ix2 = colors[indexC].Length;
+                // A row with fewer colours than values uses a ramp from its first to its last
+                // colour, spread over maxCountSubVals steps.
+                coPreScale = ix2 < ix;
+                if (coPreScale)
+                    prepareScaledColor(colors[indexC][0], colors[indexC][ix2 - 1], maxCountSubVals);
                 for (j2 = 0; j2 < ix; j2++)
                 {
                     if (coPreScale) tmpColor = getScaledColor(j2);
