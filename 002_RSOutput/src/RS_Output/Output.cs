@@ -162,16 +162,16 @@ namespace RS_Output
 
                 if (coToGlobal)
                 {
-                    // Report children take only the group's X and ignore their own X and Y, so
-                    // they start at the group's left edge.
+                    // Report children take only the group's page X and ignore their own X and Y,
+                    // so they start at the group's left edge.
                     if (a is Output_Report)
                     {
-                        a.XGlob = this.X;
+                        a.XGlob = this.XGlob;
                         a.YGlob = this.YGlob + a.dYTop;
                     }
                     else
                     {
-                        a.XGlob = X + a.X;
+                        a.XGlob = XGlob + a.X;
                         a.YGlob = YGlob + a.Y + a.dYTop;
                     }
                 }
