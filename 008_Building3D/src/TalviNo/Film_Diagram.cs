@@ -56,7 +56,7 @@ namespace RS_Film
             this.dA                     = dA;
             // Grid count includes both ends, e.g. Amin 0, Amax 100, dA 25 gives 5 positions. dA
             // must be positive and Amax above Amin.
-            int nGrids                  = (int)Math.Floor((Amax - Amin) / dA) + 1;
+            int nGrids                  = (int)Math.Floor((Amax - Amin) / dA + 1e-9) + 1;
             // The arrays are reallocated only when the count changes, so repeated calls with the
             // same range reuse them.
             if (iGridXY == null)         iGridXY = new int[nGrids];
@@ -380,7 +380,7 @@ namespace RS_Film
         public void AfterInitAxis()
         {
             // Same inclusive count as the labels, using SI limits, e.g. 0..10 step 2 gives 6.
-            int nGrids                  = (int)Math.Floor((Amax_SI - Amin_SI) / dA_SI) + 1;
+            int nGrids                  = (int)Math.Floor((Amax_SI - Amin_SI) / dA_SI + 1e-9) + 1;
             if (iGridXY == null)         iGridXY = new int[nGrids];
             if (iGridXY.Length != nGrids)iGridXY = new int[nGrids];
             CalcGeometryBeforeDraw      = true;
