@@ -60,6 +60,18 @@ namespace Building_3D.Tests
         }
 
         [Fact]
+        public void FileThatCannotBeOpenedIsRefusedWithErText()
+        {
+            SC_LS.ErText = "";
+            Assert.False(SC_LS.LoadData(false, new Wall(), null, TempFile(), true, "TestProject", 49));
+            Assert.Contains("can not be opened", SC_LS.ErText);
+
+            SC_LS.ErText = "";
+            Assert.False(SC_LS.SaveData(true, new Wall(), null, Path.Combine(TempFile(), "wall.xml"), "TestProject"));
+            Assert.Contains("can not be opened", SC_LS.ErText);
+        }
+
+        [Fact]
         public void ValueConvertsBetweenUnitSystems()
         {
             Assert.Equal(68.0, SCunits.Convert(UNITid.C__F, 20.0, TUnitSystem.usSI), 9);

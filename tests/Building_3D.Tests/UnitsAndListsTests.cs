@@ -25,6 +25,7 @@ namespace Building_3D.Tests
         [InlineData(UNITid.kWh_a, 2.931, 10.0)]
         [InlineData(UNITid.TempDiff, 10.0, 18.0)]
         [InlineData(UNITid.L, 25.4, 1.0)] // a window layer's thickness, in mm
+        [InlineData(UNITid.HumidityRatioGrperKg, 1.0, 7.0)] // the humidity ratio calculator's result, 7000 grains a pound
         public void CallersNameConvertsAsItsUnit(UNITid u, double valueSI, double valueIP)
         {
             Assert.Equal(valueIP, SCunits.Convert(u, valueSI, TUnitSystem.usSI), 9);
