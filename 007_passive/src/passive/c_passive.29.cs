@@ -328,8 +328,8 @@ namespace passive
             // Spreadsheet cells defined
 
             double[] sthx = { dotQdefrost_Q_W_maxqss, dotQdefrost_Q_W_den, dotQdefrost_Q_W_maxqss, dotQdefrost_Q_W_den, dotQdefrost_Q_W_maxqss, dotQdefrost_Q_W_den };
-            double[] ThxModAmbient = { Const_k_Paux, Const_k_Paux, Const_k_RW, Const_k_RW, Const_k_Paux, Const_k_Paux };
-            double[] ThxModOutlet = { Const_l_Paux, Const_l_Paux, Const_l_RW, Const_l_RW, Const_l_Paux, Const_l_Paux };
+            double[] ThxModAmbient = { Const_k_Paux, Const_k_Paux, Const_k_RW, Const_k_RW, Const_k_BS, Const_k_BS };
+            double[] ThxModOutlet = { Const_l_Paux, Const_l_Paux, Const_l_RW, Const_l_RW, Const_l_BS, Const_l_BS };
             double[] cof1_pel = { cof1_qnorm_kW[0], cof1_qnorm_kW[0], cof1_qgGespDelta[0], cof1_qgGespDelta[0], cof1_qth_stor_BS_kW[0], cof1_qth_stor_BS_kW[0] };
             double[] cof0_pel = { cof0_qnorm_kW[0], cof0_qnorm_kW[0], cof0_qgGespDelta[0], cof0_qgGespDelta[0], cof0_qth_stor_BS_kW[0], cof0_qth_stor_BS_kW[0] };
             double[] cof1_qth = { cof1_qnorm_kW[1], cof1_qnorm_kW[1], cof1_qgGespDelta[1], cof1_qgGespDelta[1], cof1_qth_stor_BS_kW[1], cof1_qth_stor_BS_kW[1] };
