@@ -592,7 +592,7 @@ namespace passive
             // Operation hours of standard area of reduction factor 1 und reduction factor 2 to calculate the average reduction
             double ReductionDaytimeStandard;
             // Hour-weighted mean reduction of the standard and basic bands.
-            ReductionDaytimeStandard = (ReductionOperationStandard * DailyHoursStandard + ReductionOperationBasic * DailyHoursBasic) / (DailyHoursStandard + DailyHoursBasic);
+            ReductionDaytimeStandard = (DailyHoursStandard + DailyHoursBasic) == 0 ? 0 : (ReductionOperationStandard * DailyHoursStandard + ReductionOperationBasic * DailyHoursBasic) / (DailyHoursStandard + DailyHoursBasic);
             // average reduction Program operation hours low
             double ReductionDaytimeMinimum;
             ReductionDaytimeMinimum = ReductionOperationMinimum;
