@@ -1048,9 +1048,7 @@ namespace passive
             AnnualPrimaryEnergyDemand_HPcombination_withWashAndDish_kWh_a = FinalEnergyDemandHeatGeneration_HPcombination_withWashAndDish_kWh_a * PrimaryEnergyFactor_HPcombination_kWh_kWh;
             AnnualCO2EquivalentEmissions_HPcombination_withWashAndDish_kg_a = FinalEnergyDemandHeatGeneration_HPcombination_withWashAndDish_kWh_a * CO2_Emissionsfactor_HPcombination_g_kWh / 1000;                 //Gl. (79)
             PerformanceRatioOfHeatGenerator_DHW_Heating_HPcombination_withWashAndDish = FinalEnergyDemandHeatGeneration_HPcombination_withWashAndDish_kWh_a / (EffectiveAnnualHeatingDemand_HPcombination_kWh + EffectiveDHWDemand_HPcombination_kWh);
-            // The denominator uses the first-pass primary energy, not the withWashAndDish value
-            // from the line above.
-            AnnualCoefficientOfPerformance_HPcombination_withWashAndDish = (heats_heatpump_power_mixed + heats_heatpump_electricity_kWh_a + heats_dhw_electricity_kWh_a + relaxDemand) / (AnnualPrimaryEnergyDemand_HPcombination_kWh_a / PrimaryEnergyFactor_HPcombination_kWh_kWh);       //Gl. (80)
+            AnnualCoefficientOfPerformance_HPcombination_withWashAndDish = (heats_heatpump_power_mixed + heats_heatpump_electricity_kWh_a + heats_dhw_electricity_kWh_a + relaxDemand) / (AnnualPrimaryEnergyDemand_HPcombination_withWashAndDish_kWh_a / PrimaryEnergyFactor_HPcombination_kWh_kWh);       //Gl. (80)
         }
 
     }
