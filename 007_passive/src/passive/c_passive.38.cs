@@ -339,6 +339,10 @@ namespace passive
 
 
             double U_Value_frame = U_Value_Time_Area / U_Value_Frame_Area_m2; // W/m²K
+            if (Double.IsNaN(U_Value_frame))
+            {
+                U_Value_frame = 0;
+            }
 
             double U_Value_Psi_Length_Exposed = Psi_Frame_Left_W_mK_ * Psi_Frame_Exposed_Length_Left_m + Psi_Frame_Right_W_mK_ * Psi_Frame_Exposed_Length_Right_m
                 + Psi_Frame_Top_W_mK_ * Psi_Frame_Exposed_Length_Top_m + Psi_Frame_Bottom_W_mK_ * Psi_Frame_Exposed_Length_Bottom_m;
