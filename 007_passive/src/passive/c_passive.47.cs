@@ -422,9 +422,13 @@ namespace passive
                 FittingLengthFrame_m = QuantityWindwos * (WindowRoughOpening_Width_m * Check_Installation_Top + WindowRoughOpening_Width_m * Check_Installation_Bottom + WindowRoughOpening_Height_m * Check_Installation_Right + WindowRoughOpening_Height_m * Check_Installation_Left);
 
 
-                // Area-weighted mean over the four frame pieces. A zero total frame area gives NaN
-                // here, and that is not replaced.
+                // Area-weighted mean over the four frame pieces. A zero total frame area gives 0/0,
+                // and the result is set to 0.
                 AverageU_Value_Frame_W_m2K = (U_Value_Frame_Left_W_m2K * FrameAreaLeft_m2 + U_Value_Frame_Right_W_m2K * FrameAreaRight_m2 + U_Value_Frame_Top_W_m2K * FrameAreaTop_m2 + U_Value_Frame_Bottom_W_m2K * FrameAreaBottom_m2) / FrameAreaTotal_m2;
+                if (double.IsNaN(AverageU_Value_Frame_W_m2K))
+                {
+                    AverageU_Value_Frame_W_m2K = 0;
+                }
                 // Weighted by the installed lengths. When no side is installed this is 0/0, and
                 // the result is set to 0.
                 Average_Psi_Frame_W_mK = (Psi_Frame_Left_W_mK * FittingLengthLeft_m + Psi_Frame_Right_W_mK * FittingLengthRight_m + Psi_Frame_Top_W_mK * FittingLengthTop_m + Psi_Frame_Bottom_W_mK * FittingLengthBottom_m) / FittingLengthTotal_m;
