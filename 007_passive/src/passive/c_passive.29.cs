@@ -945,8 +945,8 @@ namespace passive
 
             qhsink = HeatingLoad_W / 1000.0;
             
-            // 8760 h = 365 × 24. Unlike the first pass, the covered fraction is not applied here.
-            qwwsink = TotalHeatDemandOfDHWSystem_CompactUnit_WD_kWh / 8760.0;
+            // 8760 h = 365 × 24. As in the first pass, the covered fraction is applied here.
+            qwwsink = TotalHeatDemandOfDHWSystem_CompactUnit_WD_kWh * CoveredFractionOfDHWDemand_CompactHeatPumpUnit / 8760.0;
             
             Qsink_Tpi_t = qhsink + qwwsink;
 
