@@ -10,7 +10,7 @@ namespace passive
     /// </remarks>
     public partial class c_passive
     {
-#if PASSIVE_FIELDS_COPY // repeats fields declared in c_passive.cs / c_passive.21.cs
+#if PASSIVE_FIELDS_COPY // repeats fields declared in c_passive.cs / c_passive.ConstructorAndDefaults.cs
         /// <summary>
         /// Used to store the total covered (electricity based) fraction of space heating demand [dimensionless]
         /// </summary>

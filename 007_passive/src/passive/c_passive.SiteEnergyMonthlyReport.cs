@@ -62,7 +62,7 @@ namespace passive
             }
             }
 
-#if PASSIVE_FIELDS_COPY // repeats fields declared in c_passive.cs / c_passive.21.cs
+#if PASSIVE_FIELDS_COPY // repeats fields declared in c_passive.cs / c_passive.ConstructorAndDefaults.cs
         public double ElectricityDemand_AuxElectricity_kWh_a;
         public double FinalEnergyDemand_Lighting_kWh_a;
         public double FinalEnergyDemand_Miscellaneou_kWh_a;

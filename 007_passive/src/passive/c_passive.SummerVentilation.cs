@@ -7,7 +7,7 @@ namespace passive
   /// convective heat recovery ventilation device (ERV)  
     public partial class c_passive
     {
-#if PASSIVE_FIELDS_COPY // repeats fields declared in c_passive.cs / c_passive.21.cs
+#if PASSIVE_FIELDS_COPY // repeats fields declared in c_passive.cs / c_passive.ConstructorAndDefaults.cs
         public double DesignExhaustVentilationACHSummer_1_h; //design-level exhaust ventilation (after infiltration reduction) during cooling period
 
         private double AmbientAirACH_Summer_1_h; //design-level ventilation with ambient air (after infiltration reduction) during cooling period
