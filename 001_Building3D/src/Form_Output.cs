@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using RS_Forms;
 using RS_Film;
 using RS_Calculator;
-using WinDef = System.Drawing;
 
 
 namespace Building_3D

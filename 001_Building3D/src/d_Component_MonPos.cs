@@ -1,5 +1,3 @@
-using math = System.Math;
-using Dbg = System.Diagnostics.Debug;
 using BranoRia;
 using System;
 
