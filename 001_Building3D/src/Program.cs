@@ -36,7 +36,7 @@ namespace Building_3D
             coUPDcheck = args.Length == 0;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            SC_D.TRans_Form = SC_ProgData.NOTDIRECTLY_TransForm_CXYSDFTREW786;
+            SC_D.TRans_Form = SC_ProgData.TranslateForm;
             flogo = new Form_Logo_W(DuringStart, "Start ...");
             // This blocks until the splash form closes. DuringStart sets licOK, TrOK and DBLoaded
             // meanwhile, and they decide whether the main window opens.

@@ -441,7 +441,7 @@ namespace Building_3D
                 TRtrc(c);
         }
         //==============================================================================
-        public static void NOTDIRECTLY_TransForm_CXYSDFTREW786(Form form)
+        public static void TranslateForm(Form form)
         {
             form.Text =  SC_D.tr(form.Text);
             foreach (Control c in form.Controls)
