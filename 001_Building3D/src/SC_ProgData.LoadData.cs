@@ -359,7 +359,7 @@ namespace Building_3D
         }
 
         //==============================================================================
-        private static void TRtrc(Control dc)
+        private static void TranslateControlTree(Control dc)
         {
             // Linked radio buttons can opt out of translation, and in that case their children are
             // skipped as well.
@@ -438,14 +438,14 @@ namespace Building_3D
             // children are handled recursively.
             dc.Text = SC_D.tr(0, dc, dc.Text);
             foreach (Control c in dc.Controls)
-                TRtrc(c);
+                TranslateControlTree(c);
         }
         //==============================================================================
         public static void TranslateForm(Form form)
         {
             form.Text =  SC_D.tr(form.Text);
             foreach (Control c in form.Controls)
-                TRtrc(c);
+                TranslateControlTree(c);
 
         }
         //==============================================================================
@@ -454,7 +454,7 @@ namespace Building_3D
             // Translation is done only when SC_D.TRtranslate is set.
             if (SC_D.TRtranslate)
             {
-                TRtrc(dc);
+                TranslateControlTree(dc);
             }
         }
         //==============================================================================
