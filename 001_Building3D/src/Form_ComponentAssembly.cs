@@ -923,9 +923,9 @@ namespace Building_3D
         /// A null argument refreshes every component in all variants whose overhang IdentNr equals
         /// dc's. Otherwise only the given component is refreshed.
         /// </summary>
-        private void VisualizeOverhang(d_Component dddccc)
+        private void VisualizeOverhang(d_Component component)
         {
-            if (dddccc == null)
+            if (component == null)
             {
                 foreach (d_Variant d in SC_ProgData.d.ListVariant!)
                 {
@@ -937,7 +937,7 @@ namespace Building_3D
                 }
             }
             else
-                dddccc.VisualizeWindowOverhang();
+                component.VisualizeWindowOverhang();
 
             SC_ProgData.formOGL!.Refresh();
             SC_ProgData.ActForm_DoDefault(Num_BaseDialogDefault.Num_BaseDialogDefault_DrawView);
