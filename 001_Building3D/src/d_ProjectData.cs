@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using static Building_3D.SC_ProgData;
-using tr = BranoRia.SC_D;
 
 namespace Building_3D
 {
@@ -132,12 +131,12 @@ namespace Building_3D
         // The translated headings between the fields become section titles in the report table, so
         // each group of fields must follow its heading.
         case Num_GetObjects.report:
-          base.getObjects(tr.tr( "Client"), Customer_Name, Customer_Locality, Customer_PostalCode, Customer_Street,
+          base.getObjects(SC_D.tr( "Client"), Customer_Name, Customer_Locality, Customer_PostalCode, Customer_Street,
             Customer_Tel, Customer_Email,
-            tr.tr( "Building"), Building_Name, Building_Locality, Building_PostalCode,
+            SC_D.tr( "Building"), Building_Name, Building_Locality, Building_PostalCode,
             Building_Street, Building_Country, 
-            tr.tr( "Owner"), Owner_Name,
-            Owner_Locality, Owner_PostalCode, Owner_Street, tr.tr("Responsible"), Responsible_Name,
+            SC_D.tr( "Owner"), Owner_Name,
+            Owner_Locality, Owner_PostalCode, Owner_Street, SC_D.tr("Responsible"), Responsible_Name,
             Responsible_Locality, Responsible_PostalCode, Responsible_Street,
             Responsible_Tel, Responsible_LicenceNr,
             Responsible_Email,Date_Project);
@@ -162,7 +161,7 @@ namespace Building_3D
     }
     public override string ToString()
     {
-      return tr.tr( "Project");
+      return SC_D.tr( "Project");
     }
 
     public void CreateOutput(RS_Output.C_OutputPredefined OutputPredefined)
