@@ -4,30 +4,29 @@ using BranoRia;
 using JALLELIO;
 using RS_Film;
 using System.Drawing;
-using l = UNITid;
 
 namespace Building_3D
 {
     public class d_WindowLayer : C_Basic
     { 
         // Layers dependent variables
-        public String_NV Thickness = new String_NV("Thickness", l.L, "", 5, 0.00001, 999);
-        public String_NV ThermalConductivity = new String_NV("Thermal conductivity", l.PerVolTemp, "", 5, 0.00001, 99999);
-        public String_NV AbsorptionHemispherical = new String_NV("Solar absorption hemispherical", l.num, "", 5, 0.0, 1.0);
-        public String_NV AbsorptionFromInside = new String_NV("Absorption shortwave radiation from inside", l.num, "", 5, 0.0, 1.0);
-        public String_NV AbsorptionHemisphericalWithShading = new String_NV("Solar absorption hemispherical with shading", l.num, "", 5, 0.0, 1.0);
-        public String_NV AbsorptionFromInsideWithShading = new String_NV("Absorption shortwave rad. from inside with shade", l.num, "", 5, 0.0, 1.0);
-        public String_NV SurfaceEmisOuter = new String_NV("Surface emissivity outer", l.num, "", 5, 0.0, 1.0);
-        public String_NV SurfaceEmisInner = new String_NV("Surface emissivity inner", l.num, "", 5, 0.0, 1.0);
+        public String_NV Thickness = new String_NV("Thickness", UNITid.L, "", 5, 0.00001, 999);
+        public String_NV ThermalConductivity = new String_NV("Thermal conductivity", UNITid.PerVolTemp, "", 5, 0.00001, 99999);
+        public String_NV AbsorptionHemispherical = new String_NV("Solar absorption hemispherical", UNITid.num, "", 5, 0.0, 1.0);
+        public String_NV AbsorptionFromInside = new String_NV("Absorption shortwave radiation from inside", UNITid.num, "", 5, 0.0, 1.0);
+        public String_NV AbsorptionHemisphericalWithShading = new String_NV("Solar absorption hemispherical with shading", UNITid.num, "", 5, 0.0, 1.0);
+        public String_NV AbsorptionFromInsideWithShading = new String_NV("Absorption shortwave rad. from inside with shade", UNITid.num, "", 5, 0.0, 1.0);
+        public String_NV SurfaceEmisOuter = new String_NV("Surface emissivity outer", UNITid.num, "", 5, 0.0, 1.0);
+        public String_NV SurfaceEmisInner = new String_NV("Surface emissivity inner", UNITid.num, "", 5, 0.0, 1.0);
 
         // Fill gas data
-        public String_NV ThermalConductivity_Fill = new String_NV("Thermal conductivity", l.PerVolTemp, "", 5, 0.000001, 99999);
-        public String_NV ThermalConductivitySupplement_Fill = new String_NV("Thermal conductivity supplement", l.TemperatureGradiantLinear, "", 5, 0.0000000001, 99999);
-        public String_NV Viscosity_Fill = new String_NV("Viscosity", l.ViscosityDyn, "", 5, 1e-15, 99999);
-        public String_NV ViscositySupplement_Fill = new String_NV("Viscosity supplement", l.TemperatureGradiantExp, "", 5, 1e-15, 99999);
-        public String_NV SpecificHeat_Fill = new String_NV("Specific heat", l.SpecificHeat, "", 5, 0.00001, 999999999);
-        public String_NV SpecificHeatSupplement_Fill = new String_NV("Specific heat supplement", l.SpecificHeatSupplement, "", 5, 0.0, 99999);
-        public String_NV MolecularWeight_Fill = new String_NV("Molecular weight", l.MolecularWeight, "", 5, 1e-5, 99999);
+        public String_NV ThermalConductivity_Fill = new String_NV("Thermal conductivity", UNITid.PerVolTemp, "", 5, 0.000001, 99999);
+        public String_NV ThermalConductivitySupplement_Fill = new String_NV("Thermal conductivity supplement", UNITid.TemperatureGradiantLinear, "", 5, 0.0000000001, 99999);
+        public String_NV Viscosity_Fill = new String_NV("Viscosity", UNITid.ViscosityDyn, "", 5, 1e-15, 99999);
+        public String_NV ViscositySupplement_Fill = new String_NV("Viscosity supplement", UNITid.TemperatureGradiantExp, "", 5, 1e-15, 99999);
+        public String_NV SpecificHeat_Fill = new String_NV("Specific heat", UNITid.SpecificHeat, "", 5, 0.00001, 999999999);
+        public String_NV SpecificHeatSupplement_Fill = new String_NV("Specific heat supplement", UNITid.SpecificHeatSupplement, "", 5, 0.0, 99999);
+        public String_NV MolecularWeight_Fill = new String_NV("Molecular weight", UNITid.MolecularWeight, "", 5, 1e-5, 99999);
 
         // Layer type and filling
         public Int_NV typeLayer = new Int_NV("Type", 1, SC_ProgData.indexListWindowTypeLayer);
@@ -303,9 +302,9 @@ namespace Building_3D
     /// </summary>
     public class d_SHGC_XY : C_Basic
     {
-        public String_NV Angle = new String_NV("Incident angle", l.deg, "", 5, 0.0, 90);
-        public String_NV SHGC = new String_NV("No shade", l.num, "", 5, 0.0, 1.0);
-        public String_NV SHGCWithShading = new String_NV("With shade", l.num, "", 5, 0.0, 1.0);
+        public String_NV Angle = new String_NV("Incident angle", UNITid.deg, "", 5, 0.0, 90);
+        public String_NV SHGC = new String_NV("No shade", UNITid.num, "", 5, 0.0, 1.0);
+        public String_NV SHGCWithShading = new String_NV("With shade", UNITid.num, "", 5, 0.0, 1.0);
         public int Layer_Nr = 0;
         public double sumTransferAbsorption = 0;
         public double sumTransferAbsorptionShade = 0;
@@ -562,7 +561,7 @@ namespace Building_3D
                 }
                 txt = d.ToString("#0.#");
                 // The unit of the first curve is appended unless it is dimensionless.
-                if (dcc[0].UNITid_.Val != (int)l.num)
+                if (dcc[0].UNITid_.Val != (int)UNITid.num)
                     txt += " " + SC_D.sUnit((UNITid)dcc[0].UNITid_.Val);
             }
             // 0, 1 and 2 select near, centre and far alignment; other values keep the previous
