@@ -588,7 +588,7 @@ namespace passive
                         }
 
                         //Additional shading radiation
-                        if (this.Solarcollectors[i].Additional_ShadingReductionFactor > 1) //Added because of Issue #335
+                        if (this.Solarcollectors[i].Additional_ShadingReductionFactor > 1)
                         {
                             //Assigning the value as fractional figure
                             this.Solarcollectors[i].Additional_ShadingReductionFactor = this.Solarcollectors[i].Additional_ShadingReductionFactor / 100;
@@ -666,7 +666,7 @@ namespace passive
                     }
 
                     //Defining variables for solar collectors (table no. 5)
-                    if (this.Solarcollectors[i].h0 > 1) //Added as per issue #335
+                    if (this.Solarcollectors[i].h0 > 1)
                     {
                         //Assigning the value as fractional figure
                         this.Solarcollectors[i].h0 = this.Solarcollectors[i].h0 / 100;
