@@ -409,7 +409,7 @@ namespace Building_3D.Tests
       Assert.Equal(5.0, Convert.ToDouble(listed), 3);
     }
 
-    // Issue 44: in passive-house scope a new assembly's material is taken from the Materials database (the Materials
+    // In passive-house scope a new assembly's material is taken from the Materials database (the Materials
     // page's "Material database" button); the assembly is written with it on its layer, Edit shows it in the table and
     // on the cuboid, and Cancel of that Edit asks nothing.
     [Fact]
@@ -539,7 +539,7 @@ namespace Building_3D.Tests
       Assert.False(SC_ADO.Connected);
     }
 
-    // Issue 38: a copied climate's location is checked at OK: latitude 95 is refused with the program's message (the
+    // A copied climate's location is checked at OK: latitude 95 is refused with the program's message (the
     // entry is not written and the list stays whole), 50.5 is written.
     [Fact]
     public void Climates_CopyWithLatitudeOutOfRange_RefusedAtOK_WithinRange_Written()
@@ -568,7 +568,7 @@ namespace Building_3D.Tests
       Assert.Equal(50.5, Convert.ToDouble(SC_ADO.ExecuteScalar("SELECT Latitude FROM ClimateLocation WHERE Loc_Nr = " + copied)));
     }
 
-    // Issue 38: the emission sources' page shows each value under the unit it is in, in SI and in IP: a person seated
+    // The emission sources' page shows each value under the unit it is in, in SI and in IP: a person seated
     // at office work gives off 1.39E-5 kg/s (50 g/h) of moisture and 8.9E-6 kg/s (32 g/h) of CO2 and is active at
     // 70 W/m² (1.2 met); the list and the copy's page show them alike. The unit system is given back.
     [Fact]

@@ -14,7 +14,7 @@ using Xunit;
 namespace Building_3D.Tests
 {
     /// <summary>
-    /// Entering the model through the project tree (jobs J7-J16): each node opens its dialog in the main window's
+    /// Entering the model through the project tree: each node opens its dialog in the main window's
     /// right panel with the object's values, an edit there changes the object and is in the saved project.
     /// </summary>
     public class ModelThroughTreeTests : IDisposable

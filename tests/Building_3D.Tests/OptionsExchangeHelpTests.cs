@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Building_3D.Tests
 {
-    // Options, the database exchange by XML, help and the About box (jobs J35-J37), behind the licence.
+    // Options, the database exchange by XML, help and the About box, behind the licence.
     public class OptionsExchangeHelpTests
     {
         // Runs open, which shows modal dialogs; each step acts once its dialog is up (its finder gives it).
@@ -69,7 +69,7 @@ namespace Building_3D.Tests
 
         static void Menu(Form_MainWindow w, string item) => ((ToolStripMenuItem)Field(w, item)).PerformClick();
 
-        // J36: IP chosen on the General page applies at OK (the windows database shows its Uw in IP units), the options
+        // IP chosen on the General page applies at OK (the windows database shows its Uw in IP units), the options
         // file written at exit holds it and the next start reads it back.
         [Fact]
         public void Options_UnitSystemIP_ShowsIPUnits_AndIsSavedAndReadBack()
@@ -124,7 +124,7 @@ namespace Building_3D.Tests
             }
         }
 
-        // Issue 23 (6): the General page's recovery boxes show the time interval and the count of files, and a number
+        // The General page's recovery boxes show the time interval and the count of files, and a number
         // typed into the interval's box is the option at OK.
         [Fact]
         public void Options_RecoveryBoxesShowTheirValues_ANumberTypedIsTaken()
@@ -187,7 +187,7 @@ namespace Building_3D.Tests
             }
         }
 
-        // J36: a language is taken with its files L<n>.lan/.lah beside the program; where they are missing the program
+        // A language is taken with its files L<n>.lan/.lah beside the program; where they are missing the program
         // says which one and keeps its language and texts.
         [Fact]
         public void Options_LanguageWithoutItsFiles_IsRefusedWithTheProgramsMessage()
@@ -214,7 +214,7 @@ namespace Building_3D.Tests
             Assert.Equal("Options", ((ToolStripMenuItem)Field(w, "optionsToolStripMenuItem")).Text);
         }
 
-        // J36: each entry of the Options menu opens the options on its own page, the 3D view's Options button on the
+        // Each entry of the Options menu opens the options on its own page, the 3D view's Options button on the
         // view's two pages; OK closes them.
         [Fact]
         public void Options_EachEntryOpensItsPage()
@@ -289,7 +289,7 @@ namespace Building_3D.Tests
         static List<string> Rows(string sql) =>
             SC_ADO.getDataTable(sql).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToList();
 
-        // J35: entries ticked in the export dialog are written to XML; the import lists them by name and writes each
+        // Entries ticked in the export dialog are written to XML; the import lists them by name and writes each
         // once, as a user entry (new number, its data source, a name not in use) with its values. On a copy of the database.
         [Fact]
         public void DatabaseTable_ExportedToXml_ImportedOnceAsUserEntries()
@@ -310,7 +310,7 @@ namespace Building_3D.Tests
             });
         }
 
-        // J35: the HVAC devices (ventilation unit, boiler, heat pump) come back from the exchange with their type and
+        // The HVAC devices (ventilation unit, boiler, heat pump) come back from the exchange with their type and
         // data, the assemblies with their R, the materials with their typical thicknesses, the window types with their
         // SHGC. On a copy of the database.
         [Fact]
@@ -332,7 +332,7 @@ namespace Building_3D.Tests
             });
         }
 
-        // J37: About is the splash form without its start-up procedure: the program's texts, the licence data, and OK.
+        // About is the splash form without its start-up procedure: the program's texts, the licence data, and OK.
         [Fact]
         public void About_OpensWithTheProgramsTexts()
         {
@@ -348,7 +348,7 @@ namespace Building_3D.Tests
                 "License: " + SC_ProgData.CFG.getUserCompany() }, texts);
         }
 
-        // J37: F1 and the manuals hand the help file and topic to the help viewer (Mono's takes no topic ids and shows
+        // F1 and the manuals hand the help file and topic to the help viewer (Mono's takes no topic ids and shows
         // nothing); F1 is taken, other keys are left to the window.
         [Fact]
         public void Help_F1AndManualsGoToTheHelpFile()
@@ -369,7 +369,7 @@ namespace Building_3D.Tests
             Assert.False(f2.Handled);
         }
 
-        // J37: Wiki and Forum start a browser on their pages; where none can start, the program shows why.
+        // Wiki and Forum start a browser on their pages; where none can start, the program shows why.
         [Fact]
         public void WikiAndForum_WithoutABrowser_ShowTheProgramsMessage()
         {

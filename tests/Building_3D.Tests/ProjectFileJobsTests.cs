@@ -10,7 +10,7 @@ using Xunit;
 namespace Building_3D.Tests
 {
     /// <summary>
-    /// The File menu's jobs (J1–J5) through the main window and SC_ProgData, below the file dialogs: a name comes as the
+    /// The File menu's jobs through the main window and SC_ProgData, below the file dialogs: a name comes as the
     /// dialogs hand it on (SC_ProgData.fileName), from the recent list, the command line or the recovery list.
     /// </summary>
     public class ProjectFileJobsTests

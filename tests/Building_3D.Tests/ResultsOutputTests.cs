@@ -14,7 +14,7 @@ using W = DocumentFormat.OpenXml.Wordprocessing;
 namespace Building_3D.Tests
 {
     /// <summary>
-    /// Results and output (jobs J29-J32) behind the licence, through the main window, its tree and the forms the
+    /// Results and output behind the licence, through the main window, its tree and the forms the
     /// program opens there: the warnings panel, the "Data &amp; Results" report with its page setup, printing and
     /// Word export, the result graphs and the film of a calculated case.
     /// </summary>

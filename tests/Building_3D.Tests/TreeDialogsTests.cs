@@ -539,7 +539,7 @@ namespace Building_3D.Tests
         /// <summary>The titles of the dialog's tabs.</summary>
         static string[] Tabs(Form f) => All(f).OfType<TabControl>().First().TabPages.Cast<TabPage>().Select(p => p.Text).ToArray();
 
-        // Issue 23 (3, 4): a dialog whose pages follow its object rebuilds its tabs while a control on a page is the
+        // A dialog whose pages follow its object rebuilds its tabs while a control on a page is the
         // active one (clicked into): Zone 1's dialog takes the attached zone chosen in the tree, the window's dialog
         // the outer side chosen in its table.
         [Fact]
