@@ -180,7 +180,7 @@ namespace Building_3D.Tests
             "1 4.0 1.0 0.8 0.07 0.07 0.9 0.08 0.08 0.0 0.84 0.84\nGAP DATA Gap Thick nGasses\nAverage frame 100 0 0 2.0 0 0.5 0 0.9\n";
 
         [Fact]
-        public void J17_ComponentItsAssemblyAndMaterial_EditedThroughTheirDialogs_MaterialToAndFromXml()
+        public void ComponentItsAssemblyAndMaterial_EditedThroughTheirDialogs_MaterialToAndFromXml()
         {
             NewProject(3);
             d_Component dc = NewComponent();
@@ -238,7 +238,7 @@ namespace Building_3D.Tests
         }
 
         [Fact]
-        public void J17_WindowTypeFromGlazingFile_SolarProtection_EditedThroughTheirDialogs()
+        public void WindowTypeFromGlazingFile_SolarProtection_EditedThroughTheirDialogs()
         {
             NewProject(3);
             d_Component dc = NewWindow();
@@ -278,7 +278,7 @@ namespace Building_3D.Tests
         }
 
         [Fact]
-        public void J17_FileOfAnotherKind_RefusedWithTheProgramsMessage_WindowTypeAndMaterialStayAsTheyWere()
+        public void FileOfAnotherKind_RefusedWithTheProgramsMessage_WindowTypeAndMaterialStayAsTheyWere()
         {
             NewProject(3);
             d_Component dc = NewWindow();
@@ -337,7 +337,7 @@ namespace Building_3D.Tests
             p.ListHourData.Cast<d_HourData>().SelectMany(h => new[] { h.Hour.Val, value(h) }).ToArray();
 
         [Fact]
-        public void J18_DesignConditionsAndLoads_DayProfilesAndPeriods_EditedThroughTheirDialogs()
+        public void DesignConditionsAndLoads_DayProfilesAndPeriods_EditedThroughTheirDialogs()
         {
             NewProject(3);
             TreeNode zone = ZoneNode();
@@ -382,7 +382,7 @@ namespace Building_3D.Tests
         }
 
         [Fact]
-        public void J19_HvacSystemAndDevice_MadeAndEditedThroughTheirDialogs()
+        public void HvacSystemAndDevice_MadeAndEditedThroughTheirDialogs()
         {
             NewProject(3);
             TreeNode hvac = Node("Project", "Cases", "Case 1", "HVAC");
@@ -413,7 +413,7 @@ namespace Building_3D.Tests
         }
 
         [Fact]
-        public void J20_3DObject_MadeInItsList_DivisionsAndMaterialEntered_CheckedAsTheyAreTyped()
+        public void Object3D_MadeInItsList_DivisionsAndMaterialEntered_CheckedAsTheyAreTyped()
         {
             NewProject(3);
             TreeNode objects = Node("Project", "Cases", "Case 1", "Building", "3D-Objects");
@@ -448,7 +448,7 @@ namespace Building_3D.Tests
         }
 
         [Fact]
-        public void J21_MeasuredDataFile_LoadedCheckedSavedInItsDialog_ARowInErrorGetsTheProgramsMessage()
+        public void MeasuredDataFile_LoadedCheckedSavedInItsDialog_ARowInErrorGetsTheProgramsMessage()
         {
             NewProject(3);
             string data = Path.Combine(ProgramStart.TempDir(), "measured.txt");
@@ -501,7 +501,7 @@ namespace Building_3D.Tests
         }
 
         [Fact]
-        public void J22_CalculationPeriodNumericsAirFlowAndZoneParameters_EnteredInTheirDialogs_AnEndBeforeTheStartGetsTheProgramsMessage()
+        public void CalculationPeriodNumericsAirFlowAndZoneParameters_EnteredInTheirDialogs_AnEndBeforeTheStartGetsTheProgramsMessage()
         {
             NewProject(3);
             d_Variant v = SC_ProgData.VariantAct;
@@ -543,7 +543,7 @@ namespace Building_3D.Tests
         // active one (clicked into): Zone 1's dialog takes the attached zone chosen in the tree, the window's dialog
         // the outer side chosen in its table.
         [Fact]
-        public void J17_PagesRebuiltWhileAControlOnThemIsActive_ZoneToAttachedZone_WindowToAnotherOuterSide()
+        public void PagesRebuiltWhileAControlOnThemIsActive_ZoneToAttachedZone_WindowToAnotherOuterSide()
         {
             NewProject(3);
             d_Building b = SC_ProgData.VariantAct.Building;
@@ -560,7 +560,7 @@ namespace Building_3D.Tests
         }
 
         [Fact]
-        public void J23_AssignData_CopiesTheChosenValuesToTheChosenComponent_NoneChosenGetsTheProgramsMessage()
+        public void AssignData_CopiesTheChosenValuesToTheChosenComponent_NoneChosenGetsTheProgramsMessage()
         {
             NewProject(3);
             d_Component source = NewComponent(), target = NewComponent();
@@ -585,7 +585,7 @@ namespace Building_3D.Tests
         }
 
         [Fact]
-        public void J23_CommentWrittenBesideAComponentsPage_IsKeptWithItInTheSavedProject()
+        public void CommentWrittenBesideAComponentsPage_IsKeptWithItInTheSavedProject()
         {
             Form_MainWindow main = ProgramStart.MainWindow();
             int option = SC_ProgData.Options.OptionsView.CommentsOnForms.Val;
