@@ -679,9 +679,9 @@ namespace Building_3D
             // thickness. Example: 2 such layers get 0.15 each, and the others fill 0.7.
             if (NrZeroLayers > 0)
             {
-                diffProp = (double)0.3;
+                diffProp = 0.3;
                 fraction = 1 - diffProp;
-                diffProp /= (double)NrZeroLayers;
+                diffProp /= NrZeroLayers;
             }
             else
             {
