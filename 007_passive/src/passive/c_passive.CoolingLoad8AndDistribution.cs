@@ -34,7 +34,7 @@ namespace passive
             double[] LatentHeatGain_HumiditySources_W = new double[CoolingLoadConditions];
             double volumetricEnthalpyofMoistAir_kJ_m3K;
             double[] totalHumidityForLatentCoolingLoad_g_h = new double[CoolingLoadConditions];
-            for (int a = (int)0; (a) <= (CoolingLoadConditions - 1); a++)
+            for (int a = 0; (a) <= (CoolingLoadConditions - 1); a++)
             {
                 // DesignTemperatures with 2-conditions
                 DesignTemperature_AmbientAir_degreeC[a] = CoolingLoad_AmbientTemperature_degreeC[a];
@@ -261,7 +261,7 @@ namespace passive
             tempVar3 = 0.0;//bb41
             tempVar4 = 0.0;//bb42
             tempVar5 = 0.0;//bb43
-            for (int a = (int)0; (a) <= (CoolingLoadConditions - 1); a++)
+            for (int a = 0; (a) <= (CoolingLoadConditions - 1); a++)
             {
                 if (tempVar3 < TransmissionHeatLosses_Total_Cooling2_W[a])
                 {
@@ -326,7 +326,7 @@ namespace passive
             SpecificCoolingLoadTransportablebySupplyAir_W_m2 = SpecificCoolingLoad_SupplyAir_transportable_W_m2[CertificationCoolingLoad];
 
             // Latent cooling load
-            for (int a = (int)0; (a) <= (CoolingLoadConditions - 1); a++)
+            for (int a = 0; (a) <= (CoolingLoadConditions - 1); a++)
             {
                 // Mass flow rate of ambient air Vent + Window Vent
                 if (a == 0)
