@@ -817,7 +817,7 @@ namespace Building_3D
 				lpol = new List_Polygon();
 				// Polygon numbers start high so they stay apart from the point and component
 				// numbers, which start at 1.
-				lpol.SetMinUniqeIdentNr(10000000);
+				lpol.SetMinUniqeIdentNr(d_OpenGL.minUniqueNrPolygon);
 				lcom = new List_Component(pVar);
 				lcom.SetMinUniqeIdentNr(1);
 
