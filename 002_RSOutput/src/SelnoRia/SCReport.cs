@@ -328,7 +328,7 @@ namespace RS_Output
             setDefaults();
 
             setAccording_IndexColumn();
-            height = 0.55;
+            height = heightStd;
         }
 
         private static void KeepSettings()
