@@ -41,8 +41,7 @@ namespace passive
 
         public string reportToStringJSON()
         {
-            string output = JsonConvert.SerializeObject(this, Formatting.Indented);
-            return output;
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
 
         }
 
