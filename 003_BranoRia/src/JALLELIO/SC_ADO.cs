@@ -628,8 +628,7 @@ namespace JALLELIO
               "' AND " + sIDNrField + " <> " + IDnr_Excluded.ToString() +
               " AND " + sLanField + " = " + LangaugeNr.ToString();
 
-      bool Exists = HasRows(sSQL);
-      return Exists;
+      return HasRows(sSQL);
 
     }
 
