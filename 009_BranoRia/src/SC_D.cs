@@ -697,8 +697,7 @@ namespace BranoRia
 		}
 		public static long getFreeMemory() {
 			PerformanceCounter counter = new PerformanceCounter("Memory", "Available bytes");
-			long bytes = Convert.ToInt64(counter.NextValue());
-			return bytes;
+			return Convert.ToInt64(counter.NextValue());
 		}
 		public static string getStringFormat(enum_SF esf) {
 			return sformat[(int)esf];
