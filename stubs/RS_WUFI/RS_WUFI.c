@@ -1,6 +1,6 @@
 /* Stand-in for the closed native engine RS_WUFI.dll, which can't be had here: no physics.
  * Built with gcc into libRS_WUFI.so; the exe's config maps RS_WUFI.dll to it by a <dllmap>.
- * It exports every entry point that 001_Building3D/src/SC_WUFIplus.cs declares, each with the
+ * It exports every entry point that src/Building_3D/SC_WUFIplus.cs declares, each with the
  * signature of its P/Invoke (Cdecl).
  * - checkext_ is the licence check: it always refuses (code 2, 0 days left), whatever it is given.
  * - The set* calls take what they are handed and keep nothing, but for the constructions' layers,
