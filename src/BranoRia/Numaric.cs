@@ -41,7 +41,7 @@ public enum kindSimpleArrayList
 	Int_NV = integer_,
 
 	/// <summary>
-	/// Other names 001 gives: lists of doubles (results), of ints (ids), and of distance-angle pairs.
+	/// Other names the program gives: lists of doubles (results), of ints (ids), and of distance-angle pairs.
 	/// </summary>
 	Double = double_, tDouble = double_, tInt = integer_, Val = integer_, distanceAndAngle_mm = double_2,
 

@@ -19,7 +19,7 @@ public enum entext
 	Question,
 
 	/// <summary>
-	/// Titles and headings 001 asks for, appended so the stored numbers above stay.
+	/// Titles and headings the program asks for, appended so the stored numbers above stay.
 	/// </summary>
 	_data, Critical_Table, recommendedValue, recommendedValueHeated, Operational_data, Operational_voltage,
 	Check_heating_device,

@@ -300,7 +300,7 @@ namespace RS_Output
         pNoPen = -1, p3Gray, p01Black, p025Black, p030Black, p035Black, p040Black, p045Black, p050Black,
         p050Blue, p050Red, p080Red, pLast,
 
-        // Names 001 gives to the pens above: red, a plain line, thick, thin black, thick blue.
+        // Names the program gives to the pens above: red, a plain line, thick, thin black, thick blue.
         red = p050Red, Line = p030Black, thick = p050Black, Thin_black = p01Black, DickBlau = p050Blue
     };
 

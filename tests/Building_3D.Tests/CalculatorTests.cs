@@ -2,7 +2,7 @@ using BranoRia;
 using RS_Calculator;
 using Xunit;
 
-// RS_Calculator.d_Calculator of 010: the total of the calculator beside a value.
+// RS_Calculator.d_Calculator: the total of the calculator beside a value.
 public class CalculatorTests
 {
     static void Add(d_Calculator c, double val, bool ok)

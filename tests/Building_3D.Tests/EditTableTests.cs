@@ -10,7 +10,7 @@ using RS_Calculator;
 using TallaNia;
 using Xunit;
 
-// MelmeLio.EditTable of 004 bound to a list, as the dialogs bind it (here to the calculator's rows).
+// MelmeLio.EditTable bound to a list, as the dialogs bind it (here to the calculator's rows).
 public class EditTableTests : IDisposable
 {
     Form f;

@@ -10,7 +10,7 @@ using EvreNia;
 using TallaNia;
 using Xunit;
 
-// The linked controls of 006 and the point editor of 005, bound as the dialogs bind them.
+// The linked controls of TallaNia and the point editor of EvreNia, bound as the dialogs bind them.
 public class LinkedControlsTests : IDisposable
 {
     Form f;

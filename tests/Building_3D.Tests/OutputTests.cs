@@ -9,7 +9,7 @@ using RS_Output;
 using Xunit;
 using W = DocumentFormat.OpenXml.Wordprocessing;
 
-// The report of 002 as Output_Component runs it: C_OutputPredefined builds and lays out onto pages,
+// The report of RS_Output as Output_Component runs it: C_OutputPredefined builds and lays out onto pages,
 // C_Draw draws, SC_Output.Export_Word_ASPOSE writes the Word file.
 public class OutputTests
 {
