@@ -215,7 +215,7 @@ namespace Building_3D.Tests
             });
         }
 
-        // Issue 48 (dPH_Devices): a heat pump of type 4 that also cools is calculated with the annual cooling COP entered for it
+        // A heat pump of type 4 that also cools is calculated with the annual cooling COP entered for it
         [Fact]
         public void PassiveHouse_HeatPumpOfType4ThatAlsoCools_IsCalculatedWithItsEnteredCoolingCOP()
         {

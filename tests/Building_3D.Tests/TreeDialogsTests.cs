@@ -363,9 +363,9 @@ namespace Building_3D.Tests
             Assert.Equal((120.0, 0.05), (load.sumListHeatConvective.Val, load.sumListMoisture.Val));
         }
 
-        // Issue 48 (d_Period): a day profile whose hours are all deleted still gets its diagram beside the table
+        // A day profile whose hours are all deleted still gets its diagram beside the table
         [Fact]
-        public void J18_DayProfileWithAllItsHoursDeleted_ItsDiagramIsStillDrawn()
+        public void DayProfileWithAllItsHoursDeleted_ItsDiagramIsStillDrawn()
         {
             NewProject(3);
             var minimal = Page<Form_EditPeriods_WUFIplus>(Assert.IsType<Form_ZoneConditions_WUFIplus>(Select(Node(ZoneNode().Nodes, "Design conditions"))));
