@@ -246,11 +246,10 @@ namespace passive
         /// </summary>
         private double[] DaysInMonth_Cooling = new double[17] {31,28,31,30,31,30,31,31,30,31,30,31, 1, 4, 12, 14,  1};
         /// <summary>
-        /// The last five entries are the extra periods' days times 24, for example 4 d × 24 = 96 h
-        /// and 14 d × 24 = 336 h. The first twelve entries carry the same numbers as
-        /// DaysInMonth_Cooling, so keep both tables in step when editing.
+        /// Every entry is the days of DaysInMonth_Cooling times 24, for example 31 d × 24 = 744 h
+        /// and 4 d × 24 = 96 h, so keep both tables in step when editing.
         /// </summary>
-        private double[] HoursInMonth_Cooling = new double[17] { 31, 28, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31, 24, 96, 288, 336, 24 };
+        private double[] HoursInMonth_Cooling = new double[17] { 744, 672, 744, 720, 744, 720, 744, 744, 720, 744, 720, 744, 24, 96, 288, 336, 24 };
 
         // Solar processing - Humidity balance summer 
         private double[] AbsHumidityAmbientAir_Cooling_kg_kg = new double[CountCoolingConditions];		// Absolute humidity of the ambient air, kg per kg 

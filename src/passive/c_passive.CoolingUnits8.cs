@@ -184,10 +184,10 @@ namespace passive
             double help = 0;
             for (i = 12; i < CountCoolingConditionsWithOnePeak; i++)
             {
-                help = help + AbsHumidityAmbientAir_Cooling_kg_kg[i];
+                help = help + AbsHumidityAmbientAir_Cooling_kg_kg[i] * HoursInMonth_Cooling[i];
             }
-            // Index 6 becomes the sum of the entries from index 12 on, divided by its own hours,
-            // without weighting each entry by its hours, unlike the mass flows below.
+            // Index 6 is the hour-weighted mean of the entries from index 12 on, like the mass
+            // flows below.
             AbsHumidityAmbientAir_CoolingUnit_kg_kg[6] = help / HoursInMonth_Cooling[6];
 
             // Calc mass flow
