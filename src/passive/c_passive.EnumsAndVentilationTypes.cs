@@ -80,8 +80,8 @@ namespace passive
         }
 
         /// <summary>
-        /// east and south share the value 2, so a cast from 2 yields east and the two cannot be
-        /// told apart once stored as an integer.
+        /// The orientation codes of the windows and lighting zones: 0 horizontal, 1 north, 2 east,
+        /// 3 west, 4 south.
         /// </summary>
         public enum e_Orientation
         {
@@ -89,7 +89,7 @@ namespace passive
             north = 1,
             east = 2,
             west = 3,
-            south = 2
+            south = 4
         }
 
         public enum e_hvac_system_Type
