@@ -45,8 +45,8 @@ namespace phpp
                 this.WindProtectionCoefficient_f = 15;        //'Shielding parameter f - Standard (~15)
             }
             double IAAR;
-            // Pure extract-air systems add no balanced airflow, so there is no reduction of
-            // infiltration drive.
+            // Type 1 is balanced supply and extract air: no imbalance, so no reduction of the
+            // infiltration drive; extract air only (type 2) reduces it by its air change rate.
             if (this.Check_TypeOfVentilationSystem_PureExtractAir == 1) {
                 IAAR = 0;
             } else {
