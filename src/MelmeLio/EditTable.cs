@@ -2209,7 +2209,7 @@ namespace MelmeLio
                 if ((i > 0) && (i <= Count_Columns) && (j > 0) && (j <= Count_Rows))
                 {
                     ReadOnly = IsReadOnly(j, i, j - 1 + vScrollBar1_Value + k);
-                    if (!ReadOnly) ReadOnly = !IsButtonAction(j, i, j - 1 + vScrollBar1_Value + k);
+                    if (ReadOnly) ReadOnly = !IsButtonAction(j, i, j - 1 + vScrollBar1_Value + k);
                     if (!ReadOnly)
                     {
                         downCell = true;

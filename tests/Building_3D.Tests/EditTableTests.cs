@@ -117,6 +117,21 @@ public class EditTableTests : IDisposable
     }
 
     [Fact]
+    public void ArrowKeys_MoveToTheNextEditableCell()
+    {
+        var list = new List_CalculatorData { Row("2*3", "wall"), Row("4", "door") };
+        EditTable et = Table(list, 0);
+        var box = et.Controls.OfType<LinkedTextBox>().Single();
+        ClickCell(et, 2, 1);
+        Assert.Equal("4", box.Text);
+
+        Call(et, "OnKeyDown", new KeyEventArgs(Keys.Right));
+        Assert.Equal("door", box.Text);
+        Call(et, "OnKeyDown", new KeyEventArgs(Keys.Left));
+        Assert.Equal("4", box.Text);
+    }
+
+    [Fact]
     public void SetColumns_ReadsWidthsAndTitles_LastEntrySizesToolStrip()
     {
         var et = new EditTable { Tool_Strip = true };
