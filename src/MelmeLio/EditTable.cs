@@ -2751,7 +2751,7 @@ namespace MelmeLio
                         {
                             if (FirstColumnNumbers) inc = 2; else inc = 1;
                             if (!coEditListAndNr) CellClicked = getTableCell(1, inc);
-                            vScrollBar1.Value = 0;
+                            if (!coEditListAndNr) vScrollBar1.Value = 0;
                         }
 
                     }

@@ -51,7 +51,7 @@ public class EditTableTests : IDisposable
         return d;
     }
 
-    EditTable Table(List_CalculatorData list, int min)
+    EditTable Table(List_CalculatorData list, int min, int_b selected = null)
     {
         f = new Form();
         var et = new EditTable
@@ -63,7 +63,8 @@ public class EditTableTests : IDisposable
         f.Show();
         et.OnGetInfoCell_Object += (int i, object oData, int row, int col, ref object o) =>
             o = col == 1 ? ((d_CalculatorData)oData).expression : ((d_CalculatorData)oData).comment;
-        et.setData_cBasicArrayList(list, min, 0);
+        if (selected != null) et.setData_cint_cBasicArrayList(selected, list);
+        else et.setData_cBasicArrayList(list, min, 0);
         Shown(et);
         return et;
     }
@@ -129,6 +130,19 @@ public class EditTableTests : IDisposable
         Assert.Equal("door", box.Text);
         Call(et, "OnKeyDown", new KeyEventArgs(Keys.Left));
         Assert.Equal("4", box.Text);
+    }
+
+    [Fact]
+    public void SelectionMode_NothingSelected_ScrollBarScrollsTheList()
+    {
+        var list = new List_CalculatorData();
+        for (int n = 0; n < 12; n++) list.Add(Row(n.ToString(), "row " + n));
+        EditTable et = Table(list, 0, new int_b(-1));
+        var bar = et.Controls.OfType<VScrollBar>().Single();
+
+        bar.Value = 3;
+        Assert.Equal(3, bar.Value);
+        Assert.Equal(new[] { "3", "row 3" }, Shown(et).Take(2));
     }
 
     [Fact]
