@@ -286,9 +286,8 @@ namespace BranoRia
             // them back unchanged.
             barrImg = (byte[])aReader[FieldName];
             MemoryStream ms = new MemoryStream(barrImg);
-            // Image.FromStream decodes the bytes from the memory stream into the image.
+            // The image reads from the memory stream for its whole lifetime, so it stays open.
             image = Image.FromStream(ms);
-            ms.Close();
         }
     }
 
@@ -337,7 +336,6 @@ namespace BranoRia
             barrImg = (byte[])aReader[FieldName];
             MemoryStream ms = new MemoryStream(barrImg);
             image = Image.FromStream(ms);
-            ms.Close();
         }
     }
 

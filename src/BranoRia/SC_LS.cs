@@ -490,10 +490,9 @@ namespace BranoRia
 							sType = BReader.ReadString();
 							barrImg = BReader.ReadBytes(laenge);
 							MemoryStream ms = new MemoryStream(barrImg);
-							// The image is decoded from a MemoryStream that is closed right after
-							// Image.FromStream returns.
+							// The image reads from the MemoryStream for its whole lifetime, so it
+							// stays open.
 							img = Image.FromStream(ms, true, true);
-							ms.Close();
 						}
 						else img = null;
 					}
