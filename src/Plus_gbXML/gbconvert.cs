@@ -671,8 +671,9 @@ namespace Plus_gbXML
                         
                         // Every collected shell loop becomes its own component of type 3, the type
                         // the surface pass gives ordinary envelope surfaces. The zone is on the
-                        // inside and outer air on the outside.
-                        if (options.importShellGeometrie)
+                        // inside and outer air on the outside. This runs once, at the campus's last
+                        // item, when the zones of all its buildings are in.
+                        if (options.importShellGeometrie && item1 == campus.Items.Last())
                         {
                             foreach (WPZone _currezone in WP.Variants.Variant[0].Building.Zones.Zone)
                             {
