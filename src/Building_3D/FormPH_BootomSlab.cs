@@ -130,6 +130,7 @@ namespace Building_3D {
             this.FIact.Check_Correct_Names();
             if ((this.FIact.FloorSlabType.Val == 5)) {
                 this.editTableData.Visible = false;
+                this.FIact.objects_.Clear();
                 this.FIact.getObjects(Num_GetObjects.PH_ParamsOfSlabInterface);
                 this.editTable_PHParams.setData_ArraycBasic_AddFirstColumn(this.FIact.objects_.ToArray(), 1);
                 this.editTable_PHParams.Top = this.editTableData.Top;

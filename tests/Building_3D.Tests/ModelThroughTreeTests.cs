@@ -630,6 +630,25 @@ namespace Building_3D.Tests
             Assert.Equal(new object[] { 2, true, countRooms, 1 }, new object[] { bp.ListFoundationInterface.Count,
                 bp.ManualJ.IncludeIntoCalc.Val, zone.PH_Zone.ListRoom.Count, zone.PH_Zone.ListThermalBridges.Count });
         }
+        // A foundation interface of the type with given ground temperatures (5, which a project file can hold; the
+        // type's choice offers 1 to 4) shows its two parameters, also when it is selected again after another one.
+        [Fact]
+        public void Foundation_GivenGroundTemperatures_ShowsItsTwoParametersOnce()
+        {
+            Start(PH);
+            var bp = (dBuildingPart_PH)Case.PH_Variant.ListBuildingTypePH[0];
+            bp.ListFoundationInterface.Add();
+            ((dPH_FoundationInterface)bp.ListFoundationInterface[0]).FloorSlabType.Val = 5;
+            Select(Case.Building.Zones_Node.TN);
+            var slab = OnTop(Page<FormPH_BootomSlab>());
+            var interfaces = (EditTable)Field(slab, "editTable_BottomSlabs");
+            Press(interfaces, "bNew");
+            ClickRow(interfaces, 1);
+            var shown = Shown((EditTable)Field(slab, "editTable_PHParams")).Where(t => t != "").ToList();
+            Assert.Equal(1, shown.Count(t => t.StartsWith("Phase shift months")));
+            Assert.Equal(1, shown.Count(t => t.StartsWith("Harmonic fraction")));
+            Assert.DoesNotContain(shown, t => t.StartsWith("Basement ventilation ACH"));
+        }
         // The button of the PH zone page's net volume opens the calculator of the net volume: what is typed there gives
         // the value and stays in the saved project with it.
         [Fact]
