@@ -34,7 +34,7 @@ namespace Building_3D
         public override void setData(object o)
         {
             dzl = (d_ZoneLoads)o;
-            set_Data(o, dz);
+            set_Data(o, dzl.dZ);
 
             dz = dzl.dZ;
 

@@ -618,5 +618,34 @@ namespace Building_3D.Tests
                 main.setParentFormForForms();
             }
         }
+
+        [Fact]
+        public void CommentWrittenBesideAZonesLoadsPage_BelongsToThatZone()
+        {
+            Form_MainWindow main = ProgramStart.MainWindow();
+            int option = SC_ProgData.Options.OptionsView.CommentsOnForms.Val;
+            try
+            {
+                SC_ProgData.Options.OptionsView.CommentsOnForms.Val = 2;
+                main.setParentFormForForms();
+                NewProject(4);
+                d_Building b = SC_ProgData.VariantAct.Building;
+                PressTable(Field<EditTable>(Page<Form_HeatedZones_>(Select(b.Zones_Node.TN)), "editTable_Zones"), "bNew");
+                var (first, second) = ((d_Zone)b.ListZones[0], (d_Zone)b.ListZones[1]);
+                Select(first.Loads.TN);
+                LinkedTextBox comment = Field<LinkedTextBox>(main, "linkedTextBoxCommentsOnForm");
+                Call(comment, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+                comment.Text = "Loads of the first zone";
+                Select(second.Loads.TN);
+                Assert.Equal("", comment.Text);
+                Select(first.Loads.TN);
+                Assert.Equal("Loads of the first zone", comment.Text);
+            }
+            finally
+            {
+                SC_ProgData.Options.OptionsView.CommentsOnForms.Val = option;
+                main.setParentFormForForms();
+            }
+        }
     }
 }
