@@ -24,7 +24,7 @@ namespace Building_3D
             HelpID = 1392;
 
             editTable_Main.setColumnTitle(true, new string[] { "Name", "Type", "Utilization~pattern", "Quantity", "Within~thermal~envelope", "Power~rating", "Power~rating~(saving mode)" },
-                new UNITid[] { UNITid.text, UNITid.text, UNITid.text, UNITid.percent, UNITid.text_YN, UNITid.W, UNITid.W });
+                new UNITid[] { UNITid.text, UNITid.text, UNITid.text, UNITid.number, UNITid.text_YN, UNITid.W, UNITid.W });
 
             // Replaces the designer's label text at construction.
             labelOptional.Text = "*-" + SC_D.enText(entext.eOptionalDynamic);
