@@ -21,13 +21,14 @@ namespace Building_3D
         {
             InitializeComponent();
 
-            // WUFIplus and DIN4108_2 get the same two tabs. Other scopes create no tabs here.
+            // WUFIplus, DIN4108_2 and the passive house scope get the same two tabs. Other scopes create no tabs here.
             if (SC_ProgData.Scope_WUFIplus() || SC_ProgData.Scope_DIN4108_2())
             {
                 CreateTabs(1 + 2, new string[] { "General", "Additional data" }, new Form[] { new Form_BuildingGeneral(), new Form_Building_AdditionalData_() });
             }
             else if (SC_ProgData.Scope_PassiveHouse())
             {
+                CreateTabs(1 + 2, new string[] { "General", "Additional data" }, new Form[] { new Form_BuildingGeneral(), new Form_Building_AdditionalData_() });
             }
         }
 

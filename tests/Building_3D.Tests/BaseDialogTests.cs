@@ -33,6 +33,24 @@ namespace Building_3D.Tests
         }
 
         [Fact]
+        public void IntDialog_BuildingDialogInThePassiveHouseScope_ShowsTheBuildingOnItsTwoPages()
+        {
+            int scope = ProgramStart.MainWindow() == null ? 0 : SC_ProgData.Options.CalculationScope.Val;
+            Start(4);
+            d_Building b = SC_ProgData.VariantAct.Building;
+            try
+            {
+                using (var dialog = new Form_Building())
+                {
+                    dialog.setData(b);
+                    Assert.Same(b, Page<Form_BuildingGeneral>(dialog).pData);
+                    Assert.Same(b, Page<Form_Building_AdditionalData_>(dialog).pData);
+                }
+            }
+            finally { ChooseScope(scope); }
+        }
+
+        [Fact]
         public void ExtDialog_OKWritesTheEditBack_CancelAsksAndLeavesItAsItWas()
         {
             Start(3);
