@@ -411,11 +411,11 @@ namespace Building_3D
 
 		public void sendDataToDLL()
 		{
-			int vO = 0;
+			// The count of layers the engine is told: only detailed glazing sends its layers.
+			int vO = GlazingFrameDetailed.Val ? listWindowLayers.Count : 0;
 			int vMax = 1;
-			// Because both flags are set false here, the layer branches below do not run, and each
-			// row sends only the angle and the unshaded SHGC.
-			GlazingFrameDetailed.Val = false;
+			// Only the unshaded pass is sent; with detailed glazing each row also carries the
+			// layers' absorption, and the layers follow.
 			hasShading = false;
 			
 			// Only window types with at least one use are sent.

@@ -162,10 +162,6 @@ namespace Building_3D
 
     public Form_Edit_NameAndData(d_WindowType dwt,bool coDataBase,BranoRia.Procedure_NoParams procAfterCopyBack,int TypeDataEdit)
      {
-      // This flag is cleared on the caller's object even if the dialog is later cancelled. It is
-      // set before any Assign, so every copy carries the same value and the flag alone never
-      // counts as a change.
-      dwt.GlazingFrameDetailed.Val=false;
       InitializeComponent();
       Translate();
       this.TypeDataEdit=TypeDataEdit;

@@ -339,6 +339,22 @@ namespace Building_3D.Tests
         }
 
         [Fact]
+        public void HygrothermalRun_LeavesAWindowTypeWithDetailedGlazingDetailed()
+        {
+            Restoring(() =>
+            {
+                d_Variant v = Hygrothermal(Box(3), ProgramStart.TempDir());
+                SC_ProgData.d.ListWindowType.Add();
+                var wt = (d_WindowType)SC_ProgData.d.ListWindowType.last();
+                wt.GlazingFrameDetailed.Val = true;   // as its dialog's check box sets it
+                SC_ProgData.Data_Changed(null, v);
+                Opened(DialogResult.OK, () => { Button("toolStripButton_StartCalc").PerformClick(); Application.DoEvents(); });
+                Assert.Equal(72, v.CountStepsEffectivCalc.Val);
+                Assert.True(wt.GlazingFrameDetailed.Val);
+            });
+        }
+
+        [Fact]
         public void HygrothermalRun_PausesContinuesShowsResults_AndCancelKeepsTheStepsDone()
         {
             Restoring(() =>

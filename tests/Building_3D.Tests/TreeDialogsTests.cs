@@ -278,6 +278,36 @@ namespace Building_3D.Tests
         }
 
         [Fact]
+        public void WindowTypeWithDetailedGlazing_StaysDetailedThroughItsGlazingDialog_AndWhenOpenedAgain()
+        {
+            NewProject(3);
+            d_Component dc = NewWindow();
+            var assembly = Page<Form_ComponentAssembly>(Select(dc.TN));
+            bool afterGlazing = false, reopened = false;
+            Dialogs(() => Click(assembly, "button_Edit"), DialogResult.OK,
+                ("Form_Edit_NameAndData", e =>
+                {
+                    var we = All(e).OfType<Form_EditWindowTypeNEW>().Single();
+                    Field<LinkedCheckBox>(we, "linkedCheckBoxGlazingFrameDetailed").Checked = true;
+                    Click(we, "buttonEditGlasing");
+                    afterGlazing = Field<LinkedCheckBox>(we, "linkedCheckBoxGlazingFrameDetailed").Checked;
+                    Click(e, "button_OK");
+                }),
+                ("Form_Edit_NameAndData", g => Click(g, "button_Cancel")));
+            Assert.True(afterGlazing);
+            Assert.True(dc.WindowType.GlazingFrameDetailed.Val);
+
+            Dialogs(() => Click(assembly, "button_Edit"), DialogResult.OK,
+                ("Form_Edit_NameAndData", e =>
+                {
+                    reopened = Field<LinkedCheckBox>(All(e).OfType<Form_EditWindowTypeNEW>().Single(), "linkedCheckBoxGlazingFrameDetailed").Checked;
+                    Click(e, "button_Cancel");
+                }));
+            Assert.True(reopened);
+            Assert.True(dc.WindowType.GlazingFrameDetailed.Val);
+        }
+
+        [Fact]
         public void FileOfAnotherKind_RefusedWithTheProgramsMessage_WindowTypeAndMaterialStayAsTheyWere()
         {
             NewProject(3);
