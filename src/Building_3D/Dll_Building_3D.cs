@@ -624,10 +624,10 @@ namespace Building_3D
                             }
                             if (coWork)
                             {
-                                if (coInner)
+                                // The walk goes from the side it started on into the grid: down
+                                // from the last index on the outer side, up from 0 on the inner.
+                                if (!coInner)
                                 {
-                                    // The walk goes in the direction of i-- when coInner is set,
-                                    // which leaves the grid at once after the first layer.
                                     i--;
                                     coWork = i >= 0;
                                 }

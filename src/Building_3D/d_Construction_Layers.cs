@@ -599,7 +599,9 @@ namespace Building_3D
 
                 if (coWork)
                 {
-                    if (coInner)
+                    // The walk goes from the side it started on into the layers: down from the
+                    // last layer on the outer side, up from layer 0 on the inner.
+                    if (!coInner)
                     {
 
                         nr--;

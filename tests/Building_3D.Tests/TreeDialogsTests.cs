@@ -349,6 +349,47 @@ namespace Building_3D.Tests
             Assert.Equal("Brick", wall.Construction.ConstrLayers.ListConstructionLayer.Cast<d_ConstructionLayer>().Single().Material.Name.s);
         }
 
+        /// <summary>
+        /// An assembly of the layers (thickness, conductivity, density; from the inner side) assigned to the
+        /// component, as an opened project holds it; setLayer sets what the assembly dialog has no choice for.
+        /// </summary>
+        static d_Construction Assembly(d_Component dc, Action<d_ConstructionLayer> setLayer, params string[][] layers)
+        {
+            SC_ProgData.d.ListConstruction.Add();
+            var con = (d_Construction)SC_ProgData.d.ListConstruction.last();
+            foreach (string[] m in layers)
+            {
+                con.ConstrLayers.ListConstructionLayer.Add();
+                var l = (d_ConstructionLayer)con.ConstrLayers.ListConstructionLayer.last();
+                l.Thickness.s = m[0];
+                l.Material.Lambda.s = m[1];
+                l.Material.Density.s = m[2];
+                l.Material.HeatCapacity.s = "1000";
+                setLayer(l);
+            }
+            con.setErgData();
+            dc.IdentNrConstruction.Val = con.IdentNr.Val;
+            return con;
+        }
+
+        [Fact]
+        public void FrameAssembly_OKInItsDialog_ItsHeatCapacityOfBothSides_SumsTheLayersWithinTheDepth()
+        {
+            NewProject(4);   // the passive house scope edits an assembly in its frame view
+            d_Component dc = NewComponent();
+            TypeIn(Field<EditTable>(Page<Form_Component_Generall>(Select(dc.TN)), "editTable_KindAttachement"), 3, 2, "Outer air");
+            // 2 cm plaster, 20 cm concrete, 2 cm plaster: 10 cm deep are 24 kJ/m²K of plaster and 184 of concrete
+            d_Construction con = Assembly(dc, l => { },
+                new[] { "0.02", "0.5", "1200" }, new[] { "0.2", "2.3", "2300" }, new[] { "0.02", "0.5", "1200" });
+            con.IsFrameConstr.Val = true;   // a frame construction, as the assembly page's change to a frame makes it
+            con.ConstrFrame.changeFrom_ConstrLayers(con.ConstrLayers);
+            Dialogs(() => Click(Page<Form_ComponentAssembly>(Select(dc.TN)), "button_Edit"), DialogResult.OK, ("Form_Edit_NameAndData", e => Click(e, "button_OK")));
+            dc.getConstructionWindowType_();
+            con = dc.Construction;
+            Assert.Equal((208.0, 208.0, 47.0, 47.0),
+                (Math.Round(con.ThermalCap10cm_i.Value, 6), Math.Round(con.ThermalCap10cm_e.Value, 6), Math.Round(con.ThermalCap3cm_i.Value, 6), Math.Round(con.ThermalCap3cm_e.Value, 6)));
+        }
+
         /// <summary>The texts the table shows, as it paints them.</summary>
         static List<string> Shown(EditTable et)
         {
