@@ -691,7 +691,7 @@ namespace Building_3D
                                 {
                                     d_ConstructionLayer iMissingLayer = (d_ConstructionLayer)ListConstructionLayer[iMissingOne];
                                     iMissingLayer.CalcR(heatDirection, out iStrdum);
-                                    iRsec += iLayer.R_Layer;
+                                    iRsec += iMissingLayer.R_Layer;
                                 }
 
                                 if (iRsec > 0.15) iLayer.R_Layer = 0.15;

@@ -373,6 +373,25 @@ namespace Building_3D.Tests
         }
 
         [Fact]
+        public void AssemblyWithASlightlyVentilatedAirLayer_ItsDialogShowsTheResistanceWithTheAirLayerCapped()
+        {
+            NewProject(3);
+            d_Component dc = NewComponent();
+            // 10 cm of conductivity 1 inside, 5 cm of slightly ventilated air (0.08 upwards), 2 cm of 0.04 outside (0.5):
+            // the layers beyond the air layer resist more than 0.15, so the air layer counts 0.15
+            Assembly(dc, l => { if (l.Thickness.s == "0.05") { l.Material.KindMat.Val = 2; l.VentilationOfVentilatedSpace.Val = 2; } },
+                new[] { "0.1", "1", "2000" }, new[] { "0.05", "0.025", "1" }, new[] { "0.02", "0.04", "30" });
+            string shown = null;
+            Dialogs(() => Click(Page<Form_ComponentAssembly>(Select(dc.TN)), "button_Edit"), DialogResult.OK,
+                ("Form_Edit_NameAndData", e =>
+                {
+                    shown = Field<Label>(All(e).OfType<Form_Construction_Edit>().Single(), "label_RValue").Text;
+                    Click(e, "button_OK");
+                }));
+            Assert.EndsWith(": 0.75", shown);
+        }
+
+        [Fact]
         public void FrameAssembly_OKInItsDialog_ItsHeatCapacityOfBothSides_SumsTheLayersWithinTheDepth()
         {
             NewProject(4);   // the passive house scope edits an assembly in its frame view
