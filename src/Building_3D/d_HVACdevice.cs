@@ -687,8 +687,8 @@ namespace Building_3D
         public int ID_dll()
         {
             // Maps the user-facing device kind to the engine's device id. Kind 3 splits by
-            // condensing flag into 2 and 3, and kind 9 also maps to 3, so a non-condensing boiler
-            // and kind 9 share id 3. Kinds not listed pass through unchanged.
+            // condensing flag into 2 and 3, and kind 9 (CHP) maps to 4. Kinds not listed pass
+            // through unchanged.
             int r = kind.Val;
             if (kind.Val == 7) r = 0;
             else if (kind.Val == 5) r = 1;
@@ -697,7 +697,7 @@ namespace Building_3D
                 if (PH_device.CondensingBoiler.Val) r = 2;
                 else r = 3;
             }//if
-            else if (kind.Val == 9) r = 3;
+            else if (kind.Val == 9) r = 4;
             else if (kind.Val == 6) r = 5;
             else if (kind.Val == 8)
             {
