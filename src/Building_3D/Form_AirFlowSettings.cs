@@ -109,7 +109,7 @@ namespace Building_3D
                         // row 3 each read their own column for the chosen terrain.
                         double v = (double)SC_D.getListDatafromNr_Object(SC.indexList_BoundaryLayerThicknessExponent, bg.Selection_BoundaryLayerThicknessExponent.Val, row);
 
-                        if (row == 2) o = SC_D.ConvertToIPifNecessary(v, UNITid.None).ToString("0#.#");
+                        if (row == 2) o = SC_D.ConvertToIPifNecessary(v, UNITid.Length).ToString("0#.#");
                         else o = v.ToString();
                     }
                 }

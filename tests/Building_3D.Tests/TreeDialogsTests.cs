@@ -626,6 +626,28 @@ namespace Building_3D.Tests
             Assert.Equal(18, z.CalcParams.InitialTemperature.Val, 9);
         }
 
+        // In IP units the air flow page's terrain table gives the chosen terrain's boundary layer thickness in the
+        // feet its row names: 270 m for open terrain, 885.8 ft.
+        [Fact]
+        public void AirFlowTerrain_InIPUnits_TheBoundaryLayerThicknessLookedUpIsShownInFeet()
+        {
+            try
+            {
+                SC_ProgData.Options.UnitSystem.Val = (int)TUnitSystem.usIP;
+                SC_ProgData.CheckLanUnitsChanged();
+                NewProject(3);
+                var numerics = Page<Form_Building_Numerics>(Select(SC_ProgData.VariantAct.Building.TN));
+                Field<LinkedCheckBox>(numerics, "linkedCheckBoxAirFlow").Checked = true;
+                EditTable terrain = Field<EditTable>(Page<Form_AirFlowSettings>(numerics), "editTable_Terrain");
+                Assert.Contains("Wind boundary layer thickness  [ft]|885.8", string.Join("|", ModelThroughTreeTests.Shown(terrain)));
+            }
+            finally
+            {
+                SC_ProgData.Options.UnitSystem.Val = (int)TUnitSystem.usSI;
+                SC_ProgData.CheckLanUnitsChanged();
+            }
+        }
+
         /// <summary>The titles of the dialog's tabs.</summary>
         static string[] Tabs(Form f) => All(f).OfType<TabControl>().First().TabPages.Cast<TabPage>().Select(p => p.Text).ToArray();
 
