@@ -271,8 +271,8 @@ namespace Building_3D
                     bph = (dBuildingPart_PH)pV.PH_Variant.ListBuildingTypePH[0];
                     AddconverResPH(bph.phpp_case.SpecificHeatingDemand_kWh_m2a, UNITid.kWhPerM2a, "Heating demand");
                     AddconverResPH(bph.phpp_case.SpecificAnnualCoolingDemand_kWh_m2a, UNITid.kWhPerM2a, "Cooling demand");
-                    AddconverResPH(bph.phpp_case.SpecificHeatingLoad_W_m2, UNITid.kWhPerM2a, "Heating load");
-                    AddconverResPH(bph.phpp_case.SpecificCoolingLoad_W_m2, UNITid.kWhPerM2a, "Cooling load");
+                    AddconverResPH(bph.phpp_case.SpecificHeatingLoad_W_m2, UNITid.W_m2, "Heating load");
+                    AddconverResPH(bph.phpp_case.SpecificCoolingLoad_W_m2, UNITid.W_m2, "Cooling load");
                     AddconverResPH(bph.phpp_case.PE_Value_Total_kWh_m2a, UNITid.kWhPerM2a, "Primary energy demand");
                     textBox1.Lines = ListS.ToArray();
                 }

@@ -532,6 +532,10 @@ namespace Building_3D.Tests
                     // the file that is not there is the one error of the run
                     Assert.Equal(1, batch.fbm.CountErrors);
                     Assert.Contains(boxes, b => b.Contains("Error(s) occured durig batch mode"));
+                    // the passive house case's protocol gives its loads in W/m²
+                    string[] protocol = ((TextBox)Field(batch.fbm, "textBox1")).Lines;
+                    Assert.Contains(protocol, l => l.EndsWith("\tHeating load [W/m²]"));
+                    Assert.Contains(protocol, l => l.EndsWith("\tCooling load [W/m²]"));
                 }
                 finally
                 {
