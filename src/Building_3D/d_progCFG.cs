@@ -139,9 +139,10 @@ namespace Building_3D
             bool rok = checkDirFileExists(false, FileMDB);
             if (rok)
             {
-                // Every "25" anywhere in the path becomes "24", in folder names too, not only the
-                // file name; the database layer is then switched to the version-24 format.
-                FileMDB.s = FileMDB.s.Replace("25", "24");
+                // A "25" in the file name becomes "24" (the folders stay as they are); the database
+                // layer is then switched to the version-24 format.
+                int iName = FileMDB.s.LastIndexOfAny(new char[] { '/', '\\' }) + 1;
+                FileMDB.s = FileMDB.s.Substring(0, iName) + FileMDB.s.Substring(iName).Replace("25", "24");
                 SC_ADO.DBversion24 = true;
                 // The system database must sit beside the main one with the same name and an .mda
                 // extension; it is checked only after the main file exists.

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BranoRia;
@@ -91,6 +92,36 @@ namespace Building_3D.Tests
             }, () => result = new Form_CheckPW().ShowDialog());
             Assert.False(okEnabled);
             Assert.Equal(DialogResult.Cancel, result);
+        }
+
+        // The licence dialog finds the database named in the settings where it is: in a folder named for a year
+        // (2025) with its system file beside it, so its status calls the files and folders correct.
+        [Fact]
+        public void ExtDialog_LicenceDialogFindsTheDatabaseInAFolderWhoseNameHoldsTwentyFive()
+        {
+            ProgramStart.MainWindow();
+            string mdb = SC_ProgData.CFG.FileMDB.s, mda = SC_ProgData.CFG.FileMDA.s;
+            string dir = Directory.CreateDirectory(Path.Combine(ProgramStart.TempDir(), "2025")).FullName;
+            File.Copy(mdb, Path.Combine(dir, "WPDB.mdb"));
+            File.Copy(mda, Path.Combine(dir, "WPDB.mda"));
+            string status = null;
+            try
+            {
+                SC_ProgData.CFG.FileMDB.s = Path.Combine(dir, "WPDB.mdb");
+                SC_ProgData.CFG.FileMDA.s = Path.Combine(dir, "WPDB.mda");
+                WithDialogs(f =>
+                {
+                    status = ((Label)Field(f, "labelStatus")).Text;
+                    ((Button)Field(f, "button_Cancel")).PerformClick();
+                }, () => { using (var f = new Form_CheckPW()) f.ShowDialog(); }, DialogResult.Yes);
+            }
+            finally
+            {
+                SC_ProgData.CFG.FileMDB.s = mdb;
+                SC_ProgData.CFG.FileMDA.s = mda;
+                Directory.Delete(Path.GetDirectoryName(dir), true);
+            }
+            Assert.EndsWith("Files/Directories: correct", status);
         }
 
         static void ChooseNr(ComboBox cb, int nr) => cb.SelectedIndex = cb.Items.Cast<ListData>().ToList().FindIndex(l => l.Nr == nr);
