@@ -334,11 +334,9 @@ namespace Building_3D
                     if (coPeriodAhead)
                     {
                         jo = new JObject();
-                        // The first exported period gets id -1 and later ones get the count before
-                        // insertion, so the second period also gets id 1 and ids are not unique
-                        // across the list.
-                        if (jaPeriodes.Count == 0) jo["id"] = idp = -1;
-                        else idp = jaPeriodes.Count;
+                        // Each exported period gets the count before insertion, its position in
+                        // the list, as its id: 0 for the first.
+                        idp = jaPeriodes.Count;
                         jo["id"] = idp;
                         jo["n"] = "Periode: " + (nrPeriodeJSONExport = checked(nrPeriodeJSONExport + 1)).ToString();
                         jo["begin"] = getDateTimeToJSON(dp.Begin.Val);
