@@ -442,7 +442,7 @@ namespace Building_3D
                 }
                 for (int j = 1; j < Index_Curve.Length; j++)
                 {
-                    if (CanAddCurveIfIndexPositive(Index_Curve[j]))
+                    if (CanAddCurveIfIndexPositive(Index_Curve[j]) && Index_Curve[j] >= 0)
                     {
                         cd.addCurve((d_Curve)graph.ListCurves[Index_Curve[j]]);
                     }
@@ -468,7 +468,7 @@ namespace Building_3D
             cd.TypeSpecialCurve.Val = Type_SpecialCurve;
             // The one curve goes in as a Y curve, and the draw is added without checking its
             // identification count.
-            if (CanAddCurveIfIndexPositive(Index_Curve))
+            if (CanAddCurveIfIndexPositive(Index_Curve) && Index_Curve >= 0)
             {
                 cd.addCurve((d_Curve)graph.ListCurves[Index_Curve]);
                 cd.color.Val = col;
