@@ -184,9 +184,9 @@ namespace passive
                 }
             }
 
-            // The "not even with bonus" summary is raised only when all five hygrothermal checks
-            // fail together. If even one of them passes, this warning is not added.
-            if (WUFIplusCalculation != 1 && !HygrothermalOK_Heating && !HygrothermalOK_Cooling && !HygrothermalOK_PE_Value_Total && !HygrothermalOK_Infiltration && !HygrothermalOK_FrequencyOfOverheating)
+            // The "not even with bonus" summary is raised when any one of the five hygrothermal
+            // checks fails, as each of them already allows the 15% bonus.
+            if (WUFIplusCalculation != 1 && (!HygrothermalOK_Heating || !HygrothermalOK_Cooling || !HygrothermalOK_PE_Value_Total || !HygrothermalOK_Infiltration || !HygrothermalOK_FrequencyOfOverheating))
             {
                 addwarning(1000, "The building doesn't fulfill the passive house target (not even with 15% bonus)");
             }
