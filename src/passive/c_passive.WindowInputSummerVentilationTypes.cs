@@ -692,9 +692,10 @@ namespace passive
                 }
 
 
-                // The flow used for the air change is the sum of the two single-sided flows.
-                // Gesamt_Volumenstrom_Quer is computed above but does not feed into this sum.
+                // The flow used for the air change is the larger of the summed single-sided flows
+                // and the cross flow computed above, as in calc_SummerVentilation.
                 Volumenstrom_Querlüftung = Volumenstrom_einseitige_Lüftung_1 + Volumenstrom_einseitige_Lüftung_2;
+                if (Gesamt_Volumenstrom_Quer > Volumenstrom_Querlüftung) { Volumenstrom_Querlüftung = Gesamt_Volumenstrom_Quer; }
 
 
                 // The air change rate in 1/h is the flow divided by the volume, times the share of
