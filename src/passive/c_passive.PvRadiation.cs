@@ -225,9 +225,10 @@ namespace passive
                         // 8.76 is 8760 hours per year divided by 1000, so kWh/a divided by it
                         // gives the mean power in W, e.g. 876 kWh/a gives 100 W.
                         PhotovoltaicModules[c_PV].Nominal_Power_W = PhotovoltaicModules[c_PV].AnnualEnergyGain_kWh_a / 8.76;
-                        // These self-assignments leave whatever factor the module already holds.
-                        PhotovoltaicModules[c_PV].Photovoltaik_PE_Factor = PhotovoltaicModules[c_PV].Photovoltaik_PE_Factor;
-                        PhotovoltaicModules[c_PV].Photovoltaik_CO2_Factor = PhotovoltaicModules[c_PV].Photovoltaik_CO2_Factor;
+                        // A module given by its annual gain has no embodied data, so it takes the
+                        // default photovoltaic factors; the CO2 factor is held in g/kWh here.
+                        PhotovoltaicModules[c_PV].Photovoltaik_PE_Factor = PrimaryEnergyFactor_kWh_kWh.Electric_Photovoltaics;
+                        PhotovoltaicModules[c_PV].Photovoltaik_CO2_Factor = CO2EmissionsFactor_g_kWh.Electric_Photovoltaics * 1000;
                         PhotovoltaicModules[c_PV].FinalEnergy_kWh_m2a = PhotovoltaicModules[c_PV].AnnualEnergyGain_kWh_a / TreatedFloorArea_m2;
                         // Only the used fraction of the annual gain counts as supply here; the
                         // final energy itself stays unscaled.
