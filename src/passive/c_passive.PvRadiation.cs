@@ -195,10 +195,11 @@ namespace passive
                             PhotovoltaicModules[c_PV].Photovoltaik_PE_Factor = PhotovoltaicModules[c_PV].KEA_kWh_Wp * PhotovoltaicModules[c_PV].Nominal_Power_W * PhotovoltaicModules[c_PV].Quantity_Modules / (PhotovoltaicModules[c_PV].Lifespan_yrs * PhotovoltaicModules[c_PV].Annual_Gains_Inverter);
                         }
 
-                        // A NaN CO2 equivalent selects the default photovoltaic emissions factor.
+                        // A NaN CO2 equivalent selects the default photovoltaic emissions factor,
+                        // turned from kg/kWh into the g/kWh this factor holds.
                         if (double.IsNaN(PhotovoltaicModules[c_PV].CO2_Equivalent_Photovoltaik_kg_Wp) == true)
                         {
-                            PhotovoltaicModules[c_PV].Photovoltaik_CO2_Factor = CO2EmissionsFactor_g_kWh.Electric_Photovoltaics;
+                            PhotovoltaicModules[c_PV].Photovoltaik_CO2_Factor = CO2EmissionsFactor_g_kWh.Electric_Photovoltaics * 1000;
                         }
                         else
                         {
