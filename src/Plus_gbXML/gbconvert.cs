@@ -1899,7 +1899,7 @@ namespace Plus_gbXML
                         foreach (Polygon _check122 in WP.Variants.Variant[0].Graphics_3D.Polygons.Polygon)
                         {
                             
-                            int _otherPolygon = _Polygon_array_all[_indexComponent].checkIfAnotherPolygonIsInside(_check122, WP.Variants.Variant[0].Graphics_3D.Vertices);
+                            int _otherPolygon = _Polygon_array_all[_index121].checkIfAnotherPolygonIsInside(_check122, WP.Variants.Variant[0].Graphics_3D.Vertices);
                             
                             
                             if (_otherPolygon != -1)
