@@ -731,12 +731,13 @@ namespace Plus_gbXML
                                         // double equality after unit conversion. Neighbouring
                                         // loops that repeat a corner therefore share one ident
                                         // number, but coordinates that differ only by rounding
-                                        // become separate vertices.
+                                        // become separate vertices. The seed element is no vertex
+                                        // and is not compared while _countVertix_all is 0.
                                         bool _doubleVertix = false;
                                         //double
                                         foreach (Vertix _checkVertix in _Vertix_array_all)
                                         {
-                                            if (_checkVertix.X == _tmpNewVertix.X && _checkVertix.Y == _tmpNewVertix.Y && _checkVertix.Z == _tmpNewVertix.Z)
+                                            if (_countVertix_all > 0 && _checkVertix.X == _tmpNewVertix.X && _checkVertix.Y == _tmpNewVertix.Y && _checkVertix.Z == _tmpNewVertix.Z)
                                             {
                                                 _tmpNewVertix.IdentNr = _checkVertix.IdentNr;
                                                 _doubleVertix = true;
@@ -1029,7 +1030,7 @@ namespace Plus_gbXML
                                                     //double
                                                     foreach (Vertix _checkVertix in _Vertix_array_all)
                                                     {
-                                                        if (_checkVertix.X == _tmpNewVertix.X && _checkVertix.Y == _tmpNewVertix.Y && _checkVertix.Z == _tmpNewVertix.Z)
+                                                        if (_countVertix_all > 0 && _checkVertix.X == _tmpNewVertix.X && _checkVertix.Y == _tmpNewVertix.Y && _checkVertix.Z == _tmpNewVertix.Z)
                                                         {
                                                             _tmpNewVertix.IdentNr = _checkVertix.IdentNr;
                                                             _doubleVertix = true;
@@ -1249,7 +1250,7 @@ namespace Plus_gbXML
                                                             //double
                                                             foreach (Vertix _checkVertix in _Vertix_array_all)
                                                             {
-                                                                if (_checkVertix.X == _tmpNewVertix.X && _checkVertix.Y == _tmpNewVertix.Y && _checkVertix.Z == _tmpNewVertix.Z)
+                                                                if (_countVertix_all > 0 && _checkVertix.X == _tmpNewVertix.X && _checkVertix.Y == _tmpNewVertix.Y && _checkVertix.Z == _tmpNewVertix.Z)
                                                                 {
                                                                     _tmpNewVertix.IdentNr = _checkVertix.IdentNr;
                                                                     _doubleVertix = true;
