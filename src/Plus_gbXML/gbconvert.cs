@@ -429,7 +429,8 @@ namespace Plus_gbXML
                                         // any zone when not grouping. In every case the light,
                                         // people and equipment schedules and the condition type
                                         // must also match, so spaces with different loads stay in
-                                        // separate zones.
+                                        // separate zones. The space joins the first zone that
+                                        // matches.
                                         for (_index_zone_count1 = 0; _index_zone_count1 < WP.Variants.Variant[0].Building.Zones.CountZones; _index_zone_count1++)
                                         {
                                             if (((WP.Variants.Variant[0].Building.Zones.Zone[_index_zone_count1].gb_IdRef == space.zoneIdRef && space.zoneIdRef != null) || (WP.Variants.Variant[0].Building.Zones.Zone[_index_zone_count1].gb_storeyIdRef == space.buildingStoreyIdRef && space.zoneIdRef == null && options.importGroupBuildingStories) || (space.zoneIdRef == null && !options.importGroupBuildingStories))
@@ -544,7 +545,7 @@ namespace Plus_gbXML
                                                         b.add_Status(BackToGUI.e_StType.PeopleHeatGainDefault, true);
                                                     }
                                                 }
-
+                                                break;
                                             }
                                         }
                                         // No existing zone matched, so a new one is started with
