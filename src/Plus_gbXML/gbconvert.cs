@@ -441,6 +441,7 @@ namespace Plus_gbXML
                                                 bool bc_peopleNumber = false;
                                                 bool bc_heatGainTotal = false;
                                                 bool bc_heatGainLatent = false;
+                                                double space_m2 = 0.0;
                                                 _spaceisMerged = true;
                                                 zoneIDRef = WP.Variants.Variant[0].Building.Zones.Zone[_index_zone_count1].IdentNr;
                                                 zone_index = _index_zone_count1;
@@ -461,7 +462,8 @@ namespace Plus_gbXML
                                                             // the clearance height is recomputed from the
                                                             // running totals. For example, 30 + 20 m² and 75 +
                                                             // 50 m³ give 125 / 50 = 2.5 m.
-                                                            WP.Variants.Variant[0].Building.Zones.Zone[zone_index].FloorArea.value += convertToSI.get_m2(area.Value, currentgbXML.areaUnit);
+                                                            space_m2 = convertToSI.get_m2(area.Value, currentgbXML.areaUnit);
+                                                            WP.Variants.Variant[0].Building.Zones.Zone[zone_index].FloorArea.value += space_m2;
 
                                                             bc_area = true;
                                                         }
@@ -522,26 +524,27 @@ namespace Plus_gbXML
                                                 }
                                                 if (bc_area)
                                                 {
-                                                    WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.wp_EquipPower_W += WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_EquipPowerPerArea * WP.Variants.Variant[0].Building.Zones.Zone[zone_index].FloorArea.value;
-                                                    WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.wp_LightPower_W += WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_LightPowerPerArea * WP.Variants.Variant[0].Building.Zones.Zone[zone_index].FloorArea.value;
+                                                    WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.wp_EquipPower_W += WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_EquipPowerPerArea * space_m2;
+                                                    WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.wp_LightPower_W += WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_LightPowerPerArea * space_m2;
                                                 }
                                                 // People gains are added with +=, so each merged
                                                 // space contributes its gain on top of the zone
-                                                // total.
+                                                // total. Powers and head count use the space's own
+                                                // area, not the zone's running total.
                                                 if (bc_peopleNumber)
                                                 {
                                                     if (bc_heatGainTotal)
                                                     {
-                                                        WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.wp_PeopleHeatGain_W += (WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_PeopleHeatGainTotal * convertToSI.get_NumberOfPeople(WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_PeopleNumber.Value, WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_PeopleNumber.unit, WP.Variants.Variant[0].Building.Zones.Zone[zone_index].FloorArea.value));
+                                                        WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.wp_PeopleHeatGain_W += (WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_PeopleHeatGainTotal * convertToSI.get_NumberOfPeople(WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_PeopleNumber.Value, WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_PeopleNumber.unit, space_m2));
                                                     }else
                                                     if (bc_heatGainLatent)
                                                     {
-                                                        WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.wp_PeopleHeatGain_W += (WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_PeopleHeatGainLatent * convertToSI.get_NumberOfPeople(WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_PeopleNumber.Value, WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_PeopleNumber.unit, WP.Variants.Variant[0].Building.Zones.Zone[zone_index].FloorArea.value));
-                                                        WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.wp_PeopleHeatGain_W += (WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_PeopleHeatGainSensible * convertToSI.get_NumberOfPeople(WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_PeopleNumber.Value, WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_PeopleNumber.unit, WP.Variants.Variant[0].Building.Zones.Zone[zone_index].FloorArea.value));
+                                                        WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.wp_PeopleHeatGain_W += (WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_PeopleHeatGainLatent * convertToSI.get_NumberOfPeople(WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_PeopleNumber.Value, WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_PeopleNumber.unit, space_m2));
+                                                        WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.wp_PeopleHeatGain_W += (WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_PeopleHeatGainSensible * convertToSI.get_NumberOfPeople(WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_PeopleNumber.Value, WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_PeopleNumber.unit, space_m2));
                                                     }else
                                                     if (options.UseDefaultLoads)
                                                     {
-                                                        WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.wp_PeopleHeatGain_W += (options.People_Heat_Source * convertToSI.get_NumberOfPeople(WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_PeopleNumber.Value, WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_PeopleNumber.unit, WP.Variants.Variant[0].Building.Zones.Zone[zone_index].FloorArea.value));
+                                                        WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.wp_PeopleHeatGain_W += (options.People_Heat_Source * convertToSI.get_NumberOfPeople(WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_PeopleNumber.Value, WP.Variants.Variant[0].Building.Zones.Zone[zone_index].gb_infos.gb_PeopleNumber.unit, space_m2));
                                                         b.add_Status(BackToGUI.e_StType.PeopleHeatGainDefault, true);
                                                     }
                                                 }
