@@ -124,7 +124,7 @@ namespace BranoRia
 		/// <summary>
 		/// The stored element count comes first, then the elements in index order. On load, a count
 		/// smaller than the array limits how many slots are filled; the array itself is never
-		/// resized here.
+		/// resized here, and stored elements beyond its length are read past.
 		/// </summary>
 		public static void LoadSave_1dimArray(ref object o)
 		{
@@ -138,11 +138,26 @@ namespace BranoRia
 			}
 			else LoadSave_Object(ref iLast);
 			object ooo;
+			long posLast = 0;
 			for (int i = 0; i < iLast; i++)
 			{
+				if (i == iLast - 1 && iSaved > iArLast) posLast = ActStream.Position;
 				ooo = (o as Array).GetValue(i);
 				LoadSave_Object(ref ooo);
 				(o as Array).SetValue(ooo, i);
+			}
+			// The surplus elements are read into the last one only to pass over them; the last is
+			// then read again from its own place, and the stream goes on behind the surplus.
+			if (iSaved > iArLast && iArLast > 0)
+			{
+				ooo = (o as Array).GetValue(iArLast - 1);
+				for (int i = iArLast; i < iSaved; i++) LoadSave_Object(ref ooo);
+				long posEnd = ActStream.Position;
+				ActStream.Position = posLast;
+				ooo = (o as Array).GetValue(iArLast - 1);
+				LoadSave_Object(ref ooo);
+				(o as Array).SetValue(ooo, iArLast - 1);
+				ActStream.Position = posEnd;
 			}
 
 		}

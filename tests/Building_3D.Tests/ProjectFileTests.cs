@@ -19,6 +19,21 @@ namespace Building_3D.Tests
             }
         }
 
+        class Rooms : C_Basic
+        {
+            public String_N[] Names;
+            public Double_N Height = new Double_N(0, "Height", UNITid.m__in);
+            public Rooms(int count)
+            {
+                Names = new String_N[count];
+                for (int i = 0; i < count; i++) Names[i] = new String_N("");
+            }
+            public override void getObjects(Num_GetObjects NumGetObjects)
+            {
+                getObjects(Names, Height);
+            }
+        }
+
         static string TempFile() => Path.Combine(ProgramStart.TempFolder, Guid.NewGuid().ToString("N"));
 
         [Theory]
@@ -41,6 +56,25 @@ namespace Building_3D.Tests
             Assert.Equal(0.365, loaded.Thickness.Val, 12);
             Assert.Equal(3, loaded.Layers.Val);
             Assert.True(loaded.Insulated.Val);
+        }
+
+        [Fact]
+        public void StoredArrayLongerThanTheObjectsLeavesTheValuesAfterItInPlace()
+        {
+            var saved = new Rooms(3);
+            saved.Names[0].s = "Kitchen";
+            saved.Names[1].s = "Bath";
+            saved.Names[2].s = "Hall";
+            saved.Height.Val = 2.5;
+            string fn = TempFile();
+            Assert.True(SC_LS.SaveData(false, saved, null, fn, "TestProject"));
+
+            var loaded = new Rooms(2);
+            Assert.True(SC_LS.LoadData(false, loaded, null, fn, true, "TestProject", 49));
+            File.Delete(fn);
+            Assert.Equal("Kitchen", loaded.Names[0].s);
+            Assert.Equal("Bath", loaded.Names[1].s);
+            Assert.Equal(2.5, loaded.Height.Val, 12);
         }
 
         [Fact]
