@@ -183,6 +183,8 @@ namespace Building_3D
                 HeightFloorAboveGround,"HeightFloorAboveGround"});
             // Calculator data is written only when the value comes from the calculator (choice 6).
             // When loading, it is always read, because the choice is not known yet at that point.
+            if ((ReferenceVolume.CI.Val == 6) || SC_LS.coLoad)
+                getObjects(new object[] { Calculator_ReferenceVolume, "Calculator_ReferenceVolume", });
             if ((GrossVolume.CI.Val == 6) || SC_LS.coLoad)
                 getObjects(new object[] { Calculator_GrossVolume, "Calculator_GrossVolume", });
             if ((NetVolume.CI.Val == 6) || SC_LS.coLoad)
@@ -194,6 +196,8 @@ namespace Building_3D
         {
             getObjects(new object[] { ReferenceVolume, "visVolZ", GrossVolume, "grossVolZ", NetVolume, "netVolZ", FloorArea, "flAreaZ", 
                 HeightFloorAboveGround,"hFlaGZ"});
+            if ((ReferenceVolume.CI.Val == 6) || SC_LS.coLoad)
+                getObjects(new object[] { Calculator_ReferenceVolume, "calculVVolZ", });
             if ((GrossVolume.CI.Val == 6) || SC_LS.coLoad)
                 getObjects(new object[] { Calculator_GrossVolume, "calculGVolZ", });
             if ((NetVolume.CI.Val == 6) || SC_LS.coLoad)

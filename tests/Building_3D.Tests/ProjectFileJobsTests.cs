@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BranoRia;
+using RS_Calculator;
 using Xunit;
 
 namespace Building_3D.Tests
@@ -110,6 +111,27 @@ namespace Building_3D.Tests
             SC_ProgData.New_Data(SC_ProgData.Options.CalculationScope.Val);
             Assert.Empty(OpenFromCommandLine(fn));
             CheckProject();
+        }
+
+        [Fact]
+        public void VisualizedVolumeFromTheCalculatorKeepsItsExpressionInTheXmlProject()
+        {
+            MakeProject();
+            d_Zone z = (d_Zone)SC_ProgData.VariantAct.Building.ListZones[0];
+            z.ReferenceVolume.CI.Val = 6;
+            ((d_CalculatorData)z.Calculator_ReferenceVolume.listCD[0]).expression.s = "5*4*2.5";
+            string fn = TempFile("calc.xml");
+            SC_ProgData.fileName = fn;
+            Assert.True(SC_ProgData.SaveData(false, null));
+            File.Delete(fn + ".res"); // the project file alone holds the project
+
+            SC_ProgData.New_Data(SC_ProgData.Options.CalculationScope.Val);
+            Assert.Empty(OpenFromCommandLine(fn));
+            z = (d_Zone)SC_ProgData.VariantAct.Building.ListZones[0];
+            Assert.Equal(6, z.ReferenceVolume.CI.Val);
+            Assert.Equal("5*4*2.5", ((d_CalculatorData)z.Calculator_ReferenceVolume.listCD.Cast<d_CalculatorData>().Single()).expression.s);
+            SC_LS.setFileReadOnly(fn, false);
+            File.Delete(fn);
         }
 
         [Fact]
