@@ -78,8 +78,9 @@ namespace Building_3D
                 }
 
                 // The target must be writable before writing; it is set read-only again after a
-                // successful interactive save.
-                SC_LS.setFileReadOnly(fileName, false);
+                // successful interactive save. A recovery save writes its own file and leaves the
+                // project file's lock.
+                SC_LS.setFileReadOnly(SavingLoadingRecovery ? fnActRecovery : fileName, false);
 
                 bool coSaveCSV = false;
                 if (SavingLoadingRecovery) coSaveCSV = false;

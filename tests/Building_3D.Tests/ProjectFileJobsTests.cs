@@ -204,6 +204,23 @@ namespace Building_3D.Tests
             Assert.False(File.Exists(copy));
         }
 
+        [Fact]
+        public void RecoveryCopyLeavesTheOpenProjectFileLocked()
+        {
+            MakeProject();
+            string fn = TempFile("locked.mwp");
+            SC_ProgData.fileName = fn;
+            Assert.True(SC_ProgData.SaveData(false, null));
+            Assert.True(SC_LS.isFileReadOnly(fn));
+            SC_ProgData.Data_Changed(Main, SC_ProgData.VariantAct);
+            Main.timerSaveRecovery_Tick(null, null);
+            Assert.True(File.Exists(SC_ProgData.fnActRecovery));
+            bool locked = SC_LS.isFileReadOnly(fn);
+            SC_ProgData.deleteAllRecovery();
+            SC_LS.setFileReadOnly(fn, false);
+            Assert.True(locked);
+        }
+
         [Theory]
         [InlineData("other.mwp", "File is not of correct type", false)]
         [InlineData("other.txt", "Incorrect file extension", true)]
