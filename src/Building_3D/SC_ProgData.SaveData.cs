@@ -204,7 +204,7 @@ namespace Building_3D
                 {
                     if (dhd.HourData is String_NV) val = ((String_NV)dhd.HourData).Val;
                     else if (dhd.HourData is d_Load_HeatMoistureCO2) val = ((d_Load_HeatMoistureCO2)dhd.HourData).getValJSON(indexHourData);
-                    else if (dhd.HourData is d_HourDataUniversal) val = -1;
+                    else if (dhd.HourData is d_HourDataUniversal) val = (double)((d_HourDataUniversal)dhd.HourData).listData[indexHourData].getValue();
                     else val = -1;
                 }
                 ja2.Add(val);
@@ -247,9 +247,8 @@ namespace Building_3D
                                     else if (dhd.HourData is d_HourDataUniversal)
                                     {
                                         d_HourDataUniversal hdu = (d_HourDataUniversal)dhd.HourData;
-                                        // Universal hour data is read here for matching, but a new
-                                        // profile built by addNewProfileJSON stores -1 for it, so
-                                        // such entries are compared against -1 on later calls.
+                                        // Universal hour data is matched on the values
+                                        // addNewProfileJSON stores for it.
                                         val = (double)hdu.listData[indexHourData].getValue();
                                     }
                                     else val = -1;

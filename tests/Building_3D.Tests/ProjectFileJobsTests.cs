@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BranoRia;
+using Newtonsoft.Json.Linq;
 using RS_Calculator;
 using Xunit;
 
@@ -219,6 +220,35 @@ namespace Building_3D.Tests
             SC_ProgData.deleteAllRecovery();
             SC_LS.setFileReadOnly(fn, false);
             Assert.True(locked);
+        }
+
+        [Fact]
+        public void JsonExportOfAUniversalProfileStoresItsValuesAndFindsItAgain()
+        {
+            ProgramStart.MainWindow();
+            var water = new d_PeriodsProfilesUniversal("WaterSupply", PeriodsNr.KlimaBrunnen_WaterSupply, null);
+            water.newDataDefinition_String_NV(false, "Flow", "Flow", 0, 9999999, 8, double.NaN, 1, UNITid.kgh);
+            water.newDataDefinition_String_NV(true, "Temperature", "Temperature", 0, 50, 8, double.NaN, 1, UNITid.temperature);
+            foreach (d_HourData hd in ((d_Period)water.listPeriod[0]).ListHourData)
+                ((String_NV)((d_HourDataUniversal)hd.HourData).listData[1]).s = "12";
+            var dfd = new d_File_Data(UNITid.temperature);
+            JArray[] kept = { SC_ProgData.jaDayTimeProfile, SC_ProgData.jaDayValueProfile, SC_ProgData.jaPeriodes };
+            SC_ProgData.jaDayTimeProfile = new JArray();
+            SC_ProgData.jaDayValueProfile = new JArray();
+            SC_ProgData.jaPeriodes = new JArray();
+            try
+            {
+                SC_ProgData.getObjects_PeriodicData_JSON(dfd, dfd, water.listPeriod, "", "Temperature", 0, "T", 1);
+                SC_ProgData.getObjects_PeriodicData_JSON(dfd, dfd, water.listPeriod, "", "Temperature", 0, "T", 1);
+                JObject profile = (JObject)SC_ProgData.jaDayValueProfile.Single();
+                Assert.All((JArray)profile["lV"], v => Assert.Equal(12.0, (double)v));
+            }
+            finally
+            {
+                SC_ProgData.jaDayTimeProfile = kept[0];
+                SC_ProgData.jaDayValueProfile = kept[1];
+                SC_ProgData.jaPeriodes = kept[2];
+            }
         }
 
         [Theory]
