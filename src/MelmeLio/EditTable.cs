@@ -2991,7 +2991,7 @@ namespace MelmeLio
 
         /// <summary>
         /// Shared key handler for the table and every editor. Ctrl+arrows always move. In the text
-        /// box, plain Left moves only with the caret at position 0.
+        /// box, plain Left moves only with the caret at position 0, and plain Right only at the end.
         /// </summary>
         private void linkedTextBox1_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
@@ -3004,7 +3004,7 @@ namespace MelmeLio
                 {
                     if (sender is LinkedTextBox)
                     {
-                        if (e.KeyCode == Keys.Right) Motion = linkedTextBox1.SelectionStart >= linkedTextBox1.SelectionLength;
+                        if (e.KeyCode == Keys.Right) Motion = linkedTextBox1.SelectionStart >= linkedTextBox1.Text.Length;
                         else
                         {
                             if (e.KeyCode == Keys.Left) Motion = linkedTextBox1.SelectionStart == 0;

@@ -133,6 +133,22 @@ public class EditTableTests : IDisposable
     }
 
     [Fact]
+    public void RightKeyInTheTextBox_MovesTheCaretMidText_AndTheCellOnlyAtTheEnd()
+    {
+        var list = new List_CalculatorData { Row("4", "door"), Row("2*3", "wall") };
+        EditTable et = Table(list, 0);
+        var box = et.Controls.OfType<LinkedTextBox>().Single();
+        ClickCell(et, 2, 1);
+
+        box.Select(1, 0);
+        Call(box, "OnKeyDown", new KeyEventArgs(Keys.Right));
+        Assert.Equal("2*3", box.Text);
+        box.Select(3, 0);
+        Call(box, "OnKeyDown", new KeyEventArgs(Keys.Right));
+        Assert.Equal("wall", box.Text);
+    }
+
+    [Fact]
     public void SelectionMode_NothingSelected_ScrollBarScrollsTheList()
     {
         var list = new List_CalculatorData();
