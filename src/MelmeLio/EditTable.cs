@@ -3204,7 +3204,7 @@ namespace MelmeLio
                     TextSize = g.MeasureString(stext, SC_EditTable.FontNormal);
                     if (Hposition == 0) posx = X + dXTextBox; else
                         if (Hposition == 1) posx = X - (int)(TextSize.Width / 2);
-                    else posx = X - dXTextBox;
+                    else posx = X - dXTextBox - (int)TextSize.Width;
                     posy = Y + (Height - (int)TextSize.Height)/ 2;
                     g.DrawString(stext, SC_EditTable.FontNormal, SC_EditTable.brushForeColor, posx, posy);
                 }

@@ -149,6 +149,21 @@ public class EditTableTests : IDisposable
     }
 
     [Fact]
+    public void DrawText_RightPosition_EndsTheTextInsideTheArea()
+    {
+        EditTable et = Table(new List_CalculatorData(), 0);
+        using (var b = new Bitmap(200, 30))
+        using (var g = Graphics.FromImage(b))
+        {
+            g.Clear(Color.White);
+            et.DrawText(g, "wall", 2, 0, 0, 100, 30);
+            var inked = Enumerable.Range(0, 200).Where(x => Enumerable.Range(0, 30).Any(y => b.GetPixel(x, y).R < 128)).ToList();
+            Assert.NotEmpty(inked);
+            Assert.True(inked.Max() < 100, "text ends at x " + inked.Max());
+        }
+    }
+
+    [Fact]
     public void SelectionMode_NothingSelected_ScrollBarScrollsTheList()
     {
         var list = new List_CalculatorData();
