@@ -676,7 +676,7 @@ namespace Building_3D
                             iLay++;
                         }
 
-                        if (!(Rsi_equals_Rse.Val))
+                        if (coOK && !(Rsi_equals_Rse.Val))
                         {
                             coOK = iLayer.CalcR(heatDirection, out iStr);
 
@@ -710,8 +710,9 @@ namespace Building_3D
             }
 
             // If only air layers, or none at all, were counted, the result is marked not OK
-            // whatever was summed.
-            if (iLay == 0)
+            // whatever was summed. Air layers alone have already failed as the first layer and
+            // keep that message.
+            if (iLay == 0 && coOK)
             {
                 coOK = false;
                 iStr = SC_D.tr("No relevant layers defined.");

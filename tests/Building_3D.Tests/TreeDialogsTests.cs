@@ -392,6 +392,28 @@ namespace Building_3D.Tests
         }
 
         [Fact]
+        public void AssemblyWithAnAirLayerFirstOrLast_ItsDialogShowsNoResistance_AndSaysWhy()
+        {
+            NewProject(3);
+            d_Component dc = NewComponent();
+            string[] air = { "0.05", "0.025", "1" }, concrete = { "0.1", "1", "2000" };
+            foreach (bool first in new[] { true, false })
+            {
+                Assembly(dc, l => { if (l.Thickness.s == "0.05") l.Material.KindMat.Val = 2; }, first ? new[] { air, concrete } : new[] { concrete, air });
+                string shown = null, why = null;
+                Dialogs(() => Click(Page<Form_ComponentAssembly>(Select(dc.TN)), "button_Edit"), DialogResult.OK,
+                    ("Form_Edit_NameAndData", e =>
+                    {
+                        var ce = All(e).OfType<Form_Construction_Edit>().Single();
+                        shown = Field<Label>(ce, "label_RValue").Text;
+                        why = Field<d_Construction>(ce, "dC").ThermalResistance_.sError;
+                        Click(e, "button_Cancel");
+                    }));
+                Assert.Equal((": ----", first ? "Air layer can not be first layer." : "Air layer can not be last layer."), (shown.Substring(shown.LastIndexOf(':')), why));
+            }
+        }
+
+        [Fact]
         public void FrameAssembly_OKInItsDialog_ItsHeatCapacityOfBothSides_SumsTheLayersWithinTheDepth()
         {
             NewProject(4);   // the passive house scope edits an assembly in its frame view
