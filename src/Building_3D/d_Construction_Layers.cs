@@ -921,7 +921,7 @@ namespace Building_3D
                         ThermaResistance2 += valueFloat2;
                         // The value is only converted for the display string. ThermaResistance2
                         // has already taken the SI value.
-                        valueFloat2 = SC_D.ConvertToIPifNecessary(valueFloat2, UNITid.Lambda);
+                        valueFloat2 = SC_D.ConvertToIPifNecessary(valueFloat2, UNITid.ThermResistance);
                         iLayer = (d_ConstructionLayer)ListConstructionLayer[iLayNow];
                         iLayer.sRlayerEN6946 = valueFloat2.ToString("#0.###");
                     }
