@@ -888,7 +888,7 @@ namespace Building_3D
             if (SC_ProgData.isWUFIplusCalculating) return;
             if (!AxisSetAlready.Val)
             {
-                if (HistogramFrequency_.Val) 
+                if (HistogramFrequency_.Val && ListCurveDraw.Count > 0) 
                 {
                     setAxisFirstHistogramFrequency();
                 }

@@ -494,6 +494,30 @@ namespace Building_3D.Tests
         }
 
         [Fact]
+        public void Graphs_AFrequencyDiagramWithoutACurve_LeavesItsPageToPaint()
+        {
+            InScope(3, () =>
+            {
+                d_Variant v = CalculatedCase();
+                Form_GraphResults graphs = OpenTab<Form_GraphResults>(v.TN, "Report: Data & Results", "Graphs");
+                Output_Component oc = Find<Output_Component>(graphs).Single();
+                ToolStripComboBox pages = Items(graphs).OfType<ToolStripComboBox>().First(c => c.Name == "toolStripComboBox_Page");
+                d_Page frequency = pages.Items.Cast<d_Page>().First(p => p.Name.s.EndsWith("(frequency)"));
+                // a histogram as the zone adds it, for no curve (index -1): its axes are to be set, it has no draw
+                d_Diagram dia = frequency.AddDiagram(v.Graph.makeDiagram("Frequency", 20, UNITid.Relative_humidity,
+                    UNITid.Relative_humidity, "Frequency", "Relative humidity", 2, 0, -1));
+                dia.AddCurvedrawHistogramm("none", System.Drawing.Color.Blue, System.Drawing.Color.Aqua, -1);
+                dia.HistogramFrequency_.Val = true;
+                pages.SelectedItem = frequency;
+                oc.Refresh();
+                Output_Diagram[] diagrams = oc.OutputPredefined.listPages.Cast<TOutputPage>().SelectMany(p => p.listDraw.OfType<Output_Diagram>()).ToArray();
+                // the page's histograms, the diagram without a draw left out
+                Assert.Equal(frequency.ListDiagram.Count - 1, diagrams.Length);
+                Assert.All(diagrams, d => Assert.Equal(new[] { 0.0, 100.0 }, d.ListCurves.Cast<CurveDiagram>().Single().y));
+            });
+        }
+
+        [Fact]
         public void Film_OfACalculatedComponent_StepsThroughItsFrames_AndTheExtendedAnimationStartsThePlayerWithTheFilmFile()
         {
             InScope(3, () =>
