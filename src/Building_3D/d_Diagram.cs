@@ -1353,7 +1353,11 @@ namespace Building_3D
                              nStartDraw, nEndDraw, Start_z, coIsMassPercent);
                         }
 
-                        if (coCalc) continue;
+                        // Averaged over more than a time step, the values are drawn as their
+                        // moving mean over the averaging period (24 h: 12 h either side), at most
+                        // over the drawn period.
+                        Y = cd.getXYvals(false, false, nStartDraw, nEndDraw, Start_z, coIsMassPercent);
+                        if (coCalc) Y = SC_D.CalcDynamicMean(Y, Math.Min((int)(Average.Val / graph.TimeStep.Val / 2), Y.Length / 2));
 
                         // In time-axis mode the values go with the graph's start, end and time
                         // step instead of an X array.
@@ -1362,14 +1366,13 @@ namespace Building_3D
                             od.AddCurve(cd.kind.Val,
                                 SC_D.tr(cd.Legend.s), cd.color.Val, cd.colorFill.Val, cd.Thickness.Val,
                                 cd.RadiusCircle.Val, cd.graph.CalcStart_WJD_.Val, cd.graph.CalcEnd_WJD.Val,
-                                cd.graph.TimeStep.Val, cd.getXYvals(false, false, nStartDraw, nEndDraw, Start_z, coIsMassPercent));
+                                cd.graph.TimeStep.Val, Y);
                         }
                         else
                         {
                             // X comes in hours and is rescaled to the chosen time unit before
                             // plotting.
                             scaleXTime(ref X);
-                            Y = cd.getXYvals(false, false, nStartDraw, nEndDraw, Start_z, coIsMassPercent);
                             if (cd.RightAxis.Val)
                             {
                                 od.AddCurveR(cd.kind.Val,

@@ -518,6 +518,29 @@ namespace Building_3D.Tests
         }
 
         [Fact]
+        public void Graphs_ADiagramAveragedOverADay_DrawsItsCurvesAveraged()
+        {
+            InScope(3, () =>
+            {
+                d_Variant v = CalculatedCase();
+                Form_GraphResults graphs = OpenTab<Form_GraphResults>(v.TN, "Report: Data & Results", "Graphs");
+                Output_Component oc = Find<Output_Component>(graphs).Single();
+                Answering(() => Items(graphs).First(i => i.Name == "toolStripButton_EditDiagram").PerformClick(),
+                    ("Form_Edit_NameAndData", e =>
+                    {
+                        Field<d_Diagram>(e, "dDiagramCopy").Average.setValue_SI(24);
+                        Click(e, "OK");
+                    }));
+                oc.Refresh();
+                CurveDiagram[] curves = oc.OutputPredefined.listPages.Cast<TOutputPage>().SelectMany(p => p.listDraw.OfType<Output_Diagram>())
+                    .First().ListCurves.Cast<CurveDiagram>().ToArray();
+                Assert.Equal(((d_Diagram)v.Graph.ListPage.Cast<d_Page>().First().ListDiagram[0]).ListCurveDraw.Count, curves.Length);
+                // the stand-in engine's zeros stay zeros, a value a step of the two days
+                Assert.All(curves, c => Assert.Equal(Enumerable.Repeat(0.0, v.Graph.CountStepsCalc.Val + 1), c.y));
+            });
+        }
+
+        [Fact]
         public void Film_OfACalculatedComponent_StepsThroughItsFrames_AndTheExtendedAnimationStartsThePlayerWithTheFilmFile()
         {
             InScope(3, () =>
